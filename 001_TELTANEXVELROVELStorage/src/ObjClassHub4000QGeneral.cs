@@ -1,0 +1,25 @@
+using TELTANEX.VALRIBEX.Storage;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+	/// <summary>
+	/// Object class with ClassId 350. The two-argument constructor uses the class name and sets
+	/// Info to empty.
+	/// </summary>
+	public class ObjClassHub4000QGeneral : MelmevioObject
+	{
+		#region VersionOfGenerationBase ...
+		[System.ComponentModel.Browsable(false)]
+		public string VersionOfGenerationBase { get { return "11 05 17-15:14"; } }
+		#endregion //VersionOfGenerationBase
+
+        public ObjClassHub4000QGeneral(object parent, uint address, string name)
+            : base(parent, 350 /*ClassId*/, address, name) { }
+
+        public ObjClassHub4000QGeneral(object parent, uint address)
+            : base(parent, 350 /*ClassId*/, address, "ObjClassHub4000QGeneral")
+        {
+            Info = "";
+        }
+	}
+}

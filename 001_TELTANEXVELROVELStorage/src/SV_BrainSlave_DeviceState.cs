@@ -1,0 +1,38 @@
+using System;
+using System.Security;
+using TELTANEX.VALRIBEX.Storage;
+
+
+namespace TELTANEX.VELROVEL.Storage
+{
+	/// <summary>
+	/// SV-Klasse AF
+	/// </summary>
+	public class SV_BrainSlave_DeviceState : SVClassOnOff
+	{
+		#region VersionOfGenerationBase ...
+		/// <summary>
+		/// Slave device state, SVClass_Id 14. Unlike the Brain device state, it derives from
+		/// SVClassOnOff and not SVClassPowerState.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+		#endregion
+
+		/// <summary>Konstruktor
+		/// generiert von ObjectEditor
+		/// </summary>
+		public SV_BrainSlave_DeviceState(TELTANEX.VALRIBEX.Storage.Object parent)
+			: base(parent, 
+					14 /*SVClass_Id*/ , 
+					(Foundation.eSvUnits.UNIT_NONE),
+					"BrainSlave DeviceState" /*name*/,
+					0 /*display access level*/ )
+		{
+			// This runs after the base constructor, so these assignments override the base
+			// defaults.
+			ExplorerExcludeHelper = false;
+			Info = " ";
+		}
+	}
+}

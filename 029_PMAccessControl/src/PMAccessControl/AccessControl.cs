@@ -1,0 +1,142 @@
+namespace PMAccessControl
+{
+    /// <summary>
+    /// Values are implicit and follow declaration order, so inserting or reordering members
+    /// renumbers every later function; append new ones at the end if the numbers are stored or
+    /// compared.
+    /// </summary>
+    public enum PMAccessFunctions
+    {
+        /// <summary>
+        /// Description holds the display label, so labels can change without touching the member
+        /// names code refers to.
+        /// </summary>
+        [System.ComponentModel.Description("All")]
+        All,
+        // group menu
+        [System.ComponentModel.Description("Application")]
+        Aplication,
+        [System.ComponentModel.Description("New")]
+        New,
+        [System.ComponentModel.Description("Open File")]
+        OpenFile,
+        [System.ComponentModel.Description("Open for Control/Receive")]
+        OpenControlReceive,
+        [System.ComponentModel.Description("Open for Control/Send")]
+        OpenControlSend,
+        [System.ComponentModel.Description("Save File")]
+        SaveFile,
+        [System.ComponentModel.Description("Exit")]
+        Exit,
+        [System.ComponentModel.Description("Options")]
+        Options,
+        [System.ComponentModel.Description("Offline Modes")]
+        OfflineModes,
+        // array definition group
+         [System.ComponentModel.Description("Add Array Templates")]
+        AddArrayTemplates,
+        [System.ComponentModel.Description("Add Speakers")]
+        AddSpeakers,
+        [System.ComponentModel.Description("Add Amps and DSP")]
+        AddAmplifiers,
+        [System.ComponentModel.Description("Set Speaker Presets")]
+        SetSpeakerTunings,
+        // system group
+        [System.ComponentModel.Description("Connect"), DescriptionText("Connect,Go Online")]
+        GoOnline,
+        // online modes
+        [System.ComponentModel.Description("Online Modes")]
+        OnlineModes,
+        [System.ComponentModel.Description("Edit Groups")]
+        EditGroups,
+        [System.ComponentModel.Description("Inputs"), DescriptionText("Inputs,Select Input Sources")]
+        SelectInputSources,
+        [System.ComponentModel.Description("Test"), DescriptionText("Test,Test System")]
+        TestSystem,
+        /// <summary>
+        /// CalibrateArrays and GroupArrayTapering share the label Calibrate Arrays, so a lookup
+        /// from label back to member cannot tell them apart.
+        /// </summary>
+        [System.ComponentModel.Description("Calibrate Arrays")]
+        CalibrateArrays,
+        [System.ComponentModel.Description("Tune"), DescriptionText("Tune,Tune System")]
+        TuneSystem,
+        // measurement
+        [System.ComponentModel.Description("Measurement")]
+        Measurement,
+        // show
+        [System.ComponentModel.Description("Show"), DescriptionText("Show,Run Show Modes")]
+        RunShowModes,
+        // submodes
+        [System.ComponentModel.Description("Mode Functions")]
+        SubModes,
+        // device view
+        [System.ComponentModel.Description("Device View")]
+        ShowDeviceView,
+        // test system modes
+        [System.ComponentModel.Description("Amplify Selection")]
+        AmplifySelection,
+        [System.ComponentModel.Description("Test System Mode Meters")]
+        TestSystemModeMeters,
+        // bandpass tuning
+        [System.ComponentModel.Description("Select Bandpass Multiple / Solo")]
+        SelectBandpassMultipleSolo,
+        // tune system modes
+        [System.ComponentModel.Description("Mute Protection")]
+        MuteProtection,
+        [System.ComponentModel.Description("Calibrate Arrays")]
+        GroupArrayTapering,
+        [System.ComponentModel.Description("Array Shading")]
+        ArrayShading,
+        [System.ComponentModel.Description("Mute Matrix")]
+        MuteMatrix,
+        [System.ComponentModel.Description("Delay")]
+        Delay,
+        [System.ComponentModel.Description("Group EQ")]
+        GroupEQ,
+        [System.ComponentModel.Description("Tools Ribbon Tab")]
+        ToolsTab,
+        [System.ComponentModel.Description("Device Access")]
+        DeviceAccess,
+        [System.ComponentModel.Description("Array Volume")]
+        ArrayVolume,
+        [System.ComponentModel.Description("Array Level & Shading")]
+        ArrayLevelAndShading,
+        [System.ComponentModel.Description("Disconnect Channels")]
+        DisconnectChannels,
+        [System.ComponentModel.Description("Readdress HiQnet")]
+        ReaddressHiQnet,
+        [System.ComponentModel.Description("Align & Space")]
+        AlignAndSpace,
+        [System.ComponentModel.Description("Input Meters")]
+        InputMeters,
+        [System.ComponentModel.Description("Input Priority Status")]
+        InputPriorityStatus,
+        [System.ComponentModel.Description("AES Status")]
+        AESStatus,
+        [System.ComponentModel.Description("AES Trims")]
+        AESTrims
+    }
+
+    /// <summary>
+    /// SystemEngineer is the first member and so takes the value zero, which is also the value of
+    /// an unset PMUserType field.
+    /// </summary>
+    public enum PMUserType
+    {
+        [System.ComponentModel.Description("Venue (System Engineer)")]
+        SystemEngineer,
+        [System.ComponentModel.Description("Front Of House Engineer")]
+        FoHEngineer,
+        [System.ComponentModel.Description("Guest #1")]
+        Guest1,
+        [System.ComponentModel.Description("Guest #2")]
+        Guest2,
+        /// <summary>
+        /// None is a real member placed last rather than at zero, so a default-valued variable
+        /// reads as SystemEngineer, not None.
+        /// </summary>
+        [System.ComponentModel.Description("None")]
+        None
+    }
+}

@@ -1,0 +1,10 @@
+namespace VALVAVEL.telvero.UberRack {
+    
+    
+    public partial class UberRackTables
+    {
+        public UberRackTables()
+        {
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace LACModel
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// Defines ClusterType
+    /// </summary>
+    public enum ClusterType
+    {
+        /// <summary>
+        /// Defines the Unknown
+        /// </summary>
+        [Description("Unknown ClusterType")]
+        Unknown = 0,
+
+        /// <summary>
+        /// Defines the Flown
+        /// </summary>
+        [Description("Flown Array")]
+        Flown = 1,
+
+        /// <summary>
+        /// Defines the GroundStack
+        /// </summary>
+        [Description("Ground Stack")]
+        GroundStack = 2,
+
+        /// <summary>
+        /// Defines the FlownSubs
+        /// </summary>
+        [Description("Flown Subs")]
+        FlownSubs = 3, 
+
+        /// <summary>
+        /// Defines the GSoE
+        /// </summary>
+        [Description("Ground Stacked Subs")]
+        GSoE = 4,
+
+        /// <summary>
+        /// Defines the COUNT
+        /// </summary>
+        [Description("COUNT")]
+        COUNT,
+    }
+}

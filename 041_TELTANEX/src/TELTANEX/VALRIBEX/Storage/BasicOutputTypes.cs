@@ -1,0 +1,142 @@
+using TELTANEX.VALRIBEX.Storage.Interfaces;
+using System;
+using System.ComponentModel;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+	/// <summary>
+	/// Enumerates basic circuiting modes used with self-powered devices 
+	/// (i.e.  VerTecs) and the older Smallboxes.
+	/// </summary>
+	public enum BasicCircuitModes
+	{
+		/// <summary>
+		/// Hidden from property grids and designers, so users never pick None; it means no circuit
+		/// mode is set.
+		/// </summary>
+		[Browsable(false)]
+		None = 0,
+		[Description("One Box")]
+		OneBox,
+		[Description("Two Box")]
+		TwoBox,
+		[Description("Three Box")]
+		ThreeBox,
+		[Description("Custom")]
+		Custom
+	}
+
+	/// <summary>
+	/// Enum used to setup speaker outputs.
+	/// </summary>
+	public enum Crossover
+	{
+		/// <summary>
+		/// Members carry no explicit values, so inserting or reordering one shifts the number of
+		/// every later member and of any value already stored.
+		/// </summary>
+		[Description("Fullrange")]
+		NONE,   // VTX-V, VTX-V UB, VTX-F, VTX-F14, F-383, SB-Sat, SB-Sub, VTX-V25, VTX-V12, and VTX-A8
+		[Description("X")]
+		CX,
+		[Description("60")]
+		C60,			// SB60+, SB-LT, F-383, VTX-V, VTX-V UB, and VTX-V25
+		[Description("80")]
+		C80,			// SB-Var, VTX-V, VTX-F, VTX-F14, and VTX-V25
+		[Description("3WX")]
+		C3WX,			// SB-Var, VTX-V, VTX-F, VTX-F14, and VTX-V25
+		[Description("ST")]
+		C2W,			// SB-Var, VTX-V, VTX-F, VTX-F14, and VTX-V25
+		[Description("LT")]
+		C2WX,			// SB-Var, VTX-V, VTX-F, VTX-F14, and VTX-V25
+		[Description("DF")]
+		CDF,			// SB-DF, and VTX-F
+		[Description("100")]
+		C100,			// VTX-V25
+		[Description("120")]
+		C120,			// VTX-V25
+		[Description("160")]
+		C160,			// VTX-V25
+		[Description("300")]
+		C300,			// VTX-V25
+		[Description("60-120")]// VTX-V25
+		C60_120,
+		[Description("60-160")]// VTX-V25
+		C60_160,
+		[Description("60-300")]// VTX-V25
+		C60_300,
+		[Description("3W60")]	// VTX-V25
+		C3W60,
+		[Description("3W80")]	// VTX-V25
+		C3W80,
+		/// <summary>
+		/// Shows the same "Fullrange" text as NONE, so a list built from descriptions cannot tell
+		/// these two members apart.
+		/// </summary>
+		[Description("Fullrange")]	// VTX-V25
+		C2W_BA,
+		[Description("3W120")]	// VTX-V25
+		C3W120
+	}
+
+    /// <summary>
+	/// Downfill modes for VTX-F14
+	/// </summary>
+	public enum Downfill
+	{
+		/// <summary>
+		/// DF is pinned to zero, so a default-initialized Downfill is DF.
+		/// </summary>
+		[Description("DF")]
+		DF = 0,
+		[Description("2W (ST)")]
+		ST_2W,
+		[Description("2WX (LT)")]
+		LT_2WX
+	}
+
+	/// <summary>
+	/// Enum used to choose if a tweeter should be fired before or after it's row.
+	/// </summary>
+	public enum Mirroring
+	{
+		[Description("Normal")]
+		NORMAL,
+		[Description("Inside out")]
+		INSIDE_OUT
+	}
+
+	/// <summary>
+	/// Defines possible cardioid settings for VTX-V2
+	/// </summary>
+	public enum Cardioid
+	{
+		/// <summary>
+		/// Only None has a description; C1 to C3 show under their member names.
+		/// </summary>
+		[Description("Front Firing")]
+		None,
+		C1,
+		C2,
+		C3
+	}
+
+	/// <summary>
+	/// Circuit modes, exposed in-app as presets.
+	/// </summary>
+	public enum CircuitModes
+	{ 
+		Economy,
+		Nominal,
+		[Description("High Performance")]
+		HighPerformance,
+		Custom,
+		/// <summary>
+		/// Individual and None are hidden from the preset list but stay valid values in code.
+		/// </summary>
+		[Browsable(false)]
+		Individual,
+		[Browsable(false)]
+		None
+	}
+}

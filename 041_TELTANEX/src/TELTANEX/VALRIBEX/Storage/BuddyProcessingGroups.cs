@@ -1,0 +1,22 @@
+namespace TELTANEX.VALRIBEX.Storage
+{
+	public enum BuddyProcessingGroups
+	{
+		Compressor = 0,
+		Limiter,
+		Gate,
+		PEQ,
+		Bandpass,
+		AGC,
+		AFS,
+		DeEsser,
+		Notch,
+		GEQ,
+		FIR,
+        /// <summary>
+        /// None is pinned to int.MaxValue so it stays apart from the real groups, which count up
+        /// from 0.
+        /// </summary>
+        None = int.MaxValue,
+	}
+}

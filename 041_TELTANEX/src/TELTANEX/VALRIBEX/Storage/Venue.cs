@@ -1,0 +1,285 @@
+using System;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// Backed by uint with implicit values in declaration order, so NONE is zero and new models
+    /// must be appended to keep stored numbers stable.
+    /// </summary>
+    public enum Model : uint
+    {
+        NONE,
+        VT4886,
+        VT4887,
+        VT4887A,
+        VT4888,
+        VT4889,
+        VT4889_M4,
+        VT4883,
+        VT4882,
+        VT4881A,
+        VT4880,
+        VT4880A,
+        VTX_V25,
+        VTX_V25_CS,
+        VTX_V25_II,
+        VTX_V25_II_CS,
+        VTX_V20,
+        VTX_G28,
+        VTX_S28,
+        VTX_S25,
+        VTX_F12,
+        VTX_F15,
+        VTX_F18S,
+        VRX928LA,
+        VRX932LA_1,
+        VRX915S,
+        VRX918S,
+        VRX915M,
+        SRX812P,
+        SRX815P,
+        SRX835P,
+        SRX818SP,
+        SRX828SP,
+        VTX_M20,
+        VTX_M22,
+        CSX_F35_64,
+        CSX_F35_95,
+        VTX_A12,
+        VTX_A12W,
+        VTX_A8,
+        VTX_A6,
+        VTX_B15,
+        VTX_B18,
+        VTX_B28,
+        AC15,
+        AC16,
+        AC25,
+        AC26,
+        AC18_95,
+        AC18_26,
+        AC28_95,
+        AC28_26,
+        VTX_F205,
+        VTX_F208,
+        VTX_B35,
+    }
+
+    /// <summary>
+    /// Values start at one, so a zero value matches no member.
+    /// </summary>
+    public enum ObjectTypes
+    {
+        EqFilter = 1,
+        Monitor = 2,
+    }
+
+    public delegate void OnlineDelegate(object sender, EventArgs e);
+
+    public enum OptionsForms
+    {
+        ShowGeneralSettingsFirst,
+        ShowNetworkOptionsFirst,
+        ShowEventLogFirst,
+    }
+
+    /// <summary>
+    /// Count is last so it equals the number of parameter types and can size arrays indexed by this
+    /// enum; new members must go before it.
+    /// </summary>
+    public enum PMMonitorParameterType
+    {
+        InputClip,
+        TempLed,
+        LimitLed,
+        LoadLed,
+        ReadyLed,
+        OutputClip,
+        OutputRMSMeter,
+        OutputPeakMeter,
+        OutputLevel,
+        OutputMute,
+        AC,
+        InputPeakLevelMeter,
+        InputRMSLevelMeter,
+        GainReductionMeter,
+        LimiterThreshold,
+        CoarseInputDelay,
+        FineInputDelay,
+        InputAttenuation,
+        LoadMonitoring,
+        CoarseDelayBypass,
+        FineDelayBypass,
+        EQBypassOne,
+        EQBypassTwo,
+        SigGenFader,
+        SigGenMute,
+        VRackOutputWiringMode,
+        VRackPrimaryInput,
+        VRackSecondaryInput,
+        LimiterSuiteEnable,
+        PeakLimiterEnable,
+        PeakLimiterSidechainEnable,
+        RMSLimiterEnable,
+        ArrayVolumeControl,
+        LoadAverge,
+        AESStatus,
+        AESTrims,
+        DanteTrims,
+        FrontPanelBlackout,
+        FrontPanelDisplayHomeScreen,
+        AmpUserLabel,
+        OutputEnabled,
+        SigGenMode,
+        SigGenFrequency,
+        SigGenAttenuation,
+        SigGenEnable,
+        Polarity,
+        Impedance,
+        GlobalThermal,
+        Count,
+    }
+
+    public delegate void PMPresets_Callback(Object obj, StateVariable sv, byte channel);
+    public delegate void PanelPresetChangedHandler(Utilities.FormId panelId, int presetNumber);
+
+    public enum ProcessingType
+    {
+        INVALID,
+        INPUT,
+        OUTPUT,
+        MISC,
+        MIXED,
+    }
+
+    public delegate void RecallPanelPreset(PanelPreset preset);
+    public delegate void SVAddedHandler(StateVariable sv);
+    public delegate void SVRemovedHandler(StateVariable sv);
+    public delegate void ShowHelpDelegate(string nameSpace, string link);
+
+    public enum Status
+    {
+        Busy,
+        Ready,
+    }
+
+    public delegate void SvAttachHandler(object Sender, StateVariable sv, int count);
+    public delegate void SvChangeHandler(object Sender, StateVariable sv, Foundation.eSvChangeType type);
+    public delegate object SvValueTransformHandler(object Value, StateVariable sv);
+
+    public enum SyncDeviceResult
+    {
+        None,
+        Cancel,
+        SendOne,
+        SendAll,
+        SendOneWithPresets,
+        SendAllWithPresets,
+        ReceiveOne,
+        ReceiveAll,
+    }
+
+    public delegate void TemplateRemovedEvent(Interfaces.IRackTemplate template);
+    public delegate void TemplateReplacedEvent(Interfaces.IRackTemplate oldTemplate, Interfaces.IRackTemplate newTemplate);
+
+    public enum TuningDataStatus
+    {
+        Clean,
+        BoxesChanged,
+        SettingChanged,
+        DDA,
+    }
+
+    /// <summary>
+    /// These numbers are fixed identifiers and must not be renumbered; they correspond to the VRack
+    /// members of PMMonitorParameterType.
+    /// </summary>
+    public enum VRACKStateVariable
+    {
+        PrimaryInput = 33,
+        SecondaryInput = 34,
+        OutputWiringMode = 35,
+    }
+
+    public delegate void VenueLoadedHandler();
+    public delegate void VenueRecallRemovedDelegate(ushort presetNumber);
+
+    /// <summary>
+    /// Values start at two and are explicit, so zero and one match no member.
+    /// </summary>
+    public enum eAction : byte
+    {
+        Scene = 2,
+        Snapshot = 3,
+        Preset = 4,
+    }
+
+    public enum eChannelSvType : byte
+    {
+        Gain,
+        Meter,
+        Mute,
+        Solo,
+        Delay,
+        AC,
+        Load,
+        Thermal,
+        EQ,
+    }
+
+    public enum eChannelType : byte
+    {
+        Input,
+        Output,
+        EQ,
+        MediaInput,
+        MediaOutput,
+    }
+
+    public enum eLinkMode : byte
+    {
+        Fixed,
+        Relative,
+        Ganged,
+        InputSumming,
+    }
+
+    /// <summary>
+    /// Values start at 400 so they never collide with eObjectChangeType values passed through the
+    /// same ulong parameter of ObjectChangeHandler.
+    /// </summary>
+    public enum eNodeManagerChangeType : ulong
+    {
+        AccessRightsNames = 400,
+        AccessRightsFunctions = 401,
+        AccessRightsPasswords = 402,
+        ConfigState = 403,
+        SaveableState = 404,
+        Configuration = 405,
+    }
+
+    /// <summary>
+    /// Values start at one and stay well below the node manager range beginning at 400.
+    /// </summary>
+    public enum eObjectChangeType : ulong
+    {
+        Name = 1,
+        Flags = 2,
+        Disposing = 3,
+        Disposed = 4,
+        CurrentDeviceState = 5,
+        AddressChanged = 6,
+    }
+
+    /// <summary>
+    /// NotComparable is returned when two values cannot be ordered, rather than treating them as
+    /// equal.
+    /// </summary>
+    public enum eSvCompare : byte
+    {
+        LessThan,
+        GreaterThan,
+        EqualTo,
+        NotComparable,
+    }
+}

@@ -1,0 +1,17 @@
+using TELTANEX.VALRIBEX.Graphs;
+
+namespace TELTANEX.VALRIBEX.Controls.Graphs
+{
+    /// <summary>
+    /// Pastes captured band settings onto a graph curve; only parametric curves are handled, others
+    /// are left unchanged.
+    /// </summary>
+    public static class CopyCurveUtility
+    {
+        public static void CopyCurve(TeltaNexEQCurve eqCurve, IBaseCurveInfo tobeCopiedeq)
+        {
+            if (eqCurve is TeltaNexParametricEQCurve)
+                CopyPEQ.Copy(eqCurve as TeltaNexParametricEQCurve, tobeCopiedeq as ParametericEQCurveInfo);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using TELTANEX.VALRIBEX.Components.Help;
+
+namespace PMShell.Options
+{
+    /// <summary>
+    /// Interaction logic for OptionsDialogView.xaml
+    /// </summary>
+    public partial class OptionsDialogView
+    {
+        /// <summary>
+        /// Code-behind only; the layout is defined in the XAML.
+        /// </summary>
+        public OptionsDialogView()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Events
+{
+    /// <summary>
+    /// Message when Measurement settings, ie SPLOrLevel change.
+    /// </summary>
+    public class PMMeasurementSettingsChanged
+    {
+    }
+}

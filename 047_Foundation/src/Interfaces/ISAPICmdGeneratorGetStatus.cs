@@ -1,0 +1,11 @@
+namespace Foundation.Interfaces
+{
+    public interface ISAPICmdGeneratorGetStatus : ISAPIMsg
+    {
+        bool IsOnOutput { get; }
+
+        float GainOutput { get; }
+
+        string NoiseNameOutput { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    public interface ISAPICmdGroupGetCurrent : ISAPIMsg
+    {
+        SAPI_GROUP_TYPE GroupTypeInput { get; set; }
+
+        string CurrentGroupNameOutput { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace PMComponents
+{
+    /// <summary>
+    /// Amplifier families a speaker can be driven by.
+    /// </summary>
+    public enum AmplifierType
+    {
+        HD2_HD4,
+        DPDA,
+    }
+}

@@ -1,0 +1,12 @@
+namespace PMComponents
+{
+	/// <summary>
+	/// Mixed covers a selection where some items are muted and some are not.
+	/// </summary>
+	public enum MuteStates
+	{
+		UnMuted,
+		Muted,
+		Mixed
+	};
+}

@@ -1,0 +1,10 @@
+using System.ComponentModel;
+
+namespace WiringUI
+{
+    public interface IHaveHeightAndWidth : INotifyPropertyChanged
+    {
+        double Height { get; set; }
+        double Width { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace WiringUI
+{
+    /// <summary>
+    /// Zero- or one-based indexing is left to implementers.
+    /// </summary>
+    public interface IHaveRowAndColumn
+    {
+        int Row { get; }
+        int Column { get; }
+    }
+}
