@@ -27,7 +27,15 @@ namespace GetHardwareCode
             writer.Write(hardwarecode);
             writer.Close();
             Console.Out.WriteLine("Code file has been created");
-            Process.Start(outfile);
+            try
+            {
+                Process.Start(outfile);
+            }
+            catch (System.ComponentModel.Win32Exception e)
+            {
+                // No program here opens the file: say so, the file stands written.
+                Console.Error.WriteLine("Could not open " + outfile + ": " + e.Message);
+            }
         }
     }
 }
