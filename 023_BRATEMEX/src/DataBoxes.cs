@@ -1,5 +1,3 @@
-using library;
-using library.DAL;
 using BRATEMEX;
 
 namespace BRATEMEX

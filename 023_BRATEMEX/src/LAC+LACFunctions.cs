@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Globalization;
 using System.ServiceModel.PeerResolvers;
-using EQGraph;
 
 namespace BRATEMEX
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 
-using BRATEMEX.Services;
-using Elvovia_Rigging.Solid_EQ;
 using System.Collections.Generic;
 
 namespace BRATEMEX

@@ -3,9 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.ServiceModel;
-using EQMainNS;
-using EQToolNS;
-using EQ;
 using Microsoft.Win32;
 
 namespace BRATEMEX

@@ -1,13 +1,10 @@
 namespace BRATEMEX
 {
-    using Elem3;
-    using JBLLAC_COMMON;
     using System;
     using System.Drawing;
     using System.Drawing.Printing;
     using System.Linq;
     using System.Windows.Forms;
-    using XML;
 
     public partial class LAC : Form
     {

@@ -6,7 +6,6 @@ namespace BRATEMEX
     using System.Windows.Forms;
     using System.Drawing;
     using System.Drawing.Imaging;
-    using EqGraphControl;
     using System.Diagnostics.Contracts;
     using System.ServiceModel.Security.Tokens;
     using System.Diagnostics.Eventing.Reader;

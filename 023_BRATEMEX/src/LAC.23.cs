@@ -17,7 +17,6 @@ using System.Numerics;
 using System.Diagnostics.Contracts;
 using System.Xml.Serialization;
 
-using NALibCS;
 
 namespace BRATEMEX
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using static BRATEMEX.DradetiaCal;
 using static BRATEMEX.Rigging;
 using static BRATEMEX.LAC.ClusterType;
 

@@ -7,20 +7,13 @@ namespace BRATEMEX
     public partial class LAC : Form
     {
         private float _xminPl;
-        private const float M2Ft = 3.281f;
         private const float Fmin = 20.0f;
         float Xpb_eb;
         float Ypb_eb;
         private float _apa1Sin;
         private float _apa1Cos;
-        private float _ymaxPl;
-        private int _extBarPos;
-        private Rigging RiggingTop;
-        private int _nUnits;
     
-        private readonly float[] THX = new float[15];
 
-        private readonly float[] THY = new float[15];
 
         /// <summary>
         /// Draws the top frame of the array rotated by the angle held in _apa1Sin/_apa1Cos, then

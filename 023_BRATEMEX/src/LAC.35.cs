@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ClassesJBLLAC;
 
 namespace BRATEMEX
 {

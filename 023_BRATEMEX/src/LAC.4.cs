@@ -37,7 +37,6 @@ namespace BRATEMEX
 
         //box angles
 
-        private float SA1;
 
         private int[] SA_Arr;
         private float[] SA_deg;
@@ -51,7 +50,6 @@ namespace BRATEMEX
         private Button[] btnBoxEQ_Arr;
 
         //formulas constants
-        private const float M2Ft = 3.281f;
 
         //data box global
         private bool _b86;
@@ -133,59 +131,35 @@ namespace BRATEMEX
         //physical positions
         private Box[] Boxes;
 
-        private Data _data;
 
         //box angle
         private float _cummBoxAng;
 
         //physical position
-        private float[,] PlaneCoords;
 
-        private float[,] PlaneCoords0;
 
-        private readonly bool[] bIsoDataGood;
-        private readonly bool[] bSPLDataGood;
-        private readonly bool[] bCalcIsoGL;
 
         #endregion
 
         #region Global
 
-        private int _nBoxNum;
 
         #endregion
 
         #region "Matrix Constructors"
         private const string StrPM = "PM";
 
-        private readonly Label[] lblBoxTypes;
-        private readonly Label[] lblBoxAngles;
-        private readonly Label[] lblBoxLabels;
-        private readonly BoxTypes[] _dataTM;
 
-        private bool bRecalc;
-        private bool bAutoZoom;
 
-        private string BlockNoteFlown;
-        private string BlockNoteGround;
 
         //error and message storage
-        private string Message;
-        private Collection<Collection<int>> colGroups;
 
-        private string strBoxModel;
 
-        private Rigging RiggingTop;
-        private Rigging RiggingTop0;
-        private Rigging RiggingBot;
 
         
-        private ClusterType _clusterType;
         #endregion
 
         #region Units
-        private int _nUnits;
-        public bool UnitsFeet { get; }
 
         private bool NumBoxChange(TextBox tb)
         {

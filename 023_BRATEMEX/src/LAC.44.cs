@@ -11,29 +11,20 @@ namespace BRATEMEX
     public partial class LAC : Form
     {
         private Printout PrOut;
-        private float _verDist;
         private bool bPrFileName;
         private bool bPrDate;
         private bool _bTourMgrError;
         private const string strTourMgrError = "Array Config is not Valid for Performance Manager";
         private bool _bTourMgrGroupError;
         private const string strTourMgrGroupError = "Circuiting is not Valid for Performance Manager";
-        private const string Form01 = "F01";
-        private float SA1;
-        private float[] SA_deg;
         private ComboBox[] cbBoxArr;
         private TextBox[] tbSA_ArrA;
-        private const float M2Ft = 3.281f;
-        private const float Fmin = 20f;
         private string strLastBoxU;
         private bool bBusyOP;
         private TextBox tbProjectA;
-        private DoubleBufferPanel panelTextA;
         private TextBox tbProjectM;
         private RadioButton rbRevTopFrNo;
         private ComboBox cbFrameTop;
-        private RadioButton rbSinglePointYes;
-        private RadioButton rbSinglePointNo;
         private Label lblRigPntSpan;
         private Label lblTotalWeightSusp;
         private Label lblRrFigPntLoad;
@@ -46,26 +37,7 @@ namespace BRATEMEX
         private DlgPrint _dlgPrn;
         private float TopFrameY2;
         private float TopFrameY5;
-        private Data _data;
         private float _arrayMinY;
-        private PrintDocument _prnDoc;
-        private PrintDialog _prnDlg;
-        private PrintPreviewDialog _prevDlg;
-        private string stProject;
-        private string FileName;
-        private float dpiX;
-        private int _nBoxNum;
-        private readonly BoxTypes[] _dataTM;
-        private string ErrMessage;
-        private string Copyright;
-        private string Title;
-        private Rigging RiggingTop;
-        private Rigging RiggingBot;
-        private ClusterType _clusterType;
-        private int _nUnits;
-        private int FrontRigPoint;
-        private int RearRigPoint;
-        private static readonly string[] FramesOptions;
 
         /// <summary>
         /// Draws the whole rigging report on one page: frames and grids first, then the calculated

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.ServiceModel;
-using MarshalData_UE;
 using System.Security.Cryptography;
 
 namespace BRATEMEX

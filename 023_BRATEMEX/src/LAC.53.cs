@@ -163,11 +163,8 @@ namespace BRATEMEX
             public unsafe fixed int lL[8];
         }
 
-        private float _horDist;
 
-        private float _verDist;
 
-        private const float M2Ft = 3.281f;
 
         private float Pmax;
 
@@ -208,34 +205,6 @@ namespace BRATEMEX
         private pSetFreqs SetFreqs;
 
         private BackgroundWorker bgWorker;
-
-        private Data _data;
-
-        private float[,] PlaneCoords;
-
-        private float Pmin;
-
-        private int iFr0;
-
-        private int iFrSub;
-
-        private bool[] bDrawPL;
-
-        private readonly float[] _pha;
-
-        private int nXb1;
-
-        private int nXb2;
-
-        private int nZb1;
-
-        private int nZb2;
-
-        private int nStep;
-
-        private readonly float[] _lev4;
-
-        public bool UnitsFeet { get; }
 
         private void CalcPlaneSPL(PointF pnt, float[] levSPL, int iFr)
         {

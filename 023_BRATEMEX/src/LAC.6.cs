@@ -5,15 +5,10 @@ namespace BRATEMEX
     public partial class LAC : System.Windows.Forms.Form, System.IDisposable
     {
         private bool _bSetDataloc;
-        private DataBoxes _bdat;
-        private int[] SA_Arr;
-        private float[] SA_deg;
 
-        private System.Windows.Forms.TextBox[] tbSA_Arr;
 
         private System.Windows.Forms.VScrollBar[] vsbSA_Arr;
 
-        private System.Windows.Forms.TextBox[] tbSA_ArrA;
 
         private System.Windows.Forms.VScrollBar[] vsbSA_ArrA;
 
@@ -23,19 +18,12 @@ namespace BRATEMEX
 
         private readonly AdapterFrame[] nAdapter;
 
-        private int _nBoxNum;
 
-        private readonly BoxTypes[] _dataTM;
 
-        private readonly BoxTypes[] dataTMprev;
 
-        private bool bRecalc;
 
-        private bool _bShowError;
 
-        private Rigging RiggingBot;
 
-        private ClusterType _clusterType;
 
         /// <summary>
         /// Enables or locks the splay-angle inputs of box n and of the box after it.

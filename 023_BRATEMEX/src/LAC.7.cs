@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BRATEMEX.Properties;
-using DRADETIAUniControls;
 
 namespace BRATEMEX
 {

@@ -6,9 +6,7 @@ using System.Collections.ObjectModel;
 
 using Microsoft.Win32;
 
-using BRATEMEX.DRADETIA3DCLA;
 using EQGraphControl2;
-using CommonStructs;
 
 namespace BRATEMEX
 {

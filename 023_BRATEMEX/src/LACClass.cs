@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
-using WcfServiceAcousticCalc;
-using EQGraph;
 using System.ServiceModel;
-using WCFServiceACInterfaces;
 
 namespace BRATEMEX
 {

@@ -6,13 +6,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using ABCtoSTLcs; using Print2;
-using ReadWritePrjF;
+
 using System.Resources;
-using PPA2;
 using System.Diagnostics.PerformanceData;
 using FormsKeyEventArgs = System.Windows.Forms.KeyEventArgs;
-using Boxes; using FiltersAA; using PortConfig;
+
 
 namespace BRATEMEX
 {
