@@ -469,7 +469,10 @@ namespace BRATEMEX
             InitializeComponent();
 
             //***TestGLの生成　親はthis
-            OpenGLInit();
+            // Without opengl32/wgl (Mono on Linux) hDC and hRC stay 0 and the control paints only
+            // its background.
+            try { OpenGLInit(); }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) { return; }
 
             //pfd現在のウィンドウのカラー属性を取得
             Int32 iPixel = GetPixelFormat(hDC);
@@ -555,6 +558,7 @@ namespace BRATEMEX
         protected override void OnPaint(PaintEventArgs eventArgs)
         {
             //OpenGLコンテキストにドライバ、（Draw）、V座標変換
+            if (hRC == 0) { eventArgs.Graphics.Clear(BackColor); return; }
             wglMakeCurrent(hDC, hRC);
             // With no Draw handler nothing is drawn and, because the background is not erased
             // either, the area keeps whatever pixels were there before.

@@ -1039,7 +1039,7 @@ namespace BRATEMEX
             if ((this.LAC_OpensBy == this.StrPM) && !this.bCalcNow)
                 return;
             this.NumBoxChange(this.tabCntrMain.SelectedTab == this.tabArrayConf
-                ? (object) this.tbBoxNum
+                ? this.tbBoxNum
                 : this.tbBoxNumA);
             this.BoxesInit();
             // A ground stack derives its first splay angle from the layout, so the boxes are

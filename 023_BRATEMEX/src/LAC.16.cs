@@ -421,8 +421,8 @@ namespace BRATEMEX
               if (this.cbFrameBot.Items.Count != 2)
               {
                 this.cbFrameBot.Items.Clear();
-                this.cbFrameBot.Items.Add(LAC.FramesOptions[15]); //GOBO
-                this.cbFrameBot.Items.Add(LAC.FramesOptions[17]); //XCITE
+                this.cbFrameBot.Items.Add(FramesOptions[15]); //GOBO
+                this.cbFrameBot.Items.Add(FramesOptions[17]); //XCITE
                 if (RiggingBot == Rigging.VTX_V25_PB) this.cbFrameBot.SelectedIndex = 0;
                 else this.cbFrameBot.SelectedIndex = 1;
               }
@@ -432,7 +432,7 @@ namespace BRATEMEX
               if (this.cbFrameBot.Items.Count != 1)
               {
                 this.cbFrameBot.Items.Clear();
-                this.cbFrameBot.Items.Add(LAC.FramesOptions[15]);
+                this.cbFrameBot.Items.Add(FramesOptions[15]);
                 this.cbFrameBot.SelectedIndex = 0;
               }
             }
@@ -1024,7 +1024,7 @@ namespace BRATEMEX
 
       bool boolDummy;
       // Saving under StrPM hands the project to the host instead of writing it to a user file.
-      this.SaveProject(LAC.StrPM, false, out boolDummy);
+      this.SaveProject(StrPM, false, out boolDummy);
 
       if (this.LACbtnOK != null) { LACbtnOK(this, new EventArgs()); }
 

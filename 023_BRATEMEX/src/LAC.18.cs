@@ -8,7 +8,6 @@ using System.Runtime.InteropServices.ComTypes;
 using System.ServiceModel.Configuration;
 using System.ServiceModel;
 using System.Linq;
-using EQGraphControl;
 
 namespace BRATEMEX
 {

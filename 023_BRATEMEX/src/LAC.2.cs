@@ -1,3 +1,4 @@
+using System.Linq;
 using Microsoft.Win32;
 using System;
 using System.CodeDom.Compiler;
@@ -266,12 +267,15 @@ namespace BRATEMEX
             // The preview dialog's built-in toolbar is taken as its second child control and
             // rebuilt. Its own print button is hidden and replaced by one whose click this form
             // handles.
-            TS = (ToolStrip) _prevDlg.Controls[1];
+            // Mono's preview dialog has a ToolBar instead of a ToolStrip; there its own print
+            // button stays and nothing is rebuilt.
+            TS = _prevDlg.Controls.OfType<ToolStrip>().FirstOrDefault();
+            int n;
+            if (TS != null) {
             // Every item after the first is copied out before the Clear below. The indexes 0, 1
             // and 8 used afterwards refer to this copy, which is the original toolbar shifted down
             // by one.
             ToolStripItem[] objItems = new ToolStripItem[TS.Items.Count - 1];
-            int n;
             for (n = 0; n < objItems.Length; n++)
                 objItems[n] = TS.Items[n + 1];
             ToolStripButton objDefaultPrintButton = (ToolStripButton) TS.Items[0];
@@ -289,6 +293,7 @@ namespace BRATEMEX
             TS.Items.Add(objItems[1]);
             TS.Items.Add(objItems[8]);
             myPrintButton.Click += printButton_Click;
+            }
             // F48 interleaves the 27 band frequencies with the geometric mean of each neighbouring
             // pair. Odd slots hold a band and even slots the point between it and the next, e.g.
             // F48[1] = 20 and F48[2] = sqrt(20 * 31), about 24.9. The loop stops at m = 51, so n

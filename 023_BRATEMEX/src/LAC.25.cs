@@ -16,7 +16,7 @@ namespace BRATEMEX
         /// to match. Does nothing while the array has zero boxes. bInit is stored in bPMset for the
         /// length of the call and cleared before it returns.
         /// </summary>
-        public void SetBoxType(int n, BoxTypes bt, bool bInit)
+        public void SetBoxType(int n, BoxTypes bt, bool bInit = false)
         {
             if (_nBoxNum == 0)
             {

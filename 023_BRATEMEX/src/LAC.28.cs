@@ -8,7 +8,7 @@ namespace BRATEMEX
         /// <summary>
         /// Converts metres to feet when UnitsFeet is false.
         /// </summary>
-        const float M2Ft = 3.281F;
+        readonly float M2Ft = 3.281F;
 
         private DoubleBufferPanel panelTopFrame;
         private System.Windows.Forms.RadioButton rbSinglePointYes;

@@ -33,7 +33,7 @@ namespace BRATEMEX
 				// units.
 				float M2Ft = 12;
 				if (_nUnits == ((int)Units.Metric))
-					M2Ft *= LAC.M2Ft;
+					M2Ft *= this.M2Ft;
 
 				float xb = Boxes[_nBoxNum - 1].X_bottom_of_box;
 				float yb = Boxes[_nBoxNum - 1].Y_bottom_of_box;
@@ -501,7 +501,7 @@ namespace BRATEMEX
 				mainPen.DashCap = DashCap.Flat;
 				float M2Ft = 12;
 				if (_nUnits == ((int)Units.Metric))
-					M2Ft *= LAC.M2Ft;
+					M2Ft *= this.M2Ft;
 
 				float xb = Boxes[_nBoxNum - 1].X_bottom_of_box;
 				float yb = Boxes[_nBoxNum - 1].Y_bottom_of_box;
@@ -556,7 +556,7 @@ namespace BRATEMEX
 				mainPen.DashCap = DashCap.Flat;
 				float M2Ft = 12;
 				if (_nUnits == ((int)Units.Metric))
-					M2Ft *= LAC.M2Ft;
+					M2Ft *= this.M2Ft;
 
 				float xb = Boxes[_nBoxNum - 1].X_bottom_of_box;
 				float yb = Boxes[_nBoxNum - 1].Y_bottom_of_box;

@@ -31,7 +31,7 @@ namespace BRATEMEX
         private DataBoxes _bdat;
 
         private bool bCalcNow;
-        private const string Form01 = "F01";
+        private readonly string Form01 = "F01";
 
         #region Global
 
@@ -147,7 +147,7 @@ namespace BRATEMEX
         #endregion
 
         #region "Matrix Constructors"
-        private const string StrPM = "PM";
+        private readonly string StrPM = "PM";
 
 
 
@@ -546,7 +546,7 @@ namespace BRATEMEX
 
         }
 
-        private void SetData(int nN, bool bRedrawBoxes)
+        private void SetData(int nN, bool bRedrawBoxes = true)
         {
             //setting geometry values for boxes based on type and reseting some boxes
 

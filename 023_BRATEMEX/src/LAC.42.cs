@@ -292,19 +292,19 @@ namespace BRATEMEX
                     }
                 }
                 bool b1 = true;
-                if (cbClusterType.SelectedIndex == (int)LAC.ClusterType.Flown)
+                if (_clusterType == LAC.ClusterType.Flown)
                 {
                     bw.Write(b1);
                     bw.Write(!b1);
                     bw.Write(!b1);
                 }
-                else if (cbClusterType.SelectedIndex == (int)LAC.ClusterType.GroundStack)
+                else if (_clusterType == LAC.ClusterType.GroundStack)
                 {
                     bw.Write(!b1);
                     bw.Write(b1);
                     bw.Write(!b1);
                 }
-                else if (cbClusterType.SelectedIndex == (int)LAC.ClusterType.Cardioid)
+                else if (_clusterType == LAC.ClusterType.Cardioid)
                 {
                     bw.Write(!b1);
                     bw.Write(!b1);

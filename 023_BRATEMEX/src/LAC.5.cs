@@ -1,4 +1,3 @@
-using EQGraphControl;
 using System;
 using System.Windows.Forms;
 using System.Globalization;
@@ -15,7 +14,7 @@ namespace BRATEMEX
         /// the step direction. Where no rule matches, the angle equals the index. Example: index 4
         /// on V20 gives 1.5, but on V25 it gives 4.
         /// </summary>
-        private void SetAngle(int n, BoxTypes bt, BoxTypes btPrev, bool bUp)
+        private void SetAngle(int n, BoxTypes bt, BoxTypes btPrev, bool bUp = true)
         {
             switch (SA_Arr[n])
             {

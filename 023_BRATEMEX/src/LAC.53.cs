@@ -12,7 +12,10 @@ namespace BRATEMEX
         {
             Flown = 1,
             GroundStack = 2,
-            GSoE = 3
+            GSoE = 3,
+            Cardioid = GSoE,    // the third entry of cbClusterType (ground stack on end), as project files flag it
+            Single = 4,
+            TwoBoxFlown = 5
         }
 
         [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
@@ -596,7 +599,7 @@ namespace BRATEMEX
             return result;
         }
 
-        private static readonly string[] FramesOptions = new string[23]
+        private readonly string[] FramesOptions = new string[23]
         {
         "No Frame", "Array Frame (AF)", "Short Frame (SF)", "V25-AF-INSTALL", "V25-AF", "V25-AF-EB", "V25-AF-2x-EB", "V20-AF", "V20-AF-EB", "V20-AF-2x-EB",
         "V20-FieldTest", "V20-FieldTest-EB", "V20-FieldTest-2x-EB", "V20-PB", "V20-PB (EB)", "V25-PB", "V25-PB (AF)", "V25-PB (EB)", "VT4889-AF", "VT4889-SF",

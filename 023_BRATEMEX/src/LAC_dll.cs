@@ -113,8 +113,8 @@ namespace BRATEMEX
                 _bEQclick = true;
                 if (_eqgraph == null || _eqgraph.IsDisposed)
                 {
-                    _eqgraph = new EQGraphControl(FilterCount, bEnableAllBtn[nBox]) { Owner = this, ShowInTaskbar = false, MinimizeBox = false };
-                    _eqgraph.CurveChanged += new EQGraphControl.CurveUpdateEventHandler(eqgraph_CurveChanged);
+                    _eqgraph = new EQGraphControl2.EQGraphControl(FilterCount, bEnableAllBtn[nBox]) { Owner = this, ShowInTaskbar = false, MinimizeBox = false };
+                    _eqgraph.CurveChanged += new EQGraphControl2.EQGraphControl.CurveUpdateEventHandler(eqgraph_CurveChanged);
                     _eqgraph.UpdateGraph += new System.EventHandler(eqgraph_UpdateGraph);
                     _eqgraph.LMouseDown += new System.EventHandler(eqgraph_MouseDown);
                     _eqgraph.CloseOK += new System.EventHandler(eqgraph_CloseOK);
