@@ -1,0 +1,134 @@
+// Stands in for Caliburn.Micro (2.x/3.x): BootstrapperBase and AssemblySource.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Reflection;
+using System.Windows;
+
+namespace Caliburn.Micro
+{
+    /// <summary>The assemblies searched for views.</summary>
+    public static class AssemblySource
+    {
+        public static readonly ObservableCollection<Assembly> Instance = new ObservableCollection<Assembly>();
+    }
+
+    /// <summary>
+    /// Starts the framework: collects the view assemblies, lets the application configure its container and
+    /// points IoC at it; with an Application, runs OnStartup/OnExit on its Startup/Exit events.
+    /// </summary>
+    public abstract class BootstrapperBase
+    {
+        private readonly bool useApplication;
+        private bool isInitialized;
+
+        protected BootstrapperBase(bool useApplication = true)
+        {
+            this.useApplication = useApplication;
+        }
+
+        protected Application Application { get; set; }
+
+        public void Initialize()
+        {
+            if (isInitialized)
+                return;
+            isInitialized = true;
+            if (Execute.InDesignMode)
+            {
+                StartDesignTime();
+                return;
+            }
+            StartRuntime();
+        }
+
+        /// <summary>Same as Initialize (the name 1.x used).</summary>
+        public void Start()
+        {
+            Initialize();
+        }
+
+        protected virtual void StartDesignTime()
+        {
+            AssemblySource.Instance.Clear();
+            foreach (var assembly in SelectAssemblies())
+                AssemblySource.Instance.Add(assembly);
+            Configure();
+            IoC.GetInstance = GetInstance;
+            IoC.GetAllInstances = GetAllInstances;
+            IoC.BuildUp = BuildUp;
+        }
+
+        protected virtual void StartRuntime()
+        {
+            Execute.InitializeWithDispatcher();
+            AssemblySource.Instance.Clear();
+            foreach (var assembly in SelectAssemblies())
+                if (!AssemblySource.Instance.Contains(assembly))
+                    AssemblySource.Instance.Add(assembly);
+            if (useApplication)
+            {
+                Application = Application.Current;
+                PrepareApplication();
+            }
+            Configure();
+            IoC.GetInstance = GetInstance;
+            IoC.GetAllInstances = GetAllInstances;
+            IoC.BuildUp = BuildUp;
+        }
+
+        protected virtual void PrepareApplication()
+        {
+            Application.Startup += OnStartup;
+            Application.DispatcherUnhandledException += OnUnhandledException;
+            Application.Exit += OnExit;
+        }
+
+        protected virtual void Configure()
+        {
+        }
+
+        protected virtual IEnumerable<Assembly> SelectAssemblies()
+        {
+            return new[] { GetType().Assembly };
+        }
+
+        protected virtual object GetInstance(Type service, string key)
+        {
+            return Activator.CreateInstance(service);
+        }
+
+        protected virtual IEnumerable<object> GetAllInstances(Type service)
+        {
+            return new[] { Activator.CreateInstance(service) };
+        }
+
+        protected virtual void BuildUp(object instance)
+        {
+        }
+
+        protected virtual void OnStartup(object sender, StartupEventArgs e)
+        {
+        }
+
+        protected virtual void OnExit(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
+        {
+        }
+
+        /// <summary>Shows the view model of this type as the application's main window.</summary>
+        protected void DisplayRootViewFor(Type viewModelType, IDictionary<string, object> settings = null)
+        {
+            var windowManager = IoC.Get<IWindowManager>();
+            windowManager.ShowWindow(IoC.GetInstance(viewModelType, null), null, settings);
+        }
+
+        protected void DisplayRootViewFor<TViewModel>(IDictionary<string, object> settings = null)
+        {
+            DisplayRootViewFor(typeof(TViewModel), settings);
+        }
+    }
+}
