@@ -92,3 +92,47 @@ namespace Foundation
         }
     }
 }
+
+namespace Foundation
+{
+    /// <summary>
+    /// How a speaker array was dropped onto the venue; the names are also read from array
+    /// templates and venue files (see DroppedArrayTypeUtility.ConvertToEnum).
+    /// </summary>
+    public enum DroppedArrayType
+    {
+        Invalid,
+        NONE,
+        Default,
+        LineArray,
+        FlownArray,
+        HangingArray,
+        PointSource,
+        Delay,
+        Combo,
+        CustomRack,
+        LoadRack,
+        MoveArray,
+        Aliased,
+        RepeatingArray,
+        RepeatingAlias,
+        RepeatingTemplate,
+        RepeatingArrayTraditional,
+        RepeatingArrayDistributedSubwoofer,
+        RepeatingArray_DifferentHardware,
+        EndDrawnRepeatArray,
+        HybridDrawnRepeatArray,
+        RAT,
+        RATPair,
+        MANRAT,
+        DistributedFill,
+        DFILL,
+        DistributedSubwoofer,
+        DistributedSubwooferArray,
+        DistributedSubArray,
+        DSW,
+        AdminDSW,
+        Wall,
+        Grid
+    }
+}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Interfaces;
 
 namespace Foundation.Interfaces
 {

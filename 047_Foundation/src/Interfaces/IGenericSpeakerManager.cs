@@ -1,7 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Xml;
-using Interfaces;
-using Windows;
 
 namespace Foundation.Interfaces
 {

@@ -1,4 +1,3 @@
-using Foundation.Observers;
 using System;
 
 namespace Foundation.Interfaces

@@ -1,4 +1,3 @@
-using Foundation.Observers;
 using System.Collections.Generic;
 using System.Net;
 

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Foundation.Commands.Venue;
 
 namespace Foundation.Interfaces.Venue
 {

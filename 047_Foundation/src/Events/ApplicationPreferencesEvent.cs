@@ -1,0 +1,9 @@
+namespace Foundation
+{
+    /// <summary>
+    /// Published when the application preferences change.
+    /// </summary>
+    public class ApplicationPreferencesEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Events
+{
+    /// <summary>
+    /// Published when the active workspace changes.
+    /// </summary>
+    public class WorkspaceChangedMessage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces.Application
+{
+    /// <summary>
+    /// Marks an item that has a rack size.
+    /// </summary>
+    public interface IHaveRackSize
+    {
+    }
+}

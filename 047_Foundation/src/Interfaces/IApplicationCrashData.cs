@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The crash report part of the preferences.
+    /// </summary>
+    public interface IApplicationCrashData
+    {
+    }
+}

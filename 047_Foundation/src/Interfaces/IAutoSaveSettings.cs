@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The auto-save part of the preferences.
+    /// </summary>
+    public interface IAutoSaveSettings
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The custom control panel part of the preferences.
+    /// </summary>
+    public interface ICustomControlPanelPreferences
+    {
+    }
+}

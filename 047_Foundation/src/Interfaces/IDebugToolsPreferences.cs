@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The debug tools part of the preferences.
+    /// </summary>
+    public interface IDebugToolsPreferences
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Brand, model and rack size of a (possibly user-created, generic) device.
+    /// </summary>
+    public interface IDeviceInfo
+    {
+        string Brand { get; }
+
+        IGenericSpeaker GenericSpeaker { get; }
+
+        string Model { get; }
+
+        int RackHeightUnits { get; }
+
+        bool IsGenericSpeakerConflict(IDeviceInfo info);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks a view model with edit commands.
+    /// </summary>
+    public interface IEdit
+    {
+    }
+}

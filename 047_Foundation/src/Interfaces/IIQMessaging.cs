@@ -1,0 +1,12 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The HiQnet messaging layer.
+    /// </summary>
+    public interface IIQMessaging
+    {
+        bool IsGoingOnlineSubscribeAll { get; }
+
+        bool IsThrottlingSVs { set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks a view model that imports.
+    /// </summary>
+    public interface IImport
+    {
+    }
+}

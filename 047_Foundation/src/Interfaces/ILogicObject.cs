@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks a logic object whose properties are edited through property wrappers.
+    /// </summary>
+    public interface ILogicObject
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// A venue collection (rack, array, group) holding devices and further collections.
+    /// </summary>
+    public interface INodeCollection : IVenueItem
+    {
+        IEnumerable<IVenueDevice> AllVenueDevices { get; }
+
+        string DisplayName { get; }
+
+        new string Name { get; set; }
+
+        IVenueItem GetByElementKey(IVenueElementKey key);
+    }
+}

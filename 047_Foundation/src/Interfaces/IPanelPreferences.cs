@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The device panel part of the preferences.
+    /// </summary>
+    public interface IPanelPreferences
+    {
+    }
+}

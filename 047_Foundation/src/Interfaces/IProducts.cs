@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The product toolbox.
+    /// </summary>
+    public interface IProducts
+    {
+    }
+}

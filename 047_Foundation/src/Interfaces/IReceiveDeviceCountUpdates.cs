@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Told when the venue's device counts change.
+    /// </summary>
+    public interface IReceiveDeviceCountUpdates
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The sorting part of the preferences.
+    /// </summary>
+    public interface ISortedPreferences
+    {
+    }
+}

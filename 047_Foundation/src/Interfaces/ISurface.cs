@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Windows;
+
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The drawing surface of the venue: its objects, selection, offset and zoom.
+    /// </summary>
+    public interface ISurface : IZoomSupport, IHaveDefaultState
+    {
+        Rect Bounds { get; }
+
+        Vector OffsetFromOrigin { get; }
+
+        IEnumerable<IVenueObject> SurfaceObjects { get; }
+
+        void FileLoaded();
+
+        IEnumerable<IVenueObject> GetSelectedLeafItems();
+
+        void NotifyOfPropertyChange(string propertyName = null);
+
+        void ResetOffsetAndOverrideZoom();
+
+        void UnselectAll();
+    }
+}

@@ -1,0 +1,12 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// A single device placed in the venue.
+    /// </summary>
+    public interface IVenueDevice : IVenueItem
+    {
+        string ClassName { get; }
+
+        IProductInfo ProductInfo { get; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Windows;
+
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// An object drawn on the venue surface (a device or a collection view model).
+    /// </summary>
+    public interface IVenueObject : IDisposable
+    {
+        DeviceContainerType ContainerType { get; }
+
+        IVenueDisplayOptions DisplayOptions { get; }
+
+        bool IsSelected { get; set; }
+
+        IVenueElementKey Key { get; }
+
+        Point Location { get; }
+
+        IVenueItem Model { get; }
+
+        string Name { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Makes the view model of a venue item, and releases it.
+    /// </summary>
+    public interface IVenueViewModelFactory
+    {
+        IVenueObject Create(IVenueItem model, ISurface surface);
+
+        void Release(IVenueObject viewModel);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The venue view part of the preferences.
+    /// </summary>
+    public interface IVenueViewPrefs
+    {
+    }
+}

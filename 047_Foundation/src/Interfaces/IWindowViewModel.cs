@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// A view model shown in a window or docked pane.
+    /// </summary>
+    public interface IWindowViewModel
+    {
+        void NotifyOfPropertyChange(string propertyName = null);
+    }
+}

@@ -1,0 +1,57 @@
+namespace Foundation
+{
+    /// <summary>
+    /// Why a state variable changed, as passed to its change handlers.
+    /// </summary>
+    public enum eSvChangeType
+    {
+        NOCHANGE,
+        ValueChanged,
+        eValueChanged = ValueChanged,
+        Value,
+        NewValue,
+        SvValue,
+        UnitValue,
+        Change,
+        Set,
+        Write,
+        SVCT_Written,
+        Update,
+        Upload,
+        FORCED,
+        Programmatic,
+        Internal,
+        UI,
+        FromControl,
+        UserChanged,
+        DeviceRead,
+        ValueUpdatedFromDevice,
+        SERVER_CHANGE,
+        POKE_VALUE_BROADCAST,
+        SilentRefresh,
+        ParameterChange,
+        PropertiesChange,
+        MetadataUpdate,
+        eFlagsChanged,
+        eSvCopied,
+        sChanged,
+        sChangedReset,
+        BothChanged,
+        Discrete,
+        Alarm,
+        Execution,
+        ConfigMsg,
+        Connected,
+        AddRequest,
+        ExternalAppAction,
+        LoadedFromDbx,
+        ProtectedFileLoadComplete,
+        PresetColorChanged,
+        AmplifierInputGainPair,
+        SVDATA,
+        SV_CHANGE_CODE_OBJECT,
+        ID_UNASSIGNED,
+        svChangeInitFinished,
+        svChangeStateUpdated
+    }
+}

@@ -1,0 +1,61 @@
+namespace Foundation
+{
+    /// <summary>
+    /// The unit a state variable's value is shown in. The parts spell several units more than
+    /// one way; each spelling is an alias of the same value.
+    /// </summary>
+    public enum eSvUnits
+    {
+        NONE,
+        None = NONE,
+        noUnit = NONE,
+        UNIT_NONE = NONE,
+        SVU_NONE = NONE,
+        Unspecified = NONE,
+        unitless = NONE,
+        Default,
+        DECIBEL,
+        DB = DECIBEL,
+        dB = DECIBEL,
+        SVU_DECIBEL = DECIBEL,
+        UNIT_DECIBELS = DECIBEL,
+        siDecibel = DECIBEL,
+        DBFS,
+        dBu,
+        dBU = dBu,
+        dBm,
+        dBr,
+        SVU_DB_RELATIVE,
+        SVU_DB_PER_OCTAVE,
+        PEAKLEVEL,
+        HERTZ,
+        Hertz = HERTZ,
+        SVU_HERTZ = HERTZ,
+        UNIT_HERTZ = HERTZ,
+        siHertz = HERTZ,
+        kHz,
+        UNIT_MHZ,
+        Bandwidth,
+        Q,
+        SVU_OCTAVES,
+        SECONDS,
+        UNIT_SECONDS = SECONDS,
+        MILLISECOND,
+        Time,
+        METERS,
+        FEET,
+        Volts,
+        Percent,
+        TENTHS,
+        SCALAR,
+        SVU_DELTA,
+        SVU_SYNTH,
+        EU,
+        Flags,
+        Spots,
+        Text,
+        UNIT_NONE_BOOLEAN,
+        eUnitEnum,
+        eUnits
+    }
+}
