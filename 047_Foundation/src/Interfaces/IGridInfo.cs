@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The snap grid of a surface.
+    /// </summary>
+    public interface IGridInfo
+    {
+    }
+}

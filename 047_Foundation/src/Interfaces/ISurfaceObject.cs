@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// An object placed on a surface.
+    /// </summary>
+    public interface ISurfaceObject
+    {
+    }
+}
