@@ -846,9 +846,9 @@ namespace Foundation
         {
             int offset = _baseFilename.Length;
             int expectedLength = 1 + 4 + 1 + 2 + 1 + 2 + 1 + 3;     //offset + sizeof("_yyyy-mm-dd.log")
-            if (offset + expectedLength != logFilename.Length)
+            // the logger writes base_yyyy-mm-dd_N.log (BuildFilename), so a counter may follow the date
+            if (offset + expectedLength > logFilename.Length || (offset + expectedLength < logFilename.Length && logFilename[offset + 11] != '_'))
             {
-                // e.g. filename of HSAN_Dante_2020-03-20_12.log differs from _baseFilename
                 return false;
             }
 

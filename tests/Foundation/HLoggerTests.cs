@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Foundation;
+using Xunit;
+
+namespace Tests.Foundation
+{
+    public class HLoggerTests
+    {
+        [Fact]
+        public void WritesTheLogFileAndPrunesFilesOlderThanTheRetention()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hlogger_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string old = Path.Combine(dir, $"PM_{DateTime.Today.AddDays(-10):yyyy-MM-dd}_1.log");
+            string recent = Path.Combine(dir, $"PM_{DateTime.Today.AddDays(-2):yyyy-MM-dd}_1.log");
+            File.WriteAllText(old, "old");
+            File.WriteAllText(recent, "recent");
+
+            HLogger.Start("Tests", logToConsole: false, logFileRetentionDays: 7);
+            try
+            {
+                Assert.True(HLogger.SetLogDirectory(dir, false));
+                HLogger.SetLogBaseFilename("PM");
+                Assert.True(HLogger.SetOutputDiskFile(true));
+                HLogger.Warning("written to disk", "Tests");
+
+                string today = Path.Combine(dir, $"PM_{DateTime.Now.ToUniversalTime():yyyy-MM-dd}_1.log");
+                string text = "";
+                for (int i = 0; i < 50 && !text.Contains("written to disk"); i++)
+                {
+                    Thread.Sleep(100);
+                    using (var s = new FileStream(today, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                        text = new StreamReader(s).ReadToEnd();
+                }
+                Assert.StartsWith("DateTime,Severity,ProcessName", text);
+                Assert.Contains(",W,Tests,", text);
+
+                // the pruner thread runs this once a day, first after 30 seconds
+                var prune = typeof(HLogger).GetMethod("DeleteOldLogFiles", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal(1u, (uint)prune.Invoke(null, new object[] { 7u, 99999u }));
+                Assert.False(File.Exists(old));
+                Assert.True(File.Exists(recent));
+                Assert.True(File.Exists(today));
+            }
+            finally
+            {
+                HLogger.Stop();
+            }
+        }
+    }
+}
