@@ -1,12 +1,7 @@
 using System.Collections;
 
-using Utilities.ErrorObject;
 
 using Foundation;
-using Foundation.Framework;
-using Foundation.Framework.Utilities;
-using Foundation.IQIS;
-using Foundation.Logging;
 
 namespace TELTANEX.VALRIBEX.Networking
 {  

@@ -1,4 +1,3 @@
-using Foundation.TypedInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Net;

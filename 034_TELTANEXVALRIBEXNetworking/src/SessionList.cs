@@ -5,14 +5,9 @@ using System.Net.NetworkInformation;
 using System.Collections.Generic;
 using System.Linq;
 
-using Utilities.ErrorObject;
 
 using Foundation;
-using Foundation.Framework;
-using Foundation.Framework.Utilities;
 using Foundation.Interfaces;
-using Foundation.IQIS;
-using Foundation.Logging;
 
 namespace TELTANEX.VALRIBEX.Networking
 {

@@ -1,0 +1,5 @@
+namespace TELTANEX.VALRIBEX.Networking {
+	/// <summary>Marks an entry of the router's connection list (<see cref="ConnectionItem"/>).</summary>
+	public interface IConnectionItem {
+	}
+}
