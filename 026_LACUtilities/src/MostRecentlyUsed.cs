@@ -52,15 +52,15 @@ namespace LACUtilities
     }
     private static string ResolveShortcut(string path)
     {
-      // The shell object is created through COM by class id and cast to Shell32.Shell.
-      var shellObj = (Shell32.Shell)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
-      var shortcut = shellObj.NameSpace(Path.GetDirectoryName(path)).ParseName(Path.GetFileName(path));
+      // The shell object is created through COM by class id and called late-bound (no Shell32 interop here).
+      dynamic shellObj = Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+      dynamic shortcut = shellObj.NameSpace(Path.GetDirectoryName(path)).ParseName(Path.GetFileName(path));
       if (shortcut == null)
         return string.Empty;
       // Anything that is not a link yields an empty string, which the caller filters out.
       if (!shortcut.IsLink)
         return string.Empty;
-      return ((Shell32.ShellLinkObject)shortcut.GetLink).Path;
+      return (string)shortcut.GetLink.Path;
     }
 
     public void Delete(string fileName) {}

@@ -1,4 +1,3 @@
-using LACModel.EnumTypes;
 
 namespace LACModel
 {

@@ -364,7 +364,14 @@ namespace LACModel
 
         /// <summary>The quad point</summary>
         [Description("Quad-Point")]
-        QUAD_POINT
+        QUAD_POINT,
+
+        /// <summary>Older files' names: one point, or a front and a rear point</summary>
+        [Description("Single-Point")]
+        Single = SINGLE_POINT,
+
+        [Description("Dual-Point Front-Back")]
+        Dual = DUAL_POINT_FRONT_BACK
     }
 
     /// <summary>

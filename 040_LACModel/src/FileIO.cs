@@ -1425,7 +1425,7 @@ namespace LACModel
                 }
 
                 SpeakerSettings = new List<SpeakerSettings>();
-                var boxes = ArrayMdl.Speakers.Take(NumBoxes);
+                boxes = ArrayMdl.Speakers.Take(NumBoxes);
                 var subSpeakerModel = boxes.FirstOrDefault(s => s.IsSub);
                 if (subSpeakerModel != null)
                 {

@@ -13,5 +13,12 @@ namespace LACModel
 
 		[Description("Reversed")]
 		Reverse,
+
+		// Older files' names: the frame flies the array to the front, or it stands reversed.
+		[Description("Normal")]
+		FliesAFront = Normal,
+
+		[Description("Reversed")]
+		Standes = Reverse,
 	}
 }

@@ -359,8 +359,8 @@ namespace LACModel
 
 		public OptionsModel()
 		{
-			distanceConverter = new UnitConverterWithLabel(conversionFactorFromMetric: M2Ft, units: this, unitSymbolMetric: " m", unitSymbolImperial: "'");
-			weightConverter = new UnitConverterWithLabel(conversionFactorFromMetric: kg2lbl, units: this, unitSymbolMetric: " kg", unitSymbolImperial: " lbs");
+			distanceConverter = new UnitConverterWithLabel(M2Ft, this, " m", "'");
+			weightConverter = new UnitConverterWithLabel(kg2lbl, this, " kg", " lbs");
 			temperatureConverter = new TemperatureConverter(this);
 		}
 

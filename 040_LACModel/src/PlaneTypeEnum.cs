@@ -7,6 +7,10 @@ namespace LACModel
     {
         Listening,
         Virtual,
-        Architectural
+        Architectural,
+        // Files before version 11 store only a roof flag: a floor is where listeners are, a roof
+        // is architecture.
+        Floor = Listening,
+        Roof = Architectural
     }
 }

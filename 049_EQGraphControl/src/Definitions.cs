@@ -63,7 +63,12 @@ namespace EQGraphControl
         THIS_DLL,
         FILE,
         UNKNOWN,
-        SPECIAL
+        SPECIAL,
+        // An image handed in directly (from a stream or bitmap); img is the other spelling.
+        Normal,
+        img = Normal,
+        // An image from a form's Windows (.resx) resources.
+        kWinRes
     }
 
     public enum GraphDragType
@@ -398,21 +403,6 @@ namespace EQGraphControl
     }
 
 
-    /// <summary>
-    /// Here the filter type is a string and the frequency a whole number, unlike FilterSpec, which
-    /// uses the FilterType enum.
-    /// </summary>
-    public struct filter
-    {
-        public bool enable;
-        public string type;
-        public int freq;
-        public double gain;
-        public double q;
-        public double slope;
-        public bool bLink;
-        public bool bLinkGain;
-    }
 
     #endregion
 

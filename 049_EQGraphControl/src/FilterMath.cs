@@ -106,8 +106,7 @@ namespace EQGraphControl
 
         public static double QToSlope(double Q, double Gain)
         {
-            // A comparison with double.NaN is always false, so these NaN branches never run.
-            if (Q == double.NaN)
+            if (double.IsNaN(Q))
             {
                 return QToSlope(DefaultQ, Gain);
             }
@@ -130,7 +129,7 @@ namespace EQGraphControl
             S = S >= 0.0 ? S : -S;
             double Smax = MaxSlope(Gain);
 
-            if (S == double.NaN)
+            if (double.IsNaN(S))
             {
                 return QToSlope(DefaultQ, Gain);
             }
@@ -177,7 +176,7 @@ namespace EQGraphControl
             double Qden = Math.Pow(b, 0.5);
             double Q = Qnum / Qden;
 
-            if (Q == double.NaN)
+            if (double.IsNaN(Q))
             {
                 Q = DefaultQ;
             }

@@ -1,0 +1,9 @@
+using System;
+
+namespace LACUtilities
+{
+  public interface IText
+  {
+    String Text { get; set; }
+  }
+}

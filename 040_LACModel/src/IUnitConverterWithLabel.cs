@@ -1,0 +1,10 @@
+namespace LACModel
+{
+	/// <summary>
+	/// A unit converter that also names the user's unit ("m", "ft", "°").
+	/// </summary>
+	public interface IUnitConverterWithLabel : IUnitConverter
+	{
+		string UnitsLabel { get; }
+	}
+}
