@@ -4,9 +4,9 @@ namespace LACModel
 {
 	/// <summary>
 	/// The boxes of one array and its placement. Speakers always holds MaxBoxes models (a GSoE
-	/// project may have 144 boxes); NumBoxes says how many are in use. Boxes are stored from the
-	/// one at the rigging on, index 0 being the top box of a flown array and the bottom box of a
-	/// ground stack.
+	/// project may have 144 boxes); NumBoxes says how many are in use. Boxes are stored top down,
+	/// so a ground stack (whose filter rows FileIO keeps in reverse box order) is walked from its
+	/// last stored box, the one on the floor, upwards.
 	/// </summary>
 	public class ArrayModel
 	{
@@ -33,16 +33,17 @@ namespace LACModel
 		/// </summary>
 		public bool IsMixed { get { var boxes = Speakers.Take(NumBoxes); return boxes.Any(s => s.IsSpeaker) && boxes.Any(s => s.IsSub); } }
 
-		public int IndexOfFirstBox { get { return 0; } }
+		private bool IsGroundStack { get { return ClusterType == ClusterType.GroundStack; } }
+		public int IndexOfFirstBox { get { return IsGroundStack && NumBoxes > 0 ? NumBoxes - 1 : 0; } }
 		/// <summary>
 		/// The step from one box to the next, from the first box towards the one at the end.
 		/// </summary>
-		public int TraverseOneBox { get { return 1; } }
+		public int TraverseOneBox { get { return IsGroundStack ? -1 : 1; } }
 		public bool IsWithinBoundary(int index) { return index >= 0 && index < NumBoxes; }
 		public SpeakerModel FirstBox { get { return Speakers[IndexOfFirstBox]; } }
 		/// <summary>
-		/// The last box in use; the first box when there are none.
+		/// The box at the other end from the first one; the first box when there are none.
 		/// </summary>
-		public SpeakerModel BoxAtEnd { get { return Speakers[NumBoxes > 0 ? NumBoxes - 1 : IndexOfFirstBox]; } }
+		public SpeakerModel BoxAtEnd { get { return Speakers[IsGroundStack || NumBoxes == 0 ? 0 : NumBoxes - 1]; } }
 	}
 }
