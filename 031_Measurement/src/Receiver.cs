@@ -75,8 +75,11 @@ namespace Measurement
                 }
 
                 _data = new byte[lengthToRead];
+                int read = 0, count;
+                while (read < _data.Length && (count = _stream.Read(_data, read, _data.Length - read)) > 0)
+                    read += count;
 
-                if (_stream.Read(_data, 0, _data.Length) > 0)
+                if (read > 0)
                 {
                     if (!_stream.DataAvailable)
                     {

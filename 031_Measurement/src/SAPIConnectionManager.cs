@@ -68,6 +68,11 @@ namespace Measurement
         #region Public Properties
         public IPEndPoint SelectedSmaartApp { get { return _selectedSmaartApp; } }
         public void SetSmaartApp(IPEndPoint endPoint) { _selectedSmaartApp = endPoint; }
+        /// <summary>
+        /// Where the discovery packet goes: the broadcast address, or an address set here, such as
+        /// this machine's loopback, which is then sent from the loopback adapter.
+        /// </summary>
+        public IPAddress DiscoveryAddress { get; set; } = IPAddress.Broadcast;
         #endregion
 
         #region Public Methods
@@ -75,14 +80,24 @@ namespace Measurement
         #region Broadcast Methods
         public void SendBroadcastMessage()
         {
-            // One UDP socket is bound to each IPv4 address of every running non-loopback adapter,
-            // so the broadcast goes out on each attached network.
+            // One UDP socket is bound to each IPv4 address of every running non-loopback adapter
+            // (the loopback adapter when DiscoveryAddress is loopback), so the broadcast goes out
+            // on each attached network.
             var udpClients = new List<UdpClient>();
 
-            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces()
-                .Where((NetworkInterface n) => n.OperationalStatus == OperationalStatus.Up))
+            // Only one listener is ever started, before the first broadcast goes out so that no
+            // reply finds it closed; later calls just send the broadcast again, and earlier
+            // replies are still collected.
+            if (_broadcastListener == null)
             {
-                if (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                _discoverCancelToken = new CancellationTokenSource();
+                StartBrodcastResposeListener();
+            }
+
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces()
+                .Where((NetworkInterface n) => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback))
+            {
+                if ((adapter.NetworkInterfaceType == NetworkInterfaceType.Loopback) == IPAddress.IsLoopback(DiscoveryAddress))
                 {
                     foreach (UnicastIPAddressInformation info in adapter.GetIPProperties().UnicastAddresses)
                     {
@@ -110,7 +125,7 @@ namespace Measurement
                 // A failure on one adapter is swallowed so the remaining adapters are still tried.
                 try
                 {
-                    udpClient.Send(broadcastMsg, broadcastMsg.Length, IPAddress.Broadcast.ToString(), BROADCAST_PORT_NO);
+                    udpClient.Send(broadcastMsg, broadcastMsg.Length, DiscoveryAddress.ToString(), BROADCAST_PORT_NO);
                     udpClient.Close();
                 }
                 catch (Exception)
@@ -118,18 +133,6 @@ namespace Measurement
                 }
             }
 
-            // Only one listener is ever started; later calls just send the broadcast again, and
-            // earlier replies are still collected.
-            if (_broadcastListener != null)
-                return;
-
-            _discoverCancelToken = new CancellationTokenSource();
-            var token = _discoverCancelToken.Token;
-
-            Task.Factory.StartNew(() =>
-            {
-                StartBrodcastResposeListener();
-            }, token);
         }
 
         /// <summary>
@@ -147,8 +150,7 @@ namespace Measurement
         }
 
         /// <summary>
-        /// Cancelling the token only stops a task that has not started yet; it does not close the
-        /// listener or end the accept loop.
+        /// Cancelling the token does not close the listener or end the accept loop.
         /// </summary>
         public void StopBroadcastResponseListener()
         {
@@ -310,6 +312,16 @@ namespace Measurement
 
         #region Public Helper Methods
         private void ExecuteOnUIThread(Action action)
+        {
+            // Mono has no WPF: the action runs on the calling thread.
+            if (Type.GetType("Mono.Runtime") != null)
+                action();
+            else
+                ExecuteOnWpfThread(action);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ExecuteOnWpfThread(Action action)
         {
             // Falls back to running the action on the calling thread when there is no WPF
             // application, for example outside the UI.

@@ -26,6 +26,8 @@ namespace Measurement
                     return new SAPICmdGroupGetNames();
                 case 101:
                     return new SAPICmdGroupGetStatus();
+                case 102:
+                    return new SAPICmdGroupSetCurrent();
                 case 103:
                     return new SAPICmdGroupGetCurrent();
                 case 202:
@@ -52,6 +54,8 @@ namespace Measurement
                     return new sapiCmdDelayTrack();
                 case 300:
                     return new SAPICmdAvgSet();
+                case 301:
+                    return new SAPICmdAvgReset();
                 case 600:
                     return new SAPICmdTraceCapture();
                 default:

@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Status of an averaged measurement.
+    /// </summary>
+    public interface IAvgMeasStatus
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Status of an averaged spectrum measurement.
+    /// </summary>
+    public interface IAvgSpecMeasStatus
+    {
+    }
+}

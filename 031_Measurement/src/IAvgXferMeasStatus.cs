@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Status of an averaged transfer measurement.
+    /// </summary>
+    public interface IAvgXferMeasStatus
+    {
+    }
+}

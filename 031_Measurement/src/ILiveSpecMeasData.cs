@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Data of a live spectrum measurement.
+    /// </summary>
+    public interface ILiveSpecMeasData
+    {
+    }
+}

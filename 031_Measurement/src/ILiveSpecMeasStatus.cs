@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Status of a live spectrum measurement.
+    /// </summary>
+    public interface ILiveSpecMeasStatus
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Data of a live transfer measurement.
+    /// </summary>
+    public interface ILiveXferMeasData
+    {
+    }
+}

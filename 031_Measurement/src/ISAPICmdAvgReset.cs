@@ -1,0 +1,9 @@
+namespace Measurement
+{
+    /// <summary>
+    /// Command that resets all averagers.
+    /// </summary>
+    public interface ISAPICmdAvgReset
+    {
+    }
+}
