@@ -190,7 +190,7 @@ namespace MeasurementServer
             string measName = k.TryGetValue("Meas", out measName) ? measName : null;
             lock (_lock)
             {
-                if (measName != null && !_meas.TryGetValue(measName, out meas) && command != 600)
+                if (measName != null && !_meas.TryGetValue(measName, out meas))
                     return new Reply { Error = MissingParameters };
                 switch (command)
                 {
