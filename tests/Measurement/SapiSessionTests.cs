@@ -71,11 +71,16 @@ namespace Tests.Measurement
         }
 
         [Fact]
-        public void Connects_and_gets_the_echo()
+        public void Connects_gets_the_echo_and_disconnects()
         {
             Connect();
             Assert.True(_client.IsSmaartConnectionActive);
             Assert.StartsWith("test:test", _inbox.Next<SAPICmdEcho>().OutputMsg);
+            _client.CloseSmaartComm();
+            Assert.False(_client.IsSmaartConnectionActive);
+            var port = _server.Port;
+            _server.Dispose();
+            Assert.False(_client.OpenSmaartComm(IPAddress.Loopback, port, 20));
         }
 
         [Fact]
