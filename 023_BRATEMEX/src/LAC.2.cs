@@ -764,6 +764,7 @@ namespace BRATEMEX
                 LAC_OpensBy = StrLAC;
             else if (LAC_OpensBy != StrLAC && LAC_OpensBy != StrPM)
                 LAC_OpensBy = StrLAC;
+            LAC_LastOpensBy = LAC_OpensBy;
             ProjectInit();
             return true;
         }

@@ -218,7 +218,7 @@ namespace BRATEMEX
                 bw.Write(SpData.bSelected);
                 bw.Write(SpData.Power);
                 bw.Write(SpData.bNomCoverage);
-                bw.Write(SpData.Path);
+                bw.Write(SpData.Path ?? "");     // no LACprima path when its loading is skipped
                 bw.Write(_horDist);
                 bw.Write(_verDist);
                 for (int i = 0; i < 4; i++)

@@ -268,7 +268,7 @@ namespace BRATEMEX
         private int _s25Num0;
         private eqGROUP[] _slGroup0 = new eqGROUP[24];
         private SqlInfo _sql;
-        private float _stepGr;
+        private float _stepGr = 3f;     // grid step of the side view, as panelTextA_Paint sets it from _step
         private int _v20Num0;
         private Version _verCurrentVersion;
         private float _verDistBot;
