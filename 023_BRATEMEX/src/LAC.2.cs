@@ -479,6 +479,7 @@ namespace BRATEMEX
                     Owner = this
                 };
                 _dlgPrn.Preview += DlgPrn_Preview;
+                PrOut = new Printout();         // the print layout that PrintOutReload fills
                 _sql = new SqlInfo();
                 _dtUpdateCheck = new DateTime();
                 bEnableAllBtn = new bool[24];

@@ -55,8 +55,10 @@ namespace BRATEMEX
         private CrossoverModes[] COModes;
         private float CableWeight;
         private float CoefX;
-        private string ConfigPathDir;
-        private string DbtFileName;
+        /// <summary>Folder of the program's own data file (created on first use).</summary>
+        private readonly string ConfigPathDir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DRADETIA Professional", "LACII")).FullName + System.IO.Path.DirectorySeparatorChar;
+        private readonly string DbtFileName = "LAC.dbt";
         private float DistX;
         private float DistZ;
         private float DivWeight;
@@ -246,7 +248,7 @@ namespace BRATEMEX
         private float[] _boxTopX = new float[24];
         private float[] _boxTopY = new float[24];
         private float _cgYaxis1;
-        private string _configPathName;
+        private string _configPathName => ConfigPathDir + DbtFileName;
         private DateTime _dtUpdateCheck;
         private EQGraphControl2.EQGraphControl _eqgraph;
         private int _fmark;

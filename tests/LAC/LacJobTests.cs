@@ -1,0 +1,144 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRATEMEX;
+using Xunit;
+
+namespace Tests.LAC
+{
+    public class LacJobTests : LacHarness
+    {
+        [Fact]
+        public void WindowOpensWithArrayAndMappingTabs() => Ui.Run(() =>
+        {
+            TabControl tabs = Get<TabControl>("tabCntrMain");
+            Assert.True(Lac.Visible);
+            Assert.Equal(new[] { "tabArrayConf", "tabMapping" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
+            Assert.Equal(new object[] { "Flown", "Ground Stack", "Ground Stack On-End" }, Get<ComboBox>("cbClusterType").Items.Cast<object>());
+            Assert.Equal(Lac.NumberOfBoxes.ToString(), Get<TextBox>("tbBoxNumA").Text);
+            Assert.True(Modals.Count == 0, string.Join("\n", Modals));
+        });
+
+        [Fact]
+        public void RecalculateGivesWeightCentreOfGravityAndLoadMessages() => Ui.Run(() =>
+        {
+            Array(0, 6, "VT4889");
+            Lac.strSA1 = "2";
+            Recalculate();
+            Assert.Equal(6 * 255f, Get<float>("TotalBoxWeight"));
+            float total = Get<float>("TotalWeight");
+            Assert.True(total > 6 * 255f, "frame weight is added");
+            Assert.Equal(((int)(total + 0.5)) + " lbs", Get<Label>("lblTotalWeightSusp").Text);
+            float cgY = Get<float>("_cgYaxis1");
+            Assert.InRange(cgY, -6 * 19.4f / 12, 0f);      // within the hanging array
+            Assert.Equal("", Get<string>("ErrMessage"));
+
+            Array(0, 24, "VT4889");                       // 24 x 255 lb is over the frame's dual-point limit
+            Recalculate();
+            Assert.Equal("Total Weight Exceeds Load Limit for Two Points Suspension!", Get<string>("ErrMessage"));
+        });
+
+        [Fact]
+        public void LineacSavedAndOpenedBack() => Ui.Run(() =>
+        {
+            Array(1, 4, "VT4880");
+            Set("bFileChange", false);
+            string file = Path.Combine(Path.GetTempPath(), "lac-test-" + Guid.NewGuid().ToString("N") + ".lineac");
+            try
+            {
+                var args = new object[] { file, false, null };
+                typeof(BRATEMEX.LAC).GetMethod("SaveProject", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Lac, args);
+                Assert.True((bool)args[2]);
+                Array(0, 2, "VT4888");
+                Set("bFileChange", false);
+                Assert.True(Lac.OpenProject(file));
+                Assert.Equal(4, Lac.NumberOfBoxes);
+                Assert.Equal(BoxTypes.VT4880, Lac.GetBoxType(3));
+                Assert.Equal(BRATEMEX.LAC.ClusterType.GroundStack, Get<BRATEMEX.LAC.ClusterType>("_clusterType"));
+                Assert.Empty(Modals);
+            }
+            finally { File.Delete(file); }
+        });
+
+        [Fact]
+        public void PrintPreviewOpensAndThePageIsDrawn() => Ui.Run(() =>
+        {
+            Array(0, 6, "VT4889");
+            Click("printPreviewToolStripMenuItem_Click");
+            Assert.Contains(Modals, m => m.StartsWith("PrintPreviewDialog"));
+            using (var bmp = new Bitmap(850, 1100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                var e = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), new PageSettings());
+                Call("prnDoc_PrintPage", Get<PrintDocument>("_prnDoc"), e);
+                int dark = 0;
+                for (int y = 0; y < bmp.Height; y += 5)
+                    for (int x = 0; x < bmp.Width; x += 5)
+                        if (bmp.GetPixel(x, y).R < 128) dark++;
+                Assert.True(dark > 200, "printout drawn");
+            }
+        });
+
+        [Fact]
+        public void OptionsDefaultUnitsApplyToANewProject() => Ui.Run(() =>
+        {
+            OnNextModal = dlg =>
+            {
+                Field<RadioButton>(dlg, "rbMKg").Checked = true;
+                Field<Button>(dlg, "btnApply").PerformClick();
+            };
+            try
+            {
+                Click("optionsToolStripMenuItem_Click");
+                Assert.Contains(Modals, m => m.StartsWith("DlgOptionsN"));
+                Set("bFileChange", false);
+                Click("newToolStripMenuItem_Click");
+                Assert.Equal(2, Get<int>("_nUnits"));
+                Assert.True(Get<RadioButton>("rbMKg").Checked);
+            }
+            finally
+            {
+                var settings = typeof(BRATEMEX.LAC).Assembly.GetType("BRATEMEX.Properties.Settings");
+                object def = settings.GetProperty("Default").GetValue(null);
+                settings.GetProperty("nDefUnits").SetValue(def, 1);
+                settings.GetMethod("Save").Invoke(def, null);
+            }
+        });
+
+        [Fact]
+        public void PerBoxEqOpensAndABandChangesTheBoxFilter() => Ui.Run(() =>
+        {
+            Array(0, 3, "VT4889");
+            Call("btnBoxEQ_Click", Get<Button>("btnBoxEQ2"), EventArgs.Empty);
+            var eq = Get<EQGraphControl2.EQGraphControl>("_eqgraph");
+            Assert.True(eq.Visible);
+            Assert.Equal("EQ - Box 2", eq.Text);
+            Field<CheckBox[]>(eq, "_chbEnable")[1].Checked = true;
+            Field<NumericUpDown[]>(eq, "_nudGain")[1].Value = 6;
+            EQGraphControl2.filter f = Get<EQGraphControl2.filter[,]>("Flts")[1, 1];
+            Assert.Equal(("PEQ", 3000, 6.0, true), (f.type, f.freq, f.gain, f.enable));
+            var gains = new float[27];
+            eq.GetGain(new[] { 100, 3000 }, gains);
+            Assert.InRange(gains[1], 5.9f, 6.1f);          // the peak at 3 kHz, flat far below it
+            Assert.InRange(gains[0], -0.1f, 0.1f);
+        });
+    }
+
+    /// <summary>030's LAC test: the frequency-response worker runs on a hosted (PM) LAC.</summary>
+    public class LacHostedTests : LacHarness
+    {
+        public LacHostedTests() : base("PM") { }
+
+        [Fact]
+        public void FrequencyResponseWorkerRunsWithoutTheAcousticEngine() => Ui.Run(() =>
+        {
+            var e = new System.ComponentModel.DoWorkEventArgs(null);
+            Lac.bgWorkerFR_DoWork(null, e);
+            Assert.False(e.Cancel);
+        });
+    }
+}
