@@ -9,7 +9,8 @@ namespace Foundation {
         public static readonly Uri ProductDownloadUri = new Uri( "http://www.vendor.example/www/products/tour-sound/performance-manager" );
         public static readonly Version CurrentApplicationVersion = new Version( System.Windows.Forms.Application.ProductVersion );
 
-        private static readonly Uri SupportedVersionsUri = new Uri( "ftp://ftp.vendor.example/ExceptionTracker/PMVersions.txt" );
+        // The appSettings key "SupportedVersionsUri" points the check elsewhere (a loopback server in tests and runs).
+        private static readonly Uri SupportedVersionsUri = new Uri( System.Configuration.ConfigurationManager.AppSettings["SupportedVersionsUri"] ?? "ftp://ftp.vendor.example/ExceptionTracker/PMVersions.txt" );
         private static readonly NetworkCredential FtpCredentials = new NetworkCredential( "<ftp-user>", "<ftp-password>" );
 
         public static async Task<Version[]> GetValidVersionsAsync() {
@@ -35,5 +36,21 @@ namespace Foundation {
             var validVersions = await GetValidVersionsAsync();
             return validVersions.Max();
         }
+
+        public static async Task<VersionInfo> GetVersionInfoAsync() {
+            var latest = await GetLatestVersionAsync();
+            return new VersionInfo {
+                LatestAvailableVersionString = latest.ToString(),
+                ProductInfoUriString = ProductDownloadUri.ToString()
+            };
+        }
+    }
+
+    /// <summary>
+    /// The newest supported version and the page that describes it.
+    /// </summary>
+    public class VersionInfo {
+        public string LatestAvailableVersionString { get; set; }
+        public string ProductInfoUriString { get; set; }
     }
 }

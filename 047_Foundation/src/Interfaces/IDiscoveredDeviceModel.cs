@@ -5,6 +5,8 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IDiscoveredDeviceModel
     {
+        ushort Address { get; }
+
         ushort ClassID { get; }
 
         string ClassName { get; }

@@ -5,17 +5,19 @@ namespace Foundation.Interfaces
     /// <summary>
     /// A device of the venue that can be brought online and talked to over the network.
     /// </summary>
-    public interface INode : IVenueDevice
+    public interface INode : IVenueDevice, IAddressableDevice
     {
         event Action<INode> INodeOnlineStatusChanged;
 
         bool Busy { set; }
 
+        new IVenueElementKey Key { get; }
+
+        new INodeCollection Parent { get; }
+
         ushort ClassID { get; }
 
         enDeviceState CurrentDeviceState { get; }
-
-        bool IsMatched { get; }
 
         bool Online { get; set; }
 

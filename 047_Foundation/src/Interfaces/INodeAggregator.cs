@@ -17,6 +17,8 @@ namespace Foundation.Interfaces
 
         IVenueItem GetByElementKey(IVenueElementKey key);
 
+        INode GetByHiQnetAddress(ushort address);
+
         bool IsDeviceLocked(INode node);
     }
 }

@@ -1,0 +1,20 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// A device with a HiQnet node address that can be matched with a device on the network.
+    /// </summary>
+    public interface IAddressableDevice
+    {
+        ushort Address { get; }
+
+        bool IsDiscovered { get; }
+
+        bool IsLocateOn { get; }
+
+        bool IsMatched { get; }
+
+        IVenueElementKey Key { get; }
+
+        INodeCollection Parent { get; }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// A device that answered on the network.
+    /// </summary>
+    public interface IDetectedNode
+    {
+        string AdminPassword { get; }
+
+        ushort ClassID { get; }
+
+        string ClassName { get; }
+
+        enDeviceState DeviceState { get; }
+
+        IVenueElementKey Key { get; }
+
+        string Name { get; }
+
+        ushort NodeAddress { get; }
+
+        string SoftwareVersion { get; }
+
+        IVenueItem VenueData { get; }
+    }
+}

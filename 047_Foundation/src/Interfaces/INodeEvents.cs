@@ -1,0 +1,23 @@
+using System;
+
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The events of the venue's devices: state, matching, addresses, and elements added, moved
+    /// and removed.
+    /// </summary>
+    public interface INodeEvents
+    {
+        event DeviceStateChangedHandler DeviceStateChanged;
+
+        event IsMatchedChangedHandler IsMatchedChanged;
+
+        event LegacyNodeAddressChangedHandler LegacyNodeAddressChanged;
+
+        event Action<IVenueElementKey> NodeAddressChanged;
+
+        event Action<IVenueItem> ElementAdded;
+
+        event Action<IVenueItem, IVenueElementKey, IVenueElementKey, System.Drawing.Point> ElementMoved;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The handle by which a view model's window is shown, hidden and closed.
+    /// </summary>
+    public interface IWindowRemote
+    {
+    }
+}
