@@ -21,6 +21,6 @@ namespace Foundation.Interfaces
 
         string SoftwareVersion { get; }
 
-        IVenueItem VenueData { get; }
+        VenueData VenueData { get; }
     }
 }

@@ -17,6 +17,6 @@ namespace Foundation.Interfaces
 
         IProductInfo ProductInfo { get; }
 
-        IVenueItem VenueData { get; }
+        VenueData VenueData { get; }
     }
 }

@@ -1,9 +1,10 @@
 namespace Foundation.Interfaces
 {
     /// <summary>
-    /// Marks a pane view model whose docking order is set by the shell.
+    /// A pane view model that says where the shell docks it among the others.
     /// </summary>
     public interface IHaveDockingPrecedence
     {
+        DocumentOrderOptions DockOrder { get; }
     }
 }

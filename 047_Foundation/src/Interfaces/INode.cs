@@ -25,7 +25,7 @@ namespace Foundation.Interfaces
 
         bool SendPresets { get; }
 
-        IVenueItem VenueData { get; }
+        VenueData VenueData { get; }
 
         void SendData(bool sendPresets);
 

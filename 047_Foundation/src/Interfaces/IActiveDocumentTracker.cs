@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Knows which document (venue view) is active.
+    /// </summary>
+    public interface IActiveDocumentTracker
+    {
+        object ActiveDocument { get; }
+    }
+}

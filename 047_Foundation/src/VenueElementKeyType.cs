@@ -1,0 +1,14 @@
+namespace Foundation
+{
+    /// <summary>
+    /// What a venue element key identifies.
+    /// </summary>
+    public enum VenueElementKeyType
+    {
+        Node,
+        Bandpass,
+        Presets,
+        Synchronization,
+        UberRackSRC
+    }
+}
