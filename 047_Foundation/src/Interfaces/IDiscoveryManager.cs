@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace Foundation.Interfaces
 {
     /// <summary>
@@ -5,6 +8,16 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IDiscoveryManager
     {
+        event Action<IDetectedNode> NodeOnline;
+
+        event Action<IDetectedNode> NodeOffline;
+
         IIQMessaging NetMessaging { get; }
+
+        List<IDetectedNode> OnlineNodeList { get; }
+
+        IDetectedNode GetOnlineNode(ushort nodeAddress);
+
+        void LocateDevice(ushort nodeAddress, bool locate);
     }
 }

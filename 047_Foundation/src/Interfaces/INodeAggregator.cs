@@ -19,6 +19,13 @@ namespace Foundation.Interfaces
 
         INode GetByHiQnetAddress(ushort address);
 
-        bool IsDeviceLocked(INode node);
+        bool IsDeviceLocked(ushort nodeAddress);
+
+        bool GetIsMatchedAddress(ushort nodeAddress);
+
+        /// <summary>
+        /// The firmware state of the venue's devices, and the address of a device it concerns.
+        /// </summary>
+        FirmwareStatus CheckFirmware(out ushort nodeAddress);
     }
 }

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks the factory of container panels.
+    /// </summary>
+    public interface IContainerPanelFactory
+    {
+    }
+}

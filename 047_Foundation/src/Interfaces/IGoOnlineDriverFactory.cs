@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks the factory of go-online drivers.
+    /// </summary>
+    public interface IGoOnlineDriverFactory
+    {
+    }
+}
