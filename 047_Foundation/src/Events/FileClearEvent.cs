@@ -1,0 +1,9 @@
+namespace Foundation.Events
+{
+    /// <summary>
+    /// Published when the open venue is cleared.
+    /// </summary>
+    public class FileClearEvent
+    {
+    }
+}
