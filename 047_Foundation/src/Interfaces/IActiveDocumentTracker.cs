@@ -5,6 +5,6 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IActiveDocumentTracker
     {
-        object ActiveDocument { get; }
+        IWindowViewModel ActiveDocument { get; }
     }
 }

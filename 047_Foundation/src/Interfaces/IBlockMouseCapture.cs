@@ -1,13 +1,9 @@
 namespace Foundation.Interfaces
 {
     /// <summary>
-    /// An item that takes a label and a value from its owner and keeps the mouse from being
-    /// captured while it is edited.
+    /// Marks an item that keeps the surface from capturing the mouse while it is being edited.
     /// </summary>
     public interface IBlockMouseCapture
     {
-        string Label { set; }
-
-        object Value { set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface INodeCollectionFactory
     {
-        INodeCollection Create(DeviceContainerType containerType, IVenueElementKey key, string name, INodeCollection parent);
+        INodeCollection Create(DeviceContainerType type, string name, IVenueElementKey key = null, bool isRepeatingArray = false);
     }
 }

@@ -15,12 +15,12 @@ namespace Foundation.Interfaces
 
         void EnableNetworking();
 
-        void LoadPreferences(string fileName);
+        bool LoadPreferences(bool initNetworkPrefDefaults);
 
         void LoadProxiesFromDisk();
 
-        void NetworkConfigChanged(bool restart);
+        void NetworkConfigChanged(object sender);
 
-        void SavePreferences();
+        bool SavePreferences();
     }
 }

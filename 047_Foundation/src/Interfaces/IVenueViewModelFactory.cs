@@ -7,6 +7,8 @@ namespace Foundation.Interfaces
     {
         IVenueObject Create(IVenueItem model, ISurface surface);
 
-        void Release(IVenueObject viewModel);
+        void Release(IVenueObject instance);
+
+        void Release(ICollectionViewModel instance);
     }
 }
