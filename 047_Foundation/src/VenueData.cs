@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 using System.Text;
+using System.Xml;
 
 namespace Foundation
 {
@@ -22,6 +24,46 @@ namespace Foundation
         public DeviceContainerType ContainerType { get; set; }
 
         public int GriddedNodePosition { get; set; }
+
+        /// <summary>
+        /// The position as the device's container-position attribute carries it (the row).
+        /// </summary>
+        public ushort ContainerPositionAttribute
+        {
+            get { return (ushort)ContainerPosition.Y; }
+            set { ContainerPosition = new Point(ContainerPosition.X, value); }
+        }
+
+        /// <summary>
+        /// Writes a VenueData element, read back by FromXml.
+        /// </summary>
+        public void ToXml(XmlTextWriter writer)
+        {
+            writer.WriteStartElement("VenueData");
+            writer.WriteAttributeString("ContainerGuid", ContainerGuid.ToString());
+            writer.WriteAttributeString("ContainerId", ContainerId.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("ContainerName", ContainerName ?? string.Empty);
+            writer.WriteAttributeString("ContainerType", ContainerType.ToString());
+            writer.WriteAttributeString("X", ContainerPosition.X.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("Y", ContainerPosition.Y.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("GriddedNodePosition", GriddedNodePosition.ToString(CultureInfo.InvariantCulture));
+            writer.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Reads the VenueData element the reader stands on and moves past it.
+        /// </summary>
+        public void FromXml(XmlTextReader reader)
+        {
+            ContainerGuid = new Guid(reader.GetAttribute("ContainerGuid"));
+            ContainerId = ushort.Parse(reader.GetAttribute("ContainerId"), CultureInfo.InvariantCulture);
+            ContainerName = reader.GetAttribute("ContainerName") ?? string.Empty;
+            ContainerType = (DeviceContainerType)Enum.Parse(typeof(DeviceContainerType), reader.GetAttribute("ContainerType"));
+            ContainerPosition = new Point(int.Parse(reader.GetAttribute("X"), CultureInfo.InvariantCulture),
+                                          int.Parse(reader.GetAttribute("Y"), CultureInfo.InvariantCulture));
+            GriddedNodePosition = int.Parse(reader.GetAttribute("GriddedNodePosition"), CultureInfo.InvariantCulture);
+            reader.Skip();
+        }
 
         public byte[] Serialize()
         {

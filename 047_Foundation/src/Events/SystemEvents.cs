@@ -1,15 +1,15 @@
 namespace Foundation.Events
 {
     /// <summary>
-    /// A system-level event (such as closing) passed to the shell.
+    /// Asks the shell for a system-level action (cursor, lock-out, closing tabs).
     /// </summary>
     public class SystemEvents
     {
-        public SystemEvents(object eventType)
+        public SystemEvents(SystemAction action)
         {
-            EventType = eventType;
+            Action = action;
         }
 
-        public object EventType { get; private set; }
+        public SystemAction Action { get; private set; }
     }
 }

@@ -1,15 +1,15 @@
 namespace Foundation.Events
 {
     /// <summary>
-    /// Asks the ribbon to update for the given context.
+    /// Asks the ribbon to update the controls of a group.
     /// </summary>
     public class UpdateRibbonMessage
     {
-        public UpdateRibbonMessage(object context)
+        public UpdateRibbonMessage(RibbonGroups group)
         {
-            Context = context;
+            Group = group;
         }
 
-        public object Context { get; private set; }
+        public RibbonGroups Group { get; private set; }
     }
 }
