@@ -17,6 +17,6 @@ namespace Foundation.Interfaces
 
         ITreeViewItem Parent { get; }
 
-        bool IsFiltered(string filter);
+        bool IsFiltered(ExplorerFilter filter);
     }
 }
