@@ -17,6 +17,15 @@ namespace Foundation.Interfaces
 
         IVenueItem GetByElementKey(IVenueElementKey key);
 
-        bool IsDeviceLocked(INode node);
+        INode GetByHiQnetAddress(ushort address);
+
+        bool IsDeviceLocked(ushort nodeAddress);
+
+        bool GetIsMatchedAddress(ushort nodeAddress);
+
+        /// <summary>
+        /// The firmware state of the venue's devices, and the address of a device it concerns.
+        /// </summary>
+        FirmwareStatus CheckFirmware(out ushort nodeAddress);
     }
 }
