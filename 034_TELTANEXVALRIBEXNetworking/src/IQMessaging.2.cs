@@ -9,9 +9,6 @@ namespace TELTANEX.VALRIBEX.Networking
 	using Foundation;
 	using Foundation.Interfaces;
 	using Utilities;
-	using Starksoft.Net.Ftp;
-	using HIDClient;
-	using TFTPClient;
 	using System.Management;
 
 
@@ -281,20 +278,20 @@ namespace TELTANEX.VALRIBEX.Networking
 				// frame and the trace item, which is null when tracing is off. This path never
 				// adds the trace item to the form itself.
 				default:
-					if (IQMessaging.HandleCustomMessage != null)
+					if (this.HandleCustomMessage != null)
 					{
                         try
                         {
                             if (_Synchronizer == null)
                             {
-                                if (IQMessaging.HandleCustomMessage != null)
+                                if (this.HandleCustomMessage != null)
                                 {
-                                    IQMessaging.HandleCustomMessage(frame, traceItem);
+                                    this.HandleCustomMessage(frame, traceItem);
                                 }
                             }
                             else
                             {
-                                foreach (HandleCustomMessageHandler handleCustomMessageHandler in IQMessaging.HandleCustomMessage.GetInvocationList())
+                                foreach (HandleCustomMessageHandler handleCustomMessageHandler in this.HandleCustomMessage.GetInvocationList())
                                 {
                                     if (!typeof(NodeAddressAccessor).IsAssignableFrom(handleCustomMessageHandler.Target.GetType())
                                         || ((NodeAddressAccessor)handleCustomMessageHandler.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1034,7 +1031,7 @@ namespace TELTANEX.VALRIBEX.Networking
                         {
                             traceItem._sMessageData += "Payload:" + "\r\n" + m_svset.ToString();
                         }
-                        if (IQMessaging.ReceiveMultiSvSet != null)
+                        if (this.ReceiveMultiSvSet != null)
                         {
                             if (traceItem != null)
                             {
@@ -1053,9 +1050,9 @@ namespace TELTANEX.VALRIBEX.Networking
                                 // a synchroniser, every frame goes straight to the handlers.
                                 if (this._Synchronizer == null)
                                 {
-                                    if (IQMessaging.ReceiveMultiSvSet != null)
+                                    if (this.ReceiveMultiSvSet != null)
                                     {
-                                        IQMessaging.ReceiveMultiSvSet(m_svset.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiSvSet(m_svset.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                 }
                                 else if (!IsGUARANTEED(frame.Header.Flags) && this._meterDataContainer != null)
@@ -1070,7 +1067,7 @@ namespace TELTANEX.VALRIBEX.Networking
                                 }
                                 else
                                 {
-                                    foreach (ReceiveMultiSvSetHandler receiveMultiSvSet in IQMessaging.ReceiveMultiSvSet.GetInvocationList())
+                                    foreach (ReceiveMultiSvSetHandler receiveMultiSvSet in this.ReceiveMultiSvSet.GetInvocationList())
                                     {
                                         if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvSet.Target.GetType())
                                             || ((NodeAddressAccessor)receiveMultiSvSet.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1123,9 +1120,9 @@ namespace TELTANEX.VALRIBEX.Networking
                                 // subscribe-all, then the handlers.
                                 if (this._Synchronizer == null)
                                 {
-                                    if (IQMessaging.ReceiveMultiObjectSvSet != null)
+                                    if (this.ReceiveMultiObjectSvSet != null)
                                     {
-                                        IQMessaging.ReceiveMultiObjectSvSet(m_obj_svset.ObjSvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiObjectSvSet(m_obj_svset.ObjSvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                 }
                                 else if (!IsGUARANTEED(frame.Header.Flags) && this._meterDataContainer != null)
@@ -1140,7 +1137,7 @@ namespace TELTANEX.VALRIBEX.Networking
                                 }
                                 else
                                 {
-                                    foreach (ReceiveMultiObjectSvSetHandler receiveMultiObjectSvSet in IQMessaging.ReceiveMultiObjectSvSet.GetInvocationList())
+                                    foreach (ReceiveMultiObjectSvSetHandler receiveMultiObjectSvSet in this.ReceiveMultiObjectSvSet.GetInvocationList())
                                     {
                                         if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiObjectSvSet.Target.GetType())
                                             || ((NodeAddressAccessor)receiveMultiObjectSvSet.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1176,7 +1173,7 @@ namespace TELTANEX.VALRIBEX.Networking
                         {
                             traceItem._sMessageData += "Payload:" + "\r\n" + m_svsetPercent.ToString();
                         }
-                        if (IQMessaging.ReceiveMultiSvSetPercent != null)
+                        if (this.ReceiveMultiSvSetPercent != null)
                         {
                             // Only guaranteed frames are traced when a handler exists. Unlike
                             // MULTISVSET and MULTIOBJECTSVSET, percent frames are never routed to
@@ -1191,14 +1188,14 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 if (_Synchronizer == null)
                                 {
-                                    if (IQMessaging.ReceiveMultiSvSetPercent != null)
+                                    if (this.ReceiveMultiSvSetPercent != null)
                                     {
-                                        IQMessaging.ReceiveMultiSvSetPercent(m_svsetPercent.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiSvSetPercent(m_svsetPercent.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                 }
                                 else
                                 {
-                                    foreach (ReceiveMultiSvSetPercentHandler receiveMultiSvSetPercent in IQMessaging.ReceiveMultiSvSetPercent.GetInvocationList())
+                                    foreach (ReceiveMultiSvSetPercentHandler receiveMultiSvSetPercent in this.ReceiveMultiSvSetPercent.GetInvocationList())
                                     {
                                         if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvSetPercent.Target.GetType())
                                             || ((NodeAddressAccessor)receiveMultiSvSetPercent.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1237,7 +1234,7 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 traceItem._sMessageData += "Payload:" + "\r\n" + m_svgetInfo.ToString();
                             }
-                            if (IQMessaging.ReceiveMultiSvGetInfo != null)
+                            if (this.ReceiveMultiSvGetInfo != null)
                             {
                                 if (traceItem != null)
                                 {
@@ -1249,14 +1246,14 @@ namespace TELTANEX.VALRIBEX.Networking
                                 {
                                     if (_Synchronizer == null)
                                     {
-                                        if (IQMessaging.ReceiveMultiSvGetInfo != null)
+                                        if (this.ReceiveMultiSvGetInfo != null)
                                         {
-                                            IQMessaging.ReceiveMultiSvGetInfo(m_svgetInfo.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                            this.ReceiveMultiSvGetInfo(m_svgetInfo.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                         }
                                     }
                                     else
                                     {
-                                        foreach (ReceiveMultiSvGetInfoHandler receiveMultiSvGetInfo in IQMessaging.ReceiveMultiSvGetInfo.GetInvocationList())
+                                        foreach (ReceiveMultiSvGetInfoHandler receiveMultiSvGetInfo in this.ReceiveMultiSvGetInfo.GetInvocationList())
                                         {
                                             if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvGetInfo.Target.GetType())
                                                 || ((NodeAddressAccessor)receiveMultiSvGetInfo.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1290,7 +1287,7 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 traceItem._sMessageData += "Payload:" + "\r\n" + m_svgetData.ToString();
                             }
-                            if (IQMessaging.ReceiveMultiSvGet != null)
+                            if (this.ReceiveMultiSvGet != null)
                             {
                                 if (traceItem != null)
                                 {
@@ -1302,14 +1299,14 @@ namespace TELTANEX.VALRIBEX.Networking
                                 {
                                     if (_Synchronizer == null)
                                     {
-                                        if (IQMessaging.ReceiveMultiSvGet != null)
+                                        if (this.ReceiveMultiSvGet != null)
                                         {
-                                            IQMessaging.ReceiveMultiSvGet(m_svgetData.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                            this.ReceiveMultiSvGet(m_svgetData.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                         }
                                     }
                                     else
                                     {
-                                        foreach (ReceiveMultiSvGetHandler receiveMultiSvGet in IQMessaging.ReceiveMultiSvGet.GetInvocationList())
+                                        foreach (ReceiveMultiSvGetHandler receiveMultiSvGet in this.ReceiveMultiSvGet.GetInvocationList())
                                         {
                                             if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvGet.Target.GetType())
                                                 || ((NodeAddressAccessor)receiveMultiSvGet.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1403,7 +1400,7 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 traceItem._sMessageData += "Payload:" + "\r\n" + m_svgetPercentData.ToString();
                             }
-                            if (IQMessaging.ReceiveMultiSvGetPercent != null)
+                            if (this.ReceiveMultiSvGetPercent != null)
                             {
                                 if (traceItem != null)
                                 {
@@ -1415,14 +1412,14 @@ namespace TELTANEX.VALRIBEX.Networking
                                 {
                                     if (_Synchronizer == null)
                                     {
-                                        if (IQMessaging.ReceiveMultiSvGetPercent != null)
+                                        if (this.ReceiveMultiSvGetPercent != null)
                                         {
-                                            IQMessaging.ReceiveMultiSvGetPercent(m_svgetPercentData.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                            this.ReceiveMultiSvGetPercent(m_svgetPercentData.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                         }
                                     }
                                     else
                                     {
-                                        foreach (ReceiveMultiSvGetPercentHandler receiveMultiSvGetPercent in IQMessaging.ReceiveMultiSvGetPercent.GetInvocationList())
+                                        foreach (ReceiveMultiSvGetPercentHandler receiveMultiSvGetPercent in this.ReceiveMultiSvGetPercent.GetInvocationList())
                                         {
                                             if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvGetPercent.Target.GetType())
                                                 || ((NodeAddressAccessor)receiveMultiSvGetPercent.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1569,7 +1566,7 @@ namespace TELTANEX.VALRIBEX.Networking
                         {
                             traceItem._sMessageData += "Payload:" + "\r\n" + m_bump.ToString();
                         }
-                        if (IQMessaging.ReceiveMultiSvBump != null)
+                        if (this.ReceiveMultiSvBump != null)
                         {
                             if (traceItem != null)
                             {
@@ -1581,14 +1578,14 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 if (_Synchronizer == null)
                                 {
-                                    if (IQMessaging.ReceiveMultiSvBump != null)
+                                    if (this.ReceiveMultiSvBump != null)
                                     {
-                                        IQMessaging.ReceiveMultiSvBump(m_bump.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiSvBump(m_bump.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                 }
                                 else
                                 {
-                                    foreach (ReceiveMultiSvBumpHandler receiveMultiSvBump in IQMessaging.ReceiveMultiSvBump.GetInvocationList())
+                                    foreach (ReceiveMultiSvBumpHandler receiveMultiSvBump in this.ReceiveMultiSvBump.GetInvocationList())
                                     {
                                         if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvBump.Target.GetType())
                                             || ((NodeAddressAccessor)receiveMultiSvBump.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1625,7 +1622,7 @@ namespace TELTANEX.VALRIBEX.Networking
                         {
                             traceItem._sMessageData += "Payload:" + "\r\n" + m_bumpPercent.ToString();
                         }
-                        if (IQMessaging.ReceiveMultiSvBumpPercent != null)
+                        if (this.ReceiveMultiSvBumpPercent != null)
                         {
                             if (traceItem != null)
                             {
@@ -1637,14 +1634,14 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 if (_Synchronizer == null)
                                 {
-                                    if (IQMessaging.ReceiveMultiSvBumpPercent != null)
+                                    if (this.ReceiveMultiSvBumpPercent != null)
                                     {
-                                        IQMessaging.ReceiveMultiSvBumpPercent(m_bumpPercent.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiSvBumpPercent(m_bumpPercent.SvList, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                 }
                                 else
                                 {
-                                    foreach (ReceiveMultiSvBumpPercentHandler receiveMultiSvBumpPercent in IQMessaging.ReceiveMultiSvBumpPercent.GetInvocationList())
+                                    foreach (ReceiveMultiSvBumpPercentHandler receiveMultiSvBumpPercent in this.ReceiveMultiSvBumpPercent.GetInvocationList())
                                     {
                                         if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvBumpPercent.Target.GetType())
                                             || ((NodeAddressAccessor)receiveMultiSvBumpPercent.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1682,7 +1679,7 @@ namespace TELTANEX.VALRIBEX.Networking
                             {
                                 traceItem._sMessageData += "Payload:" + "\r\n" + m_getAttributesInfo.ToString();
                             }
-                            if (IQMessaging.ReceiveMultiSvGetAttributesInfo != null)
+                            if (this.ReceiveMultiSvGetAttributesInfo != null)
                             {
                                 if (traceItem != null)
                                 {
@@ -1694,16 +1691,16 @@ namespace TELTANEX.VALRIBEX.Networking
                                 {
                                     if (_Synchronizer == null)
                                     {
-                                        if (IQMessaging.ReceiveMultiSvGetAttributesInfo != null)
+                                        if (this.ReceiveMultiSvGetAttributesInfo != null)
                                         {
                                             // The INFO handlers also receive the whole frame,
                                             // which the request handlers below do not.
-                                            IQMessaging.ReceiveMultiSvGetAttributesInfo(m_getAttributesInfo.Attributes, frame.Header.Dest, frame.Header.Src, frame.Header.Flags, frame);
+                                            this.ReceiveMultiSvGetAttributesInfo(m_getAttributesInfo.Attributes, frame.Header.Dest, frame.Header.Src, frame.Header.Flags, frame);
                                         }
                                     }
                                     else
                                     {
-                                        foreach (ReceiveMultiSvGetAttributesInfoHandler receiveMultiSvGetAttributes in IQMessaging.ReceiveMultiSvGetAttributesInfo.GetInvocationList())
+                                        foreach (ReceiveMultiSvGetAttributesInfoHandler receiveMultiSvGetAttributes in this.ReceiveMultiSvGetAttributesInfo.GetInvocationList())
                                         {
                                             if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvGetAttributes.Target.GetType())
                                                 || ((NodeAddressAccessor)receiveMultiSvGetAttributes.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -1738,7 +1735,7 @@ namespace TELTANEX.VALRIBEX.Networking
                                 traceItem._sMessageData += "Payload:" + "\r\n" + m_getAttributesData.ToString();
                             }
 
-                            if (IQMessaging.ReceiveMultiSvGetAttributes != null)
+                            if (this.ReceiveMultiSvGetAttributes != null)
                             {
                                 if (traceItem != null)
                                 {
@@ -1750,11 +1747,11 @@ namespace TELTANEX.VALRIBEX.Networking
                                 {
                                     if (_Synchronizer == null)
                                     {
-                                        IQMessaging.ReceiveMultiSvGetAttributes(m_getAttributesData.Attributes, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
+                                        this.ReceiveMultiSvGetAttributes(m_getAttributesData.Attributes, frame.Header.Dest, frame.Header.Src, frame.Header.Flags);
                                     }
                                     else
                                     {
-                                        foreach (ReceiveMultiSvGetAttributesHandler receiveMultiSvGetAttributes in IQMessaging.ReceiveMultiSvGetAttributes.GetInvocationList())
+                                        foreach (ReceiveMultiSvGetAttributesHandler receiveMultiSvGetAttributes in this.ReceiveMultiSvGetAttributes.GetInvocationList())
                                         {
                                             if (!typeof(NodeAddressAccessor).IsAssignableFrom(receiveMultiSvGetAttributes.Target.GetType())
                                                 || ((NodeAddressAccessor)receiveMultiSvGetAttributes.Target).GetNodeAddress() == frame.Header.Src.node)
@@ -2620,7 +2617,7 @@ namespace TELTANEX.VALRIBEX.Networking
                             // the filtered ones. They never mark the entry dispatched, so when
                             // only targetless handlers are subscribed the frame is still traced
                             // and reported undispatched below.
-                            if (IQMessaging.TargetlessReceiveGetVdListInfo != null)
+                            if (this.TargetlessReceiveGetVdListInfo != null)
                             {
                                 try
                                 {

@@ -35,6 +35,11 @@ namespace TELTANEX.VALRIBEX.Networking {
 			ReadRecord(array ?? new byte[0], ref c, this);
 		}
 
+		/// <summary>The network info to read a payload's INetInfo field into; none by default.</summary>
+		protected virtual INetInfo NewNetInfo() {
+			return null;
+		}
+
 		/// <summary>Swaps the hand-laid numbers of nested payloads and network infos.</summary>
 		public virtual void Twiddle() {
 			foreach (FieldInfo f in Fields(GetType())) {
@@ -182,7 +187,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 
 		private static void ReadRecord(byte[] a, ref int c, object record) {
 			foreach (FieldInfo f in Fields(record.GetType()))
-				f.SetValue(record, ReadValue(a, ref c, f.FieldType, f.GetValue(record)));
+				f.SetValue(record, ReadValue(a, ref c, f.FieldType, record as M_IQMESSAGE));
 		}
 
 		private static ulong ReadBig(byte[] a, ref int c, int size) {
@@ -192,7 +197,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 			return v;
 		}
 
-		private static object ReadValue(byte[] a, ref int c, Type t, object current) {
+		private static object ReadValue(byte[] a, ref int c, Type t, M_IQMESSAGE owner) {
 			Type e = t.IsEnum ? Enum.GetUnderlyingType(t) : t;
 			object v;
 			if (e == typeof(object)) {
@@ -228,8 +233,9 @@ namespace TELTANEX.VALRIBEX.Networking {
 				v = new IQNetAddress(node, vd, (uint)ReadBig(a, ref c, 3));
 			}
 			else if (typeof(INetInfo).IsAssignableFrom(e)) {
-				if (current != null) ((INetInfo)current).FromByteArray(a, ref c);
-				v = current;
+				INetInfo n = owner == null ? null : owner.NewNetInfo();
+				if (n != null) n.FromByteArray(a, ref c);
+				v = n;
 			}
 			else if (typeof(NetworkInfoInterfaceData).IsAssignableFrom(e)) {
 				NetworkInfoInterfaceData n = new NetworkInfoInterfaceData();

@@ -16,6 +16,7 @@ namespace Tests.Networking
             Action<LogEntry> view = e => seen = e;
             EventLogPriorityHandler high = (p, t, c, id) => heard = p;
             TeltaNexLog.EntryWritten += view;
+            var window = new EventLogPresenter { LogView = new System.Windows.Forms.ListView() };
             EventLogReader.HighPriorityEvent += high;
             try
             {
@@ -26,6 +27,7 @@ namespace Tests.Networking
                 TeltaNexLog.Stop();
 
                 Assert.Equal(logType.Error, seen.Type);
+                Assert.Equal("Unit", window.LogView.Items[0].SubItems[5].Text);
                 Assert.Equal(logCategory.Communication, seen.Category);
                 Assert.Equal(logPriority.High, heard);
                 string text = File.ReadAllText(TeltaNexLog.LogFilePath);
