@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Tests.Networking
 {
+    [Collection("Networking")]
     public class DeviceProtocolTests
     {
         [Fact]

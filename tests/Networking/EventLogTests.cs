@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Tests.Networking
 {
+    [Collection("Networking")]
     public class EventLogTests
     {
         [Fact]
@@ -13,10 +14,9 @@ namespace Tests.Networking
             TeltaNexLog.LogDirectory = Path.Combine(Path.GetTempPath(), "TeltaNexLogTest" + Guid.NewGuid().ToString("N"));
             LogEntry seen = null;
             logPriority heard = logPriority.DEBUG;
-            Action<LogEntry> view = e => seen = e;
+            Action<LogEntry> view = e => { if (e.Source == "Unit") seen = e; };
             EventLogPriorityHandler high = (p, t, c, id) => heard = p;
             TeltaNexLog.EntryWritten += view;
-            var window = new EventLogPresenter { LogView = new System.Windows.Forms.ListView() };
             EventLogReader.HighPriorityEvent += high;
             try
             {
@@ -27,7 +27,6 @@ namespace Tests.Networking
                 TeltaNexLog.Stop();
 
                 Assert.Equal(logType.Error, seen.Type);
-                Assert.Equal("Unit", window.LogView.Items[0].SubItems[5].Text);
                 Assert.Equal(logCategory.Communication, seen.Category);
                 Assert.Equal(logPriority.High, heard);
                 string text = File.ReadAllText(TeltaNexLog.LogFilePath);

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests.Networking
 {
+    [Collection("Networking")]
     public class IQMessagingTests
     {
         /// <summary>A program's own node: a router connection with a device protocol, as LoadSim sets it up.</summary>
@@ -37,6 +38,8 @@ namespace Tests.Networking
             b.ReceiveHelloQuery += (dest, src, flags, session, mask) => got.Add("hello " + session + " " + ((flags & FLAGS.IQMSGFLAG_GUARANTEED) != 0));
             b.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("svset " + svs[0].ID + "=" + svs[0].Value + " " + svs[1].ID + "=" + svs[1].Value + " obj " + dest.obj.ToString("X"));
             b.ReceiveGetAttributes += (aids, dest, src, flags) => got.Add("getattr " + string.Join(",", aids) + " flags " + flags);
+            b.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("b hello error " + session);
+            a.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("a hello error from " + src.node);
             try
             {
                 Assert.True(device.OpenHiQnetAppConnection(new Hashtable(), IPAddress.Loopback, true, null, false, false));
@@ -51,6 +54,15 @@ namespace Tests.Networking
                 Assert.Equal("svset 3=1234 4=Gain obj 10100", Next(got));
                 Assert.True(a.SendGetAttributes(new ushort[] { 1, 5 }, dest, a.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED));
                 Assert.Equal("getattr 1,5 flags 32", Next(got));
+
+                // A hello query must not carry a session number: it is refused, and the error
+                // reply (code and text in its header) comes back as a hello error.
+                IQFRAME hello = IQMessaging.CreateFrame(METHODS.HELLO, new IQNetAddress(2), a.MyAddress, (ushort)(FLAGS.IQMSGFLAG_GUARANTEED | FLAGS.IQMSGFLAG_SESSION_NO));
+                hello.Header.SessionNo = 5;
+                Assert.True(a.SendFrame(hello, new M_IQDATA_HELLO { sessionNo = 9 }));
+                var errors = new[] { Next(got), Next(got) };
+                Array.Sort(errors);
+                Assert.Equal(new[] { "a hello error from 2", "b hello error 9" }, errors);
             }
             finally
             {

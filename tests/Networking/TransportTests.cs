@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.Networking
 {
+    [Collection("Networking")]
     public class TransportTests
     {
         [Fact]
