@@ -13,7 +13,11 @@ namespace TELTANEX.VALRIBEX.Storage
 		Above,
 		Left,
 		Right,
-		Below
+		Below,
+		Top = Above,
+		TOP = Above,
+		BOTTOM = Below,
+		RIGHT = Right
 	}
 
     public interface IHaveRackRegions

@@ -59,12 +59,6 @@ namespace TELTANEX.VALRIBEX.Storage
         Horizontal
     }
 
-    public enum OffsetOrientation
-    {
-        TOP,
-        BOTTOM
-    }
-
     /// <summary>
     /// Explicit values pair with the amp type values, and NONE is shown as Passive to users.
     /// </summary>

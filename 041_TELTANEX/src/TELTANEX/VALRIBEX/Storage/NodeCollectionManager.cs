@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// The single manager of the nodes of the venue and of the network, found by address, key or
+    /// class id. Nodes are added as they are created or come online and removed when deleted.
+    /// </summary>
+    public class NodeCollectionManager
+    {
+        private readonly List<Node> _nodes = new List<Node>();
+
+        public static NodeCollectionManager Instance { get; private set; }
+
+        public static ISynchronizeInvoke Synchronizer { get; set; }
+
+        public static ProductInfoCollection ProductSet { get; set; }
+
+        public static NodeCollectionManager CreateInstance()
+        {
+            if (Instance == null) Instance = new NodeCollectionManager();
+            return Instance;
+        }
+
+        public static void DestroyInstance()
+        {
+            if (Instance == null) return;
+            foreach (Node n in Instance._nodes.ToArray()) Instance.Remove(n);
+            Instance = null;
+        }
+
+        public event NodeEventDelegate NodeAdded;
+        public event NodeEventDelegate NodeRemoved;
+        public event NodeEventDelegate NodeAddressChanged;
+
+        public ProductInfoCollection Products { get { return ProductSet; } }
+
+        public IEnumerable<Node> VenueNodes { get { return _nodes; } }
+
+        public IEnumerable<ushort> AddressList { get { return _nodes.Select(n => n.Address); } }
+
+        public void Add(Node node)
+        {
+            if (_nodes.Contains(node)) return;
+            _nodes.Add(node);
+            node.NodeAddressChanged += OnNodeAddressChanged;
+            if (NodeAdded != null) NodeAdded(node);
+        }
+
+        public bool Remove(Node node)
+        {
+            if (!_nodes.Remove(node)) return false;
+            node.NodeAddressChanged -= OnNodeAddressChanged;
+            if (NodeRemoved != null) NodeRemoved(node);
+            return true;
+        }
+
+        private void OnNodeAddressChanged(Node node)
+        {
+            if (NodeAddressChanged != null) NodeAddressChanged(node);
+        }
+
+        public Node GetNodeByAddress(ushort address)
+        {
+            return _nodes.FirstOrDefault(n => n.Address == address);
+        }
+
+        public Node GetNodeByKey(IVenueElementKey key)
+        {
+            return key == null ? null : _nodes.FirstOrDefault(n => key.Equals(n.Key));
+        }
+
+        public IEnumerable<Node> GetNodesByClassID(ushort classID)
+        {
+            return _nodes.Where(n => n.ClassID == classID);
+        }
+
+        public IEnumerable<IVenueDevice> GetAllVenueDevices()
+        {
+            return _nodes.Cast<IVenueDevice>();
+        }
+
+        public bool DoesAddressConflictExist(ushort address)
+        {
+            return _nodes.Count(n => n.Address == address) > 1;
+        }
+    }
+}

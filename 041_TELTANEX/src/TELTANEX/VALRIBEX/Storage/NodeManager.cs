@@ -1,0 +1,43 @@
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// Virtual device 0 of every node: device-wide settings (software version, configuration
+    /// state, channel table) and preset recall/store.
+    /// </summary>
+    public class NodeManager : VirtualDevice
+    {
+        private ChannelCollection _channelTable = new ChannelCollection();
+
+        public NodeManager(ushort classID, Node node, IVenueElementKey key)
+            : base(classID, 0, node, key)
+        {
+        }
+
+        public NodeManager(NodeManager nm)
+            : base(nm)
+        {
+            SoftwareVersion = nm.SoftwareVersion;
+            ConfigState = nm.ConfigState;
+        }
+
+        public virtual string SoftwareVersion { get; set; }
+
+        public virtual byte[] ConfigState { get; set; }
+
+        public virtual ChannelCollection ChannelTable
+        {
+            get { return _channelTable; }
+            set { _channelTable = value; }
+        }
+
+        /// <summary>Recalls a preset offline by telling the node; online devices answer for themselves.</summary>
+        public virtual bool SendRecall(byte action, ushort recallNum, byte vdIndex)
+        {
+            if (Node == null) return false;
+            Node.PresetNumber = recallNum;
+            return true;
+        }
+    }
+}

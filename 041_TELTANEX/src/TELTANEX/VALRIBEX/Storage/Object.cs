@@ -1,0 +1,192 @@
+using System;
+using System.Xml;
+using Foundation;
+using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Networking;
+using Utilities;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// An object of the IQ network object model: a class id, a 32-bit address (virtual device in
+    /// the top byte, object below), child objects and state variables. Its parent is the owning
+    /// object, virtual device or node.
+    /// </summary>
+    public class Object : IDisposable
+    {
+        private string _name;
+
+        public Object(ushort classID, uint address)
+            : this(classID, address, null)
+        {
+        }
+
+        public Object(ushort classID, uint address, object parent)
+        {
+            ClassID = classID;
+            Address = address;
+            Parent = parent;
+            Objects = new ObjectCollection();
+            StateVariables = new StateVariableCollection();
+        }
+
+        /// <summary>Copies class, address, name and parent; children are not copied.</summary>
+        public Object(Object o)
+            : this(o.ClassID, o.Address, o.Parent)
+        {
+            _name = o._name;
+            Key = o.Key;
+        }
+
+        public event ObjectChangeHandler ObjectChanged;
+
+        public ushort ClassID { get; protected set; }
+
+        public uint Address { get; set; }
+
+        public object Parent { get; set; }
+
+        public IVenueElementKey Key { get; set; }
+
+        public ObjectCollection Objects { get; private set; }
+
+        public StateVariableCollection StateVariables { get; private set; }
+
+        public SVFLAGS SVFlags { get; set; }
+
+        public bool IsDisposed { get; private set; }
+
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (_name == value) return;
+                _name = value;
+                FireObjectChanged((ulong)eObjectChangeType.Name);
+            }
+        }
+
+        /// <summary>The node that owns this object (walking up the parents).</summary>
+        public virtual Node Node
+        {
+            get
+            {
+                for (object p = Parent; p != null; p = (p as Object) != null ? ((Object)p).Parent : null)
+                {
+                    if (p is Node) return (Node)p;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>The virtual device this object belongs to (itself if it is one).</summary>
+        public VirtualDevice VirtualDevice
+        {
+            get
+            {
+                for (object p = this; p is Object; p = ((Object)p).Parent)
+                {
+                    if (p is VirtualDevice) return (VirtualDevice)p;
+                }
+                return null;
+            }
+        }
+
+        public IQNetAddress IQAddress
+        {
+            get { return new IQNetAddress(Node != null ? Node.Address : (ushort)0, Address); }
+        }
+
+        public IQMessaging Messaging
+        {
+            get { return Node != null ? Node.Messaging : null; }
+        }
+
+        public virtual bool ExplorerExclude
+        {
+            get { return false; }
+        }
+
+        public virtual bool ExplorerLaunchPanels
+        {
+            get { return false; }
+        }
+
+        public bool SendStateVariablesToNetwork { get; set; }
+
+        protected void FireObjectChanged(ulong type)
+        {
+            if (ObjectChanged != null) ObjectChanged(this, this, type);
+        }
+
+        /// <summary>Copies name, and the values of state variables with matching IDs.</summary>
+        public virtual void Assign(Object o)
+        {
+            Name = o.Name;
+            foreach (StateVariable sv in o.StateVariables.Collection)
+            {
+                StateVariable mine = StateVariables[sv.ID];
+                if (mine != null) mine.SetValue(this, sv.Value);
+            }
+            foreach (Object child in o.Objects.Collection)
+            {
+                Object mine = Objects[child.Address];
+                if (mine != null) mine.Assign(child);
+            }
+        }
+
+        /// <summary>Writes the object with its state variables and children.</summary>
+        public virtual void ToXml(XmlTextWriter w)
+        {
+            w.WriteStartElement("Object");
+            w.WriteAttributeString("ClassID", ClassID.ToString());
+            w.WriteAttributeString("Address", Address.ToString());
+            if (Name != null) w.WriteAttributeString("Name", Name);
+            foreach (StateVariable sv in StateVariables.Collection)
+            {
+                if (sv.IsSerializeable) sv.ToXml(w);
+            }
+            foreach (Object o in Objects.Collection) o.ToXml(w);
+            w.WriteEndElement();
+        }
+
+        /// <summary>Reads an element written by ToXml into the existing objects and SVs.</summary>
+        public virtual void FromXml(XmlTextReader r)
+        {
+            string name = r.GetAttribute("Name");
+            if (name != null) Name = name;
+            if (r.IsEmptyElement) return;
+            int depth = r.Depth;
+            while (r.Read() && r.Depth > depth)
+            {
+                if (r.NodeType != XmlNodeType.Element) continue;
+                if (r.Name == "SV" && r.Depth == depth + 1)
+                {
+                    StateVariable sv = StateVariables[ushort.Parse(r.GetAttribute("ID"))];
+                    if (sv != null) sv.FromXml(r);
+                }
+                else if (r.Name == "Object" && r.Depth == depth + 1)
+                {
+                    Object o = Objects[uint.Parse(r.GetAttribute("Address"))];
+                    if (o != null) o.FromXml(r);
+                }
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            if (IsDisposed) return;
+            FireObjectChanged((ulong)eObjectChangeType.Disposing);
+            Objects.Dispose();
+            StateVariables.Dispose();
+            IsDisposed = true;
+            FireObjectChanged((ulong)eObjectChangeType.Disposed);
+        }
+
+        public override string ToString()
+        {
+            return Name ?? IQAddress.ToString();
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// A virtual device of a node: the top-level object whose address holds its index in the top
+    /// byte. Its objects and state variables are built by the node's factories.
+    /// </summary>
+    public class VirtualDevice : Object
+    {
+        public VirtualDevice(ushort classID, byte index, Node node, IVenueElementKey key)
+            : base(classID, (uint)index << 24, node)
+        {
+            Index = index;
+            Key = key;
+        }
+
+        public VirtualDevice(VirtualDevice vd)
+            : base(vd)
+        {
+            Index = vd.Index;
+        }
+
+        public byte Index { get; private set; }
+
+        public override Node Node
+        {
+            get { return Parent as Node; }
+        }
+
+        public virtual void Assign(VirtualDevice v)
+        {
+            base.Assign(v);
+        }
+
+        /// <summary>Finds a direct child object by class id and instance number.</summary>
+        public Object FindObject(ushort classID, int instance)
+        {
+            int n = 0;
+            foreach (Object o in Objects.Collection)
+            {
+                if (o.ClassID == classID && n++ == instance) return o;
+            }
+            return null;
+        }
+    }
+}
