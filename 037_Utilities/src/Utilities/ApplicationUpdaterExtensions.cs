@@ -32,7 +32,11 @@ namespace Utilities
         OKCancel,
         OKClose,
         OK,
-        Close
+        Close,
+        Ok = OK,
+        OkCancel = OKCancel,
+        Continue,
+        RetryCancel
     }
 
     public enum WPFMessageBoxImage
@@ -42,7 +46,14 @@ namespace Utilities
         Error,
         OK,
         Alert,
-        Default
+        Default,
+        Warning = Alert,
+        None = Default,
+        WpfStyleAlert = Alert,
+        WpfStyleWarning = Alert,
+        WpfStyleInfo = Information,
+        WpfStyleQuestion = Question,
+        WpfStyleCriticalError = Error
     }
 
     public enum WPFMessageBoxResult
@@ -51,6 +62,7 @@ namespace Utilities
         No,
         OK,
         Cancel,
-        Close
+        Close,
+        Ok = OK
     }
 }

@@ -513,7 +513,7 @@ namespace Utilities.Canvases
       else if (minDistance == Math.Abs(centerDelta))
       {
         snap = new SnapResult();
-        snap.SnapLocation = SnapLocation.CenterY;
+        snap.SnapLocation = SnapLocation.CenterX;
         snap.SnappingObjects = cLItem;
         _snappedDelta.X = centerDelta;
       }

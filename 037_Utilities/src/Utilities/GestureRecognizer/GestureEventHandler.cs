@@ -1,0 +1,4 @@
+namespace Utilities.GestureRecognizer
+{
+    public delegate void GestureEventHandler<in T>(T args);
+}
