@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Foundation.Interfaces;
+using Utilities.Adorners;
 
 namespace Utilities.Canvases
 {
@@ -14,8 +15,9 @@ namespace Utilities.Canvases
     /// The venue surface: a canvas shown at Scale (changes are animated; IsBusyInZoomingAnimation
     /// is set meanwhile so meters can skip redrawing), onto which venue items (a List&lt;IMovable&gt;
     /// in the drag data) are dragged. While they are dragged it draws drag and alignment adorners
-    /// and snaps to neighbouring items through ZoomDragCanvasAdornerHelper; on the drop each item
-    /// moves by the drag plus the snap. Its DataContext is the surface view model (ISurface).
+    /// and snaps to neighbouring items through ZoomDragCanvasAdornerHelper; a drop the surface's
+    /// handlers leave unhandled moves each item by the drag plus the snap. Its DataContext is the
+    /// surface view model (ISurface).
     /// </summary>
     public class ZoomDragCanvas : Canvas
     {
@@ -124,10 +126,24 @@ namespace Utilities.Canvases
         {
             base.OnDrop(e);
             Vector moved = e.GetPosition(this) - _dragStart + (Vector)_adornerHelper.GetSnappedDelta();
-            _adornerHelper.ClearAllAdorners();
             var items = e.Data.GetData(typeof(List<IMovable>)) as List<IMovable>;
-            foreach (var item in items?.OfType<IVenueObject>() ?? Enumerable.Empty<IVenueObject>())
-                ((IMovable)item).Location = item.Location + moved;
+            // The surface's own Drop handlers run after this one and read the drag adorners, so
+            // the adorners are cleared, and a drop none of them handled is moved, once the event
+            // is over.
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                _adornerHelper.ClearAllAdorners();
+                if (e.Handled || items == null)
+                    return;
+                foreach (var item in items.OfType<IVenueObject>())
+                    ((IMovable)item).Location = item.Location + moved;
+            }));
         }
+
+        /// <summary>
+        /// The drag adorner highest on the canvas, where a dropped group's top lands; null when
+        /// nothing is being dragged.
+        /// </summary>
+        public DragAdorner GetTopMostDragAdorner() => _adornerHelper.GetTopMostDragAdorner();
     }
 }
