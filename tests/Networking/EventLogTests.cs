@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Tests.Networking
 {
+    [Collection("Networking")]
     public class EventLogTests
     {
         [Fact]
@@ -13,7 +14,7 @@ namespace Tests.Networking
             TeltaNexLog.LogDirectory = Path.Combine(Path.GetTempPath(), "TeltaNexLogTest" + Guid.NewGuid().ToString("N"));
             LogEntry seen = null;
             logPriority heard = logPriority.DEBUG;
-            Action<LogEntry> view = e => seen = e;
+            Action<LogEntry> view = e => { if (e.Source == "Unit") seen = e; };
             EventLogPriorityHandler high = (p, t, c, id) => heard = p;
             TeltaNexLog.EntryWritten += view;
             EventLogReader.HighPriorityEvent += high;

@@ -5,17 +5,19 @@ namespace Foundation.Interfaces
     /// <summary>
     /// A device of the venue that can be brought online and talked to over the network.
     /// </summary>
-    public interface INode : IVenueDevice
+    public interface INode : IVenueDevice, IAddressableDevice
     {
         event Action<INode> INodeOnlineStatusChanged;
 
         bool Busy { set; }
 
+        new IVenueElementKey Key { get; }
+
+        new INodeCollection Parent { get; }
+
         ushort ClassID { get; }
 
         enDeviceState CurrentDeviceState { get; }
-
-        bool IsMatched { get; }
 
         bool Online { get; set; }
 
@@ -23,7 +25,7 @@ namespace Foundation.Interfaces
 
         bool SendPresets { get; }
 
-        IVenueItem VenueData { get; }
+        VenueData VenueData { get; }
 
         void SendData(bool sendPresets);
 
