@@ -29,39 +29,18 @@ namespace Caliburn.Micro
 
         protected Application Application { get; set; }
 
-        public void Initialize()
+        public void Start()
         {
             if (isInitialized)
                 return;
             isInitialized = true;
-            if (Execute.InDesignMode)
-            {
-                StartDesignTime();
-                return;
-            }
             StartRuntime();
-        }
-
-        /// <summary>Same as Initialize (the name 1.x used).</summary>
-        public void Start()
-        {
-            Initialize();
-        }
-
-        protected virtual void StartDesignTime()
-        {
-            AssemblySource.Instance.Clear();
-            foreach (var assembly in SelectAssemblies())
-                AssemblySource.Instance.Add(assembly);
-            Configure();
-            IoC.GetInstance = GetInstance;
-            IoC.GetAllInstances = GetAllInstances;
-            IoC.BuildUp = BuildUp;
         }
 
         protected virtual void StartRuntime()
         {
-            Execute.InitializeWithDispatcher();
+            if (!Execute.InDesignMode)
+                Execute.InitializeWithDispatcher();
             AssemblySource.Instance.Clear();
             foreach (var assembly in SelectAssemblies())
                 if (!AssemblySource.Instance.Contains(assembly))
@@ -80,7 +59,6 @@ namespace Caliburn.Micro
         protected virtual void PrepareApplication()
         {
             Application.Startup += OnStartup;
-            Application.DispatcherUnhandledException += OnUnhandledException;
             Application.Exit += OnExit;
         }
 
@@ -115,20 +93,10 @@ namespace Caliburn.Micro
         {
         }
 
-        protected virtual void OnUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
-        {
-        }
-
         /// <summary>Shows the view model of this type as the application's main window.</summary>
-        protected void DisplayRootViewFor(Type viewModelType, IDictionary<string, object> settings = null)
-        {
-            var windowManager = IoC.Get<IWindowManager>();
-            windowManager.ShowWindow(IoC.GetInstance(viewModelType, null), null, settings);
-        }
-
         protected void DisplayRootViewFor<TViewModel>(IDictionary<string, object> settings = null)
         {
-            DisplayRootViewFor(typeof(TViewModel), settings);
+            IoC.Get<IWindowManager>().ShowWindow(IoC.GetInstance(typeof(TViewModel), null), null, settings);
         }
     }
 }

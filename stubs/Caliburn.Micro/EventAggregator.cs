@@ -18,7 +18,6 @@ namespace Caliburn.Micro
 
     public interface IEventAggregator
     {
-        bool HandlerExistsFor(Type messageType);
         void Subscribe(object subscriber);
         void Unsubscribe(object subscriber);
         void Publish(object message);
@@ -39,12 +38,6 @@ namespace Caliburn.Micro
         public EventAggregator()
         {
             PublicationThreadMarshaller = action => action();
-        }
-
-        public virtual bool HandlerExistsFor(Type messageType)
-        {
-            lock (handlers)
-                return handlers.Any(h => h.Handles(messageType) && !h.IsDead);
         }
 
         public virtual void Subscribe(object subscriber)
@@ -113,11 +106,6 @@ namespace Caliburn.Micro
                 }
             }
 
-            public bool IsDead
-            {
-                get { return reference.Target == null; }
-            }
-
             public bool Matches(object instance)
             {
                 return reference.Target == instance;
@@ -136,11 +124,6 @@ namespace Caliburn.Micro
                 }
                 return true;
             }
-
-            public bool Handles(Type messageType)
-            {
-                return supportedHandlers.Any(pair => pair.Key.IsAssignableFrom(messageType));
-            }
         }
     }
 
@@ -149,11 +132,6 @@ namespace Caliburn.Micro
         public static void PublishOnUIThread(this IEventAggregator eventAggregator, object message)
         {
             eventAggregator.Publish(message, Execute.OnUIThread);
-        }
-
-        public static void PublishOnCurrentThread(this IEventAggregator eventAggregator, object message)
-        {
-            eventAggregator.Publish(message, action => action());
         }
     }
 }

@@ -25,19 +25,9 @@ namespace Caliburn.Micro
             };
         }
 
-        public static void ResetWithoutDispatcher()
-        {
-            executor = action => action();
-        }
-
         public static void OnUIThread(this Action action)
         {
             executor(action);
-        }
-
-        public static void BeginOnUIThread(this Action action)
-        {
-            System.Threading.ThreadPool.QueueUserWorkItem(_ => executor(action));
         }
 
         public static bool InDesignMode
@@ -72,11 +62,6 @@ namespace Caliburn.Micro
         public static T Get<T>(string key = null)
         {
             return (T)GetInstance(typeof(T), key);
-        }
-
-        public static IEnumerable<T> GetAll<T>()
-        {
-            return GetAllInstances(typeof(T)).Cast<T>();
         }
     }
 

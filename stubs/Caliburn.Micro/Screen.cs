@@ -256,21 +256,5 @@ namespace Caliburn.Micro
             };
             parent.Activated += handler;
         }
-
-        /// <summary>Deactivates the child whenever the parent deactivates.</summary>
-        public static void DeactivateWith(this IDeactivate child, IDeactivate parent)
-        {
-            var childReference = new WeakReference(child);
-            EventHandler<DeactivationEventArgs> handler = null;
-            handler = (s, e) =>
-            {
-                var deactivatable = (IDeactivate)childReference.Target;
-                if (deactivatable == null)
-                    ((IDeactivate)s).Deactivated -= handler;
-                else
-                    deactivatable.Deactivate(e.WasClosed);
-            };
-            parent.Deactivated += handler;
-        }
     }
 }

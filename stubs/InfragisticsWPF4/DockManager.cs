@@ -6,20 +6,19 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
 using Infragistics.Windows.DockManager.Events;
 
 namespace Infragistics.Windows.DockManager
 {
     public enum PaneLocation
     {
-        Unknown,
         DockedLeft,
         DockedTop,
         DockedRight,
-        DockedBottom,
         Document,
         Floating,
-        FloatingOnly,
         Unpinned
     }
 
@@ -86,22 +85,19 @@ namespace Infragistics.Windows.DockManager
     {
     }
 
-    /// <summary>Hosts the panes; reports the active pane, floating windows loading and panes starting to be dragged.</summary>
+    /// <summary>
+    /// Hosts the panes: the pane that takes keyboard focus becomes the active pane, and dragging a pane with the
+    /// mouse asks PaneDragStarting first (the stand-in does not move panes).
+    /// </summary>
     public class XamDockManager : ContentControl
     {
+        private Point? dragStart;
         public static readonly DependencyProperty ActivePaneProperty = DependencyProperty.Register(
             "ActivePane", typeof(ContentPane), typeof(XamDockManager),
             new FrameworkPropertyMetadata(null, (d, e) => ((XamDockManager)d).OnActivePaneChanged((ContentPane)e.OldValue, (ContentPane)e.NewValue)));
 
         public static readonly RoutedEvent ActivePaneChangedEvent = EventManager.RegisterRoutedEvent(
             "ActivePaneChanged", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<ContentPane>), typeof(XamDockManager));
-
-        private readonly ObservableCollection<SplitPane> panes = new ObservableCollection<SplitPane>();
-
-        public ObservableCollection<SplitPane> Panes
-        {
-            get { return panes; }
-        }
 
         public ContentPane ActivePane
         {
@@ -117,23 +113,46 @@ namespace Infragistics.Windows.DockManager
 
         public event EventHandler<PaneDragStartingEventArgs> PaneDragStarting;
 
-        public event EventHandler<PaneToolWindowEventArgs> ToolWindowLoaded;
-
         protected virtual void OnActivePaneChanged(ContentPane oldPane, ContentPane newPane)
         {
             RaiseEvent(new RoutedPropertyChangedEventArgs<ContentPane>(oldPane, newPane, ActivePaneChangedEvent));
         }
 
-        /// <summary>Asks the subscribers whether the panes may be dragged; false when one cancels.</summary>
-        protected internal virtual bool OnPaneDragStarting(PaneDragStartingEventArgs e)
+        protected override void OnPreviewGotKeyboardFocus(KeyboardFocusChangedEventArgs e)
         {
-            PaneDragStarting?.Invoke(this, e);
-            return !e.Cancel;
+            base.OnPreviewGotKeyboardFocus(e);
+            var pane = FindPane(e.NewFocus as DependencyObject);
+            if (pane != null)
+                ActivePane = pane;
+        }
+
+        protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseLeftButtonDown(e);
+            dragStart = FindPane(e.OriginalSource as DependencyObject) != null ? e.GetPosition(this) : (Point?)null;
+        }
+
+        protected override void OnPreviewMouseMove(MouseEventArgs e)
+        {
+            base.OnPreviewMouseMove(e);
+            if (dragStart == null || e.LeftButton != MouseButtonState.Pressed)
+                return;
+            var offset = e.GetPosition(this) - dragStart.Value;
+            if (Math.Abs(offset.X) < SystemParameters.MinimumHorizontalDragDistance && Math.Abs(offset.Y) < SystemParameters.MinimumVerticalDragDistance)
+                return;
+            dragStart = null;
+            PaneDragStarting?.Invoke(this, new PaneDragStartingEventArgs());
+        }
+
+        private static ContentPane FindPane(DependencyObject element)
+        {
+            while (element != null && !(element is ContentPane))
+                element = element is Visual ? VisualTreeHelper.GetParent(element) : LogicalTreeHelper.GetParent(element);
+            return (ContentPane)element;
         }
 
         protected virtual void OnToolWindowLoaded(PaneToolWindowEventArgs e)
         {
-            ToolWindowLoaded?.Invoke(this, e);
         }
     }
 }
@@ -142,12 +161,6 @@ namespace Infragistics.Windows.DockManager.Events
 {
     public class PaneDragStartingEventArgs : CancelEventArgs
     {
-        public PaneDragStartingEventArgs(ReadOnlyCollection<ContentPane> panes)
-        {
-            Panes = panes;
-        }
-
-        public ReadOnlyCollection<ContentPane> Panes { get; private set; }
     }
 
     public class PaneToolWindowEventArgs : EventArgs

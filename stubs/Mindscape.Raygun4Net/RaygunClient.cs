@@ -15,12 +15,10 @@ namespace Mindscape.Raygun4Net
     {
         private static readonly List<RaygunMessage> sent = new List<RaygunMessage>();
 
+        /// <summary>The key is not used: nothing is sent to the service.</summary>
         public RaygunClient(string apiKey)
         {
-            ApiKey = apiKey;
         }
-
-        public string ApiKey { get; private set; }
 
         /// <summary>Every message sent by any client in this process, oldest first.</summary>
         public static IList<RaygunMessage> SentMessages
@@ -45,11 +43,6 @@ namespace Mindscape.Raygun4Net
                     UserCustomData = userCustomData
                 }
             };
-        }
-
-        public void Send(Exception exception, IList<string> tags = null, IDictionary userCustomData = null)
-        {
-            Send(BuildMessage(exception, tags, userCustomData));
         }
 
         public void Send(RaygunMessage raygunMessage)

@@ -135,7 +135,7 @@ namespace Ninject
             try
             {
                 var allParameters = target.Parameters.Concat(parameters ?? new IParameter[0]).ToList();
-                var context = new Context(this, service);
+                var context = new Context(this);
                 instance = target.Method != null ? target.Method(context) : Construct(target.Implementation, allParameters, context);
             }
             finally
@@ -237,11 +237,6 @@ namespace Ninject
         public static object Get(this IKernel kernel, Type service, params IParameter[] parameters)
         {
             return kernel.Resolve(service, parameters);
-        }
-
-        public static IEnumerable<T> GetAll<T>(this IKernel kernel, params IParameter[] parameters)
-        {
-            return kernel.ResolveAll(typeof(T), parameters).Cast<T>();
         }
 
         public static IEnumerable<object> GetAll(this IKernel kernel, Type service, params IParameter[] parameters)

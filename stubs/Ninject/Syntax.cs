@@ -56,12 +56,6 @@ namespace Ninject.Parameters
             valueCallback = context => value;
         }
 
-        public ConstructorArgument(string name, Func<IContext, object> valueCallback)
-        {
-            Name = name;
-            this.valueCallback = valueCallback;
-        }
-
         public string Name { get; private set; }
 
         public object GetValue(IContext context)
@@ -76,19 +70,16 @@ namespace Ninject.Activation
     public interface IContext
     {
         IKernel Kernel { get; }
-        Type Service { get; }
     }
 
     public class Context : IContext
     {
-        public Context(IKernel kernel, Type service)
+        public Context(IKernel kernel)
         {
             Kernel = kernel;
-            Service = service;
         }
 
         public IKernel Kernel { get; private set; }
-        public Type Service { get; private set; }
     }
 }
 
