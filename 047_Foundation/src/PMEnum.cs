@@ -112,7 +112,28 @@ namespace Foundation
         sapiAvgSlow,
 
         [Description("Inf")]
-        sapiAvgInf
+        sapiAvgInf,
+        EIGHT,
+        ELEVEN,
+        FIVE,
+        FOUR,
+        FOURTEEN,
+        MICPROFILE,
+        MWADJ,
+        NINE,
+        ONE,
+        PERPETUAL,
+        SEVEN,
+        SIX,
+        TEN,
+        THIRTEEN,
+        THREE,
+        TWELVE,
+        TWO,
+        [Description("None")]
+        NONE = sapiAvgNone,
+        [Description("None")]
+        AVG_OFF = sapiAvgNone
     }
 
     /// <summary>
@@ -124,7 +145,18 @@ namespace Foundation
         sapiDataFreq = 1,
         sapiDataMag = 2,
         sapiDataPhase = 4,
-        sapiDataCoh = 8
+        sapiDataCoh = 8,
+        NONE = 0,
+        FREQUENCY = sapiDataFreq,
+        MAGNITUDE = sapiDataMag,
+        PHASE = sapiDataPhase,
+        COHERENCE = sapiDataCoh,
+        SAPI_OUT_DATA = 16,
+        SAPI_PWR_DATA = 32,
+        DATA_TYPE_FORMATTED_X_DATA = 64,
+        DATA_TYPE_AVERAGED_Y_DATA = 128,
+        DATA_TYPE_PSOPHOMETRICALLY_SPECTRAL_Y_DATA = 256,
+        DATA_TYPE_FORMATTED_COHERENCE_Y_DATA = 512
     }
 
     /// <summary>
@@ -152,7 +184,21 @@ namespace Foundation
         sapiBand24th,
 
         [Description("1/48")]
-        sapiBand48th
+        sapiBand48th,
+        [Description("Oct")]
+        BAND_1_1 = sapiBandOct,
+        [Description("1/3")]
+        BAND_1_3 = sapiBand3rd,
+        [Description("1/3")]
+        THIRD_OCT = sapiBand3rd,
+        [Description("1/6")]
+        BAND_1_6 = sapiBand6th,
+        [Description("1/12")]
+        BAND_1_12 = sapiBand12th,
+        [Description("1/24")]
+        BAND_1_24 = sapiBand24th,
+        [Description("1/48")]
+        BAND_1_48 = sapiBand48th
     }
     public enum PLOT_TYPE
     {
@@ -169,13 +215,20 @@ namespace Foundation
     public enum PMPrefMsrmt
     {
         OFF,
-        ON
+        ON,
+        Default,
+        Meas,
+        Trad
     }
     public enum PMMeterKind
     {
         PMPeak,
         PMRMS,
-        PMGainReduction
+        PMGainReduction,
+        Default,
+        InputMeter,
+        Peak = PMPeak,
+        RMS = PMRMS
     }
     /// <summary>
     /// On is 0 here, unlike PMPrefMsrmt, so a default value reads as on.
@@ -183,7 +236,10 @@ namespace Foundation
     public enum PMMsrmtConnectionStatus
     {
         On,
-        Off
+        Off,
+        Default,
+        Connected = On,
+        Disconnected = Off
     }
     /// <summary>
     /// PMOn is 0, so a default value reads as protection on.
@@ -191,12 +247,20 @@ namespace Foundation
     public enum PMMuteProtection
     {
         PMOn,
-        PMOff
+        PMOff,
+        AutoOff,
+        AutoOn,
+        MuteProtectionStart,
+        MuteProtectOn = PMOn,
+        MuteProtectionOn = PMOn,
+        PMMuteProtectionOn = PMOn,
+        MuteProtectOff = PMOff
     }
     public enum PMShowACType
     {
         PMMaxAC,
-        PMMinAC
+        PMMinAC,
+        EmptySettingsMetersMode
     }
     /// <summary>
     /// Suspended has no Description, so any description lookup must handle a missing attribute.
@@ -206,7 +270,12 @@ namespace Foundation
         Suspended,
 
         [Description("Ground-Stacked")]
-        GroundStack
+        GroundStack,
+        Horizontal,
+        Column,
+        Row,
+        Vertical,
+        HORIZONTAL = Horizontal
     }
 
     public enum RATSymmetry
@@ -215,25 +284,76 @@ namespace Foundation
         InsideOut,
 
         [Description("OFF")]
-        Off
+        Off,
+        Symmetric,
+        Asym,
+        OneToOne,
+        OppositeHand,
+        Standard,
+        SYMMETRIC = Symmetric,
+        Sym = Symmetric
     }
 
     public enum PMDelayType
     {
         PMSeconds,
         PMFeet,
-        PMMeters
-
+        PMMeters,
+        Default,
+        Distance,
+        Relative
     }
     public enum PMPreShowWorkflow
     {
         PMOfflineDesign,
         PMGoOnline,
-        PMOnlineControl
+        PMOnlineControl,
+        ActiveTesting,
+        ActiveVenue,
+        AllowOnlineControl,
+        ClearOnlineDevices,
+        ConfigDiscovery,
+        ConfigUpdate,
+        Connect,
+        ConnectNodes,
+        Default,
+        Design,
+        DeviceSelection,
+        DisconnectAll,
+        Discovery,
+        EqMapping,
+        FlashingDevices,
+        GoingOnline,
+        Idle,
+        InterforwContainerGroups,
+        Lobby,
+        MatchingDevices,
+        Off,
+        Offline,
+        On,
+        Online,
+        PassiveTesting,
+        PostshowMode,
+        PreShow,
+        PreShowOffline,
+        PreShowRootWorkflow,
+        PreShowStarted,
+        PreShowStopped,
+        PreShowWorkflowMode,
+        PreshowMode,
+        Preview,
+        Program,
+        Ready,
+        SEMOnline,
+        Setup,
+        Show,
+        Stopped,
+        Uninitialized
     }
     public enum PMMainWorkflow
     {
-        PMPreShow
+        PMPreShow,
+        Default
     }
     public enum PMOfflineDesign
     {
@@ -242,7 +362,65 @@ namespace Foundation
         PMImportDesign,
         PMAddAmplifiers,
         PMSetSpeakerTunings,
-        PMAccessControlHidePanes
+        PMAccessControlHidePanes,
+        Active,
+        AddAmps,
+        AddGroups,
+        AddOrRemoveAmplifiers,
+        AddOrRemoveSpeakers,
+        AddProducts,
+        AddRoom,
+        AddToDesign,
+        AmpAdd,
+        AmpTemplateAdd,
+        AmplifierChannelDesign,
+        AmplifierSetup,
+        ArrayTemplates,
+        BlueprintMode,
+        Both,
+        BoxAdd,
+        Combined,
+        Composing,
+        Configure,
+        CopyRoom,
+        Default,
+        DefaultMode,
+        Design,
+        DesignDevice,
+        EditEQ,
+        Entering,
+        EqMapping,
+        HasNoAmplifiers,
+        Import,
+        ImportDesignRoom,
+        ImportEngines,
+        InSiteMode,
+        InitialStateDefinition,
+        Leaving,
+        Off,
+        OfflineDesignMode,
+        OfflineDrawing,
+        OfflineOnlineSwitching,
+        PresetMode,
+        PreviewRackScaling,
+        ProjectReadWrite,
+        RackMode,
+        RackScalingOffline,
+        RackScalingOnline,
+        Remap,
+        Rename,
+        SelectArrayLocationAndCount,
+        SetArrayTuningAngles,
+        SpeakerManufacturerTunings,
+        SpeakerPlacement,
+        SpeakerSetup,
+        TuneSpeakers,
+        Tuning,
+        VenueHardwareDesign,
+        AddAmplifiers = PMAddAmplifiers,
+        AddArrayTemplates = PMAddArrayTemplates,
+        AddSpeakers = PMAddSpeakers,
+        ImportDesign = PMImportDesign
     }
     public enum PMOnlineControl
     {
@@ -253,7 +431,94 @@ namespace Foundation
         PMTuneSystem,
         PMMatchAndSyncMode,
         PMRunShow,
-        PMMeasurementShow
+        PMMeasurementShow,
+        AccessControl,
+        AmplifierSetup,
+        AppConfig,
+        ApplyMode,
+        Armed,
+        ArrayConfiguration,
+        ArrayTaperConfiguration,
+        ArrayVolume,
+        AudioTuning,
+        BandPassGroupEdit,
+        BgEditOffline,
+        Bootup,
+        BootupDeviceDiscovery,
+        BootupProductDiscovery,
+        Busy,
+        Calibration,
+        CheckBox,
+        Connect,
+        ConnectedMode,
+        Connecting,
+        Default,
+        Device,
+        DeviceReceive,
+        DeviceSelection,
+        DisableMuteProtection,
+        DisconnectedMode,
+        EditAmpGroups,
+        EditInputSources,
+        ExShowLockComplete,
+        ExShowLocked,
+        GoOnline,
+        GoOnlineMode,
+        IdentifyAndAssociation,
+        Idle,
+        Library,
+        Logout,
+        Look,
+        MatchDevices,
+        MatchUnitsMode,
+        MeasureSystem,
+        Measurement,
+        ModeName,
+        ModeSelection,
+        MonitoringMode,
+        NetworkDiscovery,
+        NetworkSynchronization,
+        Noise,
+        Off,
+        Offline,
+        On,
+        OnInputMeters,
+        OnLcr,
+        OnOutputMeters,
+        OnSubMeters,
+        Online,
+        OnlineControl,
+        OnlineControlEnabled,
+        OnlineControlInitialized,
+        OnlineControlMode,
+        OnlineDeviceWindow,
+        OnlineWaiting,
+        PMIdentifyingAll,
+        Pause,
+        PresetControlOffline,
+        RemediableOnly,
+        Run,
+        RunShowCircuitsDetail,
+        RunShowCircuitsSummary,
+        RunShowMode,
+        RunShowSpeakersDetail,
+        RunShowSpeakersSummary,
+        SetupReady,
+        ShowMeasurement,
+        ShowMode,
+        Solo,
+        SpeakerSetup,
+        Sync,
+        Test,
+        TestTone,
+        Testing,
+        TuneBox,
+        VSend,
+        EditGroups = PMEditGroups,
+        SelectInputSources = PMSelectInputSources,
+        TestSystem = PMTestSystem,
+        TuneSystem = PMTuneSystem,
+        RunShow = PMRunShow
     }
     public enum PMModeFunctions
     {
@@ -274,7 +539,48 @@ namespace Foundation
         PMAESTrims,
         PMGeneratorMode,
         PMOK,
-        PMCancel
+        PMCancel,
+        Analyze,
+        Aux,
+        Bandpass,
+        Broadcast,
+        Configure,
+        Default,
+        DelayMode,
+        DoSyncReMute,
+        EQ,
+        EQTuning,
+        Edit,
+        GripMode,
+        Groups,
+        Lock,
+        Measurement,
+        MuteMode,
+        Muting,
+        OfflineModeFunctionsMode,
+        OnlineEdit,
+        OnlineModeFunctionsMode,
+        Paging,
+        RecordPlaybackMode,
+        RemedialInProgress,
+        RemedialOnly,
+        SELECT,
+        SelectSources,
+        SignalGenerator,
+        SignalGeneratorRunning,
+        Solo,
+        SoloMute,
+        SoundCheckInProgress,
+        Test,
+        ArrayVolume = PMArrayVolume,
+        Delay = PMDelay,
+        GroupArrayTapering = PMGroupArrayTapering,
+        ArrayTapering = PMGroupArrayTapering,
+        GroupEQ = PMGroupEQ,
+        MuteMatrix = PMMuteMatrix,
+        SelectInputs = PMSelectInputs,
+        SignalGeneratorMode = PMGeneratorMode,
+        Meter = PMMeters
     }
     public enum PMSelectInputSources
     {
@@ -286,14 +592,38 @@ namespace Foundation
         PMDanteTrims,
         PMDanteConfiguration,
         PMMeters2,
-        PMInputPriorityStatus
+        PMInputPriorityStatus,
+        Default,
+        SelectArrayInputSources,
+        SelectSources
     }
     public enum PMMeasurementShow
     {
         None,
         MsrmtSpecRTA,
         MsrmtXferMagnitude,
-        MsrmtXferDelay
+        MsrmtXferDelay,
+        Amplitude,
+        Configuration,
+        DUAL_MEASUREMENT,
+        Default,
+        Delay,
+        HumanResponse,
+        InSpec,
+        Live,
+        Magnitude,
+        Measurement,
+        MeasurementShowRibbonTab,
+        Phase,
+        SINGLE_MEASUREMENT,
+        SelectArray,
+        SmoothingCriticalFreq,
+        SmoothingHighFreq,
+        SmoothingLowFreq,
+        Spectrum,
+        THERMO_HYGROMETER,
+        XferMagnitude = MsrmtXferMagnitude,
+        SpecRTA = MsrmtSpecRTA
     }
 
     public enum PMRunShow
@@ -308,7 +638,29 @@ namespace Foundation
         PMCircuitAC,
         PMSystemHealth,
         PMInputPriority,
-        PMAESStatus
+        PMAESStatus,
+        Attenuate,
+        Capture,
+        Default,
+        Delay,
+        Mix,
+        Monitor,
+        Mute,
+        Polarity,
+        RearFiring,
+        Router,
+        Run,
+        RunShowStopped,
+        Running,
+        ShowCircuits,
+        ShowCircuitsAC,
+        ShowMeters,
+        Steer,
+        Load = PMLoad,
+        ShowAESStatus = PMAESStatus,
+        ShowInputPriority = PMInputPriority,
+        ShowSystemHealth = PMSystemHealth,
+        ShowCircuitsThermal = PMCircuitThermal
     }
 
     public enum PMRunShowMeterSubModeType
@@ -319,12 +671,24 @@ namespace Foundation
         PMCircuitMetersOutput,
         PMCircuitMetersInput,
         PMNonMetersOutput,
-        PMNonMetersInput
+        PMNonMetersInput,
+        Default,
+        InputCircuitMeters,
+        InputNonZeroTempOnlyMeters,
+        InputSystemMeters,
+        OutputCircuitMeters,
+        OutputNonZeroTempOnlyMeters,
+        OutputSystemMeters
     }
     public enum PMMeterType
     {
         PMInput,
-        PMOutput
+        PMOutput,
+        GainReduction,
+        Graphic,
+        PMMainMeter,
+        Input = PMInput,
+        Output = PMOutput
     }
     public enum PMSoloMode
     {
@@ -333,18 +697,40 @@ namespace Foundation
         /// <summary>
         /// None is last rather than 0, so a default value is PMMultiple.
         /// </summary>
-        None
+        None,
+        Default,
+        Normal,
+        Off,
+        On,
+        SoloModeOn
     }
     public enum PMDeviceMode
     {
         PMBandpass,
         PMDevice,
-        PMOrientation
+        PMOrientation,
+        AmpMode,
+        Configure,
+        Default,
+        Design,
+        EditMode,
+        ModeName,
+        Normal,
+        PM7000DeviceMapping,
+        Run,
+        Show,
+        ShowBandpass,
+        Bandpass = PMBandpass,
+        Device = PMDevice,
+        OrientationMode = PMOrientation
     }
     public enum PMShowSoloMode
     {
         PMShow,
-        PMHide
+        PMHide,
+        PMShowSoloModesOn,
+        Select,
+        Standard
     }
     /// <summary>
     /// Only the first four tools carry an icon; the display and sleep members have text only, so
@@ -388,6 +774,24 @@ namespace Foundation
         PMSleepEnable,
 
         [Description("Disable")]
-        PMSleepDisable
+        PMSleepDisable,
+        DisableAmplifierSleepMode,
+        EnableAmplifierSleepMode,
+        UpdateAmpChannelInfoDisabled,
+        UpdateAmpChannelInfoNormal,
+        UpdateAmpChannelInfoSleep,
+        UpdateSpkrTuningInfo,
+        [Description("Store device settings to preset")]
+        [IconAttribute("PerformanceManager", "\\Resources\\LargeIcons\\Store To Presets.png")]
+        StorePreset = PMStorePreset,
+        [Description("Lock Front Panel")]
+        [IconAttribute("PerformanceManager", "\\Resources\\LargeIcons\\Lock Front Panel.png")]
+        LockFrontPanel = PMLockFrontPanels,
+        [Description("Unlock Front Panel")]
+        [IconAttribute("PerformanceManager", "\\Resources\\LargeIcons\\Unlock Front Panel.png")]
+        UnLockFrontPanel = PMUnlockFrontPanels,
+        [Description("Synchronize EQ's")]
+        [IconAttribute("PerformanceManager", "\\Resources\\LargeIcons\\EQ.png")]
+        SynchronizeEQ = PMSyncEQ
     }
 }

@@ -6,54 +6,78 @@ namespace Foundation
     /// </summary>
     public enum PMRootMeterKind
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootMeterType
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootWorkflow
     {
-        PMRoot
+        PMRoot,
+        ControlMode,
+        Default,
+        Initialized,
+        OfflineWorkflowMode,
+        OnLine,
+        Open
     }
     public enum PMRootBandpassMode
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootMuteProtection
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootSoloMode
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootModeFunctions
     {
-        PMRoot
+        PMRoot,
+        Composing,
+        Default,
+        Edit,
+        PMModeFunctionsMode
     }
     public enum PMRootMsrmtConnectionStatus
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootPrefMsrmt
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootShowACType
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootRunShowMetersModeFunction
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootShowSoloMode
     {
-        PMRoot
+        PMRoot,
+        Default
     }
     public enum PMRootDelayType
     {
-        PMRoot
+        PMRoot,
+        Default,
+        DelayCalculated,
+        OfflineProject,
+        Parallel
     }
 }

@@ -13,6 +13,7 @@ namespace Foundation
         Invalid_Command            = 102,
         Invalid_Missing_Parameters = 103,
         Failed_To_Start_Measurement = 104,
-        Measurement_Not_Running     = 105
+        Measurement_Not_Running     = 105,
+        SAPI_ERROR_NONE = No_Error
     }
 }

@@ -87,7 +87,9 @@ namespace Foundation
         [System.ComponentModel.Description("Bi-amped")]
         Biamped,
         [System.ComponentModel.Description("Passive")]
-        Passive
+        Passive,
+        BiAmp,
+        Sm_MIC_Plus_DMX
     }
 
     /// <summary>
@@ -110,7 +112,34 @@ namespace Foundation
         [System.ComponentModel.Description("Fill")]
         DistributedFill,
         [System.ComponentModel.Description("Monitor Mix")]
-        Monitors
+        Monitors,
+        AboveArray,
+        AllSpeakerContainer,
+        Back,
+        Cluster,
+        ColumnArray,
+        ColumnDistributedSubwoofer,
+        ConfideoMonitor,
+        DistributedSub,
+        Extra,
+        Flown,
+        FlownCluster,
+        FlyPoint,
+        HangingArray,
+        MirroredHorizontal,
+        MirroredVertical,
+        MonitorFill,
+        PointSources,
+        Rack,
+        RowArray,
+        RowDistributedSubwoofer,
+        SideBySide,
+        SideBySideFill,
+        StackedFill,
+        StackingArray,
+        Unknown,
+        [System.ComponentModel.Description("Ground Stack")]
+        GroundStack = Groundstack
     }
 
     /// <summary>
@@ -128,7 +157,8 @@ namespace Foundation
         //Hidden/non-muting versions.  Needs to be displayed as per above modes, but stored as an additional non-muting mode
         //to ease backwards compatibility.
         [System.ComponentModel.Browsable(false)]
-        Normal
+        Normal,
+        G
     }
 
     /// <summary>
@@ -139,7 +169,11 @@ namespace Foundation
         [System.ComponentModel.Description("Active")]
         Active,
         [System.ComponentModel.Description("2-Way Passive")]
-        Passive
+        Passive,
+        Det,
+        FourChan,
+        NonDet,
+        OriginalHFXTwoChan
     }
 
     /// <summary>
@@ -161,7 +195,16 @@ namespace Foundation
         [Description("24th Octave")]
         sapiSmooth24th = 5,
         [Description("48th Octave")]
-        sapiSmooth48th = 6
+        sapiSmooth48th = 6,
+        FIFTH_OCT,
+        PT16,
+        PT16F,
+        PT4,
+        PT4F,
+        PT8,
+        PT8F,
+        [Description("None")]
+        NONE = sapiSmoothNone
     }
 
     /// <summary>
@@ -172,6 +215,21 @@ namespace Foundation
         [Description("Spectrum")]
         sapiGroupSpec = 0,
         [Description("Transfer")]
-        sapiGroupXfer = 1
+        sapiGroupXfer = 1,
+        INPUT,
+        [Description("Spectrum")]
+        SPECTRUM = sapiGroupSpec,
+        [Description("Spectrum")]
+        SPECTRAL = sapiGroupSpec,
+        [Description("Spectrum")]
+        SAPI_SPECTRUM_GROUP = sapiGroupSpec,
+        [Description("Transfer")]
+        TRANSFER = sapiGroupXfer,
+        [Description("Transfer")]
+        TRANSFERFUNCTION = sapiGroupXfer,
+        [Description("Transfer")]
+        SAPI_TRANSFER_GROUP = sapiGroupXfer,
+        [Description("Transfer")]
+        SAPI_GROUP_XFER = sapiGroupXfer
     }
 }

@@ -20,6 +20,13 @@ namespace Foundation
         /// <summary>
         /// The sapi meas xfer avg
         /// </summary>
-        sapiMeasXferAvg = 12
+        sapiMeasXferAvg = 12,
+        FREQUENCY_RESPONSE,
+        SPECTRUM_A,
+        SAPI_MEAS_SPEC = sapiMeasSpec,
+        SAPI_MEAS_SPEC_AVERAGE = sapiMeasSpecAvg,
+        SAPI_MEAS_XFER = sapiMeasXfer,
+        SAPI_MEAS_XFER_AVERAGE = sapiMeasXferAvg,
+        TRANSFER_FUNCTION = sapiMeasXfer
     }
 }

@@ -11,6 +11,12 @@ namespace Foundation.Enumerations
         [System.ComponentModel.Description("Light")]
         Daylight,
         [System.ComponentModel.Description("Follow System Setting")]
-        SystemSetting
+        SystemSetting,
+        [System.ComponentModel.Description("Dark")]
+        AppsUseDarkTheme = MetroDark,
+        [System.ComponentModel.Description("Light")]
+        AppsUseLightTheme = Daylight,
+        [System.ComponentModel.Description("Follow System Setting")]
+        AppsUseSystemDefault = SystemSetting
     }
 }
