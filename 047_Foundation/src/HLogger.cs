@@ -3474,6 +3474,14 @@ input:checked + .toggle-slider:before {
         }
         #endregion
 
+        /// <summary>
+        /// Component names under which areas of the application log.
+        /// </summary>
+        public static class Categories
+        {
+            public const string Design = "Design";
+        }
+
         #region severity levels - matches same enum asNanolog (except no "fatal")
         public enum Severity
         {

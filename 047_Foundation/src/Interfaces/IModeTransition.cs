@@ -9,5 +9,15 @@ namespace Foundation.Interfaces
         /// Change to other mode
         /// </summary>
         void Transit();
+
+        /// <summary>
+        /// Moves to the next or previous mode, or enters the current one.
+        /// </summary>
+        void Handle(ModeTransitionType type);
+
+        /// <summary>
+        /// Carries out the first transition whose mode passes the filter; false when none can.
+        /// </summary>
+        bool TryExecuteFirstValid(System.Predicate<System.Enum> modeFilter);
     }
 }
