@@ -38,6 +38,11 @@ namespace Tests.Networking
             b.ReceiveHelloQuery += (dest, src, flags, session, mask) => got.Add("hello " + session + " " + ((flags & FLAGS.IQMSGFLAG_GUARANTEED) != 0));
             b.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("svset " + svs[0].ID + "=" + svs[0].Value + " " + svs[1].ID + "=" + svs[1].Value + " obj " + dest.obj.ToString("X"));
             b.ReceiveGetAttributes += (aids, dest, src, flags) => got.Add("getattr " + string.Join(",", aids) + " flags " + flags);
+            b.ReceiveGetNetworkInfo += (guid, nics, dest, src, flags) =>
+            {
+                var nic = (NetworkInfoInterfaceData)nics[0];
+                got.Add("netinfo " + guid.Guid[15] + " " + nic.MaxMessageSize + " " + ((TCPIPNetworkInfo)nic.NetInfo).IPAddr);
+            };
             b.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("b hello error " + session);
             a.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("a hello error from " + src.node);
             try
@@ -54,6 +59,11 @@ namespace Tests.Networking
                 Assert.Equal("svset 3=1234 4=Gain obj 10100", Next(got));
                 Assert.True(a.SendGetAttributes(new ushort[] { 1, 5 }, dest, a.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED));
                 Assert.Equal("getattr 1,5 flags 32", Next(got));
+                var info = new TCPIPNetworkInfo { IPAddr = IPAddress.Parse("127.0.0.9") };
+                var guidBytes = new byte[16];
+                guidBytes[15] = 0x42;
+                Assert.True(a.SendGetNetworkInfo(new GUID_BLOCK_TYPE(guidBytes), new ArrayList { new NetworkInfoInterfaceData(1400, (byte)NETWORK_ID.TCPIP, info) }, new IQNetAddress(2)));
+                Assert.Equal("netinfo 66 1400 127.0.0.9", Next(got));
 
                 // A hello query must not carry a session number: it is refused, and the error
                 // reply (code and text in its header) comes back as a hello error.
