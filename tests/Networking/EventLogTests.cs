@@ -24,6 +24,9 @@ namespace Tests.Networking
                 TeltaNexLog.StartDBReaders();
                 TeltaNexLog.Log(0x12, logType.ERROR, logCategory.NETWORK, logPriority.HIGH, DateTime.Now, "Unit", "line one\r\nline two");
                 TeltaNexLog.StopDBReaders();
+                TeltaNexLog.Preferences = new LogPreferences { Disable = true };
+                TeltaNexLog.Log(0, logType.Information, logCategory.General, logPriority.Low, DateTime.Now, "Unit", "not in the file");
+                TeltaNexLog.Preferences = new LogPreferences();
                 TeltaNexLog.Stop();
 
                 Assert.Equal(logType.Error, seen.Type);
@@ -33,6 +36,7 @@ namespace Tests.Networking
                 Assert.Contains("Started version 1.2.3", text);
                 Assert.Contains("\t0x0012\t", text);
                 Assert.Contains("\tUnit\tline one\\nline two", text);
+                Assert.DoesNotContain("not in the file", text);
             }
             finally
             {

@@ -30,6 +30,9 @@ namespace EventLog
         /// <summary>Node address of the System Architect venue being loaded; 0 while none is.</summary>
         public static ushort SystemArchitectAddress { get; set; }
 
+        /// <summary>The user's log settings; Disable keeps entries out of the file.</summary>
+        public static LogPreferences Preferences { get; set; } = new LogPreferences();
+
         /// <summary>Raised for every entry while the readers run (between StartDBReaders and StopDBReaders).</summary>
         public static event Action<LogEntry> EntryWritten;
 
@@ -88,7 +91,7 @@ namespace EventLog
             lock (_lock)
             {
                 id = ++_entryCount;
-                if (_writer != null)
+                if (_writer != null && !Preferences.Disable)
                     _writer.WriteLine(entry.ToString());
             }
             Action<LogEntry> written = EntryWritten;
