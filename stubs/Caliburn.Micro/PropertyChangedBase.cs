@@ -149,7 +149,7 @@ namespace Caliburn.Micro
         }
     }
 
-    internal static class ExpressionExtensions
+    public static class ExpressionExtensions
     {
         /// <summary>The member a lambda such as () => Property names.</summary>
         public static System.Reflection.MemberInfo GetMemberInfo(this Expression expression)
