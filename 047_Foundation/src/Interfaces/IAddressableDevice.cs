@@ -3,7 +3,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// A device with a HiQnet node address that can be matched with a device on the network.
     /// </summary>
-    public interface IAddressableDevice
+    public interface IAddressableDevice : IHaveKey<IVenueElementKey>
     {
         ushort Address { get; }
 
@@ -12,8 +12,6 @@ namespace Foundation.Interfaces
         bool IsLocateOn { get; }
 
         bool IsMatched { get; }
-
-        IVenueElementKey Key { get; }
 
         INodeCollection Parent { get; }
     }

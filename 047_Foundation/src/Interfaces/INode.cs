@@ -11,8 +11,6 @@ namespace Foundation.Interfaces
 
         bool Busy { set; }
 
-        new IVenueElementKey Key { get; }
-
         new INodeCollection Parent { get; }
 
         ushort ClassID { get; }

@@ -6,15 +6,13 @@ namespace Foundation.Interfaces
     /// <summary>
     /// An object drawn on the venue surface (a device or a collection view model).
     /// </summary>
-    public interface IVenueObject : IDisposable
+    public interface IVenueObject : IDisposable, IHaveKey<IVenueElementKey>
     {
         DeviceContainerType ContainerType { get; }
 
         IVenueDisplayOptions DisplayOptions { get; }
 
         bool IsSelected { get; set; }
-
-        IVenueElementKey Key { get; }
 
         Point Location { get; }
 
