@@ -5,7 +5,7 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IDetectedNode
     {
-        string AdminPassword { get; }
+        byte[] AdminPassword { get; }
 
         ushort ClassID { get; }
 
