@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Makes and releases the parts of a surface.
+    /// </summary>
+    public interface ISurfaceFactory
+    {
+        void Release(IZoomElement zoomControl);
+    }
+}
