@@ -5,5 +5,9 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface INetworkPreferences
     {
+        /// <summary>
+        /// The application's own HiQnet node address.
+        /// </summary>
+        ushort AppIQNetAddrInfo { get; set; }
     }
 }

@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 
 namespace Foundation.Interfaces
 {
     /// <summary>
     /// The application's stored preferences.
     /// </summary>
-    public interface IPreferences
+    public interface IPreferences : INetworkPreferences
     {
         bool AllowDeviceExplorerVerbosity { get; }
 
@@ -18,6 +19,10 @@ namespace Foundation.Interfaces
         bool DisplayUtilitiesMenu { get; }
 
         bool EnableSave { get; }
+
+        List<string> EthernetInfo { get; }
+
+        EventLog.LogPreferences LogPrefs { get; }
 
         bool GoOnlineCheckedInfo { set; }
 
