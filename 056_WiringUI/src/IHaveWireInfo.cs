@@ -1,0 +1,9 @@
+namespace WiringUI
+{
+    /// <summary>
+    /// Marks a view model that holds wires.
+    /// </summary>
+    public interface IHaveWireInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WiringUI
+{
+    /// <summary>
+    /// The view model of one wire.
+    /// </summary>
+    public interface IWireViewModel
+    {
+    }
+}
