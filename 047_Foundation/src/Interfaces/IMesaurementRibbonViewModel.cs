@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks the measurement ribbon.
+    /// </summary>
+    public interface IMesaurementRibbonViewModel
+    {
+    }
+}
