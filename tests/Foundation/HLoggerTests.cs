@@ -17,6 +17,8 @@ namespace Tests.Foundation
             Directory.CreateDirectory(dir);
             string old = Path.Combine(dir, $"PM_{DateTime.Today.AddDays(-10):yyyy-MM-dd}_1.log");
             string recent = Path.Combine(dir, $"PM_{DateTime.Today.AddDays(-2):yyyy-MM-dd}_1.log");
+            string boundary = Path.Combine(dir, $"PM_{DateTime.Today.AddDays(-7):yyyy-MM-dd}_2.log");
+            File.WriteAllText(boundary, "exactly the retention period old");
             File.WriteAllText(old, "old");
             File.WriteAllText(recent, "recent");
 
@@ -44,6 +46,7 @@ namespace Tests.Foundation
                 Assert.Equal(1u, (uint)prune.Invoke(null, new object[] { 7u, 99999u }));
                 Assert.False(File.Exists(old));
                 Assert.True(File.Exists(recent));
+                Assert.True(File.Exists(boundary));
                 Assert.True(File.Exists(today));
             }
             finally
