@@ -38,7 +38,6 @@ namespace Foundation.Interfaces
         DspGainMeter,
         Full,
         FullRange,
-        High,
         HighChannel1,
         HighChannel2,
         HighChannel3,
@@ -49,7 +48,6 @@ namespace Foundation.Interfaces
         InputStatus,
         InputTrim,
         IsSub,
-        Low,
         LowChannel1,
         LowChannel2,
         LowChannel3,
@@ -57,7 +55,6 @@ namespace Foundation.Interfaces
         LowChannel5,
         MFL,
         Main,
-        Mid,
         MidHigh,
         Midrange,
         ModeControl,
@@ -71,14 +68,21 @@ namespace Foundation.Interfaces
         RefLvlGmaxMeter,
         RefLvlGmeter,
         SpeakerAEQSelect,
-        Sub,
         SubBass,
         SubBassWoofer,
-        SubRear,
         Subwoofer,
         SubwooferVirtual,
         ThermalAccumulator,
         Unset,
-        Woofer
+        Woofer,
+        [Description("H")]
+        High = H,
+        [Description("M")]
+        Mid = M,
+        [Description("L")]
+        Low = L,
+        Sub = SUB,
+        [Description("REAR")]
+        SubRear = SUB_REAR
     }
 }
