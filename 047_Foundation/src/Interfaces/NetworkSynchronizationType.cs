@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Who started a synchronization with the network.
+    /// </summary>
+    public enum NetworkSynchronizationType
+    {
+        User
+    }
+}
