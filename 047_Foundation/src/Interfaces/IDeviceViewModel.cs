@@ -11,7 +11,7 @@ namespace Foundation.Interfaces
 
         bool HasRotatedImage { set; }
 
-        Thickness IconPadding { get; }
+        double IconPadding { get; }
 
         double ImageHeight { get; }
 

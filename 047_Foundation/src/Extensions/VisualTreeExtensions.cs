@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Media;
+
+namespace Foundation.Extensions
+{
+    /// <summary>
+    /// Searches below an element in the WPF visual tree: <c>element.VisualTree().TryFindChild(out T child)</c>.
+    /// </summary>
+    public static class VisualTreeExtensions
+    {
+        public static VisualTreeSearch VisualTree(this DependencyObject root)
+        {
+            return new VisualTreeSearch(root);
+        }
+    }
+
+    /// <summary>
+    /// The visual descendants of one element, searched breadth first.
+    /// </summary>
+    public class VisualTreeSearch
+    {
+        private readonly DependencyObject _root;
+
+        public VisualTreeSearch(DependencyObject root)
+        {
+            _root = root;
+        }
+
+        /// <summary>
+        /// Finds the nearest descendant of type T; false when there is none.
+        /// </summary>
+        public bool TryFindChild<T>(out T child) where T : DependencyObject
+        {
+            var pending = new Queue<DependencyObject>();
+            pending.Enqueue(_root);
+            while (pending.Count > 0)
+            {
+                DependencyObject current = pending.Dequeue();
+                int count = VisualTreeHelper.GetChildrenCount(current);
+                for (int i = 0; i < count; i++)
+                {
+                    DependencyObject next = VisualTreeHelper.GetChild(current, i);
+                    child = next as T;
+                    if (child != null)
+                    {
+                        return true;
+                    }
+                    pending.Enqueue(next);
+                }
+            }
+            child = null;
+            return false;
+        }
+    }
+}
