@@ -33,6 +33,16 @@ namespace Foundation.Interfaces
             _collection[product.ProductName] = product;
         }
 
+        public bool Contains(string productName)
+        {
+            return productName != null && _collection.ContainsKey(productName);
+        }
+
+        public bool Remove(string productName)
+        {
+            return _collection.Remove(productName);
+        }
+
         /// <summary>
         /// The product with this class name, or null.
         /// </summary>

@@ -5,5 +5,9 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IPanelPreferences
     {
+        /// <summary>
+        /// The kind of panel a device window opens with.
+        /// </summary>
+        FormTypes DevicePanel_DefaultMode { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// The application's stored preferences.
     /// </summary>
-    public interface IPreferences : INetworkPreferences
+    public interface IPreferences : INetworkPreferences, IPanelPreferences
     {
         bool AllowDeviceExplorerVerbosity { get; }
 
