@@ -247,23 +247,23 @@ namespace Storage.Database
         /// </summary>
         private void SetConnectionString(string connectionString)
         {
-            ((System.Data.SqlServerCe.SqlCeConnection)PresetTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)PresetDrivePackTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)PresetsSubcompactTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)PresetVTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)PresetIndirectionTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVAddressesTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)CountersTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)BlocksTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)PresetTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)PresetDrivePackTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)PresetsSubcompactTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)PresetVTXTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)PresetIndirectionTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVAddressesTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)CountersTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)BlocksTableAdapter.Connection).ConnectionString = connectionString;
 
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_ITech8KTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_DPDATableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_VTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_VertecTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_STXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_VRXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_VTX_FTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SqlServerCe.SqlCeConnection)SVValues_AE_CompactTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_ITech8KTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_DPDATableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VTXTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VertecTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_STXTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VRXTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VTX_FTableAdapter.Connection).ConnectionString = connectionString;
+            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_AE_CompactTableAdapter.Connection).ConnectionString = connectionString;
         }
 
         private void FillDataset()

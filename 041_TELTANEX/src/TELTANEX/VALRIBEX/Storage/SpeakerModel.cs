@@ -1,0 +1,53 @@
+using System;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// A loudspeaker model with the powered input it is driven through (passive when NONE).
+    /// </summary>
+    public class SpeakerModel
+    {
+        public SpeakerModel(Model model)
+            : this(model, PoweredInput.NONE)
+        {
+        }
+
+        public SpeakerModel(Model model, PoweredInput poweredInput)
+        {
+            Model = model;
+            PoweredInput = poweredInput;
+        }
+
+        public Model Model { get; private set; }
+
+        public PoweredInput PoweredInput { get; private set; }
+
+        public bool IsPoweredSpeaker
+        {
+            get { return PoweredInput != PoweredInput.NONE; }
+        }
+
+        /// <summary>Reads a PoweredInput by member name or number; anything else is NONE.</summary>
+        public static PoweredInput ParsePoweredInput(string text)
+        {
+            PoweredInput v;
+            return Enum.TryParse(text, true, out v) ? v : PoweredInput.NONE;
+        }
+
+        public override bool Equals(object obj)
+        {
+            SpeakerModel m = obj as SpeakerModel;
+            return m != null && m.Model == Model && m.PoweredInput == PoweredInput;
+        }
+
+        public override int GetHashCode()
+        {
+            return ((int)Model << 4) ^ (int)PoweredInput;
+        }
+
+        public override string ToString()
+        {
+            return PoweredInput == PoweredInput.NONE ? Model.ToString() : Model + " " + PoweredInput;
+        }
+    }
+}
