@@ -81,7 +81,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public IVenueElementKey Key { get; set; }
         public IVenueElementKey Path { get { return Key; } }
         public INodeCollection Parent { get; set; }
-        public IVenueItem VenueData { get; set; }
+        public VenueData VenueData { get; set; }
+        public bool IsDiscovered { get; set; }
         public IProductInfo ProductInfo { get; set; }
         public DeviceContainerType ContainerType { get; set; }
         public DeviceCategory Category { get { return ProductInfo != null ? ProductInfo.Category : default(DeviceCategory); } }
@@ -201,6 +202,15 @@ namespace TELTANEX.VALRIBEX.Storage
             StateVariable sv = new StateVariable(classID, o, key);
             sv.ID = index;
             return sv;
+        }
+
+        /// <summary>
+        /// Builds the panel that shows an object of this node; devices with panels override it.
+        /// The application shows the returned proxy (null: no panel).
+        /// </summary>
+        public virtual FormProxy FormFactory(FormId formId, FormTypes formType)
+        {
+            return null;
         }
 
         #endregion
