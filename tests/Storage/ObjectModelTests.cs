@@ -45,7 +45,7 @@ namespace Tests.Storage
             Assert.IsType<TestAmpNode>(node);
             Assert.Equal("Test Amp", node.ClassName);
             Assert.NotNull(node.NodeManager);
-            Object gain = node.FindObjectByAddress(new Utilities.IQNetAddress(5, 0x01000100));
+            Object gain = node.FindObjectByAddress(new global::Utilities.IQNetAddress(5, 0x01000100));
             Assert.Same(node, gain.Node);
             StateVariable sv = gain.StateVariables[0];
 
@@ -56,7 +56,7 @@ namespace Tests.Storage
 
             Assert.Equal(eSvChangeType.ValueChanged, Assert.Single(seen));
             Assert.Equal(-6.5f, sv.Value);
-            Assert.Equal(new Utilities.IQNetAddress(5, 1, 0x100), sv.Address);
+            Assert.Equal(new global::Utilities.IQNetAddress(5, 1, 0x100), sv.Address);
         }
     }
 }

@@ -179,8 +179,6 @@ namespace TELTANEX.VALRIBEX.Storage
         ReceiveAll,
     }
 
-    public delegate void TemplateRemovedEvent(Interfaces.IRackTemplate template);
-    public delegate void TemplateReplacedEvent(Interfaces.IRackTemplate oldTemplate, Interfaces.IRackTemplate newTemplate);
 
     public enum TuningDataStatus
     {

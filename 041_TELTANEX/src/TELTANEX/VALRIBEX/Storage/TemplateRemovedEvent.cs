@@ -1,0 +1,4 @@
+namespace TELTANEX.VALRIBEX.Storage
+{
+    public delegate void TemplateRemovedEvent(Interfaces.IRackTemplate template);
+}

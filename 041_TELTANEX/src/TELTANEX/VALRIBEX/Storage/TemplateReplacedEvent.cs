@@ -1,0 +1,4 @@
+namespace TELTANEX.VALRIBEX.Storage
+{
+    public delegate void TemplateReplacedEvent(Interfaces.IRackTemplate oldTemplate, Interfaces.IRackTemplate newTemplate);
+}
