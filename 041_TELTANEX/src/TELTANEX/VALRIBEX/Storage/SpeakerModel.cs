@@ -27,6 +27,12 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return PoweredInput != PoweredInput.NONE; }
         }
 
+        /// <summary>Driven through a DP-DA powered input.</summary>
+        public bool IsDPDA
+        {
+            get { return PoweredInput == PoweredInput.DPDA; }
+        }
+
         /// <summary>Reads a PoweredInput by member name or number; anything else is NONE.</summary>
         public static PoweredInput ParsePoweredInput(string text)
         {

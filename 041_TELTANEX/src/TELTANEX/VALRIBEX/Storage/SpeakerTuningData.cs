@@ -20,7 +20,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// As a struct, this is copied on each get, so changing a field of the returned value does not
     /// change the owner's data.
     /// </summary>
-    public struct SpeakerTuningData
+    public partial class SpeakerTuningData
     {
 		public Double HPChebyFreq;
         public bool CrossoverFreqDiffer;
