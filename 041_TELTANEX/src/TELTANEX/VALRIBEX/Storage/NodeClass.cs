@@ -71,6 +71,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public event NodeEventDelegate NodeStatusChangedOnlineEvent;
         public event Action<INode> INodeOnlineStatusChanged;
         public event NodeSyncFinishedHandler SyncFinished;
+        public event NodeEventDelegate NodePresetRecalled;
 
         public ushort ClassID { get; protected set; }
         public string ClassName { get; protected set; }
@@ -97,6 +98,11 @@ namespace TELTANEX.VALRIBEX.Storage
         public int PresetNumber { get; set; }
         public string DeviceName { get { return Name; } }
         public string LoadSimGroupPath { get; set; }
+        public string Model { get; set; }
+        public bool IsLocked { get; set; }
+        public NodeFaultAttribute[] Faults { get; set; }
+
+        private readonly Dictionary<NodeFaultAttribute, bool> _activeFaults = new Dictionary<NodeFaultAttribute, bool>();
 
         public NodeManager NodeManager { get { return VirtualDevices[0] as NodeManager; } }
 
@@ -152,6 +158,28 @@ namespace TELTANEX.VALRIBEX.Storage
         public void BusyClear()
         {
             Busy = false;
+        }
+
+        /// <summary>
+        /// Applies fault attribute values: a fault with the attribute's id is active while its
+        /// mask bits are set, and the node is in DeviceFault while any fault is active.
+        /// </summary>
+        public void ProcessNodeFaultAttributes(ATTRIB_DATA[] attributes)
+        {
+            if (Faults == null) return;
+            foreach (ATTRIB_DATA a in attributes)
+                foreach (NodeFaultAttribute f in Faults)
+                    if (f.AttribID == a.ID) _activeFaults[f] = (Convert.ToInt64(a.Val) & f.Mask) != 0;
+            CurrentDeviceState = _activeFaults.Values.Any(v => v)
+                ? CurrentDeviceState | enDeviceState.DeviceFault
+                : CurrentDeviceState & ~enDeviceState.DeviceFault;
+        }
+
+        /// <summary>Tells the NodePresetRecalled subscribers that a preset was recalled.</summary>
+        protected void FirePresetRecalled(int presetNumber)
+        {
+            PresetNumber = presetNumber;
+            if (NodePresetRecalled != null) NodePresetRecalled(this);
         }
 
         public void Locate(bool on)

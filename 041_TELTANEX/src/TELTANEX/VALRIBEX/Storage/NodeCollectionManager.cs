@@ -13,6 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
     public class NodeCollectionManager
     {
         private readonly List<Node> _nodes = new List<Node>();
+        private readonly NodeCollection _root = new NodeCollection("Venue", null);
 
         public static NodeCollectionManager Instance { get; private set; }
 
@@ -40,6 +41,53 @@ namespace TELTANEX.VALRIBEX.Storage
         public ProductInfoCollection Products { get { return ProductSet; } }
 
         public IEnumerable<Node> VenueNodes { get { return _nodes; } }
+
+        /// <summary>The venue's top collection: every rack, array and device sits in it or below.</summary>
+        public NodeCollection RootNodeCollection { get { return _root; } }
+
+        public INodeCollection Root { get { return _root; } }
+
+        public int VenueDeviceCount { get { return _root.AllVenueDevices.Count(); } }
+
+        public int CollectionCount { get { return GetNodeCollectionList().Count; } }
+
+        /// <summary>Every collection of the venue, the root's children first.</summary>
+        public List<NodeCollection> GetNodeCollectionList()
+        {
+            var list = new List<NodeCollection>();
+            var todo = new Queue<NodeCollection>(new[] { _root });
+            while (todo.Count > 0)
+            {
+                foreach (NodeCollection c in todo.Dequeue().Collection.OfType<NodeCollection>())
+                {
+                    list.Add(c);
+                    todo.Enqueue(c);
+                }
+            }
+            return list;
+        }
+
+        public IVenueItem GetByElementKey(IVenueElementKey key)
+        {
+            return (IVenueItem)GetNodeByKey(key) ?? _root.GetByElementKey(key);
+        }
+
+        public INode GetByHiQnetAddress(ushort address)
+        {
+            return GetNodeByAddress(address);
+        }
+
+        public bool IsDeviceLocked(ushort nodeAddress)
+        {
+            Node n = GetNodeByAddress(nodeAddress);
+            return n != null && n.IsLocked;
+        }
+
+        public bool GetIsMatchedAddress(ushort nodeAddress)
+        {
+            Node n = GetNodeByAddress(nodeAddress);
+            return n != null && n.IsMatched;
+        }
 
         public IEnumerable<ushort> AddressList { get { return _nodes.Select(n => n.Address); } }
 
