@@ -115,6 +115,19 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public bool SendStateVariablesToNetwork { get; set; }
 
+        public virtual eObjectIcons ExplorerIcon
+        {
+            get { return default(eObjectIcons); }
+        }
+
+        /// <summary>Opens this object's panel through its node's FormFactory.</summary>
+        public virtual FormProxy Edit(FormTypes formType)
+        {
+            Node n = Node;
+            VirtualDevice vd = VirtualDevice;
+            return n == null ? null : n.FormFactory(new FormId(n.Address, vd != null ? vd.Index : (byte)0, Address), formType);
+        }
+
         protected void FireObjectChanged(ulong type)
         {
             if (ObjectChanged != null) ObjectChanged(this, this, type);
