@@ -211,9 +211,7 @@ namespace VALVAVEL.telvero.Common
         /// </summary>
         public byte ReadByte(int index)
         {
-            // Allows index == Size and index == -(Size + 1), one step past either end, so those
-            // reads go out of the packet range and can fail in the array or return stale bytes.
-            if (_Head + index > _Tail || _Tail + index < _Head)
+            if (_Head + index >= _Tail || _Tail + index < _Head)
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             // Negative indexes count back from the tail: -1 is the last byte.
             if (index < 0)
@@ -229,8 +227,8 @@ namespace VALVAVEL.telvero.Common
         /// </summary>
         public void WriteByte(int index, byte val)
         {
-            // Uses the same bounds as ReadByte, including the one-past-either-end values.
-            if (_Head + index > _Tail || _Tail + index < _Head)
+            // Uses the same bounds as ReadByte.
+            if (_Head + index >= _Tail || _Tail + index < _Head)
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             if (index < 0)
                 _Buffer[_Tail + index] = val;
@@ -349,7 +347,7 @@ namespace VALVAVEL.telvero.Common
             
             // A negative index must leave room for both bytes before the tail, so -1 is rejected
             // and -2 reads the last two bytes.
-            if (_Head + index + 1 > _Tail || _Tail + index < _Head || (index > -2 && index < 0))
+            if (_Head + index + 1 >= _Tail || _Tail + index < _Head || (index > -2 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             // Adds the high byte shifted by 8 to the low byte; a high byte of 0x80 or more wraps
             // into a negative short. For example, bytes FF FE read big-endian give -2.
@@ -390,7 +388,7 @@ namespace VALVAVEL.telvero.Common
             
             // The bounds checks match ReadShort's, so any index one method accepts the other also
             // accepts.
-            if (_Head + index + 1 > _Tail || _Tail + index < _Head || (index > -2 && index < 0))
+            if (_Head + index + 1 >= _Tail || _Tail + index < _Head || (index > -2 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             if (index < 0)
                 if (littleEndian)
@@ -482,7 +480,7 @@ namespace VALVAVEL.telvero.Common
         {
             // A negative index must leave room for all four bytes, so -1 to -3 are rejected and -4
             // reads the last four bytes.
-            if (_Head + index + 3 > _Tail || _Tail + index < _Head || (index > -4 && index < 0))
+            if (_Head + index + 3 >= _Tail || _Tail + index < _Head || (index > -4 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             // Adding the shifted bytes cannot carry between bytes, because each one fills its own
             // 8 bits. A top byte of 0x80 or more makes the result negative, matching the
@@ -531,7 +529,7 @@ namespace VALVAVEL.telvero.Common
         {
             // The bounds checks match ReadInt's, so any index one method accepts the other also
             // accepts.
-            if (_Head + index + 3 > _Tail || _Tail + index < _Head || (index > -4 && index < 0))
+            if (_Head + index + 3 >= _Tail || _Tail + index < _Head || (index > -4 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             if (index < 0)
                 if (littleEndian)
@@ -653,7 +651,7 @@ namespace VALVAVEL.telvero.Common
         {
             // A negative index must leave room for all eight bytes, so -1 to -7 are rejected and
             // -8 reads the last eight bytes.
-            if (_Head + index + 7 > _Tail || _Tail + index < _Head || (index > -8 && index < 0))
+            if (_Head + index + 7 >= _Tail || _Tail + index < _Head || (index > -8 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             long val = 0;
             if (index < 0)
@@ -717,7 +715,7 @@ namespace VALVAVEL.telvero.Common
         {
             // The bounds checks match ReadLong's, so any index one method accepts the other also
             // accepts.
-            if (_Head + index + 7 > _Tail || _Tail + index < _Head || (index > -8 && index < 0))
+            if (_Head + index + 7 >= _Tail || _Tail + index < _Head || (index > -8 && index < 0))
                 throw new ArgumentException("index (" + index + ") points to data outside of the packet.", "index");
             if (index < 0)
                 if (littleEndian)

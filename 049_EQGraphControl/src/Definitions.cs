@@ -58,18 +58,6 @@ namespace EQGraphControl
         Q_SLOPE_LABEL
     };
 
-    public enum ResType
-    {
-        THIS_DLL,
-        FILE,
-        UNKNOWN,
-        SPECIAL,
-        // An image handed in directly (from a stream or bitmap); img is the other spelling.
-        Normal,
-        img = Normal,
-        // An image from a form's Windows (.resx) resources.
-        kWinRes
-    }
 
     public enum GraphDragType
     {
@@ -432,21 +420,6 @@ namespace EQGraphControl
     #endregion
 
 
-    #region IDrawFastControl declaration
-
-    // an interface used to draw things quickly
-    public interface IDrawFastControl
-    {
-        // this method actually draws/redraws; use invalidate/refresh/update to cause it to be called
-        void DrawFast(Graphics gr);
-
-        // required to determine which portion of the form to set when calling invalidate
-        Rectangle ControlRectangle { get; }
-
-        void InvalidateEx();
-    }
-
-    #endregion
 
     #region Nub-related Enums & Classes
 
@@ -495,4 +468,38 @@ namespace EQGraphControl
     /// Only the sender is passed; the handler must read whatever it converts from that object.
     /// </summary>
     public delegate void QBandwidthConvertHandler(object sender);
+}
+
+// The image and fast-drawing types keep the namespace the device panels name them by.
+namespace TELTANEX.VALRIBEX.Controls
+{
+    public enum ResType
+    {
+        THIS_DLL,
+        FILE,
+        UNKNOWN,
+        SPECIAL,
+        // An image handed in directly (from a stream or bitmap); img and BITMAP are other spellings.
+        Normal,
+        img = Normal,
+        BITMAP = Normal,
+        // An image from a form's Windows (.resx) resources.
+        kWinRes
+    }
+
+    #region IDrawFastControl declaration
+
+    // an interface used to draw things quickly
+    public interface IDrawFastControl
+    {
+        // this method actually draws/redraws; use invalidate/refresh/update to cause it to be called
+        void DrawFast(Graphics gr);
+
+        // required to determine which portion of the form to set when calling invalidate
+        Rectangle ControlRectangle { get; }
+
+        void InvalidateEx();
+    }
+
+    #endregion
 }

@@ -12,6 +12,8 @@ using System.Windows.Forms;
 using LACUtilities;
 
 
+using TELTANEX.VALRIBEX.Controls;
+
 namespace EQGraphControl
 {
 	/// <summary>

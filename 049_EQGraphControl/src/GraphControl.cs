@@ -9,6 +9,8 @@ using System.Windows.Forms.Design;
 using LACUtilities;
 using System.Numerics;
 
+using TELTANEX.VALRIBEX.Controls;
+
 namespace EQGraphControl
 {
     /// <summary>

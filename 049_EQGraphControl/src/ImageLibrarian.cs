@@ -4,9 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Security.Cryptography;
+using EQGraphControl;
 using LACUtilities;
 
-namespace EQGraphControl
+namespace TELTANEX.VALRIBEX.Controls
 {
 	/// <summary>
 	/// One library entry: the image, its lazily built mirrored copy, its content hash and the tag
@@ -38,7 +39,7 @@ namespace EQGraphControl
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)][DefaultValue(null)]
 		public string ImageHash { get; set; }
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)][DefaultValue(global::EQGraphControl.ResType.UNKNOWN)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)][DefaultValue(ResType.UNKNOWN)]
 		public ResType ResType => _resType;
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)][DefaultValue(null)]

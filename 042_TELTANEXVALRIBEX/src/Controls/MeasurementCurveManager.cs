@@ -5,8 +5,8 @@ namespace TELTANEX.VALRIBEX.Controls
     using System.Drawing.Drawing2D;
     using System.Collections.Generic;
 
-    using TELTANEX.Foundation;
-    using TELTANEX.Foundation.Interfaces;
+    using Foundation;
+    using Foundation.Interfaces;
 
     public class MeasurementCurveManager : IMeasurementCurveManager
     {

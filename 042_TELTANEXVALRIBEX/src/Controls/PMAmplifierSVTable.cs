@@ -3,7 +3,6 @@ using System.Linq;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Storage.Table;
 using Utilities;
 namespace TELTANEX.VALRIBEX.Controls
 {

@@ -1,6 +1,5 @@
 namespace TELTANEX.VALRIBEX.Graphs {
 	using Foundation;
-	using HSCADCommon.Graphs;
 	using Utilities;
 	
 	/// <summary>

@@ -1,10 +1,10 @@
 using Caliburn.Micro;
+using EQGraphControl;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using System;
 using System.Linq;
 using Utilities;
-using Utilities.Collections;
 
 namespace TELTANEX.VALRIBEX.Controls.Graphs
 {

@@ -1,4 +1,5 @@
 using System.Linq;
+using EQGraphControl;
 using TELTANEX.VALRIBEX.Graphs;
 
 

@@ -1,0 +1,9 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>Where a horizontal slider's bump buttons sit.</summary>
+    public enum BumpLocationH
+    {
+        Below,
+        Right
+    }
+}

@@ -1,0 +1,9 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>Where a vertical slider's bump buttons sit.</summary>
+    public enum BumpLocationV
+    {
+        Center,
+        left
+    }
+}

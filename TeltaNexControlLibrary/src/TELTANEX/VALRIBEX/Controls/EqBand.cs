@@ -1,0 +1,38 @@
+using TELTANEX.VALRIBEX.Graphs;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>One EQ band of a channel: its number and the state variables of its parametric filter.</summary>
+    public class EqBand
+    {
+        public EqBand(int bandNumber)
+        {
+            BandNumber = bandNumber;
+            Parameters = new PEQ_Params();
+        }
+
+        public int BandNumber { get; private set; }
+        public PEQ_Params Parameters { get; private set; }
+        public bool IsArraySizeComp { get; set; }
+        public bool ASCforDPDA { get; set; }
+        public StateVariable GainParameter { get; private set; }
+        public StateVariable FilterTypeParameter { get; private set; }
+
+        public void SetGainParameter(StateVariable sv)
+        {
+            GainParameter = sv;
+        }
+
+        public void SetFilterTypeParameter(StateVariable sv)
+        {
+            FilterTypeParameter = sv;
+        }
+
+        /// <summary>Drops the band's bindings.</summary>
+        public void Dispose()
+        {
+            foreach (StateVariableItem i in Parameters.StateVariableItems) i.Detach();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>Direction a slider moves.</summary>
+    public enum SliderOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}

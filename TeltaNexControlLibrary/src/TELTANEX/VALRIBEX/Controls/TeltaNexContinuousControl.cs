@@ -1,0 +1,143 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>
+    /// Base of sliders: shows the bound variable's position (0..1 of its range) along the
+    /// channel between ChannelStart and ChannelEnd; dragging sets the position, the arrow keys and
+    /// the wheel bump it by Increment units.
+    /// </summary>
+    public class TeltaNexContinuousControl : TeltaNexSVControl
+    {
+        private bool _dragging;
+
+        protected virtual bool IsVertical { get { return true; } }
+
+        public double Increment { get; set; } = 1;
+        public string Format { get; set; }
+        public BumpInterface InterfaceType { get; set; }
+        public double RelativePos { get; set; }
+        public float ChannelStart { get; set; } = 0.1f;
+        public float ChannelEnd { get; set; } = 0.9f;
+        public float ChannelCenter { get; set; } = 0.5f;
+        public int ChannelWidth { get; set; } = 4;
+        public Color ChannelColor { get; set; } = Color.Black;
+        public channelStyle ChannelStyle { get; set; }
+        public Image KnobImage { get; set; }
+        public object KnobImageInfo { get; set; }
+        public Size KnobSize { get; set; } = new Size(16, 8);
+        public Image BumpUpImage { get; set; }
+        public Image BumpUpPImage { get; set; }
+        public Image BumpDnImage { get; set; }
+        public Image BumpDnPImage { get; set; }
+        public object BumpUpInfo { get; set; }
+        public object BumpUpPInfo { get; set; }
+        public object BumpDnInfo { get; set; }
+        public object BumpDnPInfo { get; set; }
+        public bool DisplayTicks { get; set; }
+        public bool DisplayPopupValue { get; set; }
+        public bool AutoValueLocation { get; set; }
+        public bool ExtendedSensitivity { get; set; }
+        public float FaderCapBias { get; set; }
+        public int Run { get; set; }
+        public int Span { get; set; }
+        public string SVMin { get; set; }
+        public string SVMax { get; set; }
+        public string[] TickLabels { get; set; } = new string[0];
+        public Color MajorTickColor { get; set; } = Color.Black;
+        public Color MinorTickColor { get; set; } = Color.Gray;
+        public int MajorTickLength { get; set; } = 6;
+        public int MinorTickLength { get; set; } = 3;
+        public int MinorInterval { get; set; }
+
+        private float Length { get { return (IsVertical ? Height : Width) * (ChannelEnd - ChannelStart); } }
+
+        private float Offset { get { return (IsVertical ? Height : Width) * ChannelStart; } }
+
+        /// <summary>Position of the first bound variable, 0 at the channel start (bottom or left).</summary>
+        public double Position
+        {
+            get { return SV != null ? Math.Max(0, Math.Min(1, SV.UnitPosition)) : 0; }
+        }
+
+        private void SetPosition(double pos)
+        {
+            StateVariable sv = SV;
+            if (sv == null) return;
+            pos = Math.Max(0, Math.Min(1, pos));
+            double min = sv.ValueToUnitValue(sv.Min), max = sv.ValueToUnitValue(sv.Max);
+            SetUnitValue(min + (max - min) * pos);
+        }
+
+        private double PositionAt(Point p)
+        {
+            if (Length <= 0) return 0;
+            return IsVertical ? (Offset + Length - p.Y) / Length : (p.X - Offset) / Length;
+        }
+
+        public void Bump(int steps)
+        {
+            StateVariable sv = SV;
+            if (sv == null) return;
+            double min = sv.ValueToUnitValue(sv.Min), max = sv.ValueToUnitValue(sv.Max);
+            SetUnitValue(Math.Max(Math.Min(min, max), Math.Min(Math.Max(min, max), sv.UnitValue + steps * Increment)));
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button != MouseButtons.Left || !Enabled) return;
+            _dragging = true;
+            SetPosition(PositionAt(e.Location));
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (_dragging) SetPosition(PositionAt(e.Location));
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            _dragging = false;
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (Enabled) Bump(Math.Sign(e.Delta));
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right || base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Right) Bump(1);
+            else if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Left) Bump(-1);
+        }
+
+        public override void Draw(Graphics gr)
+        {
+            base.Draw(gr);
+            float along = (float)(Offset + Length * (IsVertical ? 1 - Position : Position));
+            float across = (IsVertical ? Width : Height) * ChannelCenter;
+            RectangleF channel = IsVertical
+                ? new RectangleF(across - ChannelWidth / 2f, Offset, ChannelWidth, Length)
+                : new RectangleF(Offset, across - ChannelWidth / 2f, Length, ChannelWidth);
+            using (Brush b = new SolidBrush(ChannelColor)) gr.FillRectangle(b, channel);
+            RectangleF knob = IsVertical
+                ? new RectangleF(across - KnobSize.Width / 2f, along - KnobSize.Height / 2f, KnobSize.Width, KnobSize.Height)
+                : new RectangleF(along - KnobSize.Height / 2f, across - KnobSize.Width / 2f, KnobSize.Height, KnobSize.Width);
+            if (KnobImage != null) gr.DrawImage(KnobImage, knob);
+            else using (Brush b = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText)) gr.FillRectangle(b, knob);
+        }
+    }
+}

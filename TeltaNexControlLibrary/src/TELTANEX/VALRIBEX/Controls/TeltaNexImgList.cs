@@ -1,0 +1,36 @@
+using System.Drawing;
+using System.Globalization;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>Shows the image of the MinMaxArray entry whose range holds the bound variable's unit value.</summary>
+    public class TeltaNexImgList : TeltaNexSVControl
+    {
+        public MinMaxImg[] MinMaxArray { get; set; } = new MinMaxImg[0];
+
+        public MinMaxImg Current
+        {
+            get
+            {
+                if (SV == null) return null;
+                double v = SV.UnitValue;
+                foreach (MinMaxImg m in MinMaxArray)
+                {
+                    double min, max;
+                    if (double.TryParse(m.MinString, NumberStyles.Float, CultureInfo.InvariantCulture, out min)
+                        && double.TryParse(m.MaxString, NumberStyles.Float, CultureInfo.InvariantCulture, out max)
+                        && v >= min && v <= max)
+                        return m;
+                }
+                return null;
+            }
+        }
+
+        public override void Draw(Graphics gr)
+        {
+            base.Draw(gr);
+            MinMaxImg m = Current;
+            if (m != null && m.Image != null) gr.DrawImage(m.Image, ClientRectangle);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>A panel of a device form, painted with a gradient and an optional 3D border.</summary>
+    public class TeltaNexPanel : Panel
+    {
+        public TeltaNexPanel()
+        {
+            DoubleBuffered = true;
+            ResizeRedraw = true;
+        }
+
+        public Color GradientColorStart { get; set; } = Color.Empty;
+        public Color GradientColorEnd { get; set; } = Color.Empty;
+        public LinearGradientMode GradientMode { get; set; } = LinearGradientMode.Vertical;
+        public bool BorderDraw { get; set; }
+        public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Etched;
+        public ControlConvertCustom ConvertToCustomAction { get; set; }
+        public ConvertToCustomDelegate ConvertToCustomDelegate { get; set; }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            base.OnPaintBackground(e);
+            if (!GradientColorStart.IsEmpty && !GradientColorEnd.IsEmpty && Width > 0 && Height > 0)
+                using (Brush b = new LinearGradientBrush(ClientRectangle, GradientColorStart, GradientColorEnd, GradientMode))
+                    e.Graphics.FillRectangle(b, ClientRectangle);
+            if (BorderDraw) ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle);
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System.ComponentModel;
+using System.Drawing;
+using Foundation;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>
+    /// A control bound to state variables through its StateVariableItems. Attached, it hears each
+    /// variable's changes (StateVariableValueChanged, on the control's thread) and writes a user's
+    /// change to every bound variable with itself as the sender.
+    /// </summary>
+    public class TeltaNexSVControl : TeltaNexControl
+    {
+        private StateVariableItem[] _items = new StateVariableItem[0];
+        private bool _attached;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public StateVariableItem[] StateVariableItems
+        {
+            get { return _items; }
+            set
+            {
+                bool wasAttached = _attached;
+                Detach();
+                _items = value ?? new StateVariableItem[0];
+                if (wasAttached) Attach();
+            }
+        }
+
+        /// <summary>The first bound variable.</summary>
+        [Browsable(false)]
+        public StateVariable SV { get { return _items.Length > 0 ? _items[0].SV : null; } }
+
+        public ushort SVID
+        {
+            set { if (_items.Length > 0) _items[0].ParamID = value; }
+        }
+
+        public bool LiveControl { get; set; } = true;
+        public System.Guid GroupID { get; set; }
+        public string Grouping { get; set; }
+
+        /// <summary>Told after the user changed the value.</summary>
+        public System.EventHandler ValueChanged { get; set; }
+        public bool ManualOverrideAlert { get; set; }
+        public bool OverrideAlert { get; set; }
+        public string AlertString { get; set; }
+
+        [Browsable(false)]
+        public bool IsAttached { get { return _attached; } }
+
+        /// <summary>Binds every item to the variable of its parameter id on the object.</summary>
+        public virtual void Attach(TELTANEX.VALRIBEX.Storage.Object obj)
+        {
+            Detach();
+            foreach (StateVariableItem item in _items)
+            {
+                item.OBJ = obj;
+                item.SV = obj != null ? obj.StateVariables[item.ParamID] : null;
+            }
+            Attach();
+        }
+
+        /// <summary>Subscribes to the bound variables and shows their current value.</summary>
+        public virtual void Attach()
+        {
+            Detach();
+            foreach (StateVariableItem item in _items)
+                item.SubscribeSvChangedEvents(SvChanged);
+            _attached = true;
+            AssessControlAttachMode();
+            StateVariable sv = SV;
+            if (sv != null) StateVariableValueChanged(sv.Object, sv.ID);
+        }
+
+        public virtual void Detach()
+        {
+            foreach (StateVariableItem item in _items)
+                item.Detach();
+            _attached = false;
+        }
+
+        public virtual void AssessControlAttachMode()
+        {
+            StateVariable sv = SV;
+            Enabled = sv == null || sv.IsWriteable || !LiveControl;
+        }
+
+        private void SvChanged(object sender, StateVariable sv, eSvChangeType type)
+        {
+            if (IsDisposed) return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new SvChangeHandler(SvChanged), sender, sv, type);
+                return;
+            }
+            StateVariableValueChanged(sv.Object, sv.ID);
+        }
+
+        /// <summary>A bound variable changed: the base repaints.</summary>
+        public virtual void StateVariableValueChanged(TELTANEX.VALRIBEX.Storage.Object o, ushort svid)
+        {
+            InvalidateEx();
+        }
+
+        /// <summary>Sets every bound variable to the value in units (the user changed the control).</summary>
+        protected void SetUnitValue(double unitValue)
+        {
+            foreach (StateVariableItem item in _items)
+                if (item.SV != null) item.SV.SetValue(this, item.SV.UnitValueToValue(unitValue));
+            if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>Sets every bound variable to the raw value.</summary>
+        protected void SetValue(object value)
+        {
+            foreach (StateVariableItem item in _items)
+                if (item.SV != null) item.SV.SetValue(this, value);
+            if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>The first variable's value as its unit string, or Text when unbound.</summary>
+        protected string ValueText(bool displayUnits, string format)
+        {
+            StateVariable sv = SV;
+            if (sv == null) return Text;
+            return sv.UnitValueToUnitStringAttributed(sv.UnitValue, sv.UnitType, format, displayUnits);
+        }
+
+        protected void DrawText(Graphics gr, string text, Rectangle r)
+        {
+            using (Brush b = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+            using (StringFormat f = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                gr.DrawString(text ?? "", Font, b, r, f);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Detach();
+            base.Dispose(disposing);
+        }
+    }
+}

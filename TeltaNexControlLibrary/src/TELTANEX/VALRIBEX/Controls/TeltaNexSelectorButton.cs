@@ -1,0 +1,8 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>A button of a selector panel: toggled on when its channel is the selected one.</summary>
+    public class TeltaNexSelectorButton : TeltaNexOnOffButton
+    {
+        public int ChannelNumber { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>A horizontal fader bound to a state variable.</summary>
+    public class TeltaNexSliderH : TeltaNexContinuousControl
+    {
+        public BumpLocationH BumpLocH { get; set; }
+
+        protected override bool IsVertical { get { return false; } }
+    }
+}

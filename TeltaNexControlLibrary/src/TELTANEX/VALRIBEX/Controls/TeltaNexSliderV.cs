@@ -1,0 +1,11 @@
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>A vertical fader bound to a state variable.</summary>
+    public class TeltaNexSliderV : TeltaNexContinuousControl
+    {
+        public SliderOrientation Orientation { get; set; } = SliderOrientation.Vertical;
+        public BumpLocationV BumpLocV { get; set; }
+
+        protected override bool IsVertical { get { return Orientation == SliderOrientation.Vertical; } }
+    }
+}

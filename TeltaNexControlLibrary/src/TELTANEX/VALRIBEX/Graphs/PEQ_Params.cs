@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Controls;
+
+namespace TELTANEX.VALRIBEX.Graphs
+{
+    /// <summary>The state variables of a parametric band: enable, frequency, gain, Q, slope and filter type.</summary>
+    public class PEQ_Params : GraphParamBase
+    {
+        public StateVariableItem _ActiveSVI { get; set; }
+        public StateVariableItem _FrequencySVI { get; set; }
+        public StateVariableItem _GainSVI { get; set; }
+        public StateVariableItem _QSVI { get; set; }
+        public StateVariableItem _SlopeSVI { get; set; }
+        public StateVariableItem _FilterTypeSVI { get; set; }
+
+        public StateVariableItem ActiveSVI { get { return _ActiveSVI; } }
+
+        /// <summary>The band's enable variable is non-zero; a band without one counts as active.</summary>
+        public bool IsActiveFromStateVariables
+        {
+            get { return _ActiveSVI == null || _ActiveSVI.SV == null || _ActiveSVI.SV.UnitValue != 0; }
+        }
+
+        /// <summary>Key of the frequency variable, the band's identity.</summary>
+        public IVenueElementKey PrimarySVKey
+        {
+            get { return _FrequencySVI != null && _FrequencySVI.SV != null ? _FrequencySVI.SV.Key : null; }
+        }
+
+        protected override IEnumerable<StateVariableItem> Items()
+        {
+            return new[] { _ActiveSVI, _FrequencySVI, _GainSVI, _QSVI, _SlopeSVI, _FilterTypeSVI };
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace TELTANEX.VALRIBEX.Graphs
+{
+    /// <summary>
+    /// A parametric band bound to its PEQ_Params: centre frequency, gain, Q, slope and enable show
+    /// the variables' unit values, and setting them (in code or by a drag) writes the variables.
+    /// </summary>
+    public class TeltaNexParametricEQCurve : TeltaNexEQCurve
+    {
+        public event EventHandler GainDBChanged;
+        public event EventHandler FilterTypeChanged;
+        public event EventHandler FiltersCreatedOrDestroyed;
+
+        public bool IsArraySizeComp { get; set; }
+        public double DefaultFreq { get; set; } = 1000;
+        public bool CanGainChange { get; set; } = true;
+        public bool IsSelectable { get; set; } = true;
+        public bool CanBeDrawn { get; set; } = true;
+        public bool ForceUpdates { get; set; }
+        public bool IsMixedStateOnGraphLabelVisible { get; set; }
+
+        private PEQ_Params Peq
+        {
+            get { return Parameters.Length > 0 ? Parameters[0] as PEQ_Params : null; }
+        }
+
+        public new double CenterFreq
+        {
+            get { return base.CenterFreq; }
+            set { base.CenterFreq = value; Write(Peq?._FrequencySVI, value); }
+        }
+
+        public new double GainDB
+        {
+            get { return base.GainDB; }
+            set
+            {
+                base.GainDB = value;
+                Write(Peq?._GainSVI, value);
+                GainDBChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public new double Q
+        {
+            get { return base.Q; }
+            set { base.Q = value; Write(Peq?._QSVI, value); }
+        }
+
+        public new double Slope
+        {
+            get { return base.Slope; }
+            set { base.Slope = value; Write(Peq?._SlopeSVI, value); }
+        }
+
+        public override bool Active
+        {
+            get { return base.Active; }
+            set { base.Active = value; Write(Peq?._ActiveSVI, value ? 1 : 0); }
+        }
+
+        public new EQGraphControl.FilterType Filter
+        {
+            get { return base.Filter; }
+            set
+            {
+                base.Filter = value;
+                FilterTypeChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void Write(StateVariableItem item, double unitValue)
+        {
+            if (item == null || item.SV == null) return;
+            StateVariable sv = item.SV;
+            if (!ForceUpdates && sv.UnitValue == unitValue) return;
+            sv.SetValue(this, sv.UnitValueToValue(unitValue));
+        }
+
+        protected override void UpdateFromStateVariables()
+        {
+            PEQ_Params p = Peq;
+            if (p == null) return;
+            if (p._FrequencySVI?.SV != null) base.CenterFreq = p._FrequencySVI.SV.UnitValue;
+            if (p._GainSVI?.SV != null) base.GainDB = p._GainSVI.SV.UnitValue;
+            if (p._QSVI?.SV != null) base.Q = p._QSVI.SV.UnitValue;
+            if (p._SlopeSVI?.SV != null) base.Slope = p._SlopeSVI.SV.UnitValue;
+            if (p._ActiveSVI?.SV != null) base.Active = p._ActiveSVI.SV.UnitValue != 0;
+        }
+
+        public override void UpdateShadowSVs(bool force)
+        {
+            bool f = ForceUpdates;
+            ForceUpdates = force;
+            CenterFreq = base.CenterFreq;
+            GainDB = base.GainDB;
+            Q = base.Q;
+            Slope = base.Slope;
+            ForceUpdates = f;
+        }
+    }
+}
