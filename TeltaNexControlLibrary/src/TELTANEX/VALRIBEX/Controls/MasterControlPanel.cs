@@ -23,7 +23,6 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public List<PanelNode> Nodes { get; private set; }
 
-        public string PanelName { get; set; }
         public string DisplayName { get; set; }
 
         /// <summary>The first node of the panel that is still in the venue.</summary>

@@ -16,6 +16,12 @@ namespace TELTANEX.VALRIBEX.Controls
         public bool StateValuesMirrored { get; set; }
         public Point TextOffset { get; set; }
 
+        /// <summary>Index of the lit button, or -1.</summary>
+        public int SelectedIndex
+        {
+            get { return SV == null ? -1 : Array.FindIndex(StateIndicationItems, s => s.StateName == SV.StringValue); }
+        }
+
         private Rectangle Cell(int i)
         {
             int n = Math.Max(1, StateIndicationItems.Length);
@@ -36,7 +42,7 @@ namespace TELTANEX.VALRIBEX.Controls
             for (int i = 0; i < StateIndicationItems.Length; i++)
             {
                 StateIndicationItem s = StateIndicationItems[i];
-                bool lit = SV != null && SV.StringValue == s.StateName;
+                bool lit = i == SelectedIndex;
                 Rectangle c = Cell(i);
                 using (Brush b = new SolidBrush(lit && !s.BackingColor.IsEmpty ? s.BackingColor : BackColor)) gr.FillRectangle(b, c);
                 ControlPaint.DrawBorder3D(gr, c, lit ? Border3DStyle.Sunken : Border3DStyle.Raised);

@@ -8,6 +8,15 @@ namespace TELTANEX.VALRIBEX.Controls
     {
         public FormTypes FormType { get; set; }
 
+        public string PanelName { get; set; }
+
+        /// <summary>Names the form and shows the name in its title.</summary>
+        public virtual void SetFormName(string name)
+        {
+            PanelName = name;
+            Text = name;
+        }
+
         public FormTypes[] FormsAvailable { get; set; } = new FormTypes[0];
     }
 }

@@ -15,6 +15,8 @@ namespace TELTANEX.VALRIBEX.Controls
         public Color MidColor { get; set; } = Color.Yellow;
         public Color HighColor { get; set; } = Color.Red;
         public Color PeakColor { get; set; } = Color.Red;
+        public Color BackColor1 { get; set; } = Color.Empty;
+        public Color BackColor2 { get; set; } = Color.Empty;
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.SunkenOuter;
         public MeterOrientation Orientation { get; set; }
 
@@ -32,6 +34,9 @@ namespace TELTANEX.VALRIBEX.Controls
         public override void Draw(Graphics gr)
         {
             base.Draw(gr);
+            if (!BackColor1.IsEmpty && !BackColor2.IsEmpty && Width > 0 && Height > 0)
+                using (Brush g = new System.Drawing.Drawing2D.LinearGradientBrush(ClientRectangle, BackColor1, BackColor2, Orientation == MeterOrientation.Horizontal ? 0f : 90f))
+                    gr.FillRectangle(g, ClientRectangle);
             double l = Level;
             Color c = l > 2 / 3.0 ? HighColor : l > 1 / 3.0 ? MidColor : LowColor;
             Rectangle r;

@@ -11,6 +11,7 @@ namespace TELTANEX.VALRIBEX.Controls
         public RadBtnAlignment Alignment { get; set; }
         public RadBtnNubStyle NubStyle { get; set; }
         public int NubDiameter { get; set; } = 10;
+        public Font ButtonFont { get; set; }
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Adjust;
 
         private Rectangle Cell(int i)
@@ -46,7 +47,7 @@ namespace TELTANEX.VALRIBEX.Controls
                     Rectangle nub = new Rectangle(c.X + 2, c.Y + (c.Height - NubDiameter) / 2, NubDiameter, NubDiameter);
                     gr.DrawEllipse(p, nub);
                     if (i == sel) gr.FillEllipse(b, Rectangle.Inflate(nub, -2, -2));
-                    gr.DrawString(ValueArray[i].Label, Font, b, nub.Right + 2, nub.Y - 1);
+                    gr.DrawString(ValueArray[i].Label, ButtonFont ?? Font, b, nub.Right + 2, nub.Y - 1);
                 }
         }
     }

@@ -44,7 +44,6 @@ namespace TELTANEX.VALRIBEX.Controls
         /// <summary>Told after the user changed the value.</summary>
         public System.EventHandler ValueChanged { get; set; }
         public bool ManualOverrideAlert { get; set; }
-        public bool OverrideAlert { get; set; }
         public string AlertString { get; set; }
 
         [Browsable(false)]

@@ -10,6 +10,9 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public event EventHandler SelectionChanged;
 
+        /// <summary>Name of the graph whose channel this panel selects.</summary>
+        public string GraphName { get; set; }
+
         public int SelectedChannel
         {
             get { return _selected; }

@@ -5,6 +5,8 @@ namespace TELTANEX.VALRIBEX.Controls
     {
         public SliderOrientation Orientation { get; set; } = SliderOrientation.Vertical;
         public BumpLocationV BumpLocV { get; set; }
+        public TickLocV TickLocationV { get; set; }
+        public int TickCount { get; set; }
 
         protected override bool IsVertical { get { return Orientation == SliderOrientation.Vertical; } }
     }

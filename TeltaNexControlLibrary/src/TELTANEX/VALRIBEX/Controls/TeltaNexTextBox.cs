@@ -20,6 +20,8 @@ namespace TELTANEX.VALRIBEX.Controls
         public int MaxLength { get { return _box.MaxLength; } set { _box.MaxLength = value; } }
         public HorizontalAlignment TextAlign { get { return _box.TextAlign; } set { _box.TextAlign = value; } }
         public string ResetParamString { get; set; }
+        public int SelectionStart { get { return _box.SelectionStart; } set { _box.SelectionStart = value; } }
+        public int SelectionLength { get { return _box.SelectionLength; } set { _box.SelectionLength = value; } }
 
         public string BoxText { get { return _box.Text; } set { _box.Text = value; } }
 

@@ -20,8 +20,12 @@ namespace TELTANEX.VALRIBEX.Controls
         public int MinorTickCount { get; set; }
         public int MajorTickLength { get; set; } = 6;
         public int MinorTickLength { get; set; } = 3;
-        public int MinorSplit { get; set; }
+        public bool MinorSplit { get; set; }
         public int TickThickness { get; set; } = 1;
+        public int LowMargin { get; set; }
+        public int HighMargin { get; set; }
+        public int LeftMargin { get; set; }
+        public int RightMargin { get; set; }
         public bool ManualOverrideAlert { get; set; }
         public string[] TickLabels { get; set; } = new string[0];
 
@@ -30,15 +34,15 @@ namespace TELTANEX.VALRIBEX.Controls
             base.Draw(gr);
             if (MajorTickCount < 2) return;
             bool v = MarkerOrientation == TickOrientation.Vertical;
-            int len = v ? Height - 1 : Width - 1;
+            int len = (v ? Height - 1 : Width - 1) - LowMargin - HighMargin;
             using (Pen p = new Pen(MajorTickColor, TickThickness))
             using (Brush b = new SolidBrush(ForeColor))
                 for (int i = 0; i < MajorTickCount; i++)
                 {
-                    int at = len * i / (MajorTickCount - 1);
+                    int at = HighMargin + len * i / (MajorTickCount - 1);
                     if (DisplayTicks)
                     {
-                        if (v) gr.DrawLine(p, 0, at, MajorTickLength, at);
+                        if (v) gr.DrawLine(p, LeftMargin, at, LeftMargin + MajorTickLength, at);
                         else gr.DrawLine(p, at, 0, at, MajorTickLength);
                     }
                     if (DisplayLabels && i < TickLabels.Length)

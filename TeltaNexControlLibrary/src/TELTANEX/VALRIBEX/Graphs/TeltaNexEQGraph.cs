@@ -12,6 +12,47 @@ namespace TELTANEX.VALRIBEX.Graphs
 
         public bool InteractionDisabled { get; set; }
         public bool IsFrequencyLocked { get; set; }
+        public bool InArrayCalibrationPanel { get; set; }
+        public bool IsMeasurementGraphNeeded { get; set; }
+        public bool AreEQCurvesNeededForMeasurement { get; set; }
+        public bool DoHighPerformanceDrawing { get; set; }
+        public bool IsHitTestVisible { get; set; } = true;
+        public int FrequecnyBlockDragRestrictInPixels { get; set; }
+        public string SelectorPanelName { get; set; }
+        public string WidgetPanelName { get; set; }
+
+        public TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
+
+        /// <summary>Index of the selected curve in its channel, or -1.</summary>
+        public int SelectedCurveIndex { get { return _selectedCurve != null ? _selectedCurve.CurveIndex : -1; } }
+
+        public EQChannel SelectedChannel { get { return _selectedChannel; } }
+
+        public bool ShowSumCurves
+        {
+            get { return _showSumCurves; }
+            set { _showSumCurves = value; Invalidate(); }
+        }
+
+        public bool ShowCompositeCurve
+        {
+            get { return _showCompositeCurve; }
+            set { _showCompositeCurve = value; Invalidate(); }
+        }
+
+        /// <summary>Left and right margins together.</summary>
+        public int MarginWidth
+        {
+            get { return MarginLeft + MarginRight; }
+            set { MarginLeft = value / 2; MarginRight = value - value / 2; }
+        }
+
+        /// <summary>Top and bottom margins together.</summary>
+        public int MarginHeight
+        {
+            get { return MarginTop + MarginBottom; }
+            set { MarginTop = value / 2; MarginBottom = value - value / 2; }
+        }
 
         public TeltaNexEQCurve[] BoundCurves
         {

@@ -21,6 +21,12 @@ namespace TELTANEX.VALRIBEX.Graphs
         public bool CanBeDrawn { get; set; } = true;
         public bool ForceUpdates { get; set; }
         public bool IsMixedStateOnGraphLabelVisible { get; set; }
+        public bool LiveControl { get; set; } = true;
+        public Guid GroupID { get; set; }
+        public string Grouping { get; set; }
+        public string ToolTipText { get; set; }
+        public ControlConvertCustom ConvertToCustomAction { get; set; }
+        public ConvertToCustomDelegate ConvertToCustomDelegate { get; set; }
 
         private PEQ_Params Peq
         {
