@@ -256,7 +256,7 @@ namespace PMAccessControl
             {
                 TelnetLog.Assert(false, "Unable to write access control information to xml document.  Reason:  " + TeltaNexLog.dumpException(e));
             }
-            return false;
+            return true;
         }
 
         public static bool FromXml(System.Xml.XmlTextReader xmlTextReader)
@@ -328,7 +328,7 @@ namespace PMAccessControl
             // Append a keyed hash
             byte[] key = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             HMACSHA1 sha = new HMACSHA1(key);
-            byte[] sha1Hash = sha.ComputeHash(ms);
+            byte[] sha1Hash = sha.ComputeHash(ms.ToArray());
             ms.Write(sha1Hash, 0, sha1Hash.Length);
             return ms.ToArray();
         }
@@ -378,7 +378,7 @@ namespace PMAccessControl
                     ms = new MemoryStream();
                     bf.Serialize(ms, files);
                     HMACSHA1 sha = new HMACSHA1(key);
-                    if(!MD5HashPassword.AreEqual(sha.ComputeHash(ms), sha1Original, 19))
+                    if(!MD5HashPassword.AreEqual(sha.ComputeHash(ms.ToArray()), sha1Original, 20))
                     {
                         TelnetLog.Assert(false, "Unable to read in access control information from xml document.  Document has been modified");
                     }

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace AccessControl.Models
+{
+    /// <summary>
+    /// A brand's table of device event ids and their descriptions.
+    /// </summary>
+    public interface IHaveBrandeventTypes
+    {
+        Dictionary<int, string> EventIdsWithDescription { get; }
+    }
+}
