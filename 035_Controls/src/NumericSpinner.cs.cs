@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Globalization;
 using Utilities;
 using Foundation;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace Controls
 {
