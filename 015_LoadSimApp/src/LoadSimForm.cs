@@ -126,9 +126,12 @@ namespace LoadSimApp
             IoC.GetInstance = LoadSimIoCInstance;
             // Creating a WPF Application registers the "pack" URI scheme. The check avoids
             // creating a second Application, which WPF allows only once per AppDomain.
-            if (!UriParser.IsKnownScheme("pack"))
+            // Mono has no WPF, so there is no Application to create (and the local function keeps
+            // the WPF type out of this constructor's code).
+            void CreateWpfApplication() { new System.Windows.Application(); }
+            if (!UriParser.IsKnownScheme("pack") && Type.GetType("Mono.Runtime") == null)
             {
-                new System.Windows.Application();
+                CreateWpfApplication();
             }
 
             // The node manager must exist before BLULinkBusManager, which takes

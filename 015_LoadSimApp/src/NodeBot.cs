@@ -1608,7 +1608,7 @@ namespace LoadSimApp
                     for (int i = 0; i < SubscriptionList.Length; i++)
                     {
                         SUBSCRIBE_DATA subdata = new SUBSCRIBE_DATA();
-                        subdata.SubscribeeID = SubscriptionList[i++];
+                        subdata.SubscribeeID = SubscriptionList[i];
                         state.SubscribeSV.Remove(MakeSubscribeSVKey(Dest, subdata));
                     }
                 }

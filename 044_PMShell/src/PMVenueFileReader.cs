@@ -649,8 +649,10 @@ namespace PMShell
                                                  object userContext, ProductInfoCollection productCollection)
     {
       // See if we need to create an application first.
-      if (!UriParser.IsKnownScheme("pack"))
-        new Application();
+      // Not under Mono, which has no WPF (the local function keeps Application out of this method's code).
+      void CreateApplication() { new Application(); }
+      if (!UriParser.IsKnownScheme("pack") && Type.GetType("Mono.Runtime") == null)
+        CreateApplication();
 
       // The protected constructor is used here, so only VenueFile and the table of contents exist.
       // The finally block closes the file and resets the loading version.
