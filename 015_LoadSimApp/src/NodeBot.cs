@@ -2,7 +2,7 @@ using AccessControl;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
-using TELTANEX.VALRIBEX.Networking.Router;
+using static TELTANEX.VALRIBEX.Networking.Router;
 using TELTANEX.VALRIBEX.Storage;
 using System;
 using System.Collections;
@@ -10,10 +10,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Utilities;
-using Storage = TELTANEX.VALRIBEX.Storage;
 
 namespace LoadSimApp
 {
+    using Storage = TELTANEX.VALRIBEX.Storage; // inside the namespace: TELTANEX also holds a top-level namespace Storage
     public class NodeBot : IDisposable, IComparable<NodeBot>
     {
         /// <summary>
