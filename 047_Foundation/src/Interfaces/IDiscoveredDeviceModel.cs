@@ -5,6 +5,8 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IDiscoveredDeviceModel
     {
+        ushort Address { get; }
+
         ushort ClassID { get; }
 
         string ClassName { get; }
@@ -15,6 +17,6 @@ namespace Foundation.Interfaces
 
         IProductInfo ProductInfo { get; }
 
-        IVenueItem VenueData { get; }
+        VenueData VenueData { get; }
     }
 }

@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Caliburn.Micro;
+using Foundation;
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// A venue collection (rack, array, group): an ordered list of devices and further
+    /// collections, found by element key.
+    /// </summary>
+    public class NodeCollection : PropertyChangedBase, INodeCollection
+    {
+        private readonly List<IVenueItem> _collection = new List<IVenueItem>();
+        private string _name;
+
+        public NodeCollection(string name, IVenueElementKey key)
+        {
+            _name = name;
+            Key = key;
+        }
+
+        public List<IVenueItem> Collection
+        {
+            get { return _collection; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (_name == value) return;
+                _name = value;
+                NotifyOfPropertyChange("Name");
+                NotifyOfPropertyChange("DisplayName");
+            }
+        }
+
+        public virtual string DisplayName
+        {
+            get { return _name; }
+        }
+
+        public virtual DeviceContainerType ContainerType
+        {
+            get { return default(DeviceContainerType); }
+        }
+
+        public IVenueElementKey Key { get; protected set; }
+
+        public IVenueElementKey Path
+        {
+            get { return Key; }
+        }
+
+        public Point LocationHint { get; set; }
+
+        public INodeCollection Parent { get; set; }
+
+        /// <summary>The devices of this collection and of the collections in it.</summary>
+        public IEnumerable<IVenueDevice> AllVenueDevices
+        {
+            get
+            {
+                foreach (IVenueItem item in _collection)
+                {
+                    if (item is IVenueDevice) yield return (IVenueDevice)item;
+                    INodeCollection sub = item as INodeCollection;
+                    if (sub != null)
+                        foreach (IVenueDevice d in sub.AllVenueDevices) yield return d;
+                }
+            }
+        }
+
+        /// <summary>The item with this key here or in a collection below, or null.</summary>
+        public IVenueItem GetByElementKey(IVenueElementKey key)
+        {
+            foreach (IVenueItem item in _collection)
+            {
+                if (key.Equals(item.Key)) return item;
+                INodeCollection sub = item as INodeCollection;
+                IVenueItem found = sub != null ? sub.GetByElementKey(key) : null;
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public override string ToString()
+        {
+            return DisplayName;
+        }
+    }
+}
