@@ -45,7 +45,7 @@ namespace BRATEMEX
 
             try
             {
-                objConnection = new SqlConnection("Data Source=software.vendor.example,8080; User ID=sa; Password=YOUR_DB_PASSWORD; Initial Catalog=software_activation");
+                objConnection = new SqlConnection("Data Source=" + Properties.Settings.Default.SqlServer + "; User ID=sa; Password=YOUR_DB_PASSWORD; Initial Catalog=software_activation");
                 return objConnection;
             }
             catch (SqlException e)

@@ -40,12 +40,8 @@ namespace BRATEMEX.Properties
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool bAutoUpdate { get => (bool)this[nameof(bAutoUpdate)]; set => this[nameof(bAutoUpdate)] = value; }
 
-        /// <summary>Address of the update service (the SOAP client); loopback here.</summary>
-        [UserScopedSetting, DefaultSettingValue("http://127.0.0.1:8080/JBLRService.asmx")]
-        public string UpdateServiceUrl { get => (string)this[nameof(UpdateServiceUrl)]; set => this[nameof(UpdateServiceUrl)] = value; }
-
-        /// <summary>SQL Server that keeps registrations; loopback here.</summary>
-        [UserScopedSetting, DefaultSettingValue("127.0.0.1")]
+        /// <summary>SQL Server (host,port) that keeps registrations and versions; loopback here.</summary>
+        [UserScopedSetting, DefaultSettingValue("127.0.0.1,8080")]
         public string SqlServer { get => (string)this[nameof(SqlServer)]; set => this[nameof(SqlServer)] = value; }
     }
 }
