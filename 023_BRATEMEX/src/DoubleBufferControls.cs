@@ -44,7 +44,7 @@ namespace BRATEMEX
 
         ~DoubleBufferPanel()
         {
-            Dispose();
+            Dispose(false);     // from the finalizer thread only unmanaged state may go
         }
     }
 
@@ -63,7 +63,7 @@ namespace BRATEMEX
 
         ~DoubleBufferLayoutPanel()
         {
-            Dispose();
+            Dispose(false);     // from the finalizer thread only unmanaged state may go
         }
     }
 }

@@ -1,12 +1,13 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using EQGraphControl;
 
 namespace EQGraphControl2
 {
     /// <summary>
     /// The per-box parametric EQ window: one row per band (enable, type, frequency, gain, Q) and
-    /// the summed response drawn above. Edits raise CurveChanged for the band and UpdateGraph;
+    /// the bands and their sum drawn above on 049's EQGraph, which also gives the response. Edits raise CurveChanged for the band and UpdateGraph;
     /// OK and Cancel raise CloseOK / CloseCancel and hide the window.
     /// </summary>
     public class EQGraphControl : Form
@@ -25,7 +26,8 @@ namespace EQGraphControl2
         private readonly ComboBox[] _cbType;
         private readonly NumericUpDown[] _nudFreq, _nudGain, _nudQ;
         private readonly CheckBox _chbEnableAll;
-        private readonly Panel _panelGraph;
+        private readonly EQGraph _graph;
+        private readonly ParametricEQCurve[] _curves;
         private bool _bFill;
 
         public EQGraphControl(int count, bool enableAll)
@@ -38,13 +40,19 @@ namespace EQGraphControl2
             _nudQ = new NumericUpDown[count];
             Text = "EQ";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new Size(470, 230 + 28 * count);
-            _panelGraph = new Panel { Location = new Point(8, 8), Size = new Size(454, 180), BackColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
-            _panelGraph.Paint += PanelGraph_Paint;
-            _panelGraph.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) LMouseDown?.Invoke(this, EventArgs.Empty); };
-            Controls.Add(_panelGraph);
+            ClientSize = new Size(470, 260 + 28 * count);
+            FilterMath.InitFilterSpecs();
+            _graph = new EQGraph { Location = new Point(8, 8), Size = new Size(454, 180), SumCurveColor = Color.Red };
+            _curves = new ParametricEQCurve[count];
+            for (int i = 0; i < count; i++)
+                _curves[i] = new ParametricEQCurve { ParentGraph = _graph, CenterFreq = 1000, Q = 1, Active = false, Color = Color.SteelBlue };
+            var channel = new EQChannel { Curves = _curves, ParentGraph = _graph };
+            foreach (ParametricEQCurve c in _curves) { c.ParentChannel = channel; c.IsReadable = true; }
+            _graph.Channels = new[] { channel };
+            _graph.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) LMouseDown?.Invoke(this, EventArgs.Empty); };
+            Controls.Add(_graph);
             _chbEnableAll = new CheckBox { Text = "Enable EQ", Location = new Point(8, 194), Checked = enableAll, AutoSize = true };
-            _chbEnableAll.CheckedChanged += (s, e) => { if (!_bFill) { _panelGraph.Invalidate(); UpdateGraph?.Invoke(this, EventArgs.Empty); } };
+            _chbEnableAll.CheckedChanged += (s, e) => { if (!_bFill) UpdateGraph?.Invoke(this, EventArgs.Empty); };
             Controls.Add(_chbEnableAll);
             for (int i = 0; i < count; i++)
             {
@@ -92,7 +100,7 @@ namespace EQGraphControl2
             _nudGain[n].Value = (decimal)Math.Max(-24.0, Math.Min(24.0, flt.gain));
             _nudQ[n].Value = (decimal)Math.Max(0.1, Math.Min(16.0, flt.q));
             _bFill = false;
-            _panelGraph.Invalidate();
+            ShowOnGraph(n);
         }
 
         private void Band_Changed(object sender, EventArgs e)
@@ -104,88 +112,31 @@ namespace EQGraphControl2
             _flt[n].freq = (int)_nudFreq[n].Value;
             _flt[n].gain = (double)_nudGain[n].Value;
             _flt[n].q = (double)_nudQ[n].Value;
-            _panelGraph.Invalidate();
+            ShowOnGraph(n);
             CurveChanged?.Invoke(this, new CurveUpdateEventArgs(n + 1, _flt[n]));
             UpdateGraph?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Sum of the enabled bands in dB at each frequency; gains[i] for freqs[i].</summary>
+        /// <summary>Sum of the enabled bands in dB at each frequency; gains[i] for freqs[i] (0 with the EQ off).</summary>
         public void GetGain(int[] freqs, float[] gains)
         {
             for (int i = 0; i < freqs.Length && i < gains.Length; i++)
-                gains[i] = (float)Response(freqs[i]);
+                gains[i] = _chbEnableAll.Checked ? (float)_graph.Channels[0].CalcGain(freqs[i]) : 0f;
         }
 
-        private double Response(double f)
+        /// <summary>Band n's values onto its curve on the graph; the label names the filter type.</summary>
+        private void ShowOnGraph(int n)
         {
-            double sum = 0.0;
-            foreach (filter flt in _flt)
-                if (flt.enable && flt.type != null) sum += BandGain(flt, f);
-            return sum;
-        }
-
-        /// <summary>Magnitude in dB of one band at frequency f (RBJ cookbook forms, 48 kHz).</summary>
-        private static double BandGain(filter flt, double f)
-        {
-            const double fs = 48000.0;
-            double A = Math.Pow(10.0, flt.gain / 40.0);
-            double w0 = 2 * Math.PI * flt.freq / fs, cw = Math.Cos(w0), sw = Math.Sin(w0);
-            double b0, b1, b2, a0, a1, a2;
-            switch (flt.type)
-            {
-                case "LPSh1":
-                case "HPSh1":
-                {
-                    // first-order shelf: H(s) = (s + A^2) / (s + 1) low, (A^2 s + 1) / (s + 1) high, bilinear
-                    double k = Math.Tan(w0 / 2), g = A * A;
-                    if (flt.type == "LPSh1") { b0 = k * g + 1; b1 = k * g - 1; a0 = k + 1; a1 = k - 1; }
-                    else { b0 = g + k; b1 = k - g; a0 = 1 + k; a1 = k - 1; }
-                    b2 = a2 = 0;
-                    break;
-                }
-                case "LPSh2":
-                case "HPSh2":
-                {
-                    double alpha = sw / 2 * Math.Sqrt((A + 1 / A) * (1 / Math.Max(flt.slope, 0.1) - 1) + 2);
-                    double sA = 2 * Math.Sqrt(A) * alpha, s = flt.type == "LPSh2" ? 1 : -1;
-                    b0 = A * ((A + 1) - s * (A - 1) * cw + sA);
-                    b1 = 2 * s * A * ((A - 1) - s * (A + 1) * cw);
-                    b2 = A * ((A + 1) - s * (A - 1) * cw - sA);
-                    a0 = (A + 1) + s * (A - 1) * cw + sA;
-                    a1 = -2 * s * ((A - 1) + s * (A + 1) * cw);
-                    a2 = (A + 1) + s * (A - 1) * cw - sA;
-                    break;
-                }
-                default:
-                {
-                    double alpha = sw / (2 * Math.Max(flt.q, 0.01));
-                    b0 = 1 + alpha * A; b1 = -2 * cw; b2 = 1 - alpha * A;
-                    a0 = 1 + alpha / A; a1 = -2 * cw; a2 = 1 - alpha / A;
-                    break;
-                }
-            }
-            double w = 2 * Math.PI * f / fs;
-            double c1 = Math.Cos(w), s1 = Math.Sin(w), c2 = Math.Cos(2 * w), s2 = Math.Sin(2 * w);
-            double nr = b0 + b1 * c1 + b2 * c2, ni = -(b1 * s1 + b2 * s2);
-            double dr = a0 + a1 * c1 + a2 * c2, di = -(a1 * s1 + a2 * s2);
-            return 10 * Math.Log10((nr * nr + ni * ni) / (dr * dr + di * di));
-        }
-
-        private void PanelGraph_Paint(object sender, PaintEventArgs e)
-        {
-            Graphics g = e.Graphics;
-            int w = _panelGraph.ClientSize.Width, h = _panelGraph.ClientSize.Height;
-            float y0 = h / 2f, dbPx = h / 48f;
-            g.DrawLine(Pens.LightGray, 0, y0, w, y0);
-            PointF prev = PointF.Empty;
-            for (int x = 0; x < w; x++)
-            {
-                double f = 20.0 * Math.Pow(1000.0, x / (double)(w - 1));
-                double db = _chbEnableAll.Checked ? Response(f) : 0.0;
-                var p = new PointF(x, (float)(y0 - db * dbPx));
-                if (x > 0) g.DrawLine(Pens.Blue, prev, p);
-                prev = p;
-            }
+            filter flt = _flt[n];
+            int type = Array.FindIndex(FilterMath._filterSpecs, s => s._shortLabel == flt.type);
+            if (type >= 0) _curves[n].Filter = (FilterType)type;
+            _curves[n].CenterFreq = flt.freq;
+            _curves[n].GainDB = flt.gain;
+            _curves[n].Q = flt.q;
+            _curves[n].Slope = flt.slope;
+            _curves[n].Active = flt.enable;
+            _graph.SetCurvesStale();
+            _graph.Invalidate();
         }
     }
 }
