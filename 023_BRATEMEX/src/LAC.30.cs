@@ -97,7 +97,7 @@ namespace BRATEMEX
                     // red.
                     if (_clusterType == ClusterType.Flown)
                     {
-                        redPen.Color = nAdapter[i] == AdapterFrame.None ? Color.Blue : Color.Red;
+                        redPen.Color = nAdapter[i] == AdapterFrame.Null ? Color.Blue : Color.Red;
                     }
                     else if (_clusterType == ClusterType.GroundStack)
                     {
@@ -106,9 +106,9 @@ namespace BRATEMEX
                         // last box, the colour from an earlier box is kept.
                         if (i < _nBoxNum - 1)
                         {
-                            if (nAdapter[i + 1] == AdapterFrame.None)
+                            if (nAdapter[i + 1] == AdapterFrame.Null)
                             {
-                                redPen.Color = nAdapter[i] == AdapterFrame.None ? Color.Blue : Color.Red;
+                                redPen.Color = nAdapter[i] == AdapterFrame.Null ? Color.Blue : Color.Red;
                             }
                         }
                     }
@@ -265,7 +265,7 @@ namespace BRATEMEX
                         // A flown box without an adapter is always flagged. bBoxError drives the
                         // banner message at the end of this method, and DataChanged is called once
                         // for each offending box.
-                        if (nAdapter[i] == AdapterFrame.None)
+                        if (nAdapter[i] == AdapterFrame.Null)
                         {
                             using (var myFont = new Font("Arial", 10, FontStyle.Bold))
                             {
@@ -296,7 +296,7 @@ namespace BRATEMEX
                         // The top box is never checked.
                         if (i < _nBoxNum - 1)
                         {
-                            if (nAdapter[i + 1] == AdapterFrame.None)
+                            if (nAdapter[i + 1] == AdapterFrame.Null)
                             {
                                 using (var myFont = new Font("Arial", 10, FontStyle.Bold))
                                 {

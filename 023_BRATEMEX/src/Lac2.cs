@@ -66,7 +66,7 @@ namespace BRATEMEX
                 {
                     if (_clusterType == ClusterType.Flown)
                     {
-                        if (nAdapter[k] == AdapterFrame.None)
+                        if (nAdapter[k] == AdapterFrame.Null)
                             Pen.Color = System.Drawing.Color.Blue;
                         else
                             Pen.Color = System.Drawing.Color.Red;
@@ -76,7 +76,7 @@ namespace BRATEMEX
                         // In a ground stack a box is judged by the frame of the box below it,
                         // index k + 1; the last box has none below, so the bound check keeps the
                         // index inside the arrays and leaves that box red.
-                        if (k < _nBoxNum - 1 && nAdapter[k + 1] == AdapterFrame.None)
+                        if (k < _nBoxNum - 1 && nAdapter[k + 1] == AdapterFrame.Null)
                             Pen.Color = System.Drawing.Color.Blue;
                         else
                             Pen.Color = System.Drawing.Color.Red;
@@ -214,7 +214,7 @@ namespace BRATEMEX
                     // frame, and stacked boxes need one on the box below.
                     if (_clusterType == ClusterType.Flown)
                     {
-                        if (nAdapter[k] == AdapterFrame.None)
+                        if (nAdapter[k] == AdapterFrame.Null)
                         {
                             using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
                             {
@@ -241,7 +241,7 @@ namespace BRATEMEX
                         // If the box below this box has no ground stack frame then draw the word ERROR! for that box
                         if (k < _nBoxNum - 1)
                         {
-                            if (nAdapter[k + 1] == AdapterFrame.None)
+                            if (nAdapter[k + 1] == AdapterFrame.Null)
                             {
                                 using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
                                 {
