@@ -27,6 +27,8 @@ namespace Tests.LAC
         {
             Array(0, 6, "VT4889");
             Lac.strSA1 = "2";
+            Lac.Refresh();
+            Assert.False(Get<bool>("bBoxError"), "boxes of one size need no adapter");
             Recalculate();
             Assert.Equal(6 * 255f, Get<float>("TotalBoxWeight"));
             float total = Get<float>("TotalWeight");
@@ -125,6 +127,24 @@ namespace Tests.LAC
             eq.GetGain(new[] { 100, 3000 }, gains);
             Assert.InRange(gains[1], 5.9f, 6.1f);          // the peak at 3 kHz, flat far below it
             Assert.InRange(gains[0], -0.1f, 0.1f);
+        });
+    }
+
+    public class LacGraphicEqTests : LacHarness
+    {
+        [Fact]
+        public void GraphicEqSliderAppliedToTheBox() => Ui.Run(() =>
+        {
+            Array(0, 3, "VT4889");
+            Set("bUseParamEQ", false);
+            Call("btnBoxEQ_Click", Get<Button>("btnBoxEQ3"), EventArgs.Empty);
+            Form dlg = Get<Form>("EqDlg");
+            Assert.True(dlg.Visible);
+            Field<TrackBar[]>(dlg, "_sl")[16].Value = -6;                  // 1 kHz
+            dlg.Controls.OfType<Button>().First(b => b.Text == "Apply").PerformClick();
+            Assert.Equal(-6, Get<sbyte[,]>("nEqAttFr")[2, 16]);
+            Assert.Equal(-6f, Get<float[,]>("GainEQ")[2, 16]);
+            Assert.Equal(0, Get<sbyte[,]>("nEqAttFr")[1, 16]);
         });
     }
 
