@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using PMComponents.Controls;
 using Foundation;
 using Foundation.Interfaces;
 using Foundation.Events;
