@@ -15,6 +15,16 @@ namespace Tests.Measurement
     /// <summary>Measurement's SAPI session against the stand-in measurement server on loopback.</summary>
     public class SapiSessionTests : IDisposable
     {
+        class NoModes : IStateMachine
+        {
+            public void StartNewTree(Enum root) { }
+            public void AppendToTree(Enum mode, Enum parent) { }
+            public void ChangeMode(Enum mode) { }
+            public bool IsInMode(Enum mode) { return false; }
+            public void Subscribe(object subscriber, Enum mode) { }
+            public void Unsubscribe(object subscriber, Enum mode) { }
+        }
+
         class Inbox : IHandle<MsrmtMsgReceived>, IHandle<PMSmaartAppDiscovered>
         {
             readonly BlockingCollection<object> _got = new BlockingCollection<object>();
@@ -33,6 +43,8 @@ namespace Tests.Measurement
         readonly SapiServer _server = new SapiServer(IPAddress.Loopback);
         readonly Inbox _inbox = new Inbox();
         readonly SAPIConnectionManager _client;
+        readonly MeasurementSettingsModel _settings;
+        readonly MeasurementMessageManager _manager;
 
         public SapiSessionTests()
         {
@@ -41,18 +53,22 @@ namespace Tests.Measurement
             var events = new EventAggregator();
             events.Subscribe(_inbox);
             _client = new SAPIConnectionManager(events);
+            _settings = new MeasurementSettingsModel(events);
+            _manager = new MeasurementMessageManager(events, _client, _settings, new NoModes()) { MsrmtTimeoutInterval = 20 };
         }
 
         public void Dispose()
         {
-            _client.CloseSmaartComm();
+            _manager.DisconnectSmaart();
             _server.Dispose();
         }
 
         void Connect()
         {
             _server.Start(0, 0);
-            Assert.True(_client.OpenSmaartComm(IPAddress.Loopback, _server.Port, 20));
+            Assert.False(_manager.ConnectAndStartCommunication());
+            _settings.AppEndPoint = new IPEndPoint(IPAddress.Loopback, _server.Port);
+            Assert.True(_manager.ConnectAndStartCommunication());
         }
 
         T Ask<T>(T request) where T : class, ISAPIMsg
@@ -71,13 +87,14 @@ namespace Tests.Measurement
         }
 
         [Fact]
-        public void Connects_gets_the_echo_and_disconnects()
+        public void Connects_to_the_configured_endpoint_gets_the_echo_and_disconnects()
         {
             Connect();
             Assert.True(_client.IsSmaartConnectionActive);
             Assert.StartsWith("test:test", _inbox.Next<SAPICmdEcho>().OutputMsg);
-            _client.CloseSmaartComm();
+            _manager.DisconnectSmaart();
             Assert.False(_client.IsSmaartConnectionActive);
+            Assert.True(_settings.IsConnectionClosed);
             var port = _server.Port;
             _server.Dispose();
             Assert.False(_client.OpenSmaartComm(IPAddress.Loopback, port, 20));
@@ -95,13 +112,17 @@ namespace Tests.Measurement
         public void Lists_groups_gets_status_and_sets_the_current_one()
         {
             Connect();
-            Assert.Equal(new[] { "Xfer" }, Ask(new SAPICmdGroupGetNames { GroupTypeInput = Xfer }).GroupNamesOutput);
-            var status = Ask(new SAPICmdGroupGetStatus { GroupTypeInput = Xfer, GroupNameInput = "Xfer" });
+            _manager.RequestXferFunGroup();
+            Assert.Equal(new[] { "Xfer" }, _inbox.Next<SAPICmdGroupGetNames>().GroupNamesOutput);
+            _manager.RequestGroupStatus(Xfer, "Xfer");
+            var status = _inbox.Next<SAPICmdGroupGetStatus>();
             Assert.Equal(new[] { "Mic 1", "Mic 2" }, status.Channels);
             Assert.Empty(status.RunningChannels);
             _server.AddGroup(1, "Xfer 2", 0f, "Mic 3");
-            Assert.Equal("Xfer 2", Ask(new SAPICmdGroupSetCurrent { GroupTypeInput = Xfer, CurrentGroupNameInOut = "Xfer 2" }).CurrentGroupNameInOut);
-            Assert.Equal("Xfer 2", Ask(new SAPICmdGroupGetCurrent { GroupTypeInput = Xfer }).CurrentGroupNameOutput);
+            _manager.SetActiveMeasGroup(Xfer, "Xfer 2");
+            Assert.Equal("Xfer 2", _inbox.Next<SAPICmdGroupSetCurrent>().CurrentGroupNameInOut);
+            _manager.RequestActiveGroup(Xfer);
+            Assert.Equal("Xfer 2", _inbox.Next<SAPICmdGroupGetCurrent>().CurrentGroupNameOutput);
         }
 
         [Fact]
@@ -114,6 +135,8 @@ namespace Tests.Measurement
             var data = Ask(new SAPICmdMeasGetData { GroupTypeInput = Xfer, MeasNameInput = "Mic 1" });
             Assert.Equal("Mic 1", data.MeaDataOutput.ChannelName);
             Assert.Equal(new[] { 8191, 8191, 8191, 8191 }, data.OutputBlocks.Select(b => b.Data.Length));
+            _manager.ResetAveragers();
+            _inbox.Next<SAPICmdAvgReset>();
             Ask(new SAPICmdMeasStop { GroupTypeInput = Xfer, MeasNameInput = "Mic 1" });
             Assert.Empty(Ask(new SAPICmdGroupGetStatus { GroupTypeInput = Xfer, GroupNameInput = "Xfer" }).RunningChannels);
         }
@@ -122,12 +145,15 @@ namespace Tests.Measurement
         public void Turns_the_generator_on_sets_its_level_and_turns_it_off()
         {
             Connect();
-            Ask(new SAPICmdGeneratorStart());
-            Assert.Equal(-12.5f, Ask(new SAPICmdGeneratorSetLevel { InputGain = -12.5f }).OutputGain);
+            _manager.StartSignalGenerator();
+            _inbox.Next<SAPICmdGeneratorStart>();
+            _manager.ChangeSignalGeneratorLevel(-12.5f);
+            Assert.Equal(-12.5f, _inbox.Next<SAPICmdGeneratorSetLevel>().OutputGain);
             var status = Ask(new SAPICmdGeneratorGetStatus());
             Assert.True(status.IsOnOutput);
             Assert.Equal(-12.5f, status.GainOutput);
-            Ask(new SAPICmdGeneratorStop());
+            _manager.StopSignalGenerator();
+            _inbox.Next<SAPICmdGeneratorStop>();
             Assert.False(Ask(new SAPICmdGeneratorGetStatus()).IsOnOutput);
         }
 
@@ -137,9 +163,11 @@ namespace Tests.Measurement
             Connect();
             Ask(new SAPICmdMeasStart { GroupTypeInput = Xfer, MeasNameInput = "Mic 1" });
             Ask(new SAPICmdGeneratorStart());
-            var found = Ask(new SAPICmdDelayFind { MeasNameInput = "Mic 1" }).DelayOutput;
+            _manager.FindDelay("Mic 1");
+            var found = _inbox.Next<SAPICmdDelayFind>().DelayOutput;
             Assert.Equal(2.5f, found);
-            Assert.Equal(found, Ask(new SAPICmdDelaySet { MeasNameInput = "Mic 1", DelayInOut = found }).DelayInOut);
+            _manager.SetDelay("Mic 1", found);
+            Assert.Equal(found, _inbox.Next<SAPICmdDelaySet>().DelayInOut);
             var phase = Ask(new SAPICmdMeasGetData { GroupTypeInput = Xfer, MeasNameInput = "Mic 1" }).OutputBlocks[2].Data;
             Assert.All(phase, p => Assert.Equal(0f, p));
         }
