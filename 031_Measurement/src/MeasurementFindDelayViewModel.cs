@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Events;
