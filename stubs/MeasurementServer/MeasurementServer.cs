@@ -20,7 +20,7 @@ namespace MeasurementServer
     {
         const int Signature = 0x4164616D;                      // "Adam"
         static readonly byte[] BroadcastId = { 0x67, 0x6E, 0x69, 0x70 };
-        const int NoError = 0, InvalidCommand = 102, MissingParameters = 103, NotRunning = 105;
+        const int InvalidCommand = 102, MissingParameters = 103, NotRunning = 105;
         const int MeasSpec = 1, MeasXfer = 4;                   // SAPI_MEAS_TYPE values
         const int DataFreq = 1, DataMag = 2, DataPhase = 4, DataCoh = 8;
 
@@ -35,12 +35,12 @@ namespace MeasurementServer
         UdpClient _discovery;
         volatile bool _stopped;
 
-        public bool GeneratorOn { get; private set; }
-        public float GeneratorGain { get; private set; } = -20f;
-        public string Noise { get; set; } = "Pink";
-        public int SampleRate { get; set; } = 48000;
-        public int Fft { get; set; } = 16384;
-        public string Version { get; set; } = "1.0.0";
+        bool _generatorOn;
+        float _generatorGain = -20f;
+        const string Noise = "Pink";
+        const int SampleRate = 48000, Fft = 16384;
+
+        public string Version { get; } = "1.0.0";
         public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
 
         public SapiServer(IPAddress address) { _address = address; }
@@ -236,7 +236,7 @@ namespace MeasurementServer
                         return new Reply { Text = Lines("Meas:\"" + measName + "\"", "Delay:" + F(meas.Delay)) };
                     case 401:
                         if (meas == null) return new Reply { Error = MissingParameters };
-                        if (!meas.Running || !GeneratorOn) return new Reply { Error = NotRunning };
+                        if (!meas.Running || !_generatorOn) return new Reply { Error = NotRunning };
                         return new Reply { Text = Lines("Meas:\"" + measName + "\"", "Delay:" + F(meas.FoundDelay)) };
                     case 402:
                         if (meas == null || !k.TryGetValue("Track", out value)) return new Reply { Error = MissingParameters };
@@ -244,14 +244,14 @@ namespace MeasurementServer
                         return new Reply { Text = Lines("Meas:\"" + measName + "\"", "Track:" + (meas.Track ? 1 : 0)) };
                     case 500:
                     case 501:
-                        GeneratorOn = command == 501;
+                        _generatorOn = command == 501;
                         return new Reply();
                     case 502:
                         if (!k.TryGetValue("Gain", out value)) return new Reply { Error = MissingParameters };
-                        GeneratorGain = float.Parse(value, CultureInfo.InvariantCulture);
-                        return new Reply { Text = "Gain:" + F(GeneratorGain) };
+                        _generatorGain = float.Parse(value, CultureInfo.InvariantCulture);
+                        return new Reply { Text = "Gain:" + F(_generatorGain) };
                     case 503:
-                        return new Reply { Text = Lines("State:" + (GeneratorOn ? 1 : 0), "Gain:" + F(GeneratorGain), "Noise:" + Noise) };
+                        return new Reply { Text = Lines("State:" + (_generatorOn ? 1 : 0), "Gain:" + F(_generatorGain), "Noise:" + Noise) };
                     case 600: return new Reply();
                     default: return new Reply { Error = InvalidCommand };
                 }
@@ -276,14 +276,14 @@ namespace MeasurementServer
             reply.Blocks = new List<KeyValuePair<int, float[]>>
             {
                 new KeyValuePair<int, float[]>(DataFreq, freq),
-                new KeyValuePair<int, float[]>(DataMag, freq.Select(f => GeneratorOn ? GeneratorGain : -120f).ToArray()),
+                new KeyValuePair<int, float[]>(DataMag, freq.Select(f => _generatorOn ? _generatorGain : -120f).ToArray()),
             };
             if (meas.Type == 1)
             {
                 double residual = (meas.FoundDelay - meas.Delay) / 1000.0;
                 reply.Blocks.Add(new KeyValuePair<int, float[]>(DataPhase,
                     freq.Select(f => (float)Math.Round(Math.IEEERemainder(-360.0 * f * residual, 360.0), 2)).ToArray()));
-                reply.Blocks.Add(new KeyValuePair<int, float[]>(DataCoh, freq.Select(f => GeneratorOn ? 1f : 0f).ToArray()));
+                reply.Blocks.Add(new KeyValuePair<int, float[]>(DataCoh, freq.Select(f => _generatorOn ? 1f : 0f).ToArray()));
             }
             return reply;
         }
