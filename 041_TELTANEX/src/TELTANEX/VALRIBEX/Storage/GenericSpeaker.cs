@@ -5,7 +5,6 @@ using Caliburn.Micro;
 using Foundation;
 using Foundation.Commands;
 using Foundation.Interfaces;
-using Utilities.ViewModel;
 
 namespace TELTANEX.VALRIBEX.Storage
 {

@@ -76,7 +76,7 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
-        public ICommand BrowseForFileCommand
+        public System.Windows.Input.ICommand BrowseForFileCommand
         {
             get { return new RelayCommand(o => OnBrowseForFile()); }
         }

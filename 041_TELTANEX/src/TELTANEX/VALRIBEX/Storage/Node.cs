@@ -14,6 +14,11 @@ namespace TELTANEX.VALRIBEX.Storage
         VRX,
         VTX_F,
         AE_COMPACT,
+        Dpda = DPDA,
+        Vtx = VTX,
+        Vertec = VERTEC,
+        Vrx = VRX,
+        AE_Compact = AE_COMPACT,
     }
 
     /// <summary>
@@ -142,6 +147,7 @@ namespace TELTANEX.VALRIBEX.Storage
         C2_REAR,
         C3_REAR,
         CX_REAR,
+        None = NA,
     }
 
     public delegate void NodeEventDelegate(Node n);

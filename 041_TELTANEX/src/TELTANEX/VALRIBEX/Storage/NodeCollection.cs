@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -9,9 +10,9 @@ namespace TELTANEX.VALRIBEX.Storage
 {
     /// <summary>
     /// A venue collection (rack, array, group): an ordered list of devices and further
-    /// collections, found by element key.
+    /// collections, found by element key; enumerating it gives its nodes at every depth.
     /// </summary>
-    public class NodeCollection : PropertyChangedBase, INodeCollection
+    public class NodeCollection : PropertyChangedBase, INodeCollection, IEnumerable
     {
         private readonly List<IVenueItem> _collection = new List<IVenueItem>();
         private string _name;
@@ -86,6 +87,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>Enumerates the nodes of this collection and of the collections in it.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            return AllVenueDevices.OfType<Node>().GetEnumerator();
         }
 
         public override string ToString()

@@ -186,6 +186,7 @@ namespace TELTANEX.VALRIBEX.Storage
         BoxesChanged,
         SettingChanged,
         DDA,
+        NotDirty = Clean,
     }
 
     /// <summary>
@@ -232,6 +233,8 @@ namespace TELTANEX.VALRIBEX.Storage
         EQ,
         MediaInput,
         MediaOutput,
+        input = Input,
+        output = Output,
     }
 
     public enum eLinkMode : byte
