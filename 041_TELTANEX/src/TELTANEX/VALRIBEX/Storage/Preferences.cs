@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using EventLog;
+using Foundation;
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// The application's preferences common to every product: network address, panel mode,
+    /// logging and the general switches. Copy takes another set's values.
+    /// </summary>
+    public class Preferences : IPreferences
+    {
+        private readonly List<string> _ethernetInfo = new List<string>();
+        private LogPreferences _logPrefs = new LogPreferences();
+
+        public bool AllowDeviceExplorerVerbosity { get; set; }
+        public Guid AppGuid { get; set; }
+        public bool ConvertQtoBandwidth { get; set; }
+        public bool DeleteFirmwareUpdatesDirectory { get; set; }
+        public bool DisplayUtilitiesMenu { get; set; }
+        public bool EnableSave { get; set; }
+        public List<string> EthernetInfo { get { return _ethernetInfo; } }
+        public LogPreferences LogPrefs { get { return _logPrefs; } }
+        public bool GoOnlineCheckedInfo { get; set; }
+        public bool UseHiQnetListener { get; set; }
+        public ushort AppIQNetAddrInfo { get; set; }
+        public FormTypes DevicePanel_DefaultMode { get; set; }
+        public bool AllowCrashReporting { get; set; }
+        public bool RealTimeLassoSelection { get; set; }
+        public bool DisplayAddressesInHex { get; set; }
+        public bool DisplayMessageInHex { get; set; }
+
+        /// <summary>A new set of the same kind holding these values (through Copy).</summary>
+        public virtual object Clone()
+        {
+            Preferences p = (Preferences)Activator.CreateInstance(GetType());
+            p.Copy(this);
+            return p;
+        }
+
+        public virtual void Copy(IPreferences prefs)
+        {
+            AllowDeviceExplorerVerbosity = prefs.AllowDeviceExplorerVerbosity;
+            ConvertQtoBandwidth = prefs.ConvertQtoBandwidth;
+            DeleteFirmwareUpdatesDirectory = prefs.DeleteFirmwareUpdatesDirectory;
+            DisplayUtilitiesMenu = prefs.DisplayUtilitiesMenu;
+            EnableSave = prefs.EnableSave;
+            _ethernetInfo.Clear();
+            _ethernetInfo.AddRange(prefs.EthernetInfo);
+            _logPrefs = prefs.LogPrefs;
+            UseHiQnetListener = prefs.UseHiQnetListener;
+            AppIQNetAddrInfo = prefs.AppIQNetAddrInfo;
+            DevicePanel_DefaultMode = prefs.DevicePanel_DefaultMode;
+            IGeneralSettingsPreferences general = prefs as IGeneralSettingsPreferences;
+            if (general != null) AllowCrashReporting = general.AllowCrashReporting;
+            IRealTimeLassoPreferences lasso = prefs as IRealTimeLassoPreferences;
+            if (lasso != null) RealTimeLassoSelection = lasso.RealTimeLassoSelection;
+        }
+    }
+}
