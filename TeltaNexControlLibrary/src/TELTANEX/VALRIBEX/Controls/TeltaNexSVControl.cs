@@ -80,10 +80,9 @@ namespace TELTANEX.VALRIBEX.Controls
             _attached = false;
         }
 
+        /// <summary>Called once attached, before the first value is shown; subclasses adjust to their variables.</summary>
         public virtual void AssessControlAttachMode()
         {
-            StateVariable sv = SV;
-            Enabled = sv == null || sv.IsWriteable || !LiveControl;
         }
 
         private void SvChanged(object sender, StateVariable sv, eSvChangeType type)
