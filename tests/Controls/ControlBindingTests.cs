@@ -45,28 +45,35 @@ namespace Tests.Controls
                 StateVariableItems = new[] { new StateVariableItem { ObjectAddrStr = "1.3", ParamID = 4 } } };
             var button = new TeltaNexOnOffButton { Size = new Size(40, 20),
                 StateVariableItems = new[] { new StateVariableItem { ObjectAddrStr = "0.1.3", ParamID = 5 } } };
-            using (var panel = new MasterControlPanel(new List<PanelNode> { new PanelNode(node) }))
+            try
             {
-                panel.Controls.Add(spinner);
-                panel.Controls.Add(button);
-                panel.AttachNodeSVsToControls();
-                using (var bmp = new Bitmap(60, 20)) spinner.DrawToBitmap(bmp, new Rectangle(0, 0, 60, 20));
+                using (var panel = new MasterControlPanel(new List<PanelNode> { new PanelNode(node) }))
+                {
+                    panel.Controls.Add(spinner);
+                    panel.Controls.Add(button);
+                    panel.AttachNodeSVsToControls();
+                    using (var bmp = new Bitmap(60, 20)) spinner.DrawToBitmap(bmp, new Rectangle(0, 0, 60, 20));
 
-                Assert.Equal("-6 dB", spinner.DisplayText);
-                Assert.False(button.State);
+                    Assert.Equal("-6 dB", spinner.DisplayText);
+                    Assert.False(button.State);
 
-                Press(spinner, 55, 2);      // the up arrow
-                Press(button, 10, 10);      // toggles on
-                Assert.Equal(-5.5f, gain.Value);
-                Assert.Equal((byte)1, mute.Value);
+                    Press(spinner, 55, 2);      // the up arrow
+                    Press(button, 10, 10);      // toggles on
+                    Assert.Equal(-5.5f, gain.Value);
+                    Assert.Equal((byte)1, mute.Value);
 
-                gain.Value = 9.8f;           // from the device
-                mute.Value = 0;
-                Assert.Equal("9.8 dB", spinner.DisplayText);
-                Assert.False(button.State);
+                    gain.Value = 9.8f;           // from the device
+                    mute.Value = 0;
+                    Assert.Equal("9.8 dB", spinner.DisplayText);
+                    Assert.False(button.State);
 
-                Press(spinner, 55, 2);      // a bump stops at the variable's maximum
-                Assert.Equal(10f, gain.Value);
+                    Press(spinner, 55, 2);      // a bump stops at the variable's maximum
+                    Assert.Equal(10f, gain.Value);
+                }
+            }
+            finally
+            {
+                NodeCollectionManager.DestroyInstance();
             }
         }
     }
