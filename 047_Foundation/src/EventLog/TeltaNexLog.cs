@@ -40,7 +40,7 @@ namespace EventLog
         /// Opens the log file for the program; false when it cannot be opened, and the program then
         /// does not start.
         /// </summary>
-        public static bool Start(string logName, string version, object applicationFeedback)
+        public static bool Start(string logName, string version, Foundation.Interfaces.IApplicationFeedback applicationFeedback)
         {
             try
             {
