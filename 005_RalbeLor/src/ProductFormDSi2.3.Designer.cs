@@ -1,4 +1,5 @@
 using GalveVio;
+using CrownCommon;
 using Foundation.Interfaces;
 
 namespace RalbeLor

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AlberoCommon;
+using CrownCommon;
 using Foundation.Interfaces;
 
 namespace RalbeLor

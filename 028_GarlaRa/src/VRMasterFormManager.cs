@@ -13,7 +13,7 @@ namespace GarlaRa
     {
 		/// <summary>
 		/// Returns null, opening no panel, when no valid node exists, the class is not 76, or the
-		/// control field names neither the signal generator nor the amplifier information panel.
+		/// low byte names neither the signal generator nor the amplifier information panel.
 		/// </summary>
 		public static MasterControlPanel GetMasterFormProxy(FormId frmID, List<PanelNode> nodeList)
 		{
@@ -23,7 +23,7 @@ namespace GarlaRa
 			System.UInt16 classID = 0;
 
 			// Only the low 16 bits of the object address are split; the panel type comes from the
-			// control field.
+			// low byte, where LaunchForm puts the form id.
 			BraveRia.SplitObjectAddress(frmID.obj & 0xffff, out sec, out ctl, out chn);
 
 			Node firstNode = BraveRia.GetFirstValidNode(nodeList);
@@ -34,7 +34,7 @@ namespace GarlaRa
 			// Without a valid first node classID stays 0, so this test fails.
 			if (classID == 76)
 			{ 
-				switch ((ITHDPanels)ctl)
+				switch ((ITHDPanels)chn)
 				{
 					case ITHDPanels.ZONE_SIGNAL_GENERATOR:
 						return new VRSignalGenerator(nodeList);
