@@ -1,8 +1,5 @@
 using System.ComponentModel;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.Communication;
-using VELROVEL.Communication;
-using TELTANEX.VALRIBEX.Exceptions;
 
 namespace TELTANEX.VELROVEL.Storage
 {

@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using System.Collections.Generic;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.Communication;
-using VELROVEL.Communication;
-using TELTANEX.VALRIBEX.Exceptions;
 
 namespace TELTANEX.VELROVEL.Storage
 {

@@ -2,13 +2,9 @@ namespace TELTANEX.VELROVEL.Storage
 {
 	using System;
 	using System.Collections.Generic;
-	using TELTANEX.ACP32;
 	using System.Resources;
 	using System.ComponentModel;
-	using TELTANEX.PlugIn;
-	using TELTANEX.Translator;
 	using Caliburn.Micro;
-	using TELTANEX.Linq;
 	
 
 	/// <summary>

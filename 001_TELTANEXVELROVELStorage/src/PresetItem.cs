@@ -1,4 +1,3 @@
-using TELTANEX.VELROVEL.ACP32;
 using Foundation;
 
 namespace TELTANEX.VELROVEL.Storage

@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
+using Foundation;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VELROVEL.Audio;
 using TELTANEX.VELROVEL.Storage;
-using TELTANEX.Interface;
 
-using TELTANEX.VELROVEL.Common.Utils;
 
 namespace TELTANEX.VELROVEL.Storage
 {

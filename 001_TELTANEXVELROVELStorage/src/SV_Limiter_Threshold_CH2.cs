@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
-using TELTANEX.CDIG;
 using TELTANEX.VELROVEL.Utils;
 
 namespace TELTANEX.VELROVEL.Storage
@@ -16,7 +15,7 @@ namespace TELTANEX.VELROVEL.Storage
         public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
 
         public SV_Limiter_Threshold_CH2(VALRIBEX.Storage.Object parent)
-            : base(parent, 16, Foundation.eSvUnits.noUnit, "Limiter Threshold CH2", 0)
+            : base(parent, 16, Foundation.eSvUnits.DECIBEL, "Limiter Threshold CH2", 0)
         {
             ExplorerExcludeHelper = false;
 

@@ -1,10 +1,9 @@
 using System;
 using System.ComponentModel;
+using Foundation;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VELROVEL.Audio;
 using TELTANEX.VELROVEL.Storage;
-using TELTANEX.Interface;
 
 namespace TELTANEX.VELROVEL.Storage
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
-using TELTANEX.CDIG;
 using TELTANEX.VELROVEL.Utils;
 
 namespace TELTANEX.VELROVEL.Storage

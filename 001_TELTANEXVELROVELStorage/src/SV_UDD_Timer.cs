@@ -1,5 +1,4 @@
 using System;
-using TELTANEX.VELROVEL.ACP32;
 using TELTANEX.VELROVEL.Utils;
 
 namespace TELTANEX.VELROVEL.Storage

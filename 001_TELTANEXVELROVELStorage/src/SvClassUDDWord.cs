@@ -2,18 +2,8 @@ using System;
 using System.ComponentModel;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.CANDAEModbus;
-using TELTANEX.Interface;
 
-using TELTANEX.VELROVEL.Audio;
-using TELTANEX.VELROVEL.UINT32Class;
-using VELROVEL.ACP32;
-using VELROVEL.Utils;
 using Foundation;
-using VELROVEL.Networking;
-using TELTANEX.DSP;
-using TELTANEX.DSP.Storage;
-using TELTANEX.DSP.AKGUDDCmds;
 
 
 namespace TELTANEX.VELROVEL.Storage
@@ -39,7 +29,7 @@ namespace TELTANEX.VELROVEL.Storage
     #region Konstruktoren/ Initialisierung/ generierter Konstruktor
 
     // Generierter Konstruktor
-    public SvClassUDDWord(TELTANEX.VALRIBEX.Storage.Object parent, ushort id, eSvUnits unit, string name, byte access)
+    public SvClassUDDWord(TELTANEX.VALRIBEX.Storage.Object parent, ushort id, eSvUnits unit, string name, byte access = 0)
       : base(parent, 210, id, eSvValueTypes.UINT32, eSvControlLaw.ENUMERATION, unit, unit, name, 0, 0xFFFFFFFF, 0, SVFLAGS.NONE, access)
       
     {

@@ -1,5 +1,4 @@
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.StorageExplorer;
 using TELTANEX.VELROVEL.Utils;
 using Foundation;
 using System;

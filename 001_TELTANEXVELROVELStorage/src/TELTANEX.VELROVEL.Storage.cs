@@ -251,7 +251,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassRFAntennaMode(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 185, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 1, 0, 0, access){}
+		public SVClassRFAntennaMode(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 185, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 1, 0, 0, access){}
 		public SVClassRFAntennaMode(Object parent, ushort id)  : base(parent, 185, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFAntennaMode", 0, 1, 0, 0, 0){}
 	}
 	public class SVClassRFFreq : HodgeSV
@@ -268,7 +268,7 @@ namespace TELTANEX.VELROVEL.Storage
 		/// unsigned; changing the default to 0 would alter what a freshly created frequency reads
 		/// before the device reports one.
 		/// </summary>
-		public SVClassRFFreq(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 188, id, Foundation.eSvValueTypes.UDDWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, (uint)4294967295, (uint)4294967295, 0, access){}
+		public SVClassRFFreq(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 188, id, Foundation.eSvValueTypes.UDDWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, (uint)4294967295, (uint)4294967295, 0, access){}
 		public SVClassRFFreq(Object parent, ushort id)  : base(parent, 188, id, Foundation.eSvValueTypes.UDDWORD, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFFreq", 0, (uint)4294967295, (uint)4294967295, 0, 0){}
 	}
 	/// <summary>
@@ -283,7 +283,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassRFFreqActiveBlock(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 189, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 3, 0, 0, access){}
+		public SVClassRFFreqActiveBlock(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 189, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 3, 0, 0, access){}
 		public SVClassRFFreqActiveBlock(Object parent, ushort id)  : base(parent, 189, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFFreqActiveBlock", 0, 3, 0, 0, 0){}
 	}
 	public class SVClassRFLevel : HodgeSV
@@ -300,7 +300,7 @@ namespace TELTANEX.VELROVEL.Storage
 		/// reads as the weakest value; the (int) casts keep the negative numbers typed as int for
 		/// the base call.
 		/// </summary>
-		public SVClassRFLevel(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 186, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, (int)-110, (int)-50, (int)-110, (Foundation.SVFLAGS)2, access){}
+		public SVClassRFLevel(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 186, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, (int)-110, (int)-50, (int)-110, (Foundation.SVFLAGS)2, access){}
 		public SVClassRFLevel(Object parent, ushort id)  : base(parent, 186, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFLevel", (int)-110, (int)-50, (int)-110, (Foundation.SVFLAGS)2, 0){}
 	}
 	public class SVClassRFLevelDSR : HodgeSV
@@ -344,7 +344,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassRFPresetInfo(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 190, id, Foundation.eSvValueTypes.UCARRAY, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, new byte[]{0}, 0, access){}
+		public SVClassRFPresetInfo(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 190, id, Foundation.eSvValueTypes.UCARRAY, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, new byte[]{0}, 0, access){}
 		public SVClassRFPresetInfo(Object parent, ushort id)  : base(parent, 190, id, Foundation.eSvValueTypes.UCARRAY, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFPresetInfo", 0, 65535, 0, 0, 0){}
 	}
 	/// <summary>
@@ -359,7 +359,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassRFSquelchEntry(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 187, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 0, 0, access){}
+		public SVClassRFSquelchEntry(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 187, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 0, 0, access){}
 		public SVClassRFSquelchEntry(Object parent, ushort id)  : base(parent, 187, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFSquelchEntry", 0, 255, 0, 0, 0){}
 	}
 	public class SVClassRFValue : HodgeSV
@@ -374,7 +374,7 @@ namespace TELTANEX.VELROVEL.Storage
 		/// <summary>
 		/// Same -110 to -50 range as SVClassRFLevel, but passed with flags 0 rather than 2.
 		/// </summary>
-		public SVClassRFValue(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 213, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, (int)-110, (int)-50, (int)-110, 0, access){}
+		public SVClassRFValue(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 213, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, (int)-110, (int)-50, (int)-110, 0, access){}
 		public SVClassRFValue(Object parent, ushort id)  : base(parent, 213, id, Foundation.eSvValueTypes.SVINT, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassRFValue", (int)-110, (int)-50, (int)-110, 0, 0){}
 	}
 	public class SVClassSlotInfo : HodgeSV
@@ -402,7 +402,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassStatusControl(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 182, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, 0, 0, access){}
+		public SVClassStatusControl(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 182, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, 0, 0, access){}
 		public SVClassStatusControl(Object parent, ushort id)  : base(parent, 182, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassStatusControl", 0, 65535, 0, 0, 0){}
 	}
 	/// <summary>
@@ -433,7 +433,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SVClassTxGain(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 192, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 0, 0, access){}
+		public SVClassTxGain(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 192, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 0, 0, access){}
 		public SVClassTxGain(Object parent, ushort id)  : base(parent, 192, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassTxGain", 0, 255, 0, 0, 0){}
 	}
 	public class SVClassTxRPT : HodgeSV
@@ -449,7 +449,7 @@ namespace TELTANEX.VELROVEL.Storage
 		/// The default is 255, the upper limit, unlike the other byte descriptors, which default to
 		/// 0.
 		/// </summary>
-		public SVClassTxRPT(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 191, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 255, 0, access){}
+		public SVClassTxRPT(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 191, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 255, 255, 0, access){}
 		public SVClassTxRPT(Object parent, ushort id)  : base(parent, 191, id, Foundation.eSvValueTypes.SVUBYTE, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SVClassTxRPT", 0, 255, 255, 0, 0){}
 	}
 	/// <summary>
@@ -494,7 +494,7 @@ namespace TELTANEX.VELROVEL.Storage
 				return "11 05 17-15:14";
 			}
 		}
-		public SvClassUDDHalfword(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access) : base(parent, 211, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, 0, 0, access){}
+		public SvClassUDDHalfword(Object parent, ushort id, Foundation.eSvUnits unit, string name, byte access = 0) : base(parent, 211, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED,unit, unit, name, 0, 65535, 0, 0, access){}
 		public SvClassUDDHalfword(Object parent, ushort id)  : base(parent, 211, id, Foundation.eSvValueTypes.SVUWORD, Foundation.eSvControlLaw.UNCHECKED, 0, 0, "SvClassUDDHalfword", 0, 65535, 0, 0, 0){}
 	}
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using TELTANEX.VELROVEL.Utils;
-using TELTANEX.VELROVEL.ACP32;
 
 namespace TELTANEX.VELROVEL.Storage
 {

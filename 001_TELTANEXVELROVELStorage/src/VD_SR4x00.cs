@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation;
 using Foundation.Interfaces.VELROVEL;
-using Foundation.Types.VELROVEL;
-using TELTANEX.VELROVEL.ACP32;
-using EventManager;
 
 namespace TELTANEX.VELROVEL.Storage {
     /// <summary>

@@ -1,0 +1,69 @@
+using TELTANEX.VALRIBEX.Storage;
+using TELTANEX.VELROVEL.Storage;
+using Xunit;
+
+namespace Tests.Wireless
+{
+    public class WirelessModelTests
+    {
+        [Fact]
+        public void Dsr700TreeReadsAndSetsStateVariablesByPropertyAndById()
+        {
+            var node = new Node(5, false, null, false);
+            var vd = new VD_DSR700(node, 3);
+
+            Assert.Equal("DSR700 Slot 3", vd.Name);
+            Assert.Equal(10, vd.ObjectsDict.Count);
+            Assert.Same(vd.Obj_DSR_General, vd.ObjectsDict[0]);
+            Assert.Same(vd.Obj_DSR_CH2, vd.ObjectsDict[9]);
+            Assert.Same(node, vd.Obj_DSR_Tx_CH1.Node);
+
+            // Contrast is id 7 of the general object, range 0..100, default 50.
+            var contrast = vd.Obj_DSR_General.SV_Contrast;
+            Assert.Same(contrast, vd.Obj_DSR_General.SVsDict[7]);
+            Assert.Same(contrast, vd.Obj_DSR_General.StateVariables[7]);
+            Assert.Equal(50.0, contrast.UnitValue);
+            contrast.UnitValue = 80;
+            Assert.Equal((byte)80, vd.Obj_DSR_General.StateVariables[7].Value);
+
+            var name = vd.Obj_DSR_Tx_CH2.SV_Name_Tx_CH2;
+            vd.Obj_DSR_Tx_CH2.SVsDict[8].Value = "Lead vocal";
+            Assert.Equal("Lead vocal", name.Value);
+            Assert.Equal(global::Foundation.eSvUnits.DECIBEL, vd.Obj_DSR_FX_CH2.SV_Limiter_Threshold_CH2.UnitType);
+
+            vd.Dispose();
+            Assert.Null(vd.ObjectsDict);
+        }
+
+        [Fact]
+        public void SrStatusWordAndRfPresetBytesDecode()
+        {
+            var obj = new HodgeObject(null, 1, 0x10000, "SR RF");
+            var status = new SV_SR_RF_Status(obj);
+            status.UnitValue = 0x0003;
+            Assert.True(status.Flag_RF_Mode);
+            Assert.True(status.Flag_SquelchMute);
+            status.Flag_RF_Mode = false;
+            Assert.Equal(0x0002, (ushort)status.UnitValue);
+
+            var display = new SV_SR_StatusDisplay(obj);
+            display.Flag_AF_Clip_Text = true;
+            display.Flag_LowBat_Text = true;
+            Assert.Equal(0x0003, (ushort)display.UnitValue);
+
+            var preset = new SV_RF_Preset_CH1(obj);
+            preset.Value = new byte[] { 0x01, 0x02, 0x07 };
+            Assert.Equal(0x0102, preset.SubData_DSR_RF_Group);
+            Assert.Equal(7, preset.SubData_DSR_RF_Channel);
+
+            var info = new SV_SR_RF_PresetInfo(obj);
+            info.Value = new byte[] { 2, 4, 9 };
+            Assert.Equal(2, info.SubData_RF_PresetBlock);
+            Assert.Equal(4, info.SubData_RF_Group);
+            Assert.Equal(9, info.SubData_RF_Channel);
+            // A short buffer is reported and leaves the last decoded values.
+            info.Value = new byte[] { 1 };
+            Assert.Equal(4, info.SubData_RF_Group);
+        }
+    }
+}
