@@ -36,6 +36,28 @@ namespace Tests.Wireless
         }
 
         [Fact]
+        public void OtherFamiliesBuildTheirObjectTrees()
+        {
+            var node = new Node(6, false, null, false);
+            var hub = new VD_HUB4000Q(node);
+            Assert.Equal(2, hub.ObjectsDict.Count);
+            // Slot n of the hub sits at key n + 4.
+            Assert.Same(hub.Obj_General.SV_Slot3, hub.Obj_General.SVsDict[7]);
+
+            var sr = new VD_SR4000(node, 1);
+            Assert.Equal(8, sr.ObjectsDict.Count);
+            Assert.Same(sr.Obj_Tx, sr.ObjectsDict[5]);
+            Assert.Equal(0x60000u, sr.Obj_Tx.Address);
+
+            Assert.Equal(6, new VD_IVM4(node, 2).ObjectsDict.Count);
+            Assert.Single(new VD_IDENT(node, 4).ObjectsDict);
+            Assert.Single(new VD_UDD(node, 5).ObjectsDict);
+            Assert.Equal(3, new VD_BrainGeneral(node, 1).ObjectsDict.Count);
+            Assert.Single(new VD_BrainSlave(node, 2).ObjectsDict);
+            Assert.Single(new VD_McFly(node).ObjectsDict);
+        }
+
+        [Fact]
         public void SrStatusWordAndRfPresetBytesDecode()
         {
             var obj = new HodgeObject(null, 1, 0x10000, "SR RF");

@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
+using TELTANEX.VELROVEL.Utils;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+    /// <summary>
+    /// DIP switch setting of the hub at address 2.
+    /// </summary>
+    public class SV_Hub_DipSwitches : SVClassDipSwitch
+    {
+        [Browsable(false)]
+        public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+
+        public SV_Hub_DipSwitches(VALRIBEX.Storage.Object parent)
+            : base(parent, 2, Foundation.eSvUnits.noUnit, "DipSwitches", 0)
+        {
+            ExplorerExcludeHelper = false;
+
+            Info = " ";
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
+using TELTANEX.VELROVEL.Utils;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+    /// <summary>
+    /// On/off locate flag of slot 6 of the hub at address 5.
+    /// </summary>
+    public class SV_Hub_Locate6 : SVClassOnOff
+    {
+        [Browsable(false)]
+        public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+
+        public SV_Hub_Locate6(VALRIBEX.Storage.Object parent)
+            : base(parent, 5, Foundation.eSvUnits.noUnit, "Locate6", 0)
+        {
+            ExplorerExcludeHelper = false;
+
+            Info = " ";
+        }
+    }
+}

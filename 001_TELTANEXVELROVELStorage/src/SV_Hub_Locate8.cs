@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
+using TELTANEX.VELROVEL.Utils;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+    /// <summary>
+    /// On/off locate flag of slot 8 of the hub at address 7.
+    /// </summary>
+    public class SV_Hub_Locate8 : SVClassOnOff
+    {
+        [Browsable(false)]
+        public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+
+        public SV_Hub_Locate8(VALRIBEX.Storage.Object parent)
+            : base(parent, 7, Foundation.eSvUnits.noUnit, "Locate8", 0)
+        {
+            ExplorerExcludeHelper = false;
+
+            Info = " ";
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
+using TELTANEX.VELROVEL.Utils;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+    /// <summary>
+    /// Device type in slot 1 of the hub at address 5.
+    /// </summary>
+    public class SV_Hub_Slot1 : SVClassSlotInfo
+    {
+        [Browsable(false)]
+        public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+
+        public SV_Hub_Slot1(VALRIBEX.Storage.Object parent)
+            : base(parent, 5, Foundation.eSvUnits.noUnit, "Slot1", 0)
+        {
+            ExplorerExcludeHelper = false;
+
+            Info = " ";
+        }
+    }
+}

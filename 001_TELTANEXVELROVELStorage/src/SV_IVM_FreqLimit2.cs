@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using Notf = TELTANEX.VALRIBEX.Storage.Notifier;
+using TELTANEX.VELROVEL.Utils;
+
+namespace TELTANEX.VELROVEL.Storage
+{
+    /// <summary>
+    /// Frequency limit block 2 of the IVM4 at address 5.
+    /// </summary>
+    public class SV_IVM_FreqLimit2 : SVClassFreqLimit
+    {
+        [Browsable(false)]
+        public string VersionOfGeneration { get { return "11 05 17-15:14"; } }
+
+        public SV_IVM_FreqLimit2(VALRIBEX.Storage.Object parent)
+            : base(parent, 5, Foundation.eSvUnits.noUnit, "FreqLimit2", 0)
+        {
+            ExplorerExcludeHelper = false;
+
+            Info = " ";
+        }
+    }
+}
