@@ -99,6 +99,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public string DeviceName { get { return Name; } }
         public string LoadSimGroupPath { get; set; }
         public string Model { get; set; }
+        public SyncReasonType FromXmlReason { get; private set; }
+        public FileLoadReasonSubtype FromXmlReasonSubtype { get; private set; }
         public bool IsLocked { get; set; }
         public NodeFaultAttribute[] Faults { get; set; }
 
@@ -400,6 +402,18 @@ namespace TELTANEX.VALRIBEX.Storage
                     if (vd != null) vd.FromXml(r);
                 }
             }
+        }
+
+        /// <summary>Records why the node's state is being loaded, for its objects to ask.</summary>
+        public void SetFromXmlReason(SyncReasonType reason, FileLoadReasonSubtype subtype)
+        {
+            FromXmlReason = reason;
+            FromXmlReasonSubtype = subtype;
+        }
+
+        public void ClearFromXmlReason()
+        {
+            SetFromXmlReason(SyncReasonType.Normal, FileLoadReasonSubtype.New);
         }
 
         public void LoadXml(string fileName)
