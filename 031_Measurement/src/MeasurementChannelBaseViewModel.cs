@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Drawing;
 using System.Windows.Media;
 

@@ -15,6 +15,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Utilities;
 
 namespace FirmwareUpdateGUI.Models

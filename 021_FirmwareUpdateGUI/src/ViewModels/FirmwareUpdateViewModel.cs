@@ -16,6 +16,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Utilities;
 using EventLog;
 

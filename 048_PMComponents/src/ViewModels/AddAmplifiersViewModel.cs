@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Xml.Linq;
 using Caliburn.Micro;
 using Foundation;

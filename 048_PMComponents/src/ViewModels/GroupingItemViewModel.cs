@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using System.Windows.Media;
 
 using Controls;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;

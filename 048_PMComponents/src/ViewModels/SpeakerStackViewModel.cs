@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;

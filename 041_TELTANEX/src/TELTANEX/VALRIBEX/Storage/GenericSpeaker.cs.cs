@@ -6,6 +6,7 @@ using Utilities;
 using Foundation.Interfaces;
 using System;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Foundation;
 using System.Windows.Forms;
 
