@@ -6,9 +6,7 @@ using Foundation.Interfaces;
 using Foundation.Interfaces.VELROVEL;
 using Utilities;
 using TELTANEX.VELROVEL;
-using Utilities.CrossOriginData;
 using CYNERIO.Utilities.Interfaces;
-using CYNERIO.Utilities.Factories;
 
 namespace CYNERIO.Utilities.VELROVEL_Visitor
 {
