@@ -42,6 +42,7 @@ namespace Tests.Measurement
         const SAPI_GROUP_TYPE Xfer = SAPI_GROUP_TYPE.SAPI_TRANSFER_GROUP;
         readonly SapiServer _server = new SapiServer(IPAddress.Loopback);
         readonly Inbox _inbox = new Inbox();
+        readonly EventAggregator _events = new EventAggregator();
         readonly SAPIConnectionManager _client;
         readonly MeasurementSettingsModel _settings;
         readonly MeasurementMessageManager _manager;
@@ -50,11 +51,10 @@ namespace Tests.Measurement
         {
             _server.AddGroup(1, "Xfer", 2.5f, "Mic 1", "Mic 2");
             _server.AddGroup(0, "Spec", 0f, "RTA 1");
-            var events = new EventAggregator();
-            events.Subscribe(_inbox);
-            _client = new SAPIConnectionManager(events);
-            _settings = new MeasurementSettingsModel(events);
-            _manager = new MeasurementMessageManager(events, _client, _settings, new NoModes()) { MsrmtTimeoutInterval = 20 };
+            _events.Subscribe(_inbox);
+            _client = new SAPIConnectionManager(_events);
+            _settings = new MeasurementSettingsModel(_events);
+            _manager = new MeasurementMessageManager(_events, _client, _settings, new NoModes()) { MsrmtTimeoutInterval = 20 };
         }
 
         public void Dispose()
@@ -158,13 +158,21 @@ namespace Tests.Measurement
         }
 
         [Fact]
-        public void Finds_the_delay_and_setting_it_aligns_the_phase()
+        public void Delay_finder_takes_its_channels_delay_and_setting_it_aligns_the_phase()
         {
             Connect();
             Ask(new SAPICmdMeasStart { GroupTypeInput = Xfer, MeasNameInput = "Mic 1" });
             Ask(new SAPICmdGeneratorStart());
-            _manager.FindDelay("Mic 1");
-            var found = _inbox.Next<SAPICmdDelayFind>().DelayOutput;
+            var finder = new MeasurementFindDelayViewModel(_manager, _events);
+            finder.Initialize("Mic 1");
+            finder.FindDelay();
+            var reply = _inbox.Next<SAPICmdDelayFind>();
+            // Published as the ribbon view model passes the reply on.
+            _events.Publish(new MeasurementFindDelayReply { ChannelName = "Mic 2", DelayOutput = 9f });
+            Assert.Equal(0f, finder.MeasuredDelay);
+            _events.Publish(new MeasurementFindDelayReply { ChannelName = reply.MeasNameInput, DelayOutput = reply.DelayOutput });
+            Assert.Equal(100, finder.ProgressStatusValue);
+            var found = finder.MeasuredDelay;
             Assert.Equal(2.5f, found);
             _manager.SetDelay("Mic 1", found);
             Assert.Equal(found, _inbox.Next<SAPICmdDelaySet>().DelayInOut);
