@@ -268,6 +268,22 @@ namespace TELTANEX.VALRIBEX.Storage
             return UnitStringToUnitValueAttributed(sVal, unit);
         }
 
+        /// <summary>
+        /// The choices of a list-valued state variable: each value (from Min up) with the text
+        /// shown for it. Empty when the variable has no unit strings.
+        /// </summary>
+        public virtual StringData[] GetList()
+        {
+            if (UnitStrings == null) return new StringData[0];
+            int min = (int)ValueToUnitValue(Min);
+            StringData[] list = new StringData[UnitStrings.Length];
+            for (int i = 0; i < list.Length; i++)
+            {
+                list[i] = new StringData((min + i).ToString(CultureInfo.InvariantCulture), UnitStrings[i]);
+            }
+            return list;
+        }
+
         public void SetUnitString(string sVal, eSvUnits unit)
         {
             UnitValue = UnitStringToUnitValueAttributed(sVal, unit);
