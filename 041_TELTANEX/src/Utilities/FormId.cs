@@ -5,7 +5,7 @@ namespace Utilities
 {
     /// <summary>
     /// Identifies a device panel by the address of the object it shows: node, virtual device and
-    /// object. Equal ids name the same panel; the text form is "node.vd.obj" in hex.
+    /// object. Equal ids (Equals or ==) name the same panel; the text form is "node.vd.obj" in hex.
     /// </summary>
     [Serializable]
     public class FormId
@@ -38,6 +38,16 @@ namespace Utilities
         {
             FormId f = o as FormId;
             return f != null && f.node == node && f.vd == vd && f.obj == obj;
+        }
+
+        public static bool operator ==(FormId a, FormId b)
+        {
+            return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b));
+        }
+
+        public static bool operator !=(FormId a, FormId b)
+        {
+            return !(a == b);
         }
 
         public override int GetHashCode()
