@@ -12,7 +12,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// the top byte, object below), child objects and state variables. Its parent is the owning
     /// object, virtual device or node.
     /// </summary>
-    public class Object : IDisposable
+    public class Object : IHiQnetObject, IDisposable
     {
         private string _name;
 
