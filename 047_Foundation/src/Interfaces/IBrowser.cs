@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The application's browser bar.
+    /// </summary>
+    public interface IBrowser
+    {
+    }
+}

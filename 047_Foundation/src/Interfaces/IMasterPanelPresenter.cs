@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Presents master panels.
+    /// </summary>
+    public interface IMasterPanelPresenter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Decides access to control panels.
+    /// </summary>
+    public interface IPanelAccessHelper
+    {
+    }
+}
