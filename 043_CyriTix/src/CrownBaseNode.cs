@@ -18,6 +18,7 @@ using Utilities;
 using EventLog;
 using Foundation;
 using Foundation.Interfaces;
+using Raize.CodeSiteLogging;
 using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace CyriTix

@@ -11,6 +11,7 @@ using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation;
 using Foundation.Interfaces;
+using Raize.CodeSiteLogging;
 using Utilities;
 
 namespace CyriTix

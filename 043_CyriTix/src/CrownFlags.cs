@@ -3,19 +3,20 @@ using System;
 namespace CyriTix
 {
     /// <summary>
-    /// Crown-specific flags of a state variable (CrownBaseSV keeps them beside the SV flags).
+    /// Crown-specific flags of a state variable (CrownBaseSV keeps them beside the SV flags),
+    /// one bit each as HiQnetLib's CrownSVFlags numbers them.
     /// </summary>
     [Flags]
-    public enum CrownFlags
+    public enum CrownFlags : ushort
     {
         None = 0,
-        DevParam = 0x1,
-        IncludeInPreset = 0x2,
-        ReadOnly = 0x4,
-        Momentary = 0x8,
-        CrowndB = 0x10,
+        IncludeInPreset = 1,
+        ReadOnly = 2,
+        Momentary = 4,
+        CrowndB = 8,
+        DevParam = 0x10,
         FirmOnly = 0x20,
-        DRADETIAParam = 0x40,
-        GarvalioParam = 0x80
+        DRADETIAParam = 0x80,
+        GarvalioParam = 0x100
     }
 }
