@@ -6,6 +6,7 @@ using Utilities;
 using Foundation.Interfaces;
 using System;
 using System.Windows.Input;
+using ICommand = System.Windows.Input.ICommand;
 using Foundation;
 using System.Windows.Forms;
 
@@ -76,7 +77,7 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
-        public ICommand BrowseForFileCommand
+        public System.Windows.Input.ICommand BrowseForFileCommand
         {
             get { return new RelayCommand(o => OnBrowseForFile()); }
         }
