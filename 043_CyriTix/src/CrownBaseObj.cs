@@ -48,6 +48,14 @@ namespace CyriTix
             get { return string.Format("{0}.{1}.{2}", (byte)(Address >> 16), (byte)(Address % (1 << 16) >> 8), (byte)(Address % (1 << 8))); }
         }
 
+        /// <summary>
+        /// The node of the object, as the venue sees it.
+        /// </summary>
+        public INode INode
+        {
+            get { return Node; }
+        }
+
         #endregion // Properties
 
         #region Members
