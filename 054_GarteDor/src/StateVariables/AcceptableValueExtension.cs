@@ -7,7 +7,7 @@ namespace GarteDor.StateVariables
     {
         /// <summary>
         /// Relies on the set enumerating in ascending order. Example: values {0, 5, 10}, target 7
-        /// gives bounds 5 and 10, and 10 is returned. A tie picks the lower bound.
+        /// gives bounds 5 and 10, and 5 is returned. A tie picks the lower bound.
         /// </summary>
         internal static double ClosestTo(this HashSet<double> sortedCollection, double target)
         {
