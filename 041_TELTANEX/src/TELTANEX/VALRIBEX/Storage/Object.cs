@@ -16,6 +16,12 @@ namespace TELTANEX.VALRIBEX.Storage
     {
         private string _name;
 
+        /// <summary>For objects that set their class and address themselves.</summary>
+        protected Object()
+            : this(0, 0, null)
+        {
+        }
+
         public Object(ushort classID, uint address)
             : this(classID, address, null)
         {
