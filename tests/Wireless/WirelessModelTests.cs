@@ -6,6 +6,29 @@ namespace Tests.Wireless
 {
     public class WirelessModelTests
     {
+        private class HoverControl : System.Windows.Forms.Control
+        {
+            public void Hover() { OnMouseHover(System.EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void HelpTextShowsOnHoverUntilRemoved()
+        {
+            var label = new System.Windows.Forms.Label();
+            var button = new HoverControl();
+            using (var help = new VELROVELHelpText(label))
+            {
+                help.Attach(button, "Squelch");
+                help.Attach(button, "Squelch level in dBu");
+                button.Hover();
+                Assert.Equal("Squelch level in dBu", label.Text);
+                help.Remove(button);
+                label.Text = "";
+                button.Hover();
+                Assert.Equal("", label.Text);
+            }
+        }
+
         [Fact]
         public void Dsr700TreeReadsAndSetsStateVariablesByPropertyAndById()
         {
