@@ -44,8 +44,7 @@ namespace VALVAVEL.telvero.UberRack
         {
             this.ControlLaw = sv.ControlLaw;
             this.UnitType = sv.UnitType;
-            // This copies UnitStrings instead of UnitValues, unlike the other copy constructors.
-            this.UnitStrings = sv.UnitStrings;
+            this.UnitValues = sv.UnitValues;
         }
     }
 }

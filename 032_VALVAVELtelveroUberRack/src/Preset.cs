@@ -917,7 +917,7 @@ namespace VALVAVEL.telvero.UberRack
         #endregion
 
         #region IComparable Members
-        public int CompareTo(Object obj)
+        public int CompareTo(object obj)
         {
             if (obj is Preset == false)
                 throw new ArgumentException( "Attempted to compare a Preset to something that is not a Preset.", "obj" );
