@@ -1,11 +1,13 @@
+extern alias london;
+
 using System;
 using System.Collections.Generic;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;
 using Moq;
-using RALRAREX.Common;
-using Storage.HiQnet;
+using london::RALRAREX.Common;
+using london::Storage.HiQnet;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Xunit;
