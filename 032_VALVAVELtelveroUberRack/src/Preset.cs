@@ -482,7 +482,9 @@ namespace VALVAVEL.telvero.UberRack
                 sub.SubscriberObject = packet.ReadUint(index + 2, true);
                 sub.SubscriberSVID = packet.ReadUshort(index + 6, true);
                 index += 8;
+                subscriptions.Add(sub);
             }
+            vd.Subscriptions = subscriptions;
         }
 
         public static void ParseDSPManagerVDInfo(BufferedPacket packet, int index, int length, UberRackVirtualDevice vd)
