@@ -1,0 +1,6 @@
+namespace NetworkSynchronization
+{
+	public interface IFileSplitter
+	{
+	}
+}

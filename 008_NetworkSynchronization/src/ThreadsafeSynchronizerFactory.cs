@@ -1,0 +1,12 @@
+using Foundation.Interfaces;
+
+namespace NetworkSynchronization
+{
+	public class ThreadsafeSynchronizerFactory : IThreadsafeSynchronizerFactory
+	{
+		public IThreadsafeSynchronizer Create(INetworkSynchronizationMediator mediator)
+		{
+			return new ThreadsafeSynchronizer(mediator);
+		}
+	}
+}
