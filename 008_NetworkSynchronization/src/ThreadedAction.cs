@@ -53,9 +53,12 @@ namespace NetworkSynchronization
 
 		private void Run()
 		{
+			// Cancelled only when the worker stopped for the cancellation, not when its last unit
+			// ended it and a cancel came after.
+			var cancelled = false;
 			try
 			{
-				while (!_cancelToken.IsCancellationRequested)
+				while (!(cancelled = _cancelToken.IsCancellationRequested))
 				{
 					var more = DoUnitOfWork();
 					var unitCompleted = WorkUnitCompleted;
@@ -69,7 +72,10 @@ namespace NetworkSynchronization
 					}
 				}
 			}
-			catch (OperationCanceledException) { }
+			catch (OperationCanceledException)
+			{
+				cancelled = true;
+			}
 			catch (Exception ex)
 			{
 				ExceptionTracker.Send(ex);
@@ -80,11 +86,18 @@ namespace NetworkSynchronization
 			}
 			finally
 			{
-				_finished.Set();
-				var completed = TaskCompleted;
-				if (completed != null)
+				// Handlers run before waiters are released, so a join sees their work done.
+				try
 				{
-					completed(this, new ThreadedActionArgs { Cancel = _cancelToken.IsCancellationRequested });
+					var completed = TaskCompleted;
+					if (completed != null)
+					{
+						completed(this, new ThreadedActionArgs { Cancel = cancelled });
+					}
+				}
+				finally
+				{
+					_finished.Set();
 				}
 			}
 		}

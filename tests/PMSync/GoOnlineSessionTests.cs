@@ -1,0 +1,88 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Caliburn.Micro;
+using Foundation.Interfaces;
+using Moq;
+using NetworkSynchronization;
+using Xunit;
+
+namespace Tests.PMSync
+{
+    public class GoOnlineSessionTests
+    {
+        private static Mock<INode> Node(ushort address, bool matched)
+        {
+            var node = new Mock<INode>();
+            node.Setup(n => n.Address).Returns(address);
+            node.Setup(n => n.IsMatched).Returns(matched);
+            node.Setup(n => n.ClassID).Returns((ushort)11);
+            node.Setup(n => n.Key).Returns(new Mock<IVenueElementKey>().Object);
+            node.SetupProperty(n => n.Online);
+            return node;
+        }
+
+        [Fact]
+        public void SessionSortsNodesReceivesParametersAndCompletes()
+        {
+            var getInstance = IoC.GetInstance;
+            IoC.GetInstance = (type, key) => null;
+            try
+            {
+                // 1 is in the venue but not matched (needs syncing); 2 is matched, so no check runs for it (missing).
+                var unmatched = Node(1, false);
+                var matched = Node(2, true);
+                var nodes = new[] { unmatched.Object, matched.Object };
+                var root = new Mock<INodeCollection>();
+                root.Setup(r => r.GetEnumerator()).Returns(() => nodes.GetEnumerator());
+                root.Setup(r => r.AllVenueDevices).Returns(Enumerable.Empty<IVenueDevice>());
+                var aggregator = new Mock<INodeAggregator>();
+                aggregator.Setup(x => x.VenueNodes).Returns(nodes);
+                aggregator.Setup(x => x.Root).Returns(root.Object);
+                foreach (var node in nodes)
+                {
+                    aggregator.Setup(x => x.GetByElementKey(node.Key)).Returns(node);
+                    aggregator.Setup(x => x.GetByHiQnetAddress(node.Address)).Returns(node);
+                }
+                var detected = new Mock<IDetectedNode>();
+                detected.Setup(d => d.NodeAddress).Returns((ushort)1);
+                var discovery = new Mock<IDiscoveryManager>();
+                discovery.Setup(d => d.NetMessaging).Returns(new Mock<IIQMessaging>().Object);
+                discovery.Setup(d => d.GetOnlineNode(1)).Returns(detected.Object);
+                var gui = new Mock<ISynchronizeInvoke>();
+                gui.Setup(g => g.BeginInvoke(It.IsAny<Delegate>(), It.IsAny<object[]>()))
+                    .Callback<Delegate, object[]>((d, args) => d.DynamicInvoke(args));
+                var events = new PMNetworkSyncEvents();
+                var driver = new PMGoOnlineDriverFactory().CreateGoOnlineDriver(new PMGoOnlineDriverFactory().CreatePMGoOnlineDriverParms(
+                    false, aggregator.Object, discovery.Object, gui.Object, new Mock<ISubscribeParms>().Object, events)) as PMGoOnlineDriver;
+                GoOnlineArgs done = null;
+                var completed = new ManualResetEvent(false);
+                driver.TaskCompleted += (s, e) => { done = e; completed.Set(); };
+                var synchronizer = new ThreadsafeSynchronizer(null);
+
+                driver.BeginSynchronizationSession(synchronizer, synchronizer);
+
+                Assert.True(Task.Run(() => events.WaitForSyncInitialization()).Wait(5000));
+                Assert.Empty(synchronizer.Ok);
+                Assert.Equal(new ushort[] { 1 }, synchronizer.NeedsSyncing);
+                Assert.Equal(new ushort[] { 2 }, synchronizer.Missing);
+
+                synchronizer.ThreadSafeRecieve(1);
+                synchronizer.EndThreading(true);
+
+                Assert.True(completed.WaitOne(5000));
+                Assert.False(done.Cancel);
+                Assert.Null(done.Error);
+                unmatched.Verify(n => n.RequestData());
+                Assert.True(unmatched.Object.Online);
+                Assert.False(matched.Object.Online);
+            }
+            finally
+            {
+                IoC.GetInstance = getInstance;
+            }
+        }
+    }
+}
