@@ -1412,10 +1412,11 @@ namespace FirmwareUpdateGUI.ViewModels
                         // A pending command is flushed when the buffer cannot take the next
                         // record's bytes, or when the new address is not contiguous. Example:
                         // lastCmd.Address 0x1000 with 0x20 bytes buffered expects 0x1020; any
-                        // other address flushes first. The check is made before the new record's
-                        // bytes are written.
+                        // other address flushes first; an empty buffer (its command already written)
+                        // has nothing to flush. The check is made before the new record's bytes are
+                        // written.
                         if (lineMem.Length + byteCount > lineMem.Capacity ||
-                            (lastCmd != null && addr != ((long)lastCmd.Address + lineMem.Length)))
+                            (lastCmd != null && lineMem.Length > 0 && addr != ((long)lastCmd.Address + lineMem.Length)))
                         {
                             //convert the queue to a command
                             lastCmd.Data = new byte[lineMem.Length];
