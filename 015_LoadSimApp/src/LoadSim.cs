@@ -1551,7 +1551,7 @@ namespace LoadSimApp
 
 			public ATTRIB_DATA GetAttribute( ushort attrID )
 			{
-				return null;
+				return default(ATTRIB_DATA); // no attribute (ATTRIB_DATA is a struct in 034)
 			}
 
 			public bool IsAccessControlled
