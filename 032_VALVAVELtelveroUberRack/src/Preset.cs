@@ -482,7 +482,9 @@ namespace VALVAVEL.telvero.UberRack
                 sub.SubscriberObject = packet.ReadUint(index + 2, true);
                 sub.SubscriberSVID = packet.ReadUshort(index + 6, true);
                 index += 8;
+                subscriptions.Add(sub);
             }
+            vd.Subscriptions = subscriptions;
         }
 
         public static void ParseDSPManagerVDInfo(BufferedPacket packet, int index, int length, UberRackVirtualDevice vd)
@@ -917,7 +919,7 @@ namespace VALVAVEL.telvero.UberRack
         #endregion
 
         #region IComparable Members
-        public int CompareTo(Object obj)
+        public int CompareTo(object obj)
         {
             if (obj is Preset == false)
                 throw new ArgumentException( "Attempted to compare a Preset to something that is not a Preset.", "obj" );
