@@ -3,11 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows;
+using ApplicationUpdater.Utilities;
 
 namespace Foundation {
     public class VersionUtilities {
         public static readonly Uri ProductDownloadUri = new Uri( "http://www.vendor.example/www/products/tour-sound/performance-manager" );
-        public static readonly Version CurrentApplicationVersion = new Version( System.Windows.Forms.Application.ProductVersion );
+        // The SDK build adds "+commit" (and test hosts "-suffix") to the product version; only the numbers are the version.
+        public static readonly Version CurrentApplicationVersion = new Version( System.Text.RegularExpressions.Regex.Match( System.Windows.Forms.Application.ProductVersion, @"^\d+(\.\d+){1,3}" ).Value );
 
         // The appSettings key "SupportedVersionsUri" points the check elsewhere (a loopback server in tests and runs).
         private static readonly Uri SupportedVersionsUri = new Uri( System.Configuration.ConfigurationManager.AppSettings["SupportedVersionsUri"] ?? "ftp://ftp.vendor.example/ExceptionTracker/PMVersions.txt" );
@@ -44,13 +46,5 @@ namespace Foundation {
                 ProductInfoUriString = ProductDownloadUri.ToString()
             };
         }
-    }
-
-    /// <summary>
-    /// The newest supported version and the page that describes it.
-    /// </summary>
-    public class VersionInfo {
-        public string LatestAvailableVersionString { get; set; }
-        public string ProductInfoUriString { get; set; }
     }
 }
