@@ -6,7 +6,7 @@ using TELTANEX.VELROVEL.Utils;
 namespace TELTANEX.VELROVEL.Storage
 {
     /// <summary>
-    /// Limiter threshold of channel 2, stored at address 16 without a unit; its editing rules come
+    /// Limiter threshold of channel 2, stored at address 16 in decibels like channel 1; its editing rules come
     /// from SVClassAudioLimTHDDSR.
     /// </summary>
     public class SV_Limiter_Threshold_CH2 : SVClassAudioLimTHDDSR
