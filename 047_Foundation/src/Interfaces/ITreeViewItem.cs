@@ -13,6 +13,8 @@ namespace Foundation.Interfaces
 
         bool IsSelected { get; set; }
 
+        bool IsMatched { get; set; }
+
         object Model { get; }
 
         ITreeViewItem Parent { get; }
