@@ -622,6 +622,9 @@ namespace Foundation
         SmoothingLowFreq,
         Spectrum,
         THERMO_HYGROMETER,
+        DoRedraw,
+        DoShow,
+        DoHide,
         XferMagnitude = MsrmtXferMagnitude,
         SpecRTA = MsrmtSpecRTA
     }
