@@ -188,6 +188,20 @@ namespace TELTANEX.VALRIBEX.Networking {
       return SendFrame(F, M);
     }
 
+    public bool SendMultiSvGetAttributes(MULTI_ATTRIB_LIST_DATA[] Attributes, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_MULTISVGETATTRIBUTES, Dest, Src, Flags);
+      M_IQDATA_MULTISVGETATTRIBUTES M = new M_IQDATA_MULTISVGETATTRIBUTES();
+      M.Attributes = (MULTI_ATTRIB_LIST_DATA[])Attributes.Clone();
+      return SendFrame(F, M);
+    }
+
+    public bool SendMultiSvSetAttributes(MULTI_ATTRIB_LIST_INFO[] Attributes, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_MULTISVSETATTRIBUTES, Dest, Src, Flags);
+      M_IQDATA_MULTISVSETATTRIBUTES M = new M_IQDATA_MULTISVSETATTRIBUTES();
+      M.Attributes = (MULTI_ATTRIB_LIST_INFO[])Attributes.Clone();
+      return SendFrame(F, M);
+    }
+
     /// <summary>The attributes of several state variables, always flagged as information.</summary>
     public bool SendMultiSvGetAttributesInfo(MULTI_ATTRIB_LIST_INFO[] Attributes, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
       IQFRAME F = CreateFrame(METHODS.IQMSG_MULTISVGETATTRIBUTES, Dest, Src, (ushort)(Flags | FLAGS.IQMSGFLAG_INFORMATION));

@@ -134,6 +134,24 @@ namespace TELTANEX.VALRIBEX.Storage
             return n == null ? null : n.FormFactory(new FormId(n.Address, vd != null ? vd.Index : (byte)0, Address), formType);
         }
 
+        /// <summary>
+        /// Asks the device for attributes of this object's state variables: ids[i] with the
+        /// attribute numbers attributes[i]. False when the object has no node online.
+        /// </summary>
+        public bool SendMultiSvGetAttributes(ushort[] ids, ushort[][] attributes)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            MULTI_ATTRIB_LIST_DATA[] list = new MULTI_ATTRIB_LIST_DATA[ids.Length];
+            for (int i = 0; i < ids.Length; i++)
+            {
+                list[i] = new MULTI_ATTRIB_LIST_DATA();
+                list[i].ID = ids[i];
+                list[i].AIDs = attributes[i];
+            }
+            return messaging.SendMultiSvGetAttributes(list, IQAddress, messaging.MyAddress, 0);
+        }
+
         protected void FireObjectChanged(ulong type)
         {
             if (ObjectChanged != null) ObjectChanged(this, this, type);
