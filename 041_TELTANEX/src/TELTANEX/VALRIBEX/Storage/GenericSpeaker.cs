@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using Caliburn.Micro;
 using Foundation;
-using Foundation.Commands;
 using Foundation.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
