@@ -2,7 +2,7 @@
 
 using System;
 using System.Collections.Concurrent;
-using Storage = TELTANEX.VALRIBEX.Storage;
+using VStorage = TELTANEX.VALRIBEX.Storage;
 using BuddyType = TELTANEX.VALRIBEX.Storage.BuddyType;
 using BuddyProcessingGroups = TELTANEX.VALRIBEX.Storage.BuddyProcessingGroups;
 using Networking = CrownNetworking; // alias to bypass ambiguity with Foundation.Networking
@@ -117,7 +117,7 @@ namespace PrinoMex
 		/// Any label change refreshes the title text, whatever the ID; if the ID matches no label,
 		/// the stored titles stay as they were.
 		/// </summary>
-		public virtual void ChannelLabelChanged(Object Sender, Storage.StateVariable sv, eSvChangeType type)
+		public virtual void ChannelLabelChanged(Object Sender, VStorage.StateVariable sv, eSvChangeType type)
         {
 			switch (type)
 			{
@@ -226,7 +226,7 @@ namespace PrinoMex
 		{
 		}
 
-		public CrownMCObj(Storage.Object o)
+		public CrownMCObj(VStorage.Object o)
 			: base((TELTANEX.VALRIBEX.Storage.Object)o)
 		{
 		}
@@ -380,9 +380,9 @@ namespace PrinoMex
 			{
 				for (UInt16 ii = 0; ii < this.StateVariables.Collection.Length; ii++)
 				{
-					Storage.StateVariable sv = this.StateVariables.Collection[ii];
+					VStorage.StateVariable sv = this.StateVariables.Collection[ii];
 					if (sv.ClassID == (UInt16)(DSPTypes.FilterType))
-						sv.SvChanged += new Storage.SvChangeHandler(FilterTypeChanged);
+						sv.SvChanged += new VStorage.SvChangeHandler(FilterTypeChanged);
 				}
 			}
 		}
@@ -559,16 +559,16 @@ namespace PrinoMex
 			}
 		}
 
-		private void FilterTypeChanged(Object Sender, Storage.StateVariable sv, eSvChangeType type)
+		private void FilterTypeChanged(Object Sender, VStorage.StateVariable sv, eSvChangeType type)
 		{
 			switch (type)
 			{
 				case eSvChangeType.eValueChanged:
 					Byte val = (Byte)(sv.Value);
-                    // The type variable sits at position 4 of its band, so ID minus 2 is that
-                    // band's gain (position 0 after the +/-6 layout is not used here) and ID minus
-                    // 3 is its control value, as the layout in SetupSVBuddies shows.
-                    CrownCommon.CrownSV sv_Gain = (CrownCommon.CrownSV)this.StateVariables[(UInt16)(sv.ID - 2)];
+                    // The type variable sits at position 4 of its band, so ID minus 4 is that
+                    // band's gain and ID minus 3 its centre frequency, as the layout in
+                    // SetupSVBuddies shows.
+                    CrownCommon.CrownSV sv_Gain = (CrownCommon.CrownSV)this.StateVariables[(UInt16)(sv.ID - 4)];
                     CrownCommon.CrownSV sv_Fc = (CrownCommon.CrownSV)this.StateVariables[(UInt16)(sv.ID - 3)];
 					// When both related variables are device parameters, their enable flags are
 					// left alone.
@@ -622,7 +622,7 @@ namespace PrinoMex
                             // normally the state var value is a UInt32, but driver will send a string
                             // and happily do so for each sv in this set
                             // note that this does not happen is tools set this value
-                            Storage.StateVariable G_SV = this.StateVariables[sv.ID];
+                            VStorage.StateVariable G_SV = this.StateVariables[sv.ID];
                             // The system monitor can deliver these thermal mute values as strings;
                             // converting to a byte puts the stored value back into numeric form
                             // for all later readers.

@@ -438,7 +438,7 @@ namespace BriteRa
             if (fChannel != ChannelSelector.SelectedChannelNumber)
             {
                 fChannel = ChannelSelector.SelectedChannelNumber;
-                InitSVIDs();
+                InitSVIDs(ChannelNodeList);
             }
         }
 

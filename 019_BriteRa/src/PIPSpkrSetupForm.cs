@@ -409,7 +409,7 @@ namespace BriteRa
         {
             if (sender is Button)
             {
-                BraveRia.ShowAllChannelsClick(btnCompositeView, teltaNexFiltersGraph, SACTimer);
+                BraveRia.ShowAllChannelsClick(ref btnCompositeView, ref teltaNexFiltersGraph, ref SACTimer);
             }
         }
 

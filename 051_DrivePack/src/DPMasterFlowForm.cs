@@ -242,11 +242,8 @@ namespace DrivePack
                     childForm.NameChanged(this._Name);
 
                     int instance = (int)((IQNetAddress)this.FormId).obj & 0xFF0000;
-                    // The instance is already in bits 16-23 and is shifted left again by 16, so it
-                    // lands in bits 32-39 and is lost from the 32-bit int. For any instance,
-                    // formNumber then equals thisFormID. For example, 0x00120000 << 16 is 0 as an
-                    // int, so ID 7 stays 7.
-                    int formNumber = thisFormID + (instance << 16);
+                    // The instance is already in bits 16-23, so the child form keeps it there.
+                    int formNumber = thisFormID + instance;
                     
                     // The child form, unlike the product form, is shown while this form stays
                     // open.

@@ -49,9 +49,7 @@ namespace DrivePack
         {
             String type = this.SpeakerType;
 
-            // Substring(0, 9) throws if ClassName is shorter than nine characters; only
-            // SpeakerType's length is checked.
-            if ( type.Length >= 8 && this.ClassName.Substring(0, 9) == "Crown/DRADETIA" ) {
+            if ( type.Length >= 8 && this.ClassName.StartsWith("Crown/DRADETIA") ) {
                 if ( type.Substring(0, 8) == "VT4888DP" )
                 {
                     // For example, a "VT4888DP-AN" speaker type is saved as class 34 and "DRADETIA
