@@ -1,0 +1,56 @@
+namespace BriteRa
+{
+    /// <summary>
+    /// Form addresses of a Crown amplifier's control windows (the low 16 bits of the address the
+    /// form manager is asked for).
+    /// </summary>
+    public enum CrownForms : ushort
+    {
+        Preset = 1,
+        Theater = 2,
+        InputEQ1 = 3,
+        InputEQ2 = 4,
+        InputDelay1 = 5,
+        InputDelay2 = 6,
+        XOver = 7,
+        OutputEQ1 = 8,
+        OutputEQ2 = 9,
+        OutputDelay1 = 10,
+        OutputDelay2 = 11,
+        Matrix = 12,
+        BassMgmt = 13,
+        Test = 14,
+        ItechGeneral = 15,
+        Foldback = 16,
+        General = 17,
+        SigGen = 18,
+        Input1 = 19,
+        Input2 = 20,
+        InCompress1 = 21,
+        InCompress2 = 22,
+        OutLimiter1 = 23,
+        OutLimiter2 = 24,
+        Amp1 = 25,
+        Amp2 = 26,
+        Load1 = 27,
+        Load2 = 28,
+        SpkrProcess1 = 29,
+        SpkrProcess2 = 30,
+        InputProcess1 = 31,
+        InputProcess2 = 32,
+        OutputProcess1 = 33,
+        OutputProcess2 = 34,
+        XOverProcess = 35,
+        ItechFEQ1 = 36,
+        ItechFEQ2 = 37,
+        ItechFEQ3 = 38,
+        ItechOutEQ1 = 39,
+        ItechOutEQ2 = 40,
+        ItechLoadImp1 = 41,
+        ItechLoadImp2 = 42,
+        ItechVoltage = 43,
+        MSICustomFactory = 44,
+        ProductNormal = 45,
+        ProductBasic = 46,
+    }
+}
