@@ -511,7 +511,7 @@ namespace Explorer.ViewModels
         {
             // Clearing the online toolbox selection keeps only one panel's selection active, so
             // the ribbon buttons act on a single source.
-            var onlinetoolbox = Utilities.ServiceLocator.Instance.GetService<IOnlineDevicesToolboxViewModel>();
+            var onlinetoolbox = global::Utilities.ServiceLocator.Instance.GetService<IOnlineDevicesToolboxViewModel>();
             if (onlinetoolbox != null)
             {
                 // After LocateOrStopLocate, the tree selected item was getting deselected here.. so this will deselect the item in Offline tabe view which will call Go Offline button
@@ -556,7 +556,7 @@ namespace Explorer.ViewModels
         /// </summary>
         private void UpdateLocateButtonText(ITreeViewItem explorerItem)
         {
-            var onlinetoolbox = Utilities.ServiceLocator.Instance.GetService<IOnlineDevicesToolboxViewModel>();
+            var onlinetoolbox = global::Utilities.ServiceLocator.Instance.GetService<IOnlineDevicesToolboxViewModel>();
             bool isOnlineDeviceSelected = onlinetoolbox != null && onlinetoolbox.SelectedTreeItem != null;
 
             

@@ -11,7 +11,7 @@ namespace Explorer.ViewModels
     using Foundation;
     using Foundation.Events;
     using Foundation.Interfaces;
-    using Utilities;
+    using global::Utilities;
     using Action = System.Action;
     using Button = System.Windows.Controls.Button;
     using ContextMenu = System.Windows.Controls.ContextMenu;
