@@ -1,5 +1,4 @@
 using Foundation.Interfaces;
-using Foundation.Serialization;
 using Components.Views;
 
 using Caliburn.Micro;
