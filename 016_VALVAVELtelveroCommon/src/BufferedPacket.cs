@@ -44,6 +44,11 @@ namespace VALVAVEL.telvero.Common
         public BufferedPacket() { _InitialSize = 1024; _Head = _Tail = _InitialOffset = 512; _Buffer = new byte[_InitialSize]; }
 
         /// <summary>
+        /// Constructor that sets the buffer size, split in half between front and back like the default
+        /// </summary>
+        public BufferedPacket(int size) : this(size, size / 2) { }
+
+        /// <summary>
         /// Constructor that sets some buffer size and offset
         /// </summary>
         public BufferedPacket(int size, int offset) { _InitialSize = size; _Head = _Tail = _InitialOffset = offset; _Buffer = new byte[_InitialSize]; }

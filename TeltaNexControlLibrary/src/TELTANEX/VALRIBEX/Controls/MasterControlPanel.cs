@@ -7,10 +7,13 @@ namespace TELTANEX.VALRIBEX.Controls
 {
     /// <summary>
     /// A device panel over one or more nodes. AttachNodeSVsToControls binds every state-variable
-    /// control on it to the variables its items address on the panel's first node.
+    /// control on it to the variables its items address on the first compatible node of the panel.
     /// </summary>
     public class MasterControlPanel : TeltaNexFormBase
     {
+        protected List<PanelNode> _NodeList;
+        protected List<TeltaNexFormBase> _childForms = new List<TeltaNexFormBase>();
+
         public MasterControlPanel()
             : this(new List<PanelNode>())
         {
@@ -18,36 +21,114 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public MasterControlPanel(List<PanelNode> nodes)
         {
-            Nodes = nodes ?? new List<PanelNode>();
+            _NodeList = nodes ?? new List<PanelNode>();
         }
 
-        public List<PanelNode> Nodes { get; private set; }
+        public List<PanelNode> Nodes { get { return _NodeList; } }
 
         public string DisplayName { get; set; }
+
+        /// <summary>Name the panel is listed under.</summary>
+        public virtual string FormName { get { return Text; } }
+
+        /// <summary>False for panels that cannot be turned into a custom panel.</summary>
+        public virtual bool CanConvertToCustom { get { return true; } }
+
+        /// <summary>The channels a new panel of this product starts with.</summary>
+        public virtual List<Channel> GetDefaultChannels()
+        {
+            return new List<Channel>();
+        }
 
         /// <summary>The first node of the panel that is still in the venue.</summary>
         public Node FirstNode
         {
-            get { return Nodes.Select(n => n.GetNode()).FirstOrDefault(n => n != null); }
+            get { return _NodeList.Select(n => n.GetNode()).FirstOrDefault(n => n != null); }
         }
 
-        /// <summary>Binds each item of the control to its variable on the node and attaches the control.</summary>
-        public virtual void AttachNodeSVsToControl(TeltaNexSVControl control)
+        /// <summary>A node serves an item when the item's variable is found on it.</summary>
+        protected virtual bool IsCompatibleNode(StateVariableItem svi, Node node)
         {
-            Node node = FirstNode;
-            foreach (StateVariableItem item in control.StateVariableItems)
-                SetStateVariableItemToNode(item, node);
-            control.Attach();
+            return node != null && svi.Resolve(node) != null;
+        }
+
+        /// <summary>Binds each item of a state-variable control (and of the controls inside it) to its variable on the first compatible node and attaches it.</summary>
+        protected virtual void AttachNodeSVsToControl(Control ctrl)
+        {
+            TeltaNexSVControl control = ctrl as TeltaNexSVControl;
+            if (control != null)
+            {
+                foreach (StateVariableItem item in control.StateVariableItems)
+                    SetStateVariableItemToNode(item, _NodeList.Select(n => n.GetNode()).FirstOrDefault(n => n != null && IsCompatibleNode(item, n)));
+                control.Attach();
+            }
+            foreach (Control inner in ctrl.Controls) AttachNodeSVsToControl(inner);
         }
 
         public virtual void AttachNodeSVsToControls()
         {
-            foreach (TeltaNexSVControl c in SVControls(Controls)) AttachNodeSVsToControl(c);
+            foreach (Control c in Controls) AttachNodeSVsToControl(c);
         }
 
         public void SetStateVariableItemToNode(StateVariableItem item, Node node)
         {
             item.SV = item.Resolve(node);
+        }
+
+        /// <summary>A node joined the panel: its variables are bound to the controls.</summary>
+        protected virtual void OnNodeAdded(Node node)
+        {
+            AttachNodeSVsToControls();
+        }
+
+        /// <summary>A node left the panel: the controls are bound again to the nodes that remain.</summary>
+        protected virtual void OnNodeRemoved(Node node)
+        {
+            AttachNodeSVsToControls();
+        }
+
+        /// <summary>The panel was renamed.</summary>
+        public virtual void NameChanged(string newPanelName)
+        {
+            SetFormName(newPanelName);
+        }
+
+        /// <summary>Shows a child form of this panel; it is closed with the panel.</summary>
+        public virtual void LaunchForm(TeltaNexFormBase childForm)
+        {
+            if (childForm == null) return;
+            if (!_childForms.Contains(childForm))
+            {
+                _childForms.Add(childForm);
+                childForm.FormClosed += (s, e) => _childForms.Remove(childForm);
+            }
+            childForm.Show();
+            childForm.BringToFront();
+        }
+
+        /// <summary>
+        /// Moves the panel's controls onto a new custom panel over the same nodes; each control's
+        /// ConvertToCustomAction says whether it goes, is hidden, or is left to its delegate.
+        /// </summary>
+        public virtual CustomControlPanel ConvertToCustom()
+        {
+            CustomControlPanel custom = new CustomControlPanel(_NodeList);
+            custom.Text = Text;
+            custom.DisplayName = DisplayName;
+            custom.ClientSize = ClientSize;
+            custom.BackColor = BackColor;
+            custom.BackgroundImage = BackgroundImage;
+            custom.FormType = FormType;
+            foreach (Control c in Controls.Cast<Control>().ToList())
+            {
+                TeltaNexControl tc = c as TeltaNexControl;
+                ControlConvertCustom action = tc != null ? tc.ConvertToCustomAction : ControlConvertCustom.Convert;
+                if (action == ControlConvertCustom.Remove) continue;
+                if (action == ControlConvertCustom.Hide) c.Visible = false;
+                if (action == ControlConvertCustom.UseAssemblyDelegate && tc.ConvertToCustomDelegate != null) tc.ConvertToCustomDelegate(c);
+                custom.Controls.Add(c);
+            }
+            return custom;
         }
 
         private static IEnumerable<TeltaNexSVControl> SVControls(Control.ControlCollection controls)
@@ -62,6 +143,7 @@ namespace TELTANEX.VALRIBEX.Controls
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             foreach (TeltaNexSVControl c in SVControls(Controls)) c.Detach();
+            foreach (TeltaNexFormBase f in _childForms.ToList()) f.Close();
             base.OnFormClosed(e);
         }
     }

@@ -40,8 +40,8 @@ namespace TELTANEX.VALRIBEX.Controls
         public bool DisplayTicks { get; set; }
         public bool DisplayPopupValue { get; set; }
         public bool AutoValueLocation { get; set; }
-        public bool ExtendedSensitivity { get; set; }
-        public float FaderCapBias { get; set; }
+        public FaderHotSpot ExtendedSensitivity { get; set; }
+        public Point FaderCapBias { get; set; }
         public int Run { get; set; }
         public int Span { get; set; }
         public string SVMin { get; set; }
@@ -90,6 +90,7 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             base.OnMouseDown(e);
             if (e.Button != MouseButtons.Left || !Enabled) return;
+            if (ExtendedSensitivity == FaderHotSpot.FaderCap && !KnobRectangle.Contains(e.Location)) return;
             _dragging = true;
             SetPosition(PositionAt(e.Location));
         }
@@ -124,18 +125,30 @@ namespace TELTANEX.VALRIBEX.Controls
             else if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Left) Bump(-1);
         }
 
+        /// <summary>Where the fader cap is drawn: at the position, moved by FaderCapBias.</summary>
+        private RectangleF KnobRectangle
+        {
+            get
+            {
+                float along = (float)(Offset + Length * (IsVertical ? 1 - Position : Position));
+                float across = (IsVertical ? Width : Height) * ChannelCenter;
+                RectangleF knob = IsVertical
+                    ? new RectangleF(across - KnobSize.Width / 2f, along - KnobSize.Height / 2f, KnobSize.Width, KnobSize.Height)
+                    : new RectangleF(along - KnobSize.Height / 2f, across - KnobSize.Width / 2f, KnobSize.Height, KnobSize.Width);
+                knob.Offset(FaderCapBias.X, FaderCapBias.Y);
+                return knob;
+            }
+        }
+
         public override void Draw(Graphics gr)
         {
             base.Draw(gr);
-            float along = (float)(Offset + Length * (IsVertical ? 1 - Position : Position));
             float across = (IsVertical ? Width : Height) * ChannelCenter;
             RectangleF channel = IsVertical
                 ? new RectangleF(across - ChannelWidth / 2f, Offset, ChannelWidth, Length)
                 : new RectangleF(Offset, across - ChannelWidth / 2f, Length, ChannelWidth);
             using (Brush b = new SolidBrush(ChannelColor)) gr.FillRectangle(b, channel);
-            RectangleF knob = IsVertical
-                ? new RectangleF(across - KnobSize.Width / 2f, along - KnobSize.Height / 2f, KnobSize.Width, KnobSize.Height)
-                : new RectangleF(along - KnobSize.Height / 2f, across - KnobSize.Width / 2f, KnobSize.Height, KnobSize.Width);
+            RectangleF knob = KnobRectangle;
             if (KnobImage != null) gr.DrawImage(KnobImage, knob);
             else using (Brush b = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText)) gr.FillRectangle(b, knob);
         }

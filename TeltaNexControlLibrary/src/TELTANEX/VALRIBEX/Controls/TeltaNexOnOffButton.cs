@@ -44,6 +44,7 @@ namespace TELTANEX.VALRIBEX.Controls
         public ClickAction Action { get; set; }
         public string OnValue { get; set; }
         public string OffValue { get; set; }
+        public BumpInterface BumpInterface { get; set; }
         public Color OnColor { get; set; } = Color.Lime;
         public Color OffColor { get; set; } = Color.Gray;
         public StateIndicationItem OnStateIndicationItem { get; set; }

@@ -61,6 +61,14 @@ namespace TELTANEX.VALRIBEX.Controls
             Attach();
         }
 
+        /// <summary>Takes these items (already bound to their variables) as the control's and attaches them.</summary>
+        public virtual void Attach(StateVariableItem[] svs)
+        {
+            Detach();
+            _items = svs ?? new StateVariableItem[0];
+            Attach();
+        }
+
         /// <summary>Subscribes to the bound variables and shows their current value.</summary>
         public virtual void Attach()
         {

@@ -8,6 +8,13 @@ namespace TELTANEX.VALRIBEX.Controls
         public TickLocV TickLocationV { get; set; }
         public int TickCount { get; set; }
 
+        /// <summary>The designer's other name for InterfaceType.</summary>
+        public BumpInterface BumpInterface
+        {
+            get { return InterfaceType; }
+            set { InterfaceType = value; }
+        }
+
         protected override bool IsVertical { get { return Orientation == SliderOrientation.Vertical; } }
     }
 }

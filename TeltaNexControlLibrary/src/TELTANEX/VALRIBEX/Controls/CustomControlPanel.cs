@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+namespace TELTANEX.VALRIBEX.Controls
+{
+    /// <summary>A panel the user made from a master panel (MasterControlPanel.ConvertToCustom).</summary>
+    public class CustomControlPanel : MasterControlPanel
+    {
+        public CustomControlPanel()
+        {
+        }
+
+        public CustomControlPanel(List<PanelNode> nodes)
+            : base(nodes)
+        {
+        }
+
+        public override string FormName { get { return "Custom " + Text; } }
+    }
+}
