@@ -1,5 +1,5 @@
 using Caliburn.Micro;
-using EQGraphControl;
+using FilterType = EQGraphControl.FilterType;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using System;

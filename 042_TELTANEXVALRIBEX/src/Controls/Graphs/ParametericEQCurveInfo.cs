@@ -1,5 +1,5 @@
 using System.Linq;
-using EQGraphControl;
+using FilterType = EQGraphControl.FilterType;
 using TELTANEX.VALRIBEX.Graphs;
 
 
