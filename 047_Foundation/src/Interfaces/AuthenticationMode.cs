@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Which login an access-controlled action asks for.
+    /// </summary>
+    public enum AuthenticationMode
+    {
+        RequireAdmin
+    }
+}
