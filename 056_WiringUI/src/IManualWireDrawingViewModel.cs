@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using Foundation.Interfaces;
+using PMComponents;
 
 namespace WiringUI
 {
