@@ -5,6 +5,7 @@ using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 using System;
 using System.Linq;
+using PMComponents;
 using Utilities;
 
 namespace TELTANEX.VALRIBEX.Storage

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Foundation.Interfaces;
+using PMComponents;
 
 namespace TELTANEX.VALRIBEX.Storage
 {

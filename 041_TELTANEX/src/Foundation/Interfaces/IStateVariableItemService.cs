@@ -1,0 +1,12 @@
+using TELTANEX.VALRIBEX.Storage;
+
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Makes the binding item (with its network address) for a state variable.
+    /// </summary>
+    public interface IStateVariableItemService
+    {
+        IStateVariableItem MakeStateVariableItem(StateVariable stateVariable);
+    }
+}
