@@ -42,6 +42,30 @@ namespace TELTANEX.VALRIBEX.Controls
             if (obj != null) SV = obj.StateVariables[svID];
         }
 
+        /// <summary>An item for the variable svID of the object at addr, resolved later (OBJ or Resolve).</summary>
+        public StateVariableItem(IQNetAddress addr, ushort svID, int nubID)
+            : this()
+        {
+            NodeAddr = addr.node;
+            VDAddr = addr.vd;
+            ObjectAddrStr = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}", (addr.obj >> 16) & 0xFF, (addr.obj >> 8) & 0xFF, addr.obj & 0xFF);
+            ParamID = svID;
+            NubID = nubID;
+        }
+
+        /// <summary>A copy of the item's address, nub, object and variable (not its subscription).</summary>
+        public StateVariableItem(StateVariableItem other)
+        {
+            NodeAddr = other.NodeAddr;
+            VDAddr = other.VDAddr;
+            ObjectAddrStr = other.ObjectAddrStr;
+            ParamID = other.ParamID;
+            ObjectClassID = other.ObjectClassID;
+            NubID = other.NubID;
+            OBJ = other.OBJ;
+            _sv = other._sv;
+        }
+
         public ushort NodeAddr { get; set; }
         public byte VDAddr { get; set; }
         public ushort ParamID { get; set; }

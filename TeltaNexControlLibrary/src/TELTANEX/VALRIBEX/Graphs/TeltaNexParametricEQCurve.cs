@@ -78,7 +78,7 @@ namespace TELTANEX.VALRIBEX.Graphs
             }
         }
 
-        private void Write(StateVariableItem item, double unitValue)
+        protected void Write(StateVariableItem item, double unitValue)
         {
             if (item == null || item.SV == null) return;
             StateVariable sv = item.SV;
