@@ -26,7 +26,7 @@ namespace TELTANEX.VALRIBEX.Graphs
         /// <summary>Index of the selected curve in its channel, or -1.</summary>
         public int SelectedCurveIndex { get { return _selectedCurve != null ? _selectedCurve.CurveIndex : -1; } }
 
-        public EQChannel SelectedChannel { get { return _selectedChannel; } }
+        public EQChannel SelectedChannel { get { return _selectedChannel as EQChannel; } }
 
         public bool ShowSumCurves
         {
