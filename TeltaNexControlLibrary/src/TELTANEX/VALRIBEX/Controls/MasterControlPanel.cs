@@ -93,6 +93,12 @@ namespace TELTANEX.VALRIBEX.Controls
             SetFormName(newPanelName);
         }
 
+        /// <summary>Makes the child panel with this id over the panel's nodes; a plain panel has none.</summary>
+        public virtual MasterControlPanel FormFactory(Utilities.FormId frmID)
+        {
+            return null;
+        }
+
         /// <summary>Shows a child form of this panel; it is closed with the panel.</summary>
         public virtual void LaunchForm(TeltaNexFormBase childForm)
         {
