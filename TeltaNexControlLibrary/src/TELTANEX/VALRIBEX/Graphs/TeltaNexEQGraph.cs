@@ -26,6 +26,18 @@ namespace TELTANEX.VALRIBEX.Graphs
         /// <summary>Index of the selected curve in its channel, or -1.</summary>
         public int SelectedCurveIndex { get { return _selectedCurve != null ? _selectedCurve.CurveIndex : -1; } }
 
+        /// <summary>The graph's channels as the TeltaNex channels they are (a plain 049 channel shows as null).</summary>
+        [System.ComponentModel.Browsable(false)]
+        public new EQChannel[] Channels
+        {
+            get
+            {
+                EQGraphControl.EQChannel[] c = base.Channels;
+                return c as EQChannel[] ?? c?.Select(x => x as EQChannel).ToArray();
+            }
+            set { base.Channels = value; }
+        }
+
         public EQChannel SelectedChannel { get { return _selectedChannel as EQChannel; } }
 
         public bool ShowSumCurves
