@@ -1,16 +1,17 @@
 using System.Collections.Generic;
+using TELTANEX.VALRIBEX.Storage;
 
 namespace TELTANEX.VALRIBEX.Controls
 {
-    /// <summary>A panel node with the channel numbers of it the panel shows.</summary>
+    /// <summary>A panel node with the channels of it the panel shows.</summary>
     public class PanelNodeChannel : PanelNode
     {
-        public PanelNodeChannel(TELTANEX.VALRIBEX.Storage.Node node, IEnumerable<int> channels)
+        public PanelNodeChannel(Node node, IEnumerable<Channel> channels)
             : base(node)
         {
-            ChannelNumbers = new List<int>(channels);
+            Channels = new List<Channel>(channels);
         }
 
-        public List<int> ChannelNumbers { get; private set; }
+        public List<Channel> Channels { get; private set; }
     }
 }
