@@ -12,6 +12,16 @@ namespace Tests.Wireless
         }
 
         [Fact]
+        public void RFFrequencyOutsideTheBandFallsBackToItsLowerEnd()
+        {
+            var rf = new AKGRF { MinRFFreq = 470, MaxRFFreq = 790 };
+            rf.RFFrequencyActual = 790;
+            Assert.Equal(790, rf.RFFrequencyActual);
+            rf.RFFrequencyActual = 800;
+            Assert.Equal(470, rf.RFFrequencyActual);
+        }
+
+        [Fact]
         public void HelpTextShowsOnHoverUntilRemoved()
         {
             var label = new System.Windows.Forms.Label();

@@ -138,6 +138,9 @@ namespace TELTANEX.VALRIBEX.Storage
         Impedance,
         GlobalThermal,
         Count,
+        // Other spellings of the two EQ bypass switches; after Count so it keeps its value.
+        IsFilterBypassed = EQBypassOne,
+        IsPostFilterBypassed = EQBypassTwo,
     }
 
     public delegate void PMPresets_Callback(Object obj, StateVariable sv, byte channel);
