@@ -6,8 +6,12 @@ namespace Foundation.Interfaces
     /// <summary>
     /// Finds devices on the network and reports them coming online and going offline.
     /// </summary>
+    public delegate void CustomAttributeReceivedHandler(ushort deviceAddress, string className, ushort classID, ushort attributeID, byte hiQnetDatatype, object val);
+
     public interface IDiscoveryManager
     {
+        event CustomAttributeReceivedHandler CustomAttributeReceived;
+
         event Action<IDetectedNode> NodeOnline;
 
         event Action<IDetectedNode> NodeOffline;

@@ -1,3 +1,6 @@
+using System;
+using NetworkSynchronization;
+
 namespace Foundation.Interfaces
 {
     /// <summary>
@@ -5,5 +8,13 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IGoOnlineDriver
     {
+        event EventHandler<GoOnlineArgs> TaskCompleted;
+
+        bool IsOnline { get; }
+
+        void BeginSynchronizationSession(IControlSynchronizationSession parmsynchronizationRequestReporter,
+                                         ICategorizeDevicesBySynchronizationNeeds parmdeviceCategorizer);
+
+        void EndSynchronizationSession(bool cancel);
     }
 }

@@ -25,6 +25,8 @@ namespace Foundation.Interfaces
 
         VenueData VenueData { get; }
 
+        void RequestData();
+
         void SendData(bool sendPresets);
 
         void SendNMVDAttributes();

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace Foundation.Interfaces
@@ -5,7 +6,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// A venue collection (rack, array, group) holding devices and further collections.
     /// </summary>
-    public interface INodeCollection : IVenueItem
+    public interface INodeCollection : IVenueItem, IEnumerable
     {
         IEnumerable<IVenueDevice> AllVenueDevices { get; }
 

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Keeps the restrictions that apply to the application's modes.
+    /// </summary>
+    public interface IStateRestrictionKeeper
+    {
+    }
+}
