@@ -1,4 +1,5 @@
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Networking;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -38,6 +39,14 @@ namespace TELTANEX.VALRIBEX.Storage
             if (Node == null) return false;
             Node.PresetNumber = recallNum;
             return true;
+        }
+
+        /// <summary>Tells the device to store its current settings as preset storeNum. False when the node is not online.</summary>
+        public virtual bool SendStore(byte action, byte storeNum)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            return messaging.SendStore(action, storeNum, IQAddress, messaging.MyAddress, 0);
         }
     }
 }

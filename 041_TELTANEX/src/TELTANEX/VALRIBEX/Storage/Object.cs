@@ -152,6 +152,28 @@ namespace TELTANEX.VALRIBEX.Storage
             return messaging.SendMultiSvGetAttributes(list, IQAddress, messaging.MyAddress, 0);
         }
 
+        /// <summary>Asks the device for the values of this object's state variables ids. False when the object has no node online.</summary>
+        public bool SendMultiSvGet(ushort[] ids)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            return messaging.SendMultiSvGet(ids, IQAddress, messaging.MyAddress, 0);
+        }
+
+        /// <summary>Sends the device the current values of this object's state variables ids. False when the object has no node online.</summary>
+        public bool SendMultiSvSet(ushort[] ids)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            SV_DATA_VAL[] list = new SV_DATA_VAL[ids.Length];
+            for (int i = 0; i < ids.Length; i++)
+            {
+                StateVariable sv = StateVariables[ids[i]];
+                list[i] = new SV_DATA_VAL(sv.ID, sv.DataType, sv.Value);
+            }
+            return messaging.SendMultiSvSet(list, IQAddress, messaging.MyAddress, 0);
+        }
+
         protected void FireObjectChanged(ulong type)
         {
             if (ObjectChanged != null) ObjectChanged(this, this, type);
