@@ -21,11 +21,15 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             SoftwareVersion = nm.SoftwareVersion;
             ConfigState = nm.ConfigState;
+            AddressMode = nm.AddressMode;
         }
 
         public virtual string SoftwareVersion { get; set; }
 
         public virtual byte[] ConfigState { get; set; }
+
+        /// <summary>How the device hands out addresses (0 random, 1 sequential).</summary>
+        public virtual byte AddressMode { get; set; }
 
         public virtual ChannelCollection ChannelTable
         {

@@ -120,6 +120,8 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public bool IsReadable { get { return (AccessRights & 0x1) != 0; } }
         public bool IsWriteable { get { return !IsSensor && !IsReadOnly && (AccessRights & 0x2) != 0; } }
+        /// <summary>The write bit of the access rights alone, whatever the SV's own flags.</summary>
+        public bool AccessControlIsWriteable { get { return (AccessRights & 0x2) != 0; } }
 
         /// <summary>The owning object (an Object, a VirtualDevice or a NodeManager).</summary>
         public Object Object { get { return Parent as Object; } }
