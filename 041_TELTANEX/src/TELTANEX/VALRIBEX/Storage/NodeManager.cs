@@ -1,4 +1,5 @@
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Networking;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -20,11 +21,15 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             SoftwareVersion = nm.SoftwareVersion;
             ConfigState = nm.ConfigState;
+            AddressMode = nm.AddressMode;
         }
 
         public virtual string SoftwareVersion { get; set; }
 
         public virtual byte[] ConfigState { get; set; }
+
+        /// <summary>How the device hands out addresses (0 random, 1 sequential).</summary>
+        public virtual byte AddressMode { get; set; }
 
         public virtual ChannelCollection ChannelTable
         {
@@ -38,6 +43,14 @@ namespace TELTANEX.VALRIBEX.Storage
             if (Node == null) return false;
             Node.PresetNumber = recallNum;
             return true;
+        }
+
+        /// <summary>Tells the device to store its current settings as preset storeNum. False when the node is not online.</summary>
+        public virtual bool SendStore(byte action, byte storeNum)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            return messaging.SendStore(action, storeNum, IQAddress, messaging.MyAddress, 0);
         }
     }
 }
