@@ -25,7 +25,7 @@ namespace Tests.Storage
         }
 
         [Fact]
-        public void DiscoGoodbyeAndNameAttributeBringNodesOnlineRenameAndTakeThemOffline()
+        public void DiscoNameReaddressAndGoodbyeFollowANodeFromOnlineToOffline()
         {
             var app = new Router(null);
             var device = new Router(null);
@@ -36,6 +36,7 @@ namespace Tests.Storage
             dm.NodeOnline += n => got.Add("online " + n.NodeAddress);
             ((IDiscoveryManager)dm).NodeOffline += n => got.Add("offline " + n.NodeAddress);
             dm.NameChanged += (a, name) => got.Add("name " + a + " " + name);
+            other.ReceiveSetAddress += (serial, node, net, info, dest, src, flags) => got.Add("set address " + dest.node + "->" + node);
             try
             {
                 Assert.True(app.OpenHiQnetAppConnection(new Hashtable(), IPAddress.Loopback, true, null, false, false));
@@ -49,6 +50,9 @@ namespace Tests.Storage
                 Assert.Equal("name 2 Rack A", Next(got));
                 Assert.Equal("Rack A", dm.GetOnlineNode(2).Name);
                 Assert.Single(dm.OnlineNodeList);
+                Assert.True(dm.ReaddressDevice(2, 7));
+                Assert.Equal("set address 2->7", Next(got));
+                Assert.False(dm.ReaddressDevice(9, 7)); // never seen: nothing to send
 
                 Assert.True(other.SendGoodbye(new IQNetAddress(1)));
                 Assert.Equal("offline 2", Next(got));
