@@ -29,9 +29,13 @@ namespace TELTANEX.VALRIBEX.Storage
     {
         [global::System.ComponentModel.Description("ITech 12000HD")]
         ITechHD = 0x0,
+        [global::System.ComponentModel.Description("ITech 12000HD")]
+        ItechHD = ITechHD,
         DrivePack = 0x1,
         [global::System.ComponentModel.Description("ITech 4x3500HD")]
-        ITech4x3500HD = 0x2
+        ITech4x3500HD = 0x2,
+        [global::System.ComponentModel.Description("ITech 4x3500HD")]
+        ItechHD4 = ITech4x3500HD
     }
 
     /// <summary>

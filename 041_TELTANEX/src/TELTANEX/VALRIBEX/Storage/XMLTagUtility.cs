@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using Utilities;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
