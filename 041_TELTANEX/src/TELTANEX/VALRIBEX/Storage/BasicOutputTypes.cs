@@ -23,7 +23,9 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Three Box")]
 		ThreeBox,
 		[Description("Custom")]
-		Custom
+		Custom,
+		[Description("Mono")]
+		Mono
 	}
 
 	/// <summary>
@@ -76,7 +78,9 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Fullrange")]	// VTX-V25
 		C2W_BA,
 		[Description("3W120")]	// VTX-V25
-		C3W120
+		C3W120,
+		[Description("Low Pass")]
+		LowPass
 	}
 
     /// <summary>

@@ -120,7 +120,9 @@ namespace TELTANEX.VALRIBEX.Storage
         [global::System.ComponentModel.Description("Small Array")]
         SMALLARRAY,
         [global::System.ComponentModel.Description("Array")]
-        ARRAY
+        ARRAY,
+        [global::System.ComponentModel.Description("Custom")]
+        Custom
 
     }
 

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Networking;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -39,6 +41,27 @@ namespace TELTANEX.VALRIBEX.Storage
         public event NodeEventDelegate NodeAddressChanged;
 
         public ProductInfoCollection Products { get { return ProductSet; } }
+
+        /// <summary>The devices answering on the network.</summary>
+        public DiscoveryManager DiscoveryManager { get; set; }
+
+        public GUID_BLOCK_TYPE GetGuidForNode(ushort nodeAddress)
+        {
+            return DiscoveryManager.GetGuidForNode(nodeAddress);
+        }
+
+        /// <summary>
+        /// The firmware state of an online device from the state it reports: a device in its boot
+        /// loader must restart its update, one asking for a reboot must be reset.
+        /// </summary>
+        public FirmwareStatus CheckFirmwareVersion(ushort nodeAddress)
+        {
+            IDetectedNode node = DiscoveryManager == null ? null : DiscoveryManager.GetOnlineNode(nodeAddress);
+            if (node == null) return FirmwareStatus.UpToDate;
+            if ((node.DeviceState & enDeviceState.InBootLoader) != 0) return FirmwareStatus.RestartUpdate;
+            if ((node.DeviceState & enDeviceState.NeedsReboot) != 0) return FirmwareStatus.ResetRequired;
+            return FirmwareStatus.UpToDate;
+        }
 
         public IEnumerable<Node> VenueNodes { get { return _nodes; } }
 

@@ -33,6 +33,23 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return PoweredInput == PoweredInput.DPDA; }
         }
 
+        /// <summary>A subwoofer model (the sub boxes LACModel and the venue defaults treat as subs).</summary>
+        public bool IsSub
+        {
+            get
+            {
+                switch (Model)
+                {
+                    case Model.VTX_G28: case Model.VTX_S25: case Model.VTX_S28: case Model.VTX_F18S:
+                    case Model.VTX_B15: case Model.VTX_B18: case Model.VTX_B28: case Model.VTX_B35:
+                    case Model.VRX915S: case Model.VRX918S: case Model.SRX818SP: case Model.SRX828SP:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
         /// <summary>Reads a PoweredInput by member name or number; anything else is NONE.</summary>
         public static PoweredInput ParsePoweredInput(string text)
         {

@@ -82,7 +82,6 @@ namespace TELTANEX.VALRIBEX.Storage
         public string[] UnitLabels { set { UnitStrings = value; } }
         public string UnitStringFormat { get; set; }
         public string FilterType { get; set; }
-        public string FilterMath { get; set; }
 
         public virtual SVFLAGS Flags
         {
@@ -372,11 +371,11 @@ namespace TELTANEX.VALRIBEX.Storage
             w.WriteEndElement();
         }
 
-        public virtual void WriteAdditionalAttributes(XmlTextWriter w)
+        protected virtual void WriteAdditionalAttributes(XmlTextWriter w)
         {
         }
 
-        public virtual void ReadAdditionalAttributes(XmlTextReader r)
+        protected virtual void ReadAdditionalAttributes(XmlTextReader r)
         {
         }
 
