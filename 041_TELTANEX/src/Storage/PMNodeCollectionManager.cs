@@ -4,7 +4,6 @@ using System.Linq;
 using EventLog;
 using Foundation;
 using Foundation.Interfaces;
-using FirmwareUpdate;
 using TELTANEX.VALRIBEX.Storage;
 using Storage.Models;
 using Utilities;

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Foundation;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
-using Storage.EnumToDescription;
 using Utilities;
 
 namespace Storage.RackBuilder

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
-using Storage.EnumToDescription;
 using Utilities;
 
 namespace Storage.RackBuilder

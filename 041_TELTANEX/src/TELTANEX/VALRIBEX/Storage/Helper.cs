@@ -1,9 +1,7 @@
 using Foundation;
 using Foundation.Interfaces;
 using Utilities;
-using Storage.StateVariables;
 using TELTANEX.VALRIBEX.Storage;
-using Foundation.Common;
 using TELTANEX.VALRIBEX.Storage;
 
 namespace TELTANEX.VALRIBEX.Storage 

@@ -948,6 +948,18 @@ namespace TELTANEX.VALRIBEX.Storage
 
         #region Helper Classes
 
+        /// <summary>Object addresses of a PM amplifier's objects.</summary>
+        public enum PmObjectsIDs : uint
+        {
+            AmpAmplifier = 0xFE2000, // placeholder: the PM amplifier object's address is not in the tree
+        }
+
+        /// <summary>SV ids of a PM amplifier's amplifier object.</summary>
+        public enum PMAmpAmplifierSVIDs : uint
+        {
+            AESAINMode = 0xFE20, // placeholder: the AES input mode SV's id is not in the tree
+        }
+
         /// <summary>
         /// One monitor parameter location: object address and SV ID. The string constructor accepts
         /// "NULL", which is paired with 0xFFFF for unsupported entries.

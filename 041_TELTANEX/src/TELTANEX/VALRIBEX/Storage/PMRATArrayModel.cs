@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using Foundation;
 using Foundation.Interfaces;
 using Storage;
-using Storage.Extensions;
 using Storage.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage

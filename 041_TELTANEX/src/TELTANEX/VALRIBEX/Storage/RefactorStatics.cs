@@ -1,4 +1,3 @@
-using TELTANEX.VALRIBEX.AccessControl;
 
 namespace TELTANEX.VALRIBEX.Storage
 {

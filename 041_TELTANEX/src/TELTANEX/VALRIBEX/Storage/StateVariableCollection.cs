@@ -32,6 +32,7 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         public StateVariable this[int id] { get { return this[(ushort)id]; } }
+        public StateVariable this[uint id] { get { return this[(ushort)id]; } }
 
         /// <summary>Adds or replaces the state variable with the same ID.</summary>
         public void Add(StateVariable sv)
