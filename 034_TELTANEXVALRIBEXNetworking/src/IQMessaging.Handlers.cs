@@ -61,7 +61,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public delegate void ReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ServerReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveRequestEventLogHandler(IQNetAddress Dest, IQNetAddress Src, ushort Flags);
-		public delegate void ReceiveRequestEventLogInfoHandler(byte[] Events, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
+		public delegate void ReceiveRequestEventLogInfoHandler(EventLogData[] Events, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void HandleCustomMessageHandler(IQFRAME Frame, IQTrace.IQTraceMessageItem TraceItem);
 		public delegate void ReceiveStartFlashSessionHandler(IQNetHeader Header, byte FlashTarget);
 		public delegate void ReceiveEndFlashSessionHandler(IQNetHeader Header, uint CheckSum);

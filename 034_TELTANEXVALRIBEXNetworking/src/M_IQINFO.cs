@@ -69,7 +69,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 	}
 
 	public class M_IQINFO_REQUESTEVENTLOG : M_IQMESSAGE {
-		public byte[] Events = new byte[0];
+		public EventLogData[] Events = new EventLogData[0];
 	}
 
 	public class M_IQINFO_ENDFLASHSESSION : M_IQMESSAGE {

@@ -16,6 +16,11 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public IPAddress SubnetMask = IPAddress.Any;
 		public IPAddress Gateway = IPAddress.Any;
 
+		/// <summary>The network this info describes (a NETWORK_TYPE number).</summary>
+		public int netType {
+			get { return (int)NETWORK_TYPE.IQNET_TCPIP; }
+		}
+
 		public TCPIPNetworkInfo() {
 		}
 

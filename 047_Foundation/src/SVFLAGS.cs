@@ -17,6 +17,21 @@ namespace Foundation
         eDisabled = 0x20,
         STATE_TEXT_DIRTY = 0x40,
         V4ParamOutRestrict = 0x80,
-        V84AmpParamModeFlag = 0x100
+        V84AmpParamModeFlag = 0x100,
+        HasMinMax = 0x200,
+        Momentary = 0x400,
+        Sensor = 0x800,
+        ATTACHABLE = 0x1000
+    }
+
+    /// <summary>
+    /// The spelling some parts use for the SVFLAGS bits (tested against a state variable's Flags).
+    /// </summary>
+    public static class SVFlags
+    {
+        public const SVFLAGS HasMinMax = SVFLAGS.HasMinMax;
+        public const SVFLAGS Momentary = SVFLAGS.Momentary;
+        public const SVFLAGS Sensor = SVFLAGS.Sensor;
+        public const SVFLAGS ATTACHABLE = SVFLAGS.ATTACHABLE;
     }
 }

@@ -13,6 +13,17 @@ namespace Foundation.Extensions
         {
             return new VisualTreeSearch(root);
         }
+
+        /// <summary>
+        /// The nearest visual ancestor of type T, or null when there is none (or child is null).
+        /// </summary>
+        public static T TryFindParent<T>(this DependencyObject child) where T : DependencyObject
+        {
+            DependencyObject current = child == null ? null : VisualTreeHelper.GetParent(child);
+            while (current != null && !(current is T))
+                current = VisualTreeHelper.GetParent(current);
+            return current as T;
+        }
     }
 
     /// <summary>

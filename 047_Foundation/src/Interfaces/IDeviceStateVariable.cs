@@ -16,5 +16,7 @@ namespace Foundation.Interfaces
         string GetUnitString(eSvUnits unit, string unitStringFormat, bool appendAttribute);
 
         string UnitPosToString(double position, eSvUnits unit, string unitStringFormat, bool displayUnits);
+
+        void SetValue(object sender, object value);
     }
 }

@@ -8,5 +8,7 @@ namespace Foundation.Interfaces
         ITreeViewItem Container { get; set; }
 
         IVenueElementKey Key { get; }
+
+        string Name { get; }
     }
 }

@@ -23,5 +23,8 @@ namespace Foundation.Interfaces
         IDetectedNode GetOnlineNode(ushort nodeAddress);
 
         void LocateDevice(ushort nodeAddress, bool locate);
+
+        /// <summary>Locates a device; broadcast sends the request to all nodes instead of the one address.</summary>
+        void LocateDevice(ushort nodeAddress, bool locate, bool broadcast);
     }
 }

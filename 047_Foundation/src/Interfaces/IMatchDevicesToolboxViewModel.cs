@@ -43,5 +43,10 @@ namespace Foundation.Interfaces
         /// </summary>
         bool CanClearRackGroups { get; }
 
+        /// <summary>
+        /// Raises PropertyChanged (one member for the two this interface inherits).
+        /// </summary>
+        new void NotifyOfPropertyChange(string propertyName = null);
+
     }
 }
