@@ -8,7 +8,7 @@ namespace Foundation
         NOCHANGE,
         ValueChanged,
         eValueChanged = ValueChanged,
-        Value,
+        Value = ValueChanged,
         NewValue,
         SvValue,
         UnitValue,

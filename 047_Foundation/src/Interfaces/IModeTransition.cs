@@ -6,11 +6,6 @@ namespace Foundation.Interfaces
     public interface IModeTransition
     {
         /// <summary>
-        /// Change to other mode
-        /// </summary>
-        void Transit();
-
-        /// <summary>
         /// Moves to the next or previous mode, or enters the current one.
         /// </summary>
         void Handle(ModeTransitionType type);

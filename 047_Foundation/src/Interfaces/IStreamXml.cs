@@ -1,3 +1,5 @@
+using System.Xml;
+
 namespace Foundation.Interfaces
 {
     /// <summary>
@@ -5,5 +7,8 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IStreamXml
     {
+        void ToXml(XmlTextWriter w);
+
+        void FromXml(XmlTextReader r);
     }
 }
