@@ -17,6 +17,9 @@ namespace Storage
         private List<Tuple<StateVariable, StateVariable>> highGainMeterSVs;
         private List<Tuple<StateVariable, StateVariable>> mediumGainMeterSVs;
         private List<Tuple<StateVariable, StateVariable>> lowGainMeterSVs;
+        public List<Tuple<StateVariable, StateVariable>> HighGainMeterSVs { get { return highGainMeterSVs; } }
+        public List<Tuple<StateVariable, StateVariable>> MediumGainMeterSVs { get { return mediumGainMeterSVs; } }
+        public List<Tuple<StateVariable, StateVariable>> LowGainMeterSVs { get { return lowGainMeterSVs; } }
         private StateVariable _highSV;
         private StateVariable _lowSV;
         private StateVariable _medSV;

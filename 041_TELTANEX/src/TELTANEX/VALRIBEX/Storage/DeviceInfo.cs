@@ -1,5 +1,7 @@
+using System;
 using System.Xml;
 using System.Xml.Linq;
+using Foundation;
 using Foundation.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -15,6 +17,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public string Model { get; set; }
 
         public int RackHeightUnits { get; set; }
+
+        public DeviceContainerType ContainerType { get; set; }
 
         public IGenericSpeaker GenericSpeaker { get; set; }
 
@@ -47,6 +51,7 @@ namespace TELTANEX.VALRIBEX.Storage
             xel.Add(new XAttribute("brand", Brand ?? string.Empty));
             xel.Add(new XAttribute("model", Model ?? string.Empty));
             xel.Add(new XAttribute("rackHeightUnits", RackHeightUnits));
+            xel.Add(new XAttribute("containerType", ContainerType));
             ILinqXml speaker = GenericSpeaker as ILinqXml;
             if (speaker != null) xel.Add(speaker.ToXml());
             return xel;
@@ -57,6 +62,8 @@ namespace TELTANEX.VALRIBEX.Storage
             Brand = (string)r.Attribute("brand");
             Model = (string)r.Attribute("model");
             RackHeightUnits = (int?)r.Attribute("rackHeightUnits") ?? 0;
+            DeviceContainerType containerType;
+            ContainerType = Enum.TryParse((string)r.Attribute("containerType"), out containerType) ? containerType : default(DeviceContainerType);
             XElement speaker = r.Element("genericSpeaker");
             if (speaker != null)
             {

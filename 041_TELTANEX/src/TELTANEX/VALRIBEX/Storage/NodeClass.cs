@@ -16,7 +16,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// busy and name state with change events. Device plug-ins derive from it, mark the class
     /// with [ProductDefinitionNode] and override the factories that build the object tree.
     /// </summary>
-    public class Node : INode, IHiQnetObject, IDisposable
+    public class Node : INode, IHiQnetObject, IDisposable, IQueryFromXmlReason
     {
         public delegate void NodeAddressChangedHandler(Node node);
         public delegate void NodeBusyStatusChangedHandler(Node node);
@@ -195,6 +195,28 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         public virtual string ProductExtension { get { return string.Empty; } }
+
+        /// <summary>
+        /// The node's place in the venue: "\" and the name of each collection from the top one
+        /// down, then the node's own name (just "\Name" when it sits in no collection).
+        /// </summary>
+        public string GroupPath
+        {
+            get
+            {
+                string path = "\\" + Name;
+                for (INodeCollection c = Parent; c != null && c.Parent != null; c = c.Parent as INodeCollection)
+                {
+                    path = "\\" + c.Name + path;
+                }
+                return path;
+            }
+        }
+
+        /// <summary>Entries of the device's event log, as the device answered a request for it.</summary>
+        public virtual void ReceivedEventLogData(EventLogData[] Entries)
+        {
+        }
 
         public virtual bool SupportACForcedSend { get { return false; } }
 

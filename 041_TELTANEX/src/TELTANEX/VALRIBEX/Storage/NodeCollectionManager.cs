@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Xml;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
@@ -41,6 +42,41 @@ namespace TELTANEX.VALRIBEX.Storage
         public event NodeEventDelegate NodeAddressChanged;
 
         public ProductInfoCollection Products { get { return ProductSet; } }
+
+        /// <summary>Called after each device a venue file load reads; false cancels the load.</summary>
+        public delegate bool LoadVenueFileNodesCallback(object userContext);
+
+        /// <summary>
+        /// Creates the node of a product (found by its name through the node classes'
+        /// ProductDefinitionNode) from its venue file element; null for an unknown product.
+        /// </summary>
+        public static IVenueDevice CreateProduct(string name, string productName, ushort address, bool online, XmlReader reader, bool isLoading, bool startup)
+        {
+            Type t = ProductDefinitionNode.FindNodeType(productName);
+            if (t == null) return null;
+            IQMessaging msg = Instance != null && Instance.DiscoveryManager != null ? Instance.DiscoveryManager.Messaging : null;
+            Node node = (Node)Activator.CreateInstance(t, address, online, msg, (XmlTextReader)reader);
+            node.Name = name;
+            return node;
+        }
+
+        /// <summary>True while the network has a connection open.</summary>
+        public bool IsNetworkActive()
+        {
+            return DiscoveryManager != null && DiscoveryManager.Network != null && DiscoveryManager.Network._Connections.Count > 0;
+        }
+
+        public void StartNetwork()
+        {
+            if (DiscoveryManager != null && DiscoveryManager.Network != null && !IsNetworkActive())
+                DiscoveryManager.Network.OpenConnection();
+        }
+
+        public void StopNetwork()
+        {
+            if (DiscoveryManager != null && DiscoveryManager.Network != null)
+                DiscoveryManager.Network.CloseAllConnections();
+        }
 
         /// <summary>The devices answering on the network.</summary>
         public DiscoveryManager DiscoveryManager { get; set; }

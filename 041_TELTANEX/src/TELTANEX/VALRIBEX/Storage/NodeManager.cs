@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using AccessControl;
+using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
 
@@ -22,9 +26,28 @@ namespace TELTANEX.VALRIBEX.Storage
             SoftwareVersion = nm.SoftwareVersion;
             ConfigState = nm.ConfigState;
             AddressMode = nm.AddressMode;
+            Permissions = nm.Permissions;
         }
 
         public virtual string SoftwareVersion { get; set; }
+
+        /// <summary>What the logged-in user may do on the device; all until access control narrows it.</summary>
+        public eNmPermissions Permissions { get; set; } = Enum.GetValues(typeof(eNmPermissions)).Cast<eNmPermissions>().Aggregate((a, b) => a | b);
+
+        public bool IsDoable(eNmPermissions permission)
+        {
+            return (Permissions & permission) == permission;
+        }
+
+        /// <summary>
+        /// The device functions access control can grant, one per node manager permission; the
+        /// AccessControlDevices property adds them to its object.
+        /// </summary>
+        public virtual AccessControlDeviceFunctionInfo[] GetACDeviceFunctions()
+        {
+            return Enum.GetValues(typeof(eNmPermissions)).Cast<eNmPermissions>()
+                .Select(p => new AccessControlDeviceFunctionInfo(p.ToString(), p)).ToArray();
+        }
 
         public virtual byte[] ConfigState { get; set; }
 

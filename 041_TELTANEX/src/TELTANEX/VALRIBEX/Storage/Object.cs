@@ -12,7 +12,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// the top byte, object below), child objects and state variables. Its parent is the owning
     /// object, virtual device or node.
     /// </summary>
-    public class Object : IHiQnetObject, IDisposable
+    public class Object : IHiQnetObject, IDisposable, IQueryFromXmlReason
     {
         private string _name;
 
@@ -84,6 +84,17 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
                 return null;
             }
+        }
+
+        /// <summary>Why the XML being read is loaded: its node's reason.</summary>
+        public SyncReasonType FromXmlReason
+        {
+            get { return Node != null ? Node.FromXmlReason : default(SyncReasonType); }
+        }
+
+        public FileLoadReasonSubtype FromXmlReasonSubtype
+        {
+            get { return Node != null ? Node.FromXmlReasonSubtype : default(FileLoadReasonSubtype); }
         }
 
         /// <summary>The virtual device this object belongs to (itself if it is one).</summary>

@@ -86,6 +86,16 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
+        /// <summary>The registered node class whose class or model names hold the name, or null.</summary>
+        public static Type FindNodeType(string name)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) Register(a);
+            lock (_registry)
+            {
+                return _registry.Values.FirstOrDefault(t => Get(t).Names.Contains(name) || Get(t).ModelNames.Contains(name));
+            }
+        }
+
         /// <summary>Creates the node of a class id through its (address, online, messaging, startup) constructor.</summary>
         public static Node CreateNode(ushort classId, ushort address, bool online, IQMessaging msg, bool startup)
         {

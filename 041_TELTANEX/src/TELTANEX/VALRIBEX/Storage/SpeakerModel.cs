@@ -33,6 +33,15 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return PoweredInput == PoweredInput.DPDA; }
         }
 
+        public bool IsVTX_FSeries
+        {
+            get
+            {
+                return Model == Model.VTX_F12 || Model == Model.VTX_F15 || Model == Model.VTX_F18S
+                    || Model == Model.VTX_F205 || Model == Model.VTX_F208;
+            }
+        }
+
         /// <summary>A subwoofer model (the sub boxes LACModel and the venue defaults treat as subs).</summary>
         public bool IsSub
         {

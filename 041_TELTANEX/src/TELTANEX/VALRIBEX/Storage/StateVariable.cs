@@ -68,7 +68,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public virtual object Max { get; set; }
         public object DefaultValue { get; set; }
         public byte AccessRights { get; set; }
-        public byte Flags2 { get; set; }
+        public SVFLAGS2 Flags2 { get; set; }
         public bool IsSensor { get; set; }
         public bool IsProtectedTuning { get; set; }
         public bool IsEventType { get; set; }
@@ -199,8 +199,7 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return UnitValToPos(UnitValue); }
             set
             {
-                double min = ValueToUnitValue(Min), max = ValueToUnitValue(Max);
-                UnitValue = min + (max - min) * value;
+                UnitValue = UnitPosToVal(value);
             }
         }
 
@@ -208,6 +207,19 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             double min = ValueToUnitValue(Min), max = ValueToUnitValue(Max);
             return max == min ? 0 : (unitValue - min) / (max - min);
+        }
+
+        /// <summary>The unit value at a position 0..1 between Min and Max (inverse of UnitValToPos).</summary>
+        public double UnitPosToVal(double position)
+        {
+            double min = ValueToUnitValue(Min), max = ValueToUnitValue(Max);
+            return min + (max - min) * position;
+        }
+
+        /// <summary>The position 0..1 of a typed unit string.</summary>
+        public double UnitStringToPosition(string text, eSvUnits unit)
+        {
+            return UnitValToPos(UnitStringToUnitValueAttributed(text, unit));
         }
 
         public virtual double ValueToUnitValue(object val)
