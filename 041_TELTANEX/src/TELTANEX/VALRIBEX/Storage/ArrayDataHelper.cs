@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
+using Storage;
 using Storage.Band;
 using Utilities;
 

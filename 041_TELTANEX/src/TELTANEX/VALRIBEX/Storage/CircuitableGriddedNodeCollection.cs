@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using Foundation;
 using Foundation.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -11,6 +14,46 @@ namespace TELTANEX.VALRIBEX.Storage
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
         {
+        }
+
+        private readonly List<ICircuit> _circuits = new List<ICircuit>();
+        private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
+
+        /// <summary>Amplifier mode of the subs.</summary>
+        public SubwooferModes SubMode { get; set; }
+
+        public VTX_V20Modes VTX_V20Mode { get; set; }
+
+        public void AddCircuit(ICircuit circuit)
+        {
+            _circuits.Add(circuit);
+        }
+
+        public List<ICircuit> GetCircuits()
+        {
+            return _circuits.ToList();
+        }
+
+        public ICircuit GetCircuitById(int circuitId)
+        {
+            return _circuits.FirstOrDefault(c => c.Id == circuitId);
+        }
+
+        public void AddRearFiringItem(IVenueItem item)
+        {
+            _rearFiringItems.Add(item);
+        }
+
+        public void RemoveRearFiringItem(IVenueItem item)
+        {
+            _rearFiringItems.Remove(item);
+        }
+
+        /// <summary>A circuit is rear firing when a box of its channels is.</summary>
+        public bool IsCircuitRearFiring(int circuitId)
+        {
+            ICircuit circuit = GetCircuitById(circuitId);
+            return circuit != null && circuit.Bandpasses.Any(b => _rearFiringItems.Contains(b.ParentContainer));
         }
     }
 }

@@ -171,6 +171,18 @@ namespace TELTANEX.VALRIBEX.Storage
             if (NodeAddressChanged != null) NodeAddressChanged(node);
         }
 
+        /// <summary>Moves the venue node at addressOld to addressNew.</summary>
+        public void PMUpdateVenueNodeAddress(ushort addressOld, ushort addressNew)
+        {
+            Node n = GetNodeByAddress(addressOld);
+            if (n != null) n.Address = addressNew;
+        }
+
+        public bool IsEquivalentClassName(string className1, string className2)
+        {
+            return className1 == className2 || (Products != null && Products.IsEquivalentClassName(className1, className2));
+        }
+
         public Node GetNodeByAddress(ushort address)
         {
             return _nodes.FirstOrDefault(n => n.Address == address);

@@ -52,6 +52,12 @@ namespace TELTANEX.VALRIBEX.Storage
             return panelId.ToString();
         }
 
+        /// <summary>The name a preset shows: its panel's name and its number.</summary>
+        public static string PresetNameFromNumber(FormId panelId, int presetNumber)
+        {
+            return PanelNameFromId(panelId) + " " + presetNumber;
+        }
+
         public IEnumerator GetEnumerator()
         {
             return _items.GetEnumerator();

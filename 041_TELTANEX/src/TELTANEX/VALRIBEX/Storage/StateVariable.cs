@@ -297,6 +297,11 @@ namespace TELTANEX.VALRIBEX.Storage
             return list;
         }
 
+        public void SetUnitString(eSvUnits unit, string sVal)
+        {
+            SetUnitString(sVal, unit);
+        }
+
         public void SetUnitString(string sVal, eSvUnits unit)
         {
             UnitValue = UnitStringToUnitValueAttributed(sVal, unit);
