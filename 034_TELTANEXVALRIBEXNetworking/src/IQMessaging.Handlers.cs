@@ -57,7 +57,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public delegate void ReceiveStoreVenueHandler(byte Action, ushort StoreNumber, string WorkPath, byte Scope, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveRecallVenueHandler(byte Action, ushort StoreNumber, string WorkPath, byte Scope, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveGetVenueTableHandler(IQNetAddress Dest, IQNetAddress Src, ushort Flags);
-		public delegate void ReceiveGetVenueTableInfoHandler(ushort[] Mappings, bool LocalRecallDataTypeIsString, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
+		public delegate void ReceiveGetVenueTableInfoHandler(VenueMapping[] Mappings, bool LocalRecallDataTypeIsString, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ServerReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveRequestEventLogHandler(IQNetAddress Dest, IQNetAddress Src, ushort Flags);

@@ -64,8 +64,14 @@ namespace TELTANEX.VALRIBEX.Networking {
 	}
 
 	public class M_IQINFO_GETVENUETABLE : M_IQMESSAGE {
-		public ushort[] _mappings = new ushort[0];
+		public VenueMapping[] _mappings = new VenueMapping[0];
 		public bool _localRecallDataTypeIsString;
+
+		/// <summary>The number of mappings (the list carries its own count on the wire).</summary>
+		public ushort numMappings {
+			get { return (ushort)_mappings.Length; }
+			set { System.Array.Resize(ref _mappings, value); }
+		}
 	}
 
 	public class M_IQINFO_REQUESTEVENTLOG : M_IQMESSAGE {

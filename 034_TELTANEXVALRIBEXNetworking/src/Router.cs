@@ -71,7 +71,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public bool OpenHiQnetAppConnection(IDictionary nodeBroadcastDiscoList, IPAddress ip, bool guaranteed,
 			RefreshBroadcastDiscoHandler refreshBroadcastDiscos, bool routeSharing, bool bridging) {
 			try {
-				IQTCP tcp = new IQTCP(this, ip, SockConst.HIQNET_PORT, refreshBroadcastDiscos);
+				IQTCP tcp = new HiQnetAppProtocol(this, ip, SockConst.HIQNET_PORT, refreshBroadcastDiscos);
 				AddProtocol(tcp);
 				tcp.Listen();
 				return true;
