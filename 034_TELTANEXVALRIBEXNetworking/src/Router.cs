@@ -180,8 +180,37 @@ namespace TELTANEX.VALRIBEX.Networking {
 			return null;
 		}
 
+		private static IQTrace _listener;
+
+		/// <summary>
+		/// Opens (or brings up) the HiQnet listener window, which lists every frame the global
+		/// network routes from then on; 0 when shown, 1 when no network exists yet.
+		/// </summary>
+		public static int ShowHiQnetListenerLoadSim() {
+			if (GlobalNetwork == null)
+				return 1;
+			if (_listener == null || _listener.IsDisposed) {
+				_listener = new IQTrace();
+				_listener.Text = "HiQnet Listener";
+			}
+			_listener.Show();
+			_listener.Activate();
+			return 0;
+		}
+
 		/// <summary>Sends a frame that came in on the connection of <paramref name="from"/> on to where it is addressed.</summary>
 		internal void Route(IQFRAME frame, Protocol from) {
+			IQTrace listener = _listener;
+			if (listener != null && this == GlobalNetwork)
+				listener.AddMessageItem(new IQTrace.IQTraceMessageItem {
+					_Dir = from is GUIProtocol ? IQTrace.IQDirection.SEND : IQTrace.IQDirection.RECEIVE,
+					_sMessageName = ((METHODS)frame.Header.Method).ToString(),
+					_nLength = frame.Header.TotalPacketLength,
+					_From = frame.Header.Src,
+					_To = frame.Header.Dest,
+					_frameHeader = frame.Header,
+					_sMessageData = "Header:\r\n" + frame.Header.ToString() + "\r\n",
+				});
 			ushort dest = frame.Header.Dest.node;
 			List<Protocol> targets = new List<Protocol>();
 			lock (_Connections) {
