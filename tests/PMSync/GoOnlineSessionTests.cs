@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
+using Foundation;
 using Foundation.Interfaces;
 using Moq;
 using NetworkSynchronization;
@@ -25,7 +26,7 @@ namespace Tests.PMSync
         }
 
         [Fact]
-        public void SessionSortsNodesReceivesParametersAndCompletes()
+        public void ModeEnteredStartsASessionThatSortsNodesReceivesParametersAndCompletes()
         {
             var getInstance = IoC.GetInstance;
             IoC.GetInstance = (type, key) => null;
@@ -55,22 +56,37 @@ namespace Tests.PMSync
                 gui.Setup(g => g.BeginInvoke(It.IsAny<Delegate>(), It.IsAny<object[]>()))
                     .Callback<Delegate, object[]>((d, args) => d.DynamicInvoke(args));
                 var events = new PMNetworkSyncEvents();
-                var driver = new PMGoOnlineDriverFactory().CreateGoOnlineDriver(new PMGoOnlineDriverFactory().CreatePMGoOnlineDriverParms(
-                    false, aggregator.Object, discovery.Object, gui.Object, new Mock<ISubscribeParms>().Object, events)) as PMGoOnlineDriver;
+                var synchronizer = new ThreadsafeSynchronizer(null);
+                var synchronizers = new Mock<IThreadsafeSynchronizerFactory>();
+                synchronizers.Setup(f => f.Create(It.IsAny<INetworkSynchronizationMediator>())).Returns(synchronizer);
+                PMGoOnlineDriver driver = null;
+                var drivers = new Mock<IPMGoOnlineDriverFactory>();
+                drivers.Setup(f => f.CreatePMGoOnlineDriverParms(false, aggregator.Object, discovery.Object, gui.Object, It.IsAny<ISubscribeParms>(), events))
+                    .Returns(new PMGoOnlineDriverFactory().CreatePMGoOnlineDriverParms(false, aggregator.Object, discovery.Object, gui.Object, new NetworkSynchronizeSubscribeParms(), events));
+                drivers.Setup(f => f.CreateGoOnlineDriver(It.IsAny<IPMGoOnlineDriverParms>()))
+                    .Returns<IPMGoOnlineDriverParms>(p => driver = new PMGoOnlineDriver(p));
+                var modes = new Mock<IStateMachine>();
+                modes.Setup(m => m.IsInMode(PMOnlineControl.NetworkSynchronization)).Returns(true);
+                aggregator.Setup(x => x.VenueDeviceCount).Returns(2);
+                var mediator = new PMNetworkSynchronizationMediator(null, aggregator.Object, null, modes.Object, null, null, synchronizers.Object,
+                    discovery.Object, gui.Object, null, new Mock<IEventAggregator>().Object, drivers.Object, events);
+                Assert.Null(mediator.FindDeviceStateMachine(1));
+
+                ApplicationState.SetPerformanceManager();
+                mediator.Handle(Mock.Of<IModeEnteredMessage>(m => m.CallingMode == (object)PMOnlineControl.NetworkSynchronization));
                 GoOnlineArgs done = null;
                 var completed = new ManualResetEvent(false);
                 driver.TaskCompleted += (s, e) => { done = e; completed.Set(); };
-                var synchronizer = new ThreadsafeSynchronizer(null);
-
-                driver.BeginSynchronizationSession(synchronizer, synchronizer);
 
                 Assert.True(Task.Run(() => events.WaitForSyncInitialization()).Wait(5000));
                 Assert.Empty(synchronizer.Ok);
                 Assert.Equal(new ushort[] { 1 }, synchronizer.NeedsSyncing);
                 Assert.Equal(new ushort[] { 2 }, synchronizer.Missing);
 
-                synchronizer.ThreadSafeRecieve(1);
-                synchronizer.EndThreading(true);
+                // The venue asks for device 1's state machine and receives its parameters; leaving
+                // the mode for another one applies the session.
+                ((IRequestSendingStateMachine)mediator.FindDeviceStateMachine(1)).Receive();
+                mediator.Handle(Mock.Of<IModeLeftMessage>(m => m.CallingMode == (object)PMOnlineControl.RunShow));
 
                 Assert.True(completed.WaitOne(5000));
                 Assert.False(done.Cancel);
@@ -81,6 +97,7 @@ namespace Tests.PMSync
             }
             finally
             {
+                typeof(ApplicationState).GetProperty("IsPerformanceManager").SetValue(null, false);
                 IoC.GetInstance = getInstance;
             }
         }
