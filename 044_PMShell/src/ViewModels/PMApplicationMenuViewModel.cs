@@ -505,7 +505,7 @@ namespace PMShell.ViewModels
         {
             HLogger.Information("CheckForUpdates: Entry - Starting update check", "FileMenu");
             // The check is fire-and-forget. This method returns before the check has finished.
-            ApplicationUpdateChecker.CheckForUpdateAsync();
+            ApplicationUpdateChecker.CheckForUpdateAsync(true);
             HLogger.Information("CheckForUpdates: Exit - Update check initiated (async)", "FileMenu");
         }
 

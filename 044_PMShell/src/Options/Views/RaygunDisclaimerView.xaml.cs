@@ -13,6 +13,7 @@ namespace PMShell.Options.Views
 		/// </summary>
 		public RaygunDisclaimerView()
 		{
+			InitializeComponent();
 		}
 	}
 }
