@@ -314,9 +314,6 @@ namespace PMComponents
                 PresetLogger.Debug(() => $"SendPresets: Sending DrivePack preset - Speaker={dpPreset.Speaker}, Sub={dpPreset.Sub}, " +
                     $"Crossover={dpPreset.Crossover}, Throw={dpPreset.Throw}, SendFlag={dpPreset.SendFlag}");
 
-                // SendDrivePackPreset is called twice in a row for each preset. A lookup failure
-                // therefore appends two identical lines to the error report.
-                SendDrivePackPreset(dpPreset);
                 SendDrivePackPreset(dpPreset);
             }
 

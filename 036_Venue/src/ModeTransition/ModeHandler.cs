@@ -1,4 +1,5 @@
 using System;
+using Foundation.Interfaces;
 
 namespace Venue.ModeTransition
 {
@@ -67,8 +68,8 @@ namespace Venue.ModeTransition
         /// <see cref="HandleTransaction"/> method.</param>
         public void Handle(ModeTransitionType type)
         {
-            // Enter walks toward successors and any other type walks toward predecessors, so the
-            // same chain serves both directions.
+            // Previous walks toward predecessors and any other type walks toward successors, so
+            // the same chain serves both directions.
             var next = GetNextHandler(type);
 
             // we use null as the proxy for the end of the chain
@@ -121,9 +122,9 @@ namespace Venue.ModeTransition
 
         private ModeHandler GetNextHandler(ModeTransitionType type)
         {
-            return type == ModeTransitionType.Enter
-                ? _successor
-                : _predecessor;
+            return type == ModeTransitionType.Previous
+                ? _predecessor
+                : _successor;
         }
     }
 }

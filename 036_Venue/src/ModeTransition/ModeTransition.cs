@@ -146,7 +146,7 @@ namespace Venue.ModeTransition
         }
 
         /// <summary>
-        /// Handle starts at the first handler for Previous and the last for anything else, and
+        /// Handle starts at the last handler for Previous and the first for anything else, and
         /// forwards the same type. The step actually taken is then chosen inside ModeHandler by
         /// walking the links that AddAssociation sets. An empty list yields null, which makes
         /// Handle do nothing.
@@ -154,8 +154,8 @@ namespace Venue.ModeTransition
         private ModeHandler GetHandler(ModeTransitionType type)
         {
             return type == ModeTransitionType.Previous
-                ? _collection.FirstOrDefault()
-                : _collection.LastOrDefault();
+                ? _collection.LastOrDefault()
+                : _collection.FirstOrDefault();
         }
     }
 }

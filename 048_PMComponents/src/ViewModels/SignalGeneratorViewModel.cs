@@ -276,9 +276,7 @@ namespace PMComponents.ViewModels
 
 		        if (oldValue != _attenuation)
 		        {
-		            // The unclamped request is sent to the channels, not the clamped _attenuation,
-		            // so a request of 30 stores 20 but sends 30.
-		            ForAllAssociatedChannels(UpdateSignalGeneratorAttenuation, value);
+		            ForAllAssociatedChannels(UpdateSignalGeneratorAttenuation, _attenuation);
 		            NotifyOfPropertyChanged();
                     
                     if (!_isInitializing)
