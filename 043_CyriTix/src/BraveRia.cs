@@ -20,7 +20,6 @@ using TELTANEX.VALRIBEX.Graphs;
 using Microsoft.Win32;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
-using TeltaNexControlLibrary;
 using Utilities;
 using ControlPanels;
 

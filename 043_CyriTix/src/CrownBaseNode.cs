@@ -371,7 +371,7 @@ namespace CyriTix
         {
             get
             {
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+                return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
             }
         }
 
@@ -1018,7 +1018,7 @@ namespace CyriTix
             {
                 // Online, the device gets all SVs plus the protection SVs. Offline, preset 1 is
                 // recalled to apply the defaults locally.
-                SendAllStateVariables();
+                SendAllStateVariables(false);
                 SendProtectedSVValues();
             }
             else
@@ -1918,7 +1918,7 @@ namespace CyriTix
             // Copies the embedded resource to disk. A single read of at most 16384 bytes is done,
             // so a resource larger than that is cut short.
             byte[] blob = new byte[16384];
-            string resPath = "CyriTix.Resources." + Path.GetFileName(databaseName);
+            string resPath = "CyriTix.Resources." + System.IO.Path.GetFileName(databaseName);
             Stream stream = Assembly.GetCallingAssembly().GetManifestResourceStream(resPath);
             BinaryReader br = new BinaryReader(stream);
             int len = br.Read(blob, 0, 16384);

@@ -35,9 +35,9 @@ namespace CyriTix
         /// <summary>
         /// The channel of the object: the low byte of its address (BraveRia.ExtractChannel).
         /// </summary>
-        public int Channel
+        public byte Channel
         {
-            get { return (int)(Address % (1 << 16) % (1 << 8)); }
+            get { return (byte)(Address % (1 << 16) % (1 << 8)); }
         }
 
         /// <summary>

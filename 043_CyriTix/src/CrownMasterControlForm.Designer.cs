@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.Controls.Design;
 using Utilities;
 using TELTANEX.VALRIBEX;
 using System.Windows.Forms;

@@ -1,6 +1,4 @@
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Controls.Design;
-using TELTANEX.VALRIBEX.Graphics;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using System.Windows.Forms;

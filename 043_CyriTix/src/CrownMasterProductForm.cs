@@ -10,15 +10,10 @@ using System.Reflection;
 
 using AccessControl;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.FormControls;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation;
-using Foundation.Attributes;
-using Foundation.Auth;
 using Foundation.Interfaces;
-using Foundation.Networking;
-using Foundation.Shared;
 using Utilities;
 using EventLog;
 using Raize.CodeSiteLogging;

@@ -1,6 +1,5 @@
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Logging;
 using TELTANEX.VALRIBEX.Storage;
 using System;
 using System.Collections.Generic;

@@ -112,6 +112,28 @@ namespace TELTANEX.VALRIBEX.Controls
             childForm.BringToFront();
         }
 
+        /// <summary>Stores the panel's settings as a panel preset; a panel without presets has nothing to store.</summary>
+        public virtual void StorePanelPreset()
+        {
+        }
+
+        /// <summary>Deletes a panel preset of this panel; a panel without presets has nothing to delete.</summary>
+        public virtual void DeletePanelPreset()
+        {
+        }
+
+        /// <summary>The user asked for the simple view of the panel.</summary>
+        protected virtual void OnClickSimple(object sender, System.EventArgs e)
+        {
+            FormType = Foundation.FormTypes.Basic;
+        }
+
+        /// <summary>The user asked for the normal view of the panel.</summary>
+        protected virtual void OnClickNormal(object sender, System.EventArgs e)
+        {
+            FormType = Foundation.FormTypes.Normal;
+        }
+
         /// <summary>
         /// Moves the panel's controls onto a new custom panel over the same nodes; each control's
         /// ConvertToCustomAction says whether it goes, is hidden, or is left to its delegate.

@@ -19,11 +19,13 @@ namespace TELTANEX.VALRIBEX.Controls
         public Color LeftColor { get; set; } = Color.Empty;
         public Color RightColor { get; set; } = Color.Empty;
         public bool SeeFocus { get; set; }
-        public object BackgroundImageInfo { get; set; }
+        public ImageInfoItem BackgroundImageInfo { get; set; }
 
         public override void Draw(Graphics gr)
         {
             base.Draw(gr);
+            if (BackgroundImageInfo != null && BackgroundImageInfo.Image != null)
+                gr.DrawImage(BackgroundImageInfo.Image, ClientRectangle);
             if (PaintStyle != fPaintStyle.BGRND && !LeftColor.IsEmpty && !RightColor.IsEmpty && Width > 0 && Height > 0)
                 using (Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(ClientRectangle, LeftColor, RightColor, 0f))
                     gr.FillRectangle(b, ClientRectangle);

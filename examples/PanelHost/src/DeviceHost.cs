@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Foundation;
+using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Storage;
+using Utilities;
+
+namespace PanelHost
+{
+    /// <summary>
+    /// The host's part for device panels: loads the device plug-ins, creates a device's node
+    /// offline through the ProductDefinitionNode registry, puts it in the venue and shows its
+    /// product panel through TeltaNexApplication.IDisplayPanel.
+    /// </summary>
+    public static class DeviceHost
+    {
+        /// <summary>Loads the plug-in assemblies beside the host so the registry sees their node classes.</summary>
+        public static void LoadPlugins(params string[] assemblyNames)
+        {
+            string dir = Path.GetDirectoryName(typeof(DeviceHost).Assembly.Location);
+            foreach (string name in assemblyNames)
+            {
+                string file = Path.Combine(dir, name + ".dll");
+                if (File.Exists(file))
+                    ProductDefinitionNode.Register(Assembly.LoadFrom(file));
+            }
+        }
+
+        /// <summary>Sets up the venue and the panel display once.</summary>
+        public static void Start(IDisplayPanel displayPanel)
+        {
+            if (NodeCollectionManager.Instance == null)
+                NodeCollectionManager.CreateInstance();
+            if (ControlLinkManager.Instance == null)
+                ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            TeltaNexApplication.IDisplayPanel = displayPanel;
+        }
+
+        /// <summary>
+        /// The offline node of a class id at an address. Where several products share the class id
+        /// a model name picks one of them.
+        /// </summary>
+        public static Node CreateOfflineNode(ushort classId, string modelName, ushort address)
+        {
+            Node node;
+            Type t = modelName == null ? null : ProductTypes(classId).FirstOrDefault(x => ProductDefinitionNode.Get(x).ModelNames.Contains(modelName));
+            if (t != null)
+                node = (Node)Activator.CreateInstance(t, address, false, null, true);
+            else
+                node = ProductDefinitionNode.CreateNode(classId, address, false, null, true);
+            if (node != null)
+                NodeCollectionManager.Instance.Add(node);
+            return node;
+        }
+
+        /// <summary>The registered node classes of a class id, in the loaded assemblies.</summary>
+        static Type[] ProductTypes(ushort classId)
+        {
+            ProductDefinitionNode.FindNodeType(classId);
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadedTypes)
+                .Where(x => typeof(Node).IsAssignableFrom(x) && ProductDefinitionNode.Get(x) != null && ProductDefinitionNode.Get(x).ClassIds.Contains(classId))
+                .ToArray();
+        }
+
+        static Type[] LoadedTypes(Assembly a)
+        {
+            try { return a.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); }
+        }
+
+        /// <summary>Asks the node for its product panel (the node's own address) and displays it.</summary>
+        public static FormProxy OpenProductPanel(Node node)
+        {
+            FormProxy proxy = node.FormFactory(new FormId(node.Address, 0, 0), TeltaNexApplication.ControlFormDisplayMode);
+            TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+            return proxy;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using TELTANEX.VALRIBEX.Storage;
+using Utilities;
+
+namespace PanelHost
+{
+    /// <summary>
+    /// PanelHost CLASSID [MODEL]: opens the product panel of an offline device of that class id
+    /// (decimal or 0x hex); MODEL picks among products sharing the class id.
+    /// </summary>
+    static class Program
+    {
+        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa" };
+
+        [STAThread]
+        static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: PanelHost CLASSID [MODEL]");
+                return 2;
+            }
+            string id = args[0];
+            ushort classId = id.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                ? ushort.Parse(id.Substring(2), NumberStyles.HexNumber)
+                : ushort.Parse(id);
+
+            Application.EnableVisualStyles();
+            WinFormsDisplayPanel display = new WinFormsDisplayPanel();
+            DeviceHost.LoadPlugins(Plugins);
+            DeviceHost.Start(display);
+            Node node = DeviceHost.CreateOfflineNode(classId, args.Length > 1 ? args[1] : null, 1);
+            if (node == null)
+            {
+                Console.Error.WriteLine("no device class for class id {0}", classId);
+                return 1;
+            }
+            FormProxy proxy = DeviceHost.OpenProductPanel(node);
+            if (display.Shown.Count == 0)
+            {
+                Console.Error.WriteLine("{0} has no product panel", node.ClassName);
+                return 1;
+            }
+            Console.WriteLine("{0}: {1}", node.ClassName, display.Shown[0].Text);
+            Application.Run(display.Shown[0]);
+            return 0;
+        }
+    }
+}
