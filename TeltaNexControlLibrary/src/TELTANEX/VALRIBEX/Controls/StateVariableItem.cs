@@ -11,7 +11,7 @@ namespace TELTANEX.VALRIBEX.Controls
     /// device, object, parameter id) as the designer writes it. Attach subscribes the handler to
     /// the variable's changes, Detach drops it.
     /// </summary>
-    public class StateVariableItem : StateVariableBindingInformation
+    public class StateVariableItem : StateVariableBindingInformation, Foundation.Interfaces.IStateVariableItem
     {
         private StateVariable _sv;
         private SvChangeHandler _handler;

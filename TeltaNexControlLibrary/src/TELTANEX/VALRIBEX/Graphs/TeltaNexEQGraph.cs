@@ -5,7 +5,7 @@ using EQGraphControl;
 namespace TELTANEX.VALRIBEX.Graphs
 {
     /// <summary>The EQ graph of the device panels: an EQGraph whose curves are bound to state variables.</summary>
-    public class TeltaNexEQGraph : EQGraph
+    public partial class TeltaNexEQGraph : EQGraph
     {
         /// <summary>The curve last copied, for a paste onto another band.</summary>
         public TeltaNexEQCurve CopiedCurve { get; set; }
