@@ -3,10 +3,12 @@ using Foundation;
 namespace Measurement
 {
     /// <summary>
-    /// Status of a live measurement: its averaging.
+    /// Status of a live measurement: its averaging, FFT size and sample rate.
     /// </summary>
     public interface ILiveMeasStatus
     {
         SAPI_AVERAGE Avg { get; }
+        SAPI_FFT FFT { get; }
+        int SampleRate { get; }
     }
 }
