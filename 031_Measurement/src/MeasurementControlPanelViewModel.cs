@@ -165,7 +165,7 @@ namespace Measurement
 
         public DockManagerSettings DefaultDisplaySettings
         {
-            get { return new DockManagerSettings(true, Infragistics.Windows.DockManager.PaneLocation.DockedTop, hideClosed: true); }
+            get { return new DockManagerSettings(true, Infragistics.Windows.DockManager.PaneLocation.DockedTop, isHidden: true); }
         }
 
         public DocumentOrderOptions DockOrder
