@@ -1,17 +1,8 @@
 namespace PMComponents.ViewModels
 {
     /// <summary>
-    /// Modes carried by UserGroupEvent.
+    /// Carries a grouping Modes change (ModeEnums.cs), e.g. Deleted when a group is removed.
     /// </summary>
-    public enum Modes
-    {
-        None,
-        ShowOfflineGroups,
-        ShowOnsiteGroups,
-        CreateGroup,
-        UngroupGroup,
-        LoadFromTemplate
-    }
     public class UserGroupEvent
     {
         public Modes Mode { get; set; }
