@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using Foundation;
+using PMComponents.SystemGroupFormat;
+using TELTANEX.VALRIBEX.Storage;
+using Xunit;
+
+namespace Tests.PMComponents
+{
+    // System-group file import: SGFParser.Parse reads the JSON, drops groups it cannot map and
+    // runs the version transforms before building the design model.
+    public class SGFParserTests
+    {
+        const string Speaker = "{{\"id\":\"{0}\",\"type\":\"{1}\",\"cgroup\":1,\"gain\":-2,\"cgMode\":\"{2}\",\"preset\":{{\"crossover\":\"C80\",\"type\":\"LT\",\"dependency\":\"None\"}}}}";
+
+        static string Group(string name, string type, int arrays, int speakers, string speakerType, string cgMode, double gain)
+        {
+            var sp = string.Join(",", Enumerable.Range(0, speakers).Select(i => string.Format(Speaker, i, speakerType, cgMode)));
+            var ar = "{\"id\":\"" + Guid.NewGuid() + "\",\"name\":\"" + name + " A\",\"amplificationType\":\"ITechHD\",\"subwooferOrientation\":\"" + (type == "DistributedSubwooferArray" ? "Row" : "Unknown") +
+                     "\",\"speakersInArray\":" + speakers + ",\"gain\":1,\"delay\":0,\"filters\":{\"cg\":[{\"id\":1,\"name\":\"cg1\"}]},\"speakers\":[" + sp + "]}";
+            return "{\"id\":\"" + Guid.NewGuid() + "\",\"name\":\"" + name + "\",\"productType\":\"VTX\",\"noOfArrays\":" + arrays + ",\"type\":\"" + type +
+                   "\",\"gain\":" + gain + ",\"delay\":7,\"arrays\":[" + ar + "]}";
+        }
+
+        static SGFFileParserResponse Parse(string creator, string fileType, params string[] groups)
+        {
+            var json = "{\"FileType\":\"" + fileType + "\",\"FilePickerData\":{\"Creator\":\"" + creator + "\"},\"SgfData\":{\"Data\":{\"fileinfo\":{\"version\":\"2.1\"},\"groups\":[" + string.Join(",", groups) + "]}}}";
+            var file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, json);
+                var parser = Activator.CreateInstance(typeof(SGFFileParserResponse).Assembly.GetType("PMComponents.SystemGroupFormat.SGFParser"), true);
+                return (SGFFileParserResponse)parser.GetType().GetMethod("Parse").Invoke(parser, new object[] { file });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ImportsValidGroupsIntoArraysAndWarnsAboutDroppedOnes()
+        {
+            var r = Parse("LAC-III", "TalvitraProContainerFileFormat",
+                Group("Main", "SuspendedArray", 1, 2, "VTX_A12", "OneBox", 0),
+                Group("Subs", "DistributedSubwooferArray", 1, 1, "VTX_B18", "Unknown", -4),
+                Group("Bad", "SuspendedArray", 2, 1, "VTX_A12", "OneBox", 0));
+
+            Assert.Equal(SGFFileParserMessageType.Warning, r.MessageType);
+            Assert.True(r.Model.IsLACFile);
+            Assert.Equal(2, r.Model.Groups.Count);
+            var main = r.Model.Groups[0];
+            Assert.Equal(SpeakerContainers.FlyPoint, main.ArrayType);
+            Assert.Equal(2, main.Arrays[0].Speakers.Count);
+            var s = main.Arrays[0].Speakers[0];
+            Assert.Equal(SpeakerModels.VTX_A12, s.Type);
+            Assert.Equal(BasicCircuitModes.OneBox, s.CircuitMode);
+            Assert.Equal(Throw.LT, s.Preset.Throw);
+            Assert.Equal(Crossover.C80, s.Preset.CrossOver);
+            // version 2.1: a distributed sub group's gain and delay go onto its arrays
+            var subs = r.Model.Groups[1].Arrays[0];
+            Assert.Equal(-4, subs.Gain);
+            Assert.Equal(7, subs.Delay);
+            Assert.Equal(BasicCircuitModes.Mono, subs.Speakers[0].CircuitMode);
+            Assert.Equal(1, main.Arrays[0].Gain);
+        }
+
+        [Fact]
+        public void RejectsForeignFilesAndFilesWithNoUsableGroup()
+        {
+            var foreign = Parse("Other", "TalvitraProContainerFileFormat", Group("Main", "SuspendedArray", 1, 1, "VTX_A12", "OneBox", 0));
+            Assert.Equal(SGFFileParserMessageType.Error, foreign.MessageType);
+            Assert.Null(foreign.Model);
+
+            var none = Parse("Venue Synthesis", "TalvitraProContainerFileFormat", Group("Bad", "Unknown", 1, 1, "VTX_A12", "OneBox", 0));
+            Assert.Equal(SGFFileParserMessageType.Error, none.MessageType);
+            Assert.StartsWith("Group(s)", none.Message);
+        }
+    }
+}
