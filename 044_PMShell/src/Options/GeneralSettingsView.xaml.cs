@@ -9,6 +9,7 @@ namespace PMShell.Options
         /// </summary>
         public GeneralSettingsView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -12,6 +12,7 @@ namespace PMShell.Options
         /// </summary>
         public NetworkAddConnectionView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -13,6 +13,7 @@ namespace PMShell.Options
         /// </summary>
         public NetworkConnectivityView()
         {
+            InitializeComponent();
         }
     }
 }
