@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Data;
 
 namespace Controls
@@ -44,8 +45,13 @@ namespace Controls
                 }
             }
 
-            // If no threshold is at or below the value, currentCollectionFormat is still null
-            // here. The value must be a boxed double, or the cast above throws.
+            // A value below every threshold takes the smallest threshold's format. The value must
+            // be a boxed double, or the cast above throws.
+            if (currentCollectionFormat == null)
+            {
+                currentCollectionFormat = ThresholdFormats.OrderBy(f => f.Threshold).FirstOrDefault();
+            }
+
             double modified = actual / currentCollectionFormat.Threshold;
 
             // A zero threshold gives infinity or NaN, so the value is then shown unscaled.

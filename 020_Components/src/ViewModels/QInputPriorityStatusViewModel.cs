@@ -6,7 +6,8 @@ using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.Storage.PMAmplifierSVTableBasic;
+using Storage;
+using EQGraphControl;
 
 namespace Components.ViewModels
 {

@@ -1,6 +1,6 @@
 using Caliburn.Micro;
 using Foundation;
-using Foundation.Common;
+using PMComponents;
 using Foundation.Interfaces;
 using System;
 using System.Collections;
@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Media;
 using Utilities;
 using Utilities.UI;
+using EQGraphControl;
 
 namespace Components.ViewModels
 {

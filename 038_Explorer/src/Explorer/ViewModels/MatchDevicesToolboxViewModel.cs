@@ -150,15 +150,15 @@ namespace Explorer.ViewModels
 
         public DockManagerSettings DefaultDisplaySettings
         {
-            get { return new DockManagerSettings(forceDisplay: true,
-                                                 dropSide: Infragisticsmsg.PaneLocation.DockedLeft,
-                                                 floatingPane: true,
-                                                 autoHide: true,
-                                                 floatingWindow: false,
-                                                 hideWhenDocked: false,
-                                                 isHidden: false,
-                                                 hasMenu: false,
-                                                 size: null);
+            get { return new DockManagerSettings(true,
+                                                 Infragisticsmsg.PaneLocation.DockedLeft,
+                                                 true,
+                                                 true,
+                                                 false,
+                                                 false,
+                                                 false,
+                                                 false,
+                                                 null);
             }
         }
 

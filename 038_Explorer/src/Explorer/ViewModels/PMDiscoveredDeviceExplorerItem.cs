@@ -3,7 +3,6 @@
 using System;
 using System.Text;
 using Caliburn.Micro;
-using Explorer.DLLInterface;
 using Foundation;
 using Foundation.Interfaces;
 using System.Linq;
