@@ -223,8 +223,11 @@ namespace Explorer.ViewModels
 
         public void Handle(ExplorerItemDeviceStateChangedMessage message)
         {
-            // The first online node whose key matches the message key is used.
+            // The first online node whose key matches the message key is used; messages for nodes
+            // no longer online are ignored, as the array item does.
             var target = _discoveryManager.OnlineNodeList.Where(x => x.Key == message.Key).FirstOrDefault();
+            if (target == null)
+                return;
             HandleDeviceStateChangedForContainer(target.NodeAddress, message.DeviceState);            
         }
     }
