@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace AccessControl.Models
+namespace EventLogger
 {
     /// <summary>
     /// A brand's table of device event ids and their descriptions.
