@@ -98,6 +98,17 @@ namespace TELTANEX.VALRIBEX.Storage
         public int PresetNumber { get; set; }
         public string DeviceName { get { return Name; } }
         public string LoadSimGroupPath { get; set; }
+        public string LoadSimName { get { return Name; } }
+
+        /// <summary>Sets the address and tells NodeAddressChanged listeners even when it is the same.</summary>
+        public ushort AddressSetAndFireNotification
+        {
+            set
+            {
+                _address = value;
+                if (NodeAddressChanged != null) NodeAddressChanged(this);
+            }
+        }
         public string Model { get; set; }
         public SyncReasonType FromXmlReason { get; private set; }
         public FileLoadReasonSubtype FromXmlReasonSubtype { get; private set; }

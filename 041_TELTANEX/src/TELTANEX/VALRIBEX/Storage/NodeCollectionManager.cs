@@ -22,6 +22,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public static ISynchronizeInvoke Synchronizer { get; set; }
 
+        /// <summary>Messaging the nodes send on instead of the network's (the load simulator's).</summary>
+        public static IQMessaging AltMessaging { get; set; }
+
         public static ProductInfoCollection ProductSet { get; set; }
 
         public static NodeCollectionManager CreateInstance()
@@ -54,7 +57,7 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             Type t = ProductDefinitionNode.FindNodeType(productName);
             if (t == null) return null;
-            IQMessaging msg = Instance != null && Instance.DiscoveryManager != null ? Instance.DiscoveryManager.Messaging : null;
+            IQMessaging msg = AltMessaging ?? (Instance != null && Instance.DiscoveryManager != null ? Instance.DiscoveryManager.Messaging : null);
             Node node = (Node)Activator.CreateInstance(t, address, online, msg, (XmlTextReader)reader);
             node.Name = name;
             return node;
@@ -156,6 +159,13 @@ namespace TELTANEX.VALRIBEX.Storage
             _nodes.Add(node);
             node.NodeAddressChanged += OnNodeAddressChanged;
             if (NodeAdded != null) NodeAdded(node);
+        }
+
+        /// <summary>Empties the venue: every node and collection goes.</summary>
+        public void ClearRootNodeCollection()
+        {
+            foreach (Node n in _nodes.ToArray()) Remove(n);
+            _root.Collection.Clear();
         }
 
         public bool Remove(Node node)

@@ -27,9 +27,27 @@ namespace TELTANEX.VALRIBEX.Storage
             ConfigState = nm.ConfigState;
             AddressMode = nm.AddressMode;
             Permissions = nm.Permissions;
+            SerialNumber = nm.SerialNumber;
+            AdminPassword = nm.AdminPassword;
+            DeviceState = nm.DeviceState;
+        }
+
+        /// <summary>Bits of the state word a device reports (DeviceState).</summary>
+        [Flags]
+        public enum DeviceStateEnum : uint
+        {
+            LocateActive = (uint)enDeviceState.Locating,
         }
 
         public virtual string SoftwareVersion { get; set; }
+
+        /// <summary>The node's serial number, the GUID it gives in its disco.</summary>
+        public byte[] SerialNumber { get; set; }
+
+        public byte[] AdminPassword { get; set; }
+
+        /// <summary>The device's state word (DeviceStateEnum bits).</summary>
+        public uint DeviceState { get; set; }
 
         /// <summary>What the logged-in user may do on the device; all until access control narrows it.</summary>
         public eNmPermissions Permissions { get; set; } = Enum.GetValues(typeof(eNmPermissions)).Cast<eNmPermissions>().Aggregate((a, b) => a | b);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using Foundation;
 using Foundation.Interfaces;
@@ -163,6 +164,27 @@ namespace TELTANEX.VALRIBEX.Storage
             return messaging.SendMultiSvGetAttributes(list, IQAddress, messaging.MyAddress, 0);
         }
 
+        /// <summary>
+        /// Sends the device set-attributes for these state variables, each with the attributes
+        /// listed for it at the same index, valued by the state variable (GetAttributeData).
+        /// False when the object has no node online.
+        /// </summary>
+        public bool SendMultiSvSetAttributes(ushort[] svIds, ushort[][] attributeIds)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            MULTI_ATTRIB_LIST_INFO[] list = new MULTI_ATTRIB_LIST_INFO[svIds.Length];
+            for (int i = 0; i < svIds.Length; i++)
+            {
+                StateVariable sv = StateVariables[svIds[i]];
+                list[i] = new MULTI_ATTRIB_LIST_INFO();
+                list[i].ID = svIds[i];
+                list[i].AIDs = sv == null ? new ATTRIB_DATA[0]
+                    : attributeIds[i].Select(a => sv.GetAttributeData(a)).Where(a => a.HasValue).Select(a => a.Value).ToArray();
+            }
+            return messaging.SendMultiSvSetAttributes(list, IQAddress, messaging.MyAddress, 0);
+        }
+
         /// <summary>Asks the device for the values of this object's state variables ids. False when the object has no node online.</summary>
         public bool SendMultiSvGet(ushort[] ids)
         {
@@ -183,6 +205,26 @@ namespace TELTANEX.VALRIBEX.Storage
                 list[i] = new SV_DATA_VAL(sv.ID, sv.DataType, sv.Value);
             }
             return messaging.SendMultiSvSet(list, IQAddress, messaging.MyAddress, 0);
+        }
+
+        /// <summary>Applies a multi-SV set received for this object (a simulated device).</summary>
+        public void ReceiveMultiSvSet(SV_DATA_VAL[] svs)
+        {
+            foreach (SV_DATA_VAL v in svs)
+            {
+                StateVariable sv = StateVariables[v.ID];
+                if (sv != null) sv.SetValue(this, v.Value);
+            }
+        }
+
+        /// <summary>Answers a multi-SV get: sends the values of those SVs back to the asker.</summary>
+        public void ReceiveMultiSvGet(ushort[] svIds, IQNetAddress src)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return;
+            SV_DATA_VAL[] list = svIds.Select(id => StateVariables[id]).Where(sv => sv != null)
+                .Select(sv => new SV_DATA_VAL(sv.ID, sv.DataType, sv.Value)).ToArray();
+            messaging.SendMultiSvSet(list, src, IQAddress);
         }
 
         protected void FireObjectChanged(ulong type)

@@ -83,6 +83,13 @@ namespace TELTANEX.VALRIBEX.Storage
         public string UnitStringFormat { get; set; }
         public string FilterType { get; set; }
 
+        /// <summary>Flags of a state variable beyond Foundation.SVFLAGS, tested against Flags.</summary>
+        [Flags]
+        public enum eSvFlags
+        {
+            SensorRateOnly = 0x2000, // placeholder: the device's sensor-rate bit is not in the tree; collides with no SVFLAGS bit
+        }
+
         public virtual SVFLAGS Flags
         {
             get { return _flags; }
@@ -386,6 +393,12 @@ namespace TELTANEX.VALRIBEX.Storage
             w.WriteAttributeString("Value", DataType == eSvValueTypes.Block && _value is byte[]
                 ? Convert.ToBase64String((byte[])_value) : StringValue);
             w.WriteEndElement();
+        }
+
+        /// <summary>The value of one of this SV's attributes to send to the device; null for an attribute it does not give.</summary>
+        public virtual ATTRIB_DATA? GetAttributeData(ushort attributeId)
+        {
+            return null;
         }
 
         protected virtual void WriteAdditionalAttributes(XmlTextWriter w)

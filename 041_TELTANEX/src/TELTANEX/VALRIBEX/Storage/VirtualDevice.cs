@@ -8,6 +8,12 @@ namespace TELTANEX.VALRIBEX.Storage
     /// </summary>
     public class VirtualDevice : Object
     {
+        /// <summary>Object addresses of the virtual devices a node has besides its node manager.</summary>
+        public enum eVirtualDeviceAddress : uint
+        {
+            VD_MISCELLANEOUS = 0x7F000000, // placeholder: the miscellaneous virtual device's number is not in the tree
+        }
+
         public VirtualDevice(ushort classID, byte index, Node node, IVenueElementKey key)
             : base(classID, (uint)index << 24, node)
         {
