@@ -168,6 +168,12 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
+        /// <summary>Whether the fault of that name is active (from the last fault attributes).</summary>
+        public bool IsFaultActive(string faultName)
+        {
+            return _activeFaults.Any(f => f.Key.Name == faultName && f.Value);
+        }
+
         public void BusyClear()
         {
             Busy = false;

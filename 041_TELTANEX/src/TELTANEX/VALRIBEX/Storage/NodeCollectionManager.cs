@@ -63,6 +63,30 @@ namespace TELTANEX.VALRIBEX.Storage
             return node;
         }
 
+        /// <summary>
+        /// Creates an offline node of a product at the first free address and adds it, for work
+        /// done on a device model rather than a venue device (reading its presets); null for an
+        /// unknown product. SATestEngine_RemoveDevice takes it away again.
+        /// </summary>
+        public IVenueDevice SATestEngine_InsertDevice(string productName, string name)
+        {
+            Type t = ProductDefinitionNode.FindNodeType(productName);
+            if (t == null) return null;
+            ushort address = 1;
+            while (GetNodeByAddress(address) != null) address++;
+            Node node = (Node)Activator.CreateInstance(t, address, false, AltMessaging, true);
+            if (!string.IsNullOrEmpty(name)) node.Name = name;
+            Add(node);
+            return node;
+        }
+
+        public void SATestEngine_RemoveDevice(Node node)
+        {
+            if (node == null) return;
+            Remove(node);
+            node.Dispose();
+        }
+
         /// <summary>True while the network has a connection open.</summary>
         public bool IsNetworkActive()
         {
@@ -203,9 +227,9 @@ namespace TELTANEX.VALRIBEX.Storage
             return key == null ? null : _nodes.FirstOrDefault(n => key.Equals(n.Key));
         }
 
-        public IEnumerable<Node> GetNodesByClassID(ushort classID)
+        public List<Node> GetNodesByClassID(ushort classID)
         {
-            return _nodes.Where(n => n.ClassID == classID);
+            return _nodes.Where(n => n.ClassID == classID).ToList();
         }
 
         public IEnumerable<IVenueDevice> GetAllVenueDevices()

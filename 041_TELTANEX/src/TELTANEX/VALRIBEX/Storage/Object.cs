@@ -47,7 +47,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public event ObjectChangeHandler ObjectChanged;
 
-        public ushort ClassID { get; protected set; }
+        public ushort ClassID { get; set; }
 
         public uint Address { get; set; }
 

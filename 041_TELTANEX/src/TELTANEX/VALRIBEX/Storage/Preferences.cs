@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using EventLog;
 using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Networking;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -32,6 +34,20 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool DisplayAddressesInHex { get; set; }
         public bool DisplayMessageInHex { get; set; }
 
+        /// <summary>Proxies to reach devices through (their classes live with the shell, so not serialized here).</summary>
+        [XmlIgnore]
+        public List<IProxyInfo> ProxyInfo { get; set; } = new List<IProxyInfo>();
+
+        /// <summary>Static routes (kept in their own file on disk, so not serialized here).</summary>
+        [XmlIgnore]
+        public List<IStaticRouteItem> StaticRoutes { get; set; } = new List<IStaticRouteItem>();
+
+        /// <summary>Milliseconds between meter updates the devices are asked for (the options page takes 50 to 500).</summary>
+        public int MeterSubscriptionRate { get; set; } = 100;
+
+        /// <summary>Reuse a device's panel window rather than open a new one.</summary>
+        public bool RecycleDevicePanel { get; set; }
+
         /// <summary>A new set of the same kind holding these values (through Copy).</summary>
         public virtual object Clone()
         {
@@ -53,6 +69,14 @@ namespace TELTANEX.VALRIBEX.Storage
             UseHiQnetListener = prefs.UseHiQnetListener;
             AppIQNetAddrInfo = prefs.AppIQNetAddrInfo;
             DevicePanel_DefaultMode = prefs.DevicePanel_DefaultMode;
+            Preferences p = prefs as Preferences;
+            if (p != null)
+            {
+                ProxyInfo = new List<IProxyInfo>(p.ProxyInfo);
+                StaticRoutes = new List<IStaticRouteItem>(p.StaticRoutes);
+                MeterSubscriptionRate = p.MeterSubscriptionRate;
+                RecycleDevicePanel = p.RecycleDevicePanel;
+            }
             IGeneralSettingsPreferences general = prefs as IGeneralSettingsPreferences;
             if (general != null) AllowCrashReporting = general.AllowCrashReporting;
             IRealTimeLassoPreferences lasso = prefs as IRealTimeLassoPreferences;
