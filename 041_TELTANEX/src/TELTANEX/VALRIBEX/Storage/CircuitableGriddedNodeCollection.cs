@@ -19,6 +19,12 @@ namespace TELTANEX.VALRIBEX.Storage
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
 
+        /// <summary>A ground stack standing on the end of a line array.</summary>
+        public bool IsStackedOnEnd { get; set; }
+
+        /// <summary>On the left of the house.</summary>
+        public bool IsLeftSide { get; set; }
+
         /// <summary>Amplifier mode of the subs.</summary>
         public SubwooferModes SubMode { get; set; }
 

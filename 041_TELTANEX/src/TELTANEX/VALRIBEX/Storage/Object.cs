@@ -263,6 +263,60 @@ namespace TELTANEX.VALRIBEX.Storage
             w.WriteEndElement();
         }
 
+        private const string ClipboardFormat = "TeltaNexObjects";
+
+        /// <summary>The class id the objects on the clipboard were copied as; 0 when it holds none.</summary>
+        public static uint GetClipboardFormat()
+        {
+            string text = System.Windows.Forms.Clipboard.GetData(ClipboardFormat) as string;
+            if (text == null) return 0;
+            using (XmlTextReader r = new XmlTextReader(new System.IO.StringReader(text)))
+            {
+                r.MoveToContent();
+                return uint.Parse(r.GetAttribute("ClassID"));
+            }
+        }
+
+        /// <summary>Puts the objects (their state variables and children) on the clipboard under a class id.</summary>
+        public static void CopyMultipleObjectsToClipboard(Object[] objs, uint classID)
+        {
+            System.IO.StringWriter s = new System.IO.StringWriter();
+            using (XmlTextWriter w = new XmlTextWriter(s))
+            {
+                w.WriteStartElement("Clipboard");
+                w.WriteAttributeString("ClassID", classID.ToString());
+                foreach (Object o in objs) o.ToXml(w);
+                w.WriteEndElement();
+            }
+            System.Windows.Forms.Clipboard.SetData(ClipboardFormat, s.ToString());
+        }
+
+        /// <summary>Reads the clipboard's objects, in order, into the destination objects.</summary>
+        public static void PasteMultipleFromClipboard(Object[] destObjs)
+        {
+            string text = System.Windows.Forms.Clipboard.GetData(ClipboardFormat) as string;
+            if (text == null) return;
+            using (XmlTextReader r = new XmlTextReader(new System.IO.StringReader(text)))
+            {
+                r.MoveToContent();
+                int i = 0;
+                while (r.Read() && i < destObjs.Length)
+                {
+                    if (r.NodeType == XmlNodeType.Element && r.Name == "Object" && r.Depth == 1) destObjs[i++].FromXml(r);
+                }
+            }
+        }
+
+        public void CopyToClipboard(uint classID)
+        {
+            CopyMultipleObjectsToClipboard(new[] { this }, classID);
+        }
+
+        public void PasteFromClipboard()
+        {
+            PasteMultipleFromClipboard(new[] { this });
+        }
+
         /// <summary>Reads an element written by ToXml into the existing objects and SVs.</summary>
         public virtual void FromXml(XmlTextReader r)
         {
