@@ -172,7 +172,7 @@ namespace Storage.Models
 
             // Insure location is within the range of actual channels
             if (n.LocationHint.X < 0 || (GNCSpeakerModels != null && n.LocationHint.X >= GNCSpeakerModels.Length))
-                n.LocationHint = new Point(0, 0);
+                n.LocationHint = new System.Windows.Point(0, 0);
 
             // VRACKS with dynamic wiring should have gotten this svData already
             if (!string.IsNullOrEmpty(_productName))

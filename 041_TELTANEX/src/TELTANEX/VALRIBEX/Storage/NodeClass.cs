@@ -213,6 +213,12 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public virtual string ProductExtension { get { return string.Empty; } }
 
+        /// <summary>A device that goes in a rack.</summary>
+        public bool IsRackType
+        {
+            get { return ContainerType == DeviceContainerType.Rack || ContainerType == DeviceContainerType.VRack; }
+        }
+
         /// <summary>
         /// The node's place in the venue: "\" and the name of each collection from the top one
         /// down, then the node's own name (just "\Name" when it sits in no collection).

@@ -217,6 +217,12 @@ namespace TELTANEX.VALRIBEX.Storage
             return className1 == className2 || (Products != null && Products.IsEquivalentClassName(className1, className2));
         }
 
+        /// <summary>The device's channels of a kind (its node manager's channel table).</summary>
+        public List<Channel> GetChannelData(Node device, eChannelType type)
+        {
+            return device.GetDeviceChannels().Where(c => c.Type == type).ToList();
+        }
+
         public Node GetNodeByAddress(ushort address)
         {
             return _nodes.FirstOrDefault(n => n.Address == address);

@@ -41,6 +41,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public virtual string SoftwareVersion { get; set; }
 
+        /// <summary>The container data the device holds while online (its container attributes).</summary>
+        public VenueData OnlineVenueData { get; set; }
+
         /// <summary>The node's serial number, the GUID it gives in its disco.</summary>
         public byte[] SerialNumber { get; set; }
 

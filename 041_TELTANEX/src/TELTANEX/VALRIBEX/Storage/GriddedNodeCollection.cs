@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Xml.Linq;
+using Foundation;
+using Foundation.Interfaces;
+using DrawingPoint = System.Drawing.Point;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// A venue collection whose items sit on a grid: columns (stacks) of rows (slots), the first
+    /// row at the bottom. An item asks for its place through its LocationHint (X column, Y row).
+    /// Written to XML as the collection's attributes and its devices by address and place.
+    /// </summary>
+    public class GriddedNodeCollection : NodeCollection
+    {
+        private readonly List<List<IVenueItem>> _columns = new List<List<IVenueItem>>();
+
+        public GriddedNodeCollection(string name, IVenueElementKey key)
+            : base(name, key)
+        {
+        }
+
+        /// <summary>The collection's number in the venue.</summary>
+        public ushort ID { get; set; }
+
+        protected IVenueElementKey _key { get { return Key; } set { Key = value; } }
+
+        protected string _name { get { return Name; } }
+
+        public int ColumnCount { get { return _columns.Count; } }
+
+        /// <summary>The speaker model of every slot, by column and row (null where no speaker is).</summary>
+        public SpeakerModel[][] GNCSpeakerModels
+        {
+            get
+            {
+                return _columns.Select(c => c.Select(i => SpeakerModelOf(i as Node)).ToArray()).ToArray();
+            }
+        }
+
+        private static SpeakerModel SpeakerModelOf(Node node)
+        {
+            Model model;
+            return node != null && System.Enum.TryParse(node.Model, out model) ? new SpeakerModel(model) : null;
+        }
+
+        public IEnumerable<Node> AllNodes { get { return _columns.SelectMany(c => c).OfType<Node>(); } }
+
+        public int GetRowCount(int column)
+        {
+            return column >= 0 && column < _columns.Count ? _columns[column].Count : 0;
+        }
+
+        public IVenueItem GetItemAtPosition(int column, int row)
+        {
+            return row >= 0 && row < GetRowCount(column) ? _columns[column][row] : null;
+        }
+
+        public IVenueElementKey GetKeyAtPosition(int column, int row)
+        {
+            IVenueItem item = GetItemAtPosition(column, row);
+            return item == null ? null : item.Key;
+        }
+
+        /// <summary>The keys column by column, each column from its first row.</summary>
+        public List<IVenueElementKey> GetKeysSortedByPosition()
+        {
+            return _columns.SelectMany(c => c).Select(i => i.Key).ToList();
+        }
+
+        public bool TryGetItemPosition(IVenueItem item, out int column, out int row)
+        {
+            for (column = 0; column < _columns.Count; column++)
+            {
+                row = _columns[column].IndexOf(item);
+                if (row >= 0) return true;
+            }
+            column = row = -1;
+            return false;
+        }
+
+        public virtual bool CanAdd(IVenueItem venueItem)
+        {
+            return venueItem != null && !Collection.Contains(venueItem);
+        }
+
+        /// <summary>Places the item at its LocationHint (column, row), at the end of that column when the row is past it.</summary>
+        public virtual void Add(IVenueItem item)
+        {
+            OnAddPlaceNewItem(item, new DrawingPoint((int)item.LocationHint.X, (int)item.LocationHint.Y));
+        }
+
+        public virtual void Insert(IVenueItem item, DrawingPoint position)
+        {
+            Place(item, position);
+        }
+
+        protected virtual void OnAddPlaceNewItem(IVenueItem item, DrawingPoint? location = null)
+        {
+            Place(item, location ?? new DrawingPoint(0, GetRowCount(0)));
+        }
+
+        private void Place(IVenueItem item, DrawingPoint position)
+        {
+            int column = position.X, row = position.Y;
+            while (_columns.Count <= column) _columns.Add(new List<IVenueItem>());
+            List<IVenueItem> c = _columns[column];
+            c.Insert(row < 0 || row > c.Count ? c.Count : row, item);
+            Collection.Add(item);
+            Node node = item as Node;
+            if (node != null) node.Parent = this;
+        }
+
+        public virtual void Remove(IVenueItem item)
+        {
+            int column, row;
+            if (TryGetItemPosition(item, out column, out row)) Remove(item.Key, column, row);
+        }
+
+        protected virtual void Remove(IVenueElementKey key, int column, int row)
+        {
+            IVenueItem item = GetItemAtPosition(column, row);
+            if (item == null || !Equals(item.Key, key)) return;
+            _columns[column].RemoveAt(row);
+            Collection.Remove(item);
+        }
+
+        public virtual void Dispose()
+        {
+            _columns.Clear();
+            Collection.Clear();
+        }
+
+        /// <summary>The collection as an element named by its container type.</summary>
+        public XElement ToXml()
+        {
+            XElement element = new XElement(ContainerType.ToString());
+            AddUniqueXmlData(element);
+            return element;
+        }
+
+        /// <summary>Name, number, container type and key, then each device by address and place.</summary>
+        protected virtual void AddUniqueXmlData(XElement element)
+        {
+            element.SetAttributeValue("Name", Name);
+            element.SetAttributeValue("ID", ID);
+            element.SetAttributeValue("ContainerType", ContainerType);
+            if (Key != null) element.SetAttributeValue("ContainerGuid", Key.ToString());
+            for (int column = 0; column < _columns.Count; column++)
+                for (int row = 0; row < _columns[column].Count; row++)
+                {
+                    Node node = _columns[column][row] as Node;
+                    if (node != null)
+                        element.Add(new XElement("Device", new XAttribute("Address", node.Address),
+                            new XAttribute("Column", column), new XAttribute("Row", row)));
+                }
+        }
+
+        /// <summary>Reads the name and places the venue's nodes named by address.</summary>
+        public virtual void FromXml(XElement element)
+        {
+            XAttribute name = element.Attribute("Name");
+            if (name != null) Name = name.Value;
+            foreach (XElement d in element.Elements("Device"))
+            {
+                Node node = NodeCollectionManager.Instance.GetNodeByAddress((ushort)(int)d.Attribute("Address"));
+                if (node == null) continue;
+                node.LocationHint = new Point((int)d.Attribute("Column"), (int)d.Attribute("Row"));
+                Add(node);
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// A rack layout a user saved: its name, the products (amplifier models) it holds and the
+    /// bandpass labels of their channels.
+    /// </summary>
+    public class RackTemplate : IRackTemplate
+    {
+        public RackTemplate()
+            : this(string.Empty)
+        {
+        }
+
+        public RackTemplate(string name)
+        {
+            Name = name;
+            ProductNames = new List<string>();
+            AmplifierModels = new List<string>();
+            BandpassLabels = new List<string>();
+            ProductQuantity = 1;
+        }
+
+        public string Name { get; set; }
+        public int NumberOfDevices { get { return ProductNames.Count; } }
+        public string ProductName { get { return ProductNames.FirstOrDefault() ?? string.Empty; } }
+        public List<string> ProductNames { get; private set; }
+        public List<string> AmplifierModels { get; private set; }
+        public List<string> BandpassLabels { get; private set; }
+        public System.Windows.Media.ImageSource RackImage { get { return null; } }
+        public int ProductQuantity { get; set; }
+        public int MaxQuantity { get { return 1; } }
+
+        public XElement ToXml()
+        {
+            return new XElement("RackTemplate", new XAttribute("Name", Name ?? string.Empty),
+                ProductNames.Select(p => new XElement("Product", p)),
+                AmplifierModels.Select(a => new XElement("Amplifier", a)),
+                BandpassLabels.Select(b => new XElement("Bandpass", b)));
+        }
+
+        public void FromXml(XElement r)
+        {
+            Name = (string)r.Attribute("Name") ?? string.Empty;
+            ProductNames = r.Elements("Product").Select(e => e.Value).ToList();
+            AmplifierModels = r.Elements("Amplifier").Select(e => e.Value).ToList();
+            BandpassLabels = r.Elements("Bandpass").Select(e => e.Value).ToList();
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
