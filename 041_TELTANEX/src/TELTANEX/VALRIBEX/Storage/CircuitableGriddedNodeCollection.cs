@@ -19,6 +19,9 @@ namespace TELTANEX.VALRIBEX.Storage
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
 
+        /// <summary>The colour the array's group is shown in.</summary>
+        public string GroupColor { get; set; }
+
         /// <summary>A ground stack standing on the end of a line array.</summary>
         public bool IsStackedOnEnd { get; set; }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -13,7 +14,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// The single manager of the nodes of the venue and of the network, found by address, key or
     /// class id. Nodes are added as they are created or come online and removed when deleted.
     /// </summary>
-    public class NodeCollectionManager
+    public class NodeCollectionManager : IProductFactory
     {
         private readonly List<Node> _nodes = new List<Node>();
         private readonly NodeCollection _root = new NodeCollection("Venue", null);
@@ -85,6 +86,12 @@ namespace TELTANEX.VALRIBEX.Storage
             if (node == null) return;
             Remove(node);
             node.Dispose();
+        }
+
+        /// <summary>Creates an offline product read from a venue file, at the address its element gives.</summary>
+        public IVenueDevice CreateProduct(string name, string productName, XmlReader reader, bool startup)
+        {
+            return CreateProduct(name, productName, Convert.ToUInt16(reader.GetAttribute("Address")), false, reader, true, startup);
         }
 
         /// <summary>True while the network has a connection open.</summary>
