@@ -1,4 +1,5 @@
 using System.Collections;
+using Foundation.Interfaces;
 using FirmwareUpdateGUI.Enums;
 
 namespace FirmwareUpdate.Models

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
 
 namespace FirmwareUpdate

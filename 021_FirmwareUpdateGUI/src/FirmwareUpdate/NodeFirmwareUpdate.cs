@@ -1,3 +1,5 @@
+using Foundation.Interfaces;
+
 namespace FirmwareUpdate
 {
 	public delegate void StatusUpdateHandler(ushort DeviceAddress, ushort PercentComplete);

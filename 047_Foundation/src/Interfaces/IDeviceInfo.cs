@@ -13,6 +13,8 @@ namespace Foundation.Interfaces
 
         int RackHeightUnits { get; }
 
+        DeviceContainerType ContainerType { get; }
+
         bool IsGenericSpeakerConflict(IDeviceInfo info);
     }
 }

@@ -26,5 +26,8 @@ namespace Foundation.Interfaces
 
         /// <summary>Locates a device; broadcast sends the request to all nodes instead of the one address.</summary>
         void LocateDevice(ushort nodeAddress, bool locate, bool broadcast);
+
+        /// <summary>Subscribes to (or unsubscribes from) a discovered device's state reports.</summary>
+        void SubscribeToDevice(IDetectedNode node, bool subscribe);
     }
 }

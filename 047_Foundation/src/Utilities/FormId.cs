@@ -21,6 +21,13 @@ namespace Utilities
             this.obj = obj;
         }
 
+        /// <summary>The object address (obj), as some parts spell it.</summary>
+        public uint Obj
+        {
+            get { return obj; }
+            set { obj = value; }
+        }
+
         public bool IsEmpty
         {
             get { return node == 0 && vd == 0 && obj == 0; }

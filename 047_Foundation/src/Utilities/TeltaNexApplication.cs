@@ -102,6 +102,9 @@ namespace Utilities
         /// <summary>Class IDs of the DPDA amplifiers, filled by the parts that know them.</summary>
         public static List<ushort> DPDAClassIDs { get; } = new List<ushort>();
 
+        /// <summary>Class IDs of the VRack devices, filled by the parts that know them.</summary>
+        public static List<ushort> VRackClassIDs { get; } = new List<ushort>();
+
         /// <summary>Container types that are built as collections when devices are added or pasted.</summary>
         public static List<DeviceContainerType> SUPPORTED_CONTAINERS { get; } = new List<DeviceContainerType>
         {

@@ -28,6 +28,12 @@ namespace Utilities
             return false;
         }
 
+        /// <summary>True for a VRack device's class id (TeltaNexApplication.VRackClassIDs).</summary>
+        public static bool IsVRackDevice(ushort classId)
+        {
+            return TeltaNexApplication.VRackClassIDs.Contains(classId);
+        }
+
         /// <summary>The member's [Description] text, or its name when it has none.</summary>
         public static string GetEnumDescription(Enum value)
         {

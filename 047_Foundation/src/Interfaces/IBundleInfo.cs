@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace FirmwareUpdate
+namespace Foundation.Interfaces
 {
 	/// <summary>
 	/// One firmware bundle: its version, files and the flash commands that write them.
