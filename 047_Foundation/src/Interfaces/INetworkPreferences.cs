@@ -9,5 +9,8 @@ namespace Foundation.Interfaces
         /// The application's own HiQnet node address.
         /// </summary>
         ushort AppIQNetAddrInfo { get; set; }
+
+        /// <summary>The proxy connections, each with its address and whether it is used.</summary>
+        System.Collections.Generic.List<IProxyInfo> ProxyInfo { get; set; }
     }
 }

@@ -28,6 +28,13 @@ namespace Foundation.Interfaces
 
         bool UseHiQnetListener { get; set; }
 
+        List<TELTANEX.VALRIBEX.Networking.IStaticRouteItem> StaticRoutes { get; set; }
+
+        /// <summary>Meter subscription rate in ms (50 to 500).</summary>
+        int MeterSubscriptionRate { get; set; }
+
+        bool RecycleDevicePanel { get; set; }
+
         void Copy(IPreferences prefs);
     }
 }
