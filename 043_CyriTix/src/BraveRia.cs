@@ -24,6 +24,7 @@ using Utilities;
 using ControlPanels;
 
 using Object = TELTANEX.VALRIBEX.Storage.Object;
+using ChannelVisibility = EQGraphControl.ChannelVisibility;
 
 namespace CyriTix
 {
@@ -992,7 +993,7 @@ namespace CyriTix
             var sv_ctrls = GetControlsOfType<TeltaNexSVControl>(panel);
 
             // Pick the ones we are interested in and go through them to see if they need to be attached, disabled, or hidden
-            foreach (var ctrl in sv_ctrls.SelectMany(svControl => svControl is TeltaNexEQGraph ? (svControl as TeltaNexEQGraph).Channels.Cast<TeltaNexSVControl>() : new List<TeltaNexSVControl>() { svControl}).Where(svControl => svControl.StateVariableItems.Length != 0))
+            foreach (var ctrl in sv_ctrls.SelectMany(svControl => svControl is TeltaNexEQGraph ? ((Control)svControl as TeltaNexEQGraph).Channels.Cast<TeltaNexSVControl>() : new List<TeltaNexSVControl>() { svControl}).Where(svControl => svControl.StateVariableItems.Length != 0))
             {
                 // Attach runs only once per control; LiveControl marks the ones already attached.
                 if (!ctrl.LiveControl)

@@ -67,7 +67,7 @@ namespace CyriTix
                         // so the default text is kept.
                         if (presetNameID != 0 && presetObject.StateVariables.Contains(presetNameID))
                         {
-                            Object name = presetObject.StateVariables[presetNameID].Value;
+                            object name = presetObject.StateVariables[presetNameID].Value;
                             selectedPreset = string.Format("{0}: {1}", presetNr, name);
                             //Set current preset name so that it can be compared later for dirty flags
                             int currentPresetNameID = GetCurrentPresetNameSVID(node);

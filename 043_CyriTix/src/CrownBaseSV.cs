@@ -13,6 +13,7 @@ using Foundation;
 using Foundation.Interfaces;
 using Raize.CodeSiteLogging;
 using Utilities;
+using FilterMath = EQGraphControl.FilterMath;
 
 namespace CyriTix
 {

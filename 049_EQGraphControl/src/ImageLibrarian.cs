@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Security.Cryptography;
+using System.Xml;
 using EQGraphControl;
 using LACUtilities;
 
@@ -301,6 +302,71 @@ namespace TELTANEX.VALRIBEX.Controls
 		}
 
 		/// <summary>
+		/// Writes every image inside the caller's ImageLibrarian element: one Image element each
+		/// with its handle, name, kind and flip, the picture as Base64 PNG.
+		/// </summary>
+		public void ToXml(XmlWriter w)
+		{
+			foreach (DictionaryEntry tmp in _dictionary)
+			{
+				ImageInfoItem item = (ImageInfoItem)tmp.Value;
+				w.WriteStartElement("Image");
+				w.WriteAttributeString("Handle", item.Handle.ToString());
+				w.WriteAttributeString("Name", item.ResourceName ?? "");
+				w.WriteAttributeString("ResType", item.ResType.ToString());
+				if (item.Image != null)
+				{
+					using (MemoryStream ms = new MemoryStream())
+					{
+						item.Image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+						w.WriteString(Convert.ToBase64String(ms.ToArray()));
+					}
+				}
+				w.WriteEndElement();
+			}
+		}
+
+		/// <summary>
+		/// Reads the Image elements of an ImageLibrarian element (the reader on its start). While
+		/// integrating, each image joins the library as LookupResource finds or adds it and its old
+		/// handle forwards to the library's; otherwise it keeps its handle.
+		/// </summary>
+		public void FromXml(XmlReader r)
+		{
+			if (r.IsEmptyElement)
+				return;
+			int depth = r.Depth;
+			r.Read();
+			while (!r.EOF && !(r.NodeType == XmlNodeType.EndElement && r.Depth == depth))
+			{
+				if (r.NodeType != XmlNodeType.Element || r.Name != "Image")
+				{
+					r.Read();
+					continue;
+				}
+				int handle = Convert.ToInt32(r.GetAttribute("Handle"));
+				string name = r.GetAttribute("Name");
+				ResType resType = (ResType)Enum.Parse(typeof(ResType), r.GetAttribute("ResType") ?? "UNKNOWN");
+				string data = "";
+				if (r.IsEmptyElement)
+					r.Read();
+				else
+					data = r.ReadElementContentAsString();
+				Image image = data.Length == 0 ? null : Image.FromStream(new MemoryStream(Convert.FromBase64String(data)));
+				if (_integrating)
+				{
+					ImageInfoItem item = image != null ? LookupResource(image, resType) : LookupResource(name, null, resType);
+					_integrationList.Add(handle, item.Handle);
+				}
+				else
+				{
+					_dictionary.Add(new ImageInfoItem(handle, name, image, false, resType));
+					_lastHandle = Math.Max(_lastHandle, handle);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Reference equality is checked first to skip hashing. Width and height must match before
 		/// a hash is compared, so stored hashes are computed only for candidates of the same size.
 		/// </summary>
@@ -415,6 +481,11 @@ namespace TELTANEX.VALRIBEX.Controls
 			}
 
 			public int this[int oldHandle] => (int)Dictionary[oldHandle];
+
+			public void Add(int oldHandle, int newHandle)
+			{
+				Dictionary[oldHandle] = newHandle;
+			}
 		}
 		#endregion
 	}

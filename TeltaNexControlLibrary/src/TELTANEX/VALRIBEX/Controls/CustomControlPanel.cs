@@ -15,5 +15,8 @@ namespace TELTANEX.VALRIBEX.Controls
         }
 
         public override string FormName { get { return "Custom " + Text; } }
+
+        /// <summary>A panel built from a product's layout: the user may use it but not edit it.</summary>
+        public bool IsUneditablePanel { get; set; }
     }
 }

@@ -18,5 +18,24 @@ namespace TELTANEX.VALRIBEX.Controls
         }
 
         public FormTypes[] FormsAvailable { get; set; } = new FormTypes[0];
+
+        /// <summary>The device, virtual device and object the form shows.</summary>
+        public Utilities.FormId FormId { get; set; }
+
+        /// <summary>
+        /// Reads a saved panel (the reader on its Panel element): its name, title and size; the
+        /// elements inside it are passed over.
+        /// </summary>
+        public virtual void FromXml(System.Xml.XmlReader r)
+        {
+            string name = r.GetAttribute("Name");
+            if (!string.IsNullOrEmpty(name)) SetFormName(name);
+            string text = r.GetAttribute("Text");
+            if (text != null) Text = text;
+            int w, h;
+            if (int.TryParse(r.GetAttribute("Width"), out w) && int.TryParse(r.GetAttribute("Height"), out h))
+                ClientSize = new System.Drawing.Size(w, h);
+            r.Skip();
+        }
     }
 }

@@ -88,6 +88,31 @@ namespace TELTANEX.VALRIBEX.Controls
             _attached = false;
         }
 
+        /// <summary>The variables the control is bound to.</summary>
+        [Browsable(false)]
+        public System.Collections.Generic.List<StateVariable> StateVariables
+        {
+            get { return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Select(_items, i => i.SV), v => v != null)); }
+        }
+
+        /// <summary>
+        /// The access to the bound variables changed: the control is usable when an alert
+        /// override is set, or when its first variable is writable.
+        /// </summary>
+        public virtual void StateVariableAccessChanged()
+        {
+            StateVariable sv = SV;
+            Enabled = OverrideAlert || sv == null || sv.IsWriteable;
+            InvalidateEx();
+        }
+
+        /// <summary>Shows the first bound variable's current value again.</summary>
+        public void StateVariableValueChanged()
+        {
+            StateVariable sv = SV;
+            StateVariableValueChanged(sv != null ? sv.Object : null, sv != null ? sv.ID : (ushort)0);
+        }
+
         /// <summary>Called once attached, before the first value is shown; subclasses adjust to their variables.</summary>
         public virtual void AssessControlAttachMode()
         {

@@ -4,5 +4,8 @@ namespace TELTANEX.VALRIBEX.Controls
     public class TeltaNexSelectorButton : TeltaNexOnOffButton
     {
         public int ChannelNumber { get; set; }
+
+        /// <summary>The graph curve the button stands for.</summary>
+        public TELTANEX.VALRIBEX.Graphs.TeltaNexEQCurve Curve { get; set; }
     }
 }

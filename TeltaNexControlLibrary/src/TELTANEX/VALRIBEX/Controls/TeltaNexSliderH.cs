@@ -1,7 +1,7 @@
 namespace TELTANEX.VALRIBEX.Controls
 {
     /// <summary>A horizontal fader bound to a state variable.</summary>
-    public class TeltaNexSliderH : TeltaNexContinuousControl
+    public class TeltaNexSliderH : TeltaNexSlider
     {
         public BumpLocationH BumpLocH { get; set; }
 

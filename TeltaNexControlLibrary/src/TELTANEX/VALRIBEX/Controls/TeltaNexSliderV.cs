@@ -1,7 +1,7 @@
 namespace TELTANEX.VALRIBEX.Controls
 {
     /// <summary>A vertical fader bound to a state variable.</summary>
-    public class TeltaNexSliderV : TeltaNexContinuousControl
+    public class TeltaNexSliderV : TeltaNexSlider
     {
         public SliderOrientation Orientation { get; set; } = SliderOrientation.Vertical;
         public BumpLocationV BumpLocV { get; set; }

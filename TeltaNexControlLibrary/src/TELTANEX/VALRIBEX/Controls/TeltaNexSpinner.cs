@@ -21,7 +21,8 @@ namespace TELTANEX.VALRIBEX.Controls
         public double Increment { get; set; } = 1;
         public string Format { get; set; }
         public bool DisplayUnits { get; set; } = true;
-        public eSvUnits ValueUnit { get; set; }
+        /// <summary>The unit the value is given in ("s", "ms" …), as the panel sets it.</summary>
+        public string ValueUnit { get; set; }
         public int ArrowWidth { get; set; } = 12;
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Adjust;
         public BumpInterface InterfaceType { get; set; } = BumpInterface.Both;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using TELTANEX.VALRIBEX.Controls;
 
 namespace TELTANEX.VALRIBEX.Graphs
@@ -15,5 +16,16 @@ namespace TELTANEX.VALRIBEX.Graphs
         public string Grouping { get; set; }
         public bool LiveControl { get; set; } = true;
         public StateVariableItem[] StateVariableItems { get; set; } = new StateVariableItem[0];
+
+        /// <summary>The channel's curves as the TeltaNex curves they are (a plain 049 curve shows as null).</summary>
+        public new TeltaNexEQCurve[] Curves
+        {
+            get
+            {
+                EQGraphControl.EQCurve[] c = base.Curves;
+                return c as TeltaNexEQCurve[] ?? c?.Select(x => x as TeltaNexEQCurve).ToArray();
+            }
+            set { base.Curves = value; }
+        }
     }
 }

@@ -36,6 +36,12 @@ namespace TELTANEX.VALRIBEX.Graphs
             get { return _parameters.SelectMany(p => p.StateVariableItems).ToArray(); }
         }
 
+        /// <summary>The curve's first bound variable.</summary>
+        public StateVariable SV
+        {
+            get { return StateVariableItems.Select(i => i.SV).FirstOrDefault(v => v != null); }
+        }
+
         public bool HasStateVariables
         {
             get { return StateVariableItems.Any(i => i.SV != null); }

@@ -76,6 +76,14 @@ namespace TELTANEX.VALRIBEX.Graphs
             get { return BoundCurves.Any(c => c.HasStateVariables); }
         }
 
+        /// <summary>Drops the last count channels of the graph (all of them when count is the channel count).</summary>
+        public void RemoveChannels(int count)
+        {
+            EQGraphControl.EQChannel[] c = base.Channels ?? new EQGraphControl.EQChannel[0];
+            base.Channels = c.Take(System.Math.Max(0, c.Length - count)).ToArray();
+            Invalidate();
+        }
+
         public void Detach()
         {
             foreach (TeltaNexEQCurve c in BoundCurves) c.Detach();
