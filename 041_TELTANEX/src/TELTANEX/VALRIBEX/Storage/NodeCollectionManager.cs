@@ -22,6 +22,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public static ISynchronizeInvoke Synchronizer { get; set; }
 
+        /// <summary>Messaging the nodes send on instead of the network's (the load simulator's).</summary>
+        public static IQMessaging AltMessaging { get; set; }
+
         public static ProductInfoCollection ProductSet { get; set; }
 
         public static NodeCollectionManager CreateInstance()
@@ -54,10 +57,34 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             Type t = ProductDefinitionNode.FindNodeType(productName);
             if (t == null) return null;
-            IQMessaging msg = Instance != null && Instance.DiscoveryManager != null ? Instance.DiscoveryManager.Messaging : null;
+            IQMessaging msg = AltMessaging ?? (Instance != null && Instance.DiscoveryManager != null ? Instance.DiscoveryManager.Messaging : null);
             Node node = (Node)Activator.CreateInstance(t, address, online, msg, (XmlTextReader)reader);
             node.Name = name;
             return node;
+        }
+
+        /// <summary>
+        /// Creates an offline node of a product at the first free address and adds it, for work
+        /// done on a device model rather than a venue device (reading its presets); null for an
+        /// unknown product. SATestEngine_RemoveDevice takes it away again.
+        /// </summary>
+        public IVenueDevice SATestEngine_InsertDevice(string productName, string name)
+        {
+            Type t = ProductDefinitionNode.FindNodeType(productName);
+            if (t == null) return null;
+            ushort address = 1;
+            while (GetNodeByAddress(address) != null) address++;
+            Node node = (Node)Activator.CreateInstance(t, address, false, AltMessaging, true);
+            if (!string.IsNullOrEmpty(name)) node.Name = name;
+            Add(node);
+            return node;
+        }
+
+        public void SATestEngine_RemoveDevice(Node node)
+        {
+            if (node == null) return;
+            Remove(node);
+            node.Dispose();
         }
 
         /// <summary>True while the network has a connection open.</summary>
@@ -158,6 +185,13 @@ namespace TELTANEX.VALRIBEX.Storage
             if (NodeAdded != null) NodeAdded(node);
         }
 
+        /// <summary>Empties the venue: every node and collection goes.</summary>
+        public void ClearRootNodeCollection()
+        {
+            foreach (Node n in _nodes.ToArray()) Remove(n);
+            _root.Collection.Clear();
+        }
+
         public bool Remove(Node node)
         {
             if (!_nodes.Remove(node)) return false;
@@ -171,6 +205,18 @@ namespace TELTANEX.VALRIBEX.Storage
             if (NodeAddressChanged != null) NodeAddressChanged(node);
         }
 
+        /// <summary>Moves the venue node at addressOld to addressNew.</summary>
+        public void PMUpdateVenueNodeAddress(ushort addressOld, ushort addressNew)
+        {
+            Node n = GetNodeByAddress(addressOld);
+            if (n != null) n.Address = addressNew;
+        }
+
+        public bool IsEquivalentClassName(string className1, string className2)
+        {
+            return className1 == className2 || (Products != null && Products.IsEquivalentClassName(className1, className2));
+        }
+
         public Node GetNodeByAddress(ushort address)
         {
             return _nodes.FirstOrDefault(n => n.Address == address);
@@ -181,9 +227,9 @@ namespace TELTANEX.VALRIBEX.Storage
             return key == null ? null : _nodes.FirstOrDefault(n => key.Equals(n.Key));
         }
 
-        public IEnumerable<Node> GetNodesByClassID(ushort classID)
+        public List<Node> GetNodesByClassID(ushort classID)
         {
-            return _nodes.Where(n => n.ClassID == classID);
+            return _nodes.Where(n => n.ClassID == classID).ToList();
         }
 
         public IEnumerable<IVenueDevice> GetAllVenueDevices()
