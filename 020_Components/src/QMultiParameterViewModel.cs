@@ -19,13 +19,40 @@ namespace Components
         /// <summary>Set while a change coming from the state variables is being shown, so it is not written back.</summary>
         protected bool _updateFromStorage;
 
+        protected bool _isMixedState;
+
         private List<StateVariableItem> _stateVariableItems = new List<StateVariableItem>();
 
         public QMultiParameterViewModel(IQMultiParameterModel model)
         {
             Model = model;
             _clm = Utilities.ServiceLocator.Instance.GetService<IControlLinkManager>();
+            ShouldShowMixedState = true;
         }
+
+        [Browsable(false)]
+        public bool ShouldShowMixedState { get; set; }
+
+        /// <summary>True when the attached state variables hold different values.</summary>
+        [Browsable(false)]
+        public virtual bool IsMixedState
+        {
+            get { return _isMixedState; }
+            protected set
+            {
+                if (_isMixedState == value) return;
+                _isMixedState = value;
+                OnPropertyChanged("IsMixedState");
+            }
+        }
+
+        /// <summary>Sets IsMixedState from whether the attached state variables agree.</summary>
+        protected virtual void AssessMixedState()
+        {
+            IsMixedState = StateVariableItems != null
+                && StateVariableItems.Where(svi => svi.SV != null).Select(svi => svi.SV.UnitValue).Distinct().Count() > 1;
+        }
+
 
         [Browsable(false)]
         public IQMultiParameterModel Model { get; private set; }

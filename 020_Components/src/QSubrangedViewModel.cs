@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Foundation;
@@ -18,9 +17,6 @@ namespace Components
     /// </summary>
     public class QSubrangedViewModel : QMultiParameterViewModel
     {
-        protected Point _location;
-        protected Size _size;
-        protected bool _isMixedState;
         private double _position;
         private double _increment = 1;
         private double? _minimum;
@@ -30,25 +26,10 @@ namespace Components
 
         public QSubrangedViewModel(IQSubrangedModel model) : base(model)
         {
-            ShouldShowMixedState = true;
         }
 
         /// <summary>Raised when a value typed on the keypad has been applied.</summary>
         public event Action KeypadValueApplied;
-
-        [Browsable(false)]
-        public Point Location
-        {
-            get { return _location; }
-            set { _location = value; OnPropertyChanged("Location"); }
-        }
-
-        [Browsable(false)]
-        public Size Size
-        {
-            get { return _size; }
-            set { _size = value; OnPropertyChanged("Size"); }
-        }
 
         [Browsable(false)]
         public Orientation Orientation { get; set; }
@@ -64,9 +45,6 @@ namespace Components
 
         [Browsable(false)]
         public bool IsGainReduction { get; set; }
-
-        [Browsable(false)]
-        public bool ShouldShowMixedState { get; set; }
 
         /// <summary>The unit the value is shown and typed in.</summary>
         [Browsable(false)]
@@ -139,19 +117,6 @@ namespace Components
             set { _isEnabled = value; OnPropertyChanged("IsEnabled"); }
         }
 
-        /// <summary>True when the attached state variables hold different values.</summary>
-        [Browsable(false)]
-        public virtual bool IsMixedState
-        {
-            get { return _isMixedState; }
-            protected set
-            {
-                if (_isMixedState == value) return;
-                _isMixedState = value;
-                OnPropertyChanged("IsMixedState");
-            }
-        }
-
         /// <summary>The unit a state variable's value is shown in.</summary>
         public eSvUnits GetUnitType(StateVariable sv)
         {
@@ -177,13 +142,6 @@ namespace Components
                 _updateFromStorage = false;
             }
             AssessMixedState();
-        }
-
-        /// <summary>Sets IsMixedState from whether the attached state variables agree.</summary>
-        protected virtual void AssessMixedState()
-        {
-            IsMixedState = StateVariableItems != null
-                && StateVariableItems.Where(svi => svi.SV != null).Select(svi => svi.SV.UnitValue).Distinct().Count() > 1;
         }
 
         /// <summary>Works out whether the control can be used with what is attached.</summary>

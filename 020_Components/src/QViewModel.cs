@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Windows;
 using Utilities.UI;
 
 namespace Components
@@ -17,6 +18,23 @@ namespace Components
 
         [Browsable(false)]
         public bool IsDisposed { get; private set; }
+
+        protected Point _location;
+        protected Size _size;
+
+        [Browsable(false)]
+        public Point Location
+        {
+            get { return _location; }
+            set { _location = value; OnPropertyChanged("Location"); }
+        }
+
+        [Browsable(false)]
+        public Size Size
+        {
+            get { return _size; }
+            set { _size = value; OnPropertyChanged("Size"); }
+        }
 
         /// <summary>
         /// Raises the change of the property and of every property marked [DependsUpon] it.

@@ -2,9 +2,7 @@ using System.Windows;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;
-using Foundation.Serialization;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Routes;
 using TELTANEX.VALRIBEX.WPFControls;
 
 namespace Components.ViewModels

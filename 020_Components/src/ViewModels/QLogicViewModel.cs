@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Input;
 using ICommand = System.Windows.Input.ICommand;
 using System.Windows.Media;
+using System.Drawing.Design;
 using Utilities;
 using Controls;
 using Foundation;
