@@ -68,15 +68,16 @@ namespace NetworkSynchronization
 			{
 				_deviceStateMachines.Clear();
 			}
-			if (_synchronizer != null)
-			{
-				_synchronizer.EndThreading(!cancel);
-				_synchronizer = null;
-			}
+			// The driver hears of a cancel before the dialog side wakes the session.
 			if (_goOnlineDriver != null)
 			{
 				_goOnlineDriver.EndSynchronizationSession(cancel);
 				_goOnlineDriver = null;
+			}
+			if (_synchronizer != null)
+			{
+				_synchronizer.EndThreading(!cancel);
+				_synchronizer = null;
 			}
 		}
 
