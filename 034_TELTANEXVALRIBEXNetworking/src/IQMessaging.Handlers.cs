@@ -57,11 +57,11 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public delegate void ReceiveStoreVenueHandler(byte Action, ushort StoreNumber, string WorkPath, byte Scope, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveRecallVenueHandler(byte Action, ushort StoreNumber, string WorkPath, byte Scope, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveGetVenueTableHandler(IQNetAddress Dest, IQNetAddress Src, ushort Flags);
-		public delegate void ReceiveGetVenueTableInfoHandler(ushort[] Mappings, bool LocalRecallDataTypeIsString, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
+		public delegate void ReceiveGetVenueTableInfoHandler(VenueMapping[] Mappings, bool LocalRecallDataTypeIsString, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ServerReceiveUnsubscribeEventLogHandler(uint InterestMask, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void ReceiveRequestEventLogHandler(IQNetAddress Dest, IQNetAddress Src, ushort Flags);
-		public delegate void ReceiveRequestEventLogInfoHandler(byte[] Events, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
+		public delegate void ReceiveRequestEventLogInfoHandler(EventLogData[] Events, IQNetAddress Dest, IQNetAddress Src, ushort Flags);
 		public delegate void HandleCustomMessageHandler(IQFRAME Frame, IQTrace.IQTraceMessageItem TraceItem);
 		public delegate void ReceiveStartFlashSessionHandler(IQNetHeader Header, byte FlashTarget);
 		public delegate void ReceiveEndFlashSessionHandler(IQNetHeader Header, uint CheckSum);
