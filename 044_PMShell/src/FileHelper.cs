@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Text;
 using System.Xml;
 
@@ -166,6 +169,49 @@ namespace PMShell
             if (File.Exists(originalFileName))
                 File.Delete(originalFileName);
             File.Move(temporaryFileName, originalFileName);
+        }
+
+        /// <summary>
+        /// Gives everyone full control of a folder (inherited by what it holds) or of a file, so
+        /// every user of the machine can share the application's data. False when the rights
+        /// cannot be set (no access, or a file system without Windows access lists).
+        /// </summary>
+        public static bool GrantFullAccess(string path, FileOrDirectory kind)
+        {
+            try
+            {
+                SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+                if (kind == FileOrDirectory.Directory)
+                {
+                    DirectoryInfo directory = new DirectoryInfo(path);
+                    DirectorySecurity security = directory.GetAccessControl();
+                    security.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl,
+                        InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None, AccessControlType.Allow));
+                    directory.SetAccessControl(security);
+                }
+                else
+                {
+                    FileInfo file = new FileInfo(path);
+                    FileSecurity security = file.GetAccessControl();
+                    security.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+                    file.SetAccessControl(security);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Copies a file an earlier version of the application left behind to where this version
+        /// keeps it, and opens the copy to every user.
+        /// </summary>
+        public static void CopyFileFromPreviousVersion(string sourceFileName, string destFileName, bool overwrite)
+        {
+            File.Copy(sourceFileName, destFileName, overwrite);
+            GrantFullAccess(destFileName, FileOrDirectory.File);
         }
     }
 }

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.IO;
 using Utilities;
 using EventLog;
+using EQGraphControl;
 using System.Linq;
 
 namespace PMShell

@@ -2,6 +2,7 @@
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;
+using Utilities;
 #endregion
 namespace PMShell.Options
 {
