@@ -358,7 +358,7 @@ namespace PMShell
         /// Same thread handling as for custom panels. Name resolution happens here, and the
         /// serialization is invoked synchronously on the dispatcher.
         /// </summary>
-        public void WriteMasterControlPanelsCB(List<string> panelNames, NotifyCB notifyCB, Object owner, EventArgs args)
+        public void WriteMasterControlPanelsCB(List<string> panelNames, NotifyCB notifyCB, object owner, EventArgs args)
         {
             List<FormId> panelIds = new List<FormId>();
             foreach (var panel in panelNames)
@@ -382,7 +382,7 @@ namespace PMShell
             WriteMasterControlPanelsCB(panelIds, null, null, null);
         }
 
-        public void WriteMasterControlPanelsCB(List<FormId> panelIds, NotifyCB notifyCB, Object owner, EventArgs args)
+        public void WriteMasterControlPanelsCB(List<FormId> panelIds, NotifyCB notifyCB, object owner, EventArgs args)
         {
             var memoryStream = new MemoryStream();
             var xmlWriter = FileHelper.CreateXMLWriter(memoryStream);
@@ -408,7 +408,7 @@ namespace PMShell
             WriteImageLibrarianCB(null, null, null);
         }
 
-        public void WriteImageLibrarianCB(NotifyCB notifyCB, Object owner, EventArgs args)
+        public void WriteImageLibrarianCB(NotifyCB notifyCB, object owner, EventArgs args)
         {
             var memoryStream = new MemoryStream();
             var xmlWriter = FileHelper.CreateXMLWriter(memoryStream);
@@ -471,7 +471,7 @@ namespace PMShell
             WriteVenueViewsCB(venueList, null, null, null);
         }
 
-        public void WriteVenueViewsCB(IList<IVenueViewInfo> venueList, NotifyCB notifyCB, Object owner, EventArgs args)
+        public void WriteVenueViewsCB(IList<IVenueViewInfo> venueList, NotifyCB notifyCB, object owner, EventArgs args)
         {
             // One VenueView entry per item. Items that cannot stream XML still produce an entry,
             // which is empty.
