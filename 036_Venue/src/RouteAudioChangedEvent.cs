@@ -1,0 +1,9 @@
+namespace Venue
+{
+    /// <summary>
+    /// Published when audio routing changes, so device states redraw.
+    /// </summary>
+    public class RouteAudioChangedEvent
+    {
+    }
+}
