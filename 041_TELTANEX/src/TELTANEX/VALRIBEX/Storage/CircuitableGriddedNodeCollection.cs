@@ -9,7 +9,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection whose devices sit on a grid (columns of stacked boxes) and are wired
     /// into circuits: the base of line arrays and stacks.
     /// </summary>
-    public class CircuitableGriddedNodeCollection : NodeCollection
+    public class CircuitableGriddedNodeCollection : GriddedNodeCollection
     {
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
@@ -18,6 +18,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
+
+        /// <summary>The colour the array's group is shown in.</summary>
+        public string GroupColor { get; set; }
 
         /// <summary>A ground stack standing on the end of a line array.</summary>
         public bool IsStackedOnEnd { get; set; }
