@@ -3110,7 +3110,7 @@ input:checked + .toggle-slider:before {
         public static class WebServer
         {
             #region Constants
-            const string httpHeader = "HTTP/1.1 200 OK\nContent-Encoding: text\nAge: 1, must-revalidate\nCache-Contro1: max-age=1\nContent-Type: text/html; charset=UTF-8\nLast-Modified: Fri, 15 Feb 2022 13:14:15 GMT\nDate: Fri, 15 Feb 2022 13:14:15 GMT\nExpires: Fri, 15 Feb 2022 13:15:15 GMT\nServer: Apache\nVary: Accept-Encoding\nConnection: close\nX-Cache: HIT\nContent-Length: ";
+            const string httpHeader = "HTTP/1.1 200 OK\nContent-Encoding: text\nAge: 1, must-revalidate\nCache-Control: max-age=1\nContent-Type: text/html; charset=UTF-8\nLast-Modified: Fri, 15 Feb 2022 13:14:15 GMT\nDate: Fri, 15 Feb 2022 13:14:15 GMT\nExpires: Fri, 15 Feb 2022 13:15:15 GMT\nServer: Apache\nVary: Accept-Encoding\nConnection: close\nX-Cache: HIT\nContent-Length: ";
             #endregion
 
             #region Member Variables

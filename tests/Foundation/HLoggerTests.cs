@@ -54,5 +54,31 @@ namespace Tests.Foundation
                 HLogger.Stop();
             }
         }
+
+        [Fact]
+        public void DebugWebServerAnswersOnLoopbackWithTheCallersPageAndCacheControl()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Assert.True(HLogger.WebServer.Start("log", port, (baseUrl, request) => "<p>" + baseUrl + "</p>"));
+            try
+            {
+                using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                {
+                    var stream = client.GetStream();
+                    byte[] get = System.Text.Encoding.ASCII.GetBytes("GET /log HTTP/1.1\r\n\r\n");
+                    stream.Write(get, 0, get.Length);
+                    string response = new StreamReader(stream).ReadToEnd();
+                    Assert.Contains("\nCache-Control: max-age=1\n", response);
+                    Assert.EndsWith("\n\n<p>http://127.0.0.1:" + port + "</p>", response);
+                }
+            }
+            finally
+            {
+                HLogger.WebServer.Stop();
+            }
+        }
     }
 }
