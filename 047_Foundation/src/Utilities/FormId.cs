@@ -21,6 +21,12 @@ namespace Utilities
             this.obj = obj;
         }
 
+        /// <summary>The same node, virtual device and object as an IQ network address.</summary>
+        public static explicit operator IQNetAddress(FormId id)
+        {
+            return new IQNetAddress(id.node, id.vd, id.obj);
+        }
+
         /// <summary>The object address (obj), as some parts spell it.</summary>
         public uint Obj
         {
