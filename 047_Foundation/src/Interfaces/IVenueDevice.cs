@@ -8,5 +8,7 @@ namespace Foundation.Interfaces
         string ClassName { get; }
 
         IProductInfo ProductInfo { get; }
+
+        void ToXml(System.Xml.XmlTextWriter w);
     }
 }
