@@ -53,7 +53,6 @@ namespace Components
                 && StateVariableItems.Where(svi => svi.SV != null).Select(svi => svi.SV.UnitValue).Distinct().Count() > 1;
         }
 
-
         [Browsable(false)]
         public IQMultiParameterModel Model { get; private set; }
 

@@ -42,5 +42,26 @@ namespace Tests.PMShellA
             rack.Handle(new ExplorerItemDeviceStateChangedMessage { Key = new Mock<IVenueElementKey>().Object });
             Assert.Empty(raised);
         }
+
+        [Fact]
+        public void DiscoveredDeviceShowsItsPlaceInItsContainerByContainerType()
+        {
+            var venue = new VenueData { ContainerName = "Rack A", ContainerId = 3, ContainerType = DeviceContainerType.Rack,
+                ContainerPosition = new System.Drawing.Point(2, 0) };
+            var model = new Mock<IDiscoveredDeviceModel>();
+            model.SetupGet(m => m.VenueData).Returns(venue);
+            model.SetupGet(m => m.Address).Returns((ushort)42);
+            var item = new PMDiscoveredDeviceExplorerItem(model.Object, null, new Mock<IEventAggregator>().Object,
+                new Mock<IPMNodeCollectionManager>().Object, null, new Mock<IDiscoveryManager>().Object);
+
+            Assert.Equal("D000042", item.SortableAddress);
+            Assert.Equal("Rack A : 2", item.ContainerInfo);      // racks show the stored position
+            venue.ContainerType = DeviceContainerType.Array1D;
+            Assert.Equal("Rack A : 3", item.ContainerInfo);      // arrays count from one
+            venue.ContainerType = DeviceContainerType.Spanning;
+            Assert.Equal("Rack A", item.ContainerInfo);
+            venue.ContainerId = 0;
+            Assert.Equal(string.Empty, item.ContainerInfo);      // not in a container
+        }
     }
 }
