@@ -7,6 +7,7 @@ using System.Net;
 using System.Threading;
 using FirmwareUpdate;
 using FirmwareUpdate.Models;
+using FirmwareUpdateGUI;
 using FirmwareUpdateGUI.ViewModels;
 using Foundation;
 using Foundation.Interfaces;
@@ -22,7 +23,7 @@ namespace Tests.PMSync
     public class FirmwareUpdateTests
     {
         [Fact]
-        public void OnlineDevicesAreListedAndARowLocatesAndRebootsItsDeviceByGuid()
+        public void OnlineDevicesAreListedAndARowLocatesCancelsAndRebootsItsDeviceByGuid()
         {
             var app = new Router(null);
             var device = new Router(null);
@@ -51,6 +52,11 @@ namespace Tests.PMSync
                 row.LocateCommand.Execute(null);
                 Assert.True(got.TryTake(out var located, 5000));
                 Assert.Equal("locate 65535 to 65535", located);
+                // Selecting the row allows an update; cancelling aborts every selected row.
+                row.DeviceUpdate = true;
+                Assert.True(vm.CanBeginUpdateCommand);
+                vm.CancelFW = true;
+                Assert.Equal(FirmwareConstants.STRING_ERROR, row.DeviceStatus);
                 row.RebootNowCommand.Execute(null);
                 Assert.True(got.TryTake(out var reset, 5000));
                 Assert.Equal("reset 2", reset);
