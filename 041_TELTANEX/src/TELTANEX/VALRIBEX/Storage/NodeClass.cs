@@ -98,6 +98,17 @@ namespace TELTANEX.VALRIBEX.Storage
         public int PresetNumber { get; set; }
         public string DeviceName { get { return Name; } }
         public string LoadSimGroupPath { get; set; }
+        public string LoadSimName { get { return Name; } }
+
+        /// <summary>Sets the address and tells NodeAddressChanged listeners even when it is the same.</summary>
+        public ushort AddressSetAndFireNotification
+        {
+            set
+            {
+                _address = value;
+                if (NodeAddressChanged != null) NodeAddressChanged(this);
+            }
+        }
         public string Model { get; set; }
         public SyncReasonType FromXmlReason { get; private set; }
         public FileLoadReasonSubtype FromXmlReasonSubtype { get; private set; }
@@ -155,6 +166,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 _busy = value;
                 if (NodeBusyStatusChanged != null) NodeBusyStatusChanged(this);
             }
+        }
+
+        /// <summary>Whether the fault of that name is active (from the last fault attributes).</summary>
+        public bool IsFaultActive(string faultName)
+        {
+            return _activeFaults.Any(f => f.Key.Name == faultName && f.Value);
         }
 
         public void BusyClear()
