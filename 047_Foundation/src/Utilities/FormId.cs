@@ -21,6 +21,19 @@ namespace Utilities
             this.obj = obj;
         }
 
+        /// <summary>The same node, virtual device and object as an IQ network address.</summary>
+        public static explicit operator IQNetAddress(FormId id)
+        {
+            return new IQNetAddress(id.node, id.vd, id.obj);
+        }
+
+        /// <summary>The object address (obj), as some parts spell it.</summary>
+        public uint Obj
+        {
+            get { return obj; }
+            set { obj = value; }
+        }
+
         public bool IsEmpty
         {
             get { return node == 0 && vd == 0 && obj == 0; }
