@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -18,6 +19,20 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
+
+        protected IRackTemplate _rackTemplate;
+
+        /// <summary>The rack layout that drives the array.</summary>
+        public IRackTemplate RackTemplate
+        {
+            get { return _rackTemplate; }
+            set { AssignNewRackTemplate(value); }
+        }
+
+        protected virtual void AssignNewRackTemplate(IRackTemplate newRackTemplate = null)
+        {
+            _rackTemplate = newRackTemplate;
+        }
 
         /// <summary>The colour the array's group is shown in.</summary>
         public string GroupColor { get; set; }

@@ -113,6 +113,18 @@ namespace TELTANEX.VALRIBEX.Storage
             if (node != null) node.Parent = this;
         }
 
+        /// <summary>Makes the column hold rows slots: items past the last one leave the collection.</summary>
+        public virtual void ResizeColumn(int index, int rows)
+        {
+            while (_columns.Count <= index) _columns.Add(new List<IVenueItem>());
+            List<IVenueItem> c = _columns[index];
+            while (c.Count > rows)
+            {
+                Collection.Remove(c[c.Count - 1]);
+                c.RemoveAt(c.Count - 1);
+            }
+        }
+
         public virtual void Remove(IVenueItem item)
         {
             int column, row;
@@ -144,10 +156,15 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Name, number, container type and key, then each device by address and place.</summary>
         protected virtual void AddUniqueXmlData(XElement element)
         {
+            if (element.Attribute("Type") == null) element.SetAttributeValue("Type", ContainerType);
             element.SetAttributeValue("Name", Name);
             element.SetAttributeValue("ID", ID);
             element.SetAttributeValue("ContainerType", ContainerType);
-            if (Key != null) element.SetAttributeValue("ContainerGuid", Key.ToString());
+            if (Key != null)
+            {
+                element.SetAttributeValue("ContainerGuid", Key.ToXmlAttributeString());
+                element.Add(Key.ToXml());
+            }
             for (int column = 0; column < _columns.Count; column++)
                 for (int row = 0; row < _columns[column].Count; row++)
                 {
