@@ -176,10 +176,9 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>Reads the name and places the venue's nodes named by address.</summary>
-        public virtual void FromXml(XElement element)
+        public override void FromXml(XElement element)
         {
-            XAttribute name = element.Attribute("Name");
-            if (name != null) Name = name.Value;
+            base.FromXml(element);
             foreach (XElement d in element.Elements("Device"))
             {
                 Node node = NodeCollectionManager.Instance.GetNodeByAddress((ushort)(int)d.Attribute("Address"));

@@ -1,4 +1,4 @@
-namespace TELTANEX.VALRIBEX.Storage
+namespace TELTANEX.VALRIBEX.Networking
 {
     /// <summary>
     /// A network adapter the application may talk on, kept in the preferences in its text form

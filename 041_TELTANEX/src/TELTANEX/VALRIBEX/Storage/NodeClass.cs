@@ -16,7 +16,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// busy and name state with change events. Device plug-ins derive from it, mark the class
     /// with [ProductDefinitionNode] and override the factories that build the object tree.
     /// </summary>
-    public class Node : INode, IHiQnetObject, IDisposable, IQueryFromXmlReason
+    public class Node : INode, IHiQnetObject, IDisposable, IQueryFromXmlReason, IHaveVenueData
     {
         public delegate void NodeAddressChangedHandler(Node node);
         public delegate void NodeBusyStatusChangedHandler(Node node);

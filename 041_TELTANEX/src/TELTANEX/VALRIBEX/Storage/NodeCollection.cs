@@ -77,6 +77,13 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The item with this key here or in a collection below, or null.</summary>
+        /// <summary>Reads the collection's name from its venue file element.</summary>
+        public virtual void FromXml(System.Xml.Linq.XElement element)
+        {
+            System.Xml.Linq.XAttribute name = element.Attribute("Name");
+            if (name != null) Name = name.Value;
+        }
+
         public IVenueItem GetByElementKey(IVenueElementKey key)
         {
             foreach (IVenueItem item in _collection)

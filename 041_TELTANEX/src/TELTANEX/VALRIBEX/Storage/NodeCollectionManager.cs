@@ -112,6 +112,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 DiscoveryManager.Network.CloseAllConnections();
         }
 
+        /// <summary>Set while venue devices are being matched to the devices online.</summary>
+        public bool MatchingDevices { get; set; }
+
+        /// <summary>Tells whether a BLU device's firmware needs updating.</summary>
+        public IRALRAREXFirmwareHelper RALRAREXFirmwareHelper { get; set; }
+
         /// <summary>The devices answering on the network.</summary>
         public DiscoveryManager DiscoveryManager { get; set; }
 

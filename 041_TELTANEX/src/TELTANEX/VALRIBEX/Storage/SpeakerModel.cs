@@ -12,6 +12,23 @@ namespace TELTANEX.VALRIBEX.Storage
         {
         }
 
+        /// <summary>The model a product name names (NONE for any other name).</summary>
+        public SpeakerModel(string productName)
+            : this(ParseModel(productName))
+        {
+        }
+
+        private static Model ParseModel(string productName)
+        {
+            Model model;
+            return Enum.TryParse(productName, out model) ? model : Model.NONE;
+        }
+
+        public static bool IsSubModel(string productName)
+        {
+            return new SpeakerModel(productName).IsSub;
+        }
+
         public SpeakerModel(Model model, PoweredInput poweredInput)
         {
             Model = model;
@@ -31,6 +48,30 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool IsDPDA
         {
             get { return PoweredInput == PoweredInput.DPDA; }
+        }
+
+        /// <summary>Driven through a powered input, or a self-powered (P) model.</summary>
+        public bool IsPowered
+        {
+            get
+            {
+                return IsPoweredSpeaker || Model == Model.SRX812P || Model == Model.SRX815P || Model == Model.SRX835P
+                    || Model == Model.SRX818SP || Model == Model.SRX828SP;
+            }
+        }
+
+        public bool IsCSX_F35Series
+        {
+            get { return Model == Model.CSX_F35_64 || Model == Model.CSX_F35_95; }
+        }
+
+        public bool IsVTX_ASeries
+        {
+            get
+            {
+                return Model == Model.VTX_A12 || Model == Model.VTX_A12W || Model == Model.VTX_A10 || Model == Model.VTX_A8
+                    || Model == Model.VTX_A6 || Model == Model.VTX_A4;
+            }
         }
 
         public bool IsVTX_FSeries

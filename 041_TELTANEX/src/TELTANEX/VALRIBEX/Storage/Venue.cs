@@ -71,6 +71,8 @@ namespace TELTANEX.VALRIBEX.Storage
         VTX_F205,
         VTX_F208,
         VTX_B35,
+        VTX_A10,
+        VTX_A4,
     }
 
     /// <summary>
