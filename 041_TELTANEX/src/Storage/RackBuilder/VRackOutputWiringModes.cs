@@ -82,5 +82,8 @@ namespace Storage.RackBuilder
         Custom4x3500 = 46,
         [Description("Auto")]
         AutoMatch4x3500 = 47,
+        NONE = 48,
+        SPLIT2Y2 = 49,
+        SPLIT4Y4 = 50,
     }    
 }

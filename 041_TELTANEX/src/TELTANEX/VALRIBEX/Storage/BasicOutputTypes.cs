@@ -80,7 +80,19 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("3W120")]	// VTX-V25
 		C3W120,
 		[Description("Low Pass")]
-		LowPass
+		LowPass,
+		Disabled,
+		Flat,
+		LowDF,
+		RFC_RearStack,
+		RearFireCardioid,
+		StandardDF,
+		StandardDF_RearFill,
+		StandardDS,
+		StandardDS_RearFill,
+		SubLowerDF,
+		SubUpperDF,
+		FullRange = NONE
 	}
 
     /// <summary>
@@ -96,7 +108,10 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("2W (ST)")]
 		ST_2W,
 		[Description("2WX (LT)")]
-		LT_2WX
+		LT_2WX,
+		NO_TOP,
+		SUB_LOWER,
+		SUB_UPPER
 	}
 
 	/// <summary>
@@ -122,7 +137,10 @@ namespace TELTANEX.VALRIBEX.Storage
 		None,
 		C1,
 		C2,
-		C3
+		C3,
+		Rear,
+		Side,
+		Forward = None
 	}
 
 	/// <summary>

@@ -19,6 +19,8 @@ namespace TELTANEX.VALRIBEX.Storage
         Vertec = VERTEC,
         Vrx = VRX,
         AE_Compact = AE_COMPACT,
+        Compact = AE_COMPACT,
+        Vtx_f = VTX_F,
     }
 
     /// <summary>
@@ -35,7 +37,9 @@ namespace TELTANEX.VALRIBEX.Storage
         [global::System.ComponentModel.Description("ITech 4x3500HD")]
         ITech4x3500HD = 0x2,
         [global::System.ComponentModel.Description("ITech 4x3500HD")]
-        ItechHD4 = ITech4x3500HD
+        ItechHD4 = ITech4x3500HD,
+        Hd = ITechHD,
+        Itech8k = 0x3,
     }
 
     /// <summary>
@@ -122,7 +126,13 @@ namespace TELTANEX.VALRIBEX.Storage
         [global::System.ComponentModel.Description("Array")]
         ARRAY,
         [global::System.ComponentModel.Description("Custom")]
-        Custom
+        Custom,
+        [global::System.ComponentModel.Description("Self Powered")]
+        SelfPowered,
+        [global::System.ComponentModel.Description("Specified W100")]
+        Specified_W100,
+        [global::System.ComponentModel.Description("Subcompact")]
+        Subcompact
 
     }
 
@@ -139,7 +149,14 @@ namespace TELTANEX.VALRIBEX.Storage
         [global::System.ComponentModel.Description("L M H")]
         LOMH,
         MH,
-        LO
+        LO,
+        Mono,
+        Full,
+        Main,
+        Rear,
+        Downfill,
+        High = HF,
+        Low = LF,
     }
 
     /// <summary>
@@ -154,6 +171,12 @@ namespace TELTANEX.VALRIBEX.Storage
         C3_REAR,
         CX_REAR,
         None = NA,
+        Cardioid = CX_REAR + 1,
+        CombFilter,
+        HardCardioid,
+        Null = NA,
+        Forward = CX_FRONT,
+        RearFire = CX_REAR,
     }
 
     public delegate void NodeEventDelegate(Node n);

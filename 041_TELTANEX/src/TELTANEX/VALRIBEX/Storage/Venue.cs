@@ -73,6 +73,18 @@ namespace TELTANEX.VALRIBEX.Storage
         VTX_B35,
         VTX_A10,
         VTX_A4,
+        VTX_B15P,
+        VTX_F15C,
+        VTX_F15P,
+        VTX_F15R,
+        VTX_V20_II,
+        VTX_V20_II_CS,
+        VT4880BH,
+        VT4880BH_CS,
+        VT4880H,
+        VT4880H_CS,
+        VT4880M,
+        VT4880M_CS,
     }
 
     /// <summary>
@@ -199,6 +211,12 @@ namespace TELTANEX.VALRIBEX.Storage
         BoxesChanged,
         SettingChanged,
         DDA,
+        None,
+        Partial,
+        Full,
+        AllPresets,
+        CommandResend,
+        AllDDAPresets,
         NotDirty = Clean,
     }
 
