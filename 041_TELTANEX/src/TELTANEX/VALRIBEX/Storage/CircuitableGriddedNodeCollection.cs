@@ -34,6 +34,11 @@ namespace TELTANEX.VALRIBEX.Storage
             _rackTemplate = newRackTemplate;
         }
 
+        /// <summary>The side of the house whose rack drives the array.</summary>
+        public HouseOrientation AssociatedRackOrientation { get; set; }
+
+        public bool IsMirrored { get; set; }
+
         /// <summary>The colour the array's group is shown in.</summary>
         public string GroupColor { get; set; }
 

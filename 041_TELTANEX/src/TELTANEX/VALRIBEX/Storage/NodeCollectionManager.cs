@@ -218,6 +218,12 @@ namespace TELTANEX.VALRIBEX.Storage
             if (NodeAddressChanged != null) NodeAddressChanged(node);
         }
 
+        /// <summary>Readdresses a device (and, for a venue device, its venue node) through the undoable command.</summary>
+        public bool ReaddressDevice(ushort addressOld, ushort addressNew, bool isVenueDevice)
+        {
+            return new global::Storage.PMUndoReaddressDevice(addressOld, addressNew, isVenueDevice).Execute();
+        }
+
         /// <summary>Moves the venue node at addressOld to addressNew.</summary>
         public void PMUpdateVenueNodeAddress(ushort addressOld, ushort addressNew)
         {

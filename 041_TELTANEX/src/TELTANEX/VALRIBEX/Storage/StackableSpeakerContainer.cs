@@ -33,11 +33,6 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public bool InvertYAxis { get; private set; }
 
-        /// <summary>The side of the house whose rack drives the array.</summary>
-        public HouseOrientation AssociatedRackOrientation { get; set; }
-
-        public bool IsMirrored { get; set; }
-
         public DroppedArrayType DroppedArrayType { get; set; }
 
         public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
