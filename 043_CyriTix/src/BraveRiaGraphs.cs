@@ -7,6 +7,9 @@ using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
+using CurveFillStyle = EQGraphControl.CurveFillStyle;
+using NubDrawWhen = EQGraphControl.NubDrawWhen;
+using NubDrawWhich = EQGraphControl.NubDrawWhich;
 
 namespace CyriTix
 {

@@ -8,6 +8,10 @@ using Utilities;
 using TELTANEX.VALRIBEX;
 using System.Windows.Forms;
 using Object = TELTANEX.VALRIBEX.Storage.Object;
+using Raize.CodeSiteLogging;
+using CurveFillStyle = EQGraphControl.CurveFillStyle;
+using NubDrawWhen = EQGraphControl.NubDrawWhen;
+using NubDrawWhich = EQGraphControl.NubDrawWhich;
 
 namespace CyriTix
 {

@@ -759,7 +759,7 @@ namespace CyriTix
                 if (childForm != null)
                 {
                     //note: thisFormID must be 16 bits
-                    int hostAddress = FormId.obj & 0xff;
+                    int hostAddress = (int)(FormId.obj & 0xff);
                     // Packs the form id as host byte in bits 16 and up, channel in bits 8-15 and
                     // thisFormID in the low bits; e.g. host 0x05, channel 2, form 3 gives
                     // 0x050203. thisFormID must stay below 256 here or it overlaps the channel

@@ -269,7 +269,11 @@ namespace EQGraphControl
 
         BANDPASS_FILL,
 
-        BASE_FILL
+        BASE_FILL,
+
+        // The spellings the panels use: filled down to the base line, and the plain (dotted) curve.
+        FILL_CURVE_AND_BASE = BASE_FILL,
+        Dot = ZERO_FILL
     }
 
     // determines whether a filter is a lowpass or highpass filter
@@ -302,7 +306,12 @@ namespace EQGraphControl
         // same as SELECTED for primary nubs, ALWAYS for
         // secondary nubs.  Useful for drawing nub asociated
         // with secondary q/band/slope knob
-        SECONDARYWHENSELECTED
+        SECONDARYWHENSELECTED,
+
+        // The spellings the panels use.
+        WhenSelected = SELECTED,
+        Always = ALWAYS,
+        NovCCP = NEVER
     }
 
     // determines which type of nub should be drawn (a primary or
@@ -316,6 +325,10 @@ namespace EQGraphControl
         SECONDARY,
 
         ALL,
+
+        // The spellings the panels use: both kinds, and the selected (else the first) one.
+        Both = ALL,
+        SELECTEDORHIEST = PRIMARY
     }
 
     // determines the shape of the nub that is drawn

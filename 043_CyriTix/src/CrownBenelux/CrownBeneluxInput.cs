@@ -14,5 +14,12 @@ namespace CrownBenelux
         protected TeltaNexLabel lblLabel;
         protected TeltaNexTickMarker tmLevel;
         protected TeltaNexOnOffButton btnPolarity;
+
+        /// <summary>The fader's new level is committed: the label shows it again.</summary>
+        protected void slFader_Validated(object sender, System.EventArgs e)
+        {
+            if (lblLabel != null)
+                lblLabel.StateVariableValueChanged();
+        }
     }
 }

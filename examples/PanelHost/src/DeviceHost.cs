@@ -48,9 +48,9 @@ namespace PanelHost
             Node node;
             Type t = modelName == null ? null : ProductTypes(classId).FirstOrDefault(x => ProductDefinitionNode.Get(x).ModelNames.Contains(modelName));
             if (t != null)
-                node = (Node)Activator.CreateInstance(t, address, false, null, true);
+                node = (Node)Activator.CreateInstance(t, address, false, null, false);
             else
-                node = ProductDefinitionNode.CreateNode(classId, address, false, null, true);
+                node = ProductDefinitionNode.CreateNode(classId, address, false, null, false);
             if (node != null)
                 NodeCollectionManager.Instance.Add(node);
             return node;

@@ -16,6 +16,9 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public override string FormName { get { return "Custom " + Text; } }
 
+        /// <summary>The presets stored for this panel.</summary>
+        public TELTANEX.VALRIBEX.Storage.PresetCollection PanelPresets { get; set; }
+
         /// <summary>A panel built from a product's layout: the user may use it but not edit it.</summary>
         public bool IsUneditablePanel { get; set; }
     }

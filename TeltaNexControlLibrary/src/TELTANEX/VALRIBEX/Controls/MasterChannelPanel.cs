@@ -14,6 +14,12 @@ namespace TELTANEX.VALRIBEX.Controls
         {
         }
 
+        /// <summary>A panel over some channels of its nodes.</summary>
+        public MasterChannelPanel(List<PanelNodeChannel> nodes)
+            : base(nodes == null ? null : new List<PanelNode>(nodes))
+        {
+        }
+
         public bool SupportsChannels { get; set; } = true;
         public int SelectedChannel { get; set; }
     }

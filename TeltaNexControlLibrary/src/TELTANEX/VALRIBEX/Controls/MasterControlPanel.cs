@@ -103,13 +103,28 @@ namespace TELTANEX.VALRIBEX.Controls
         public virtual void LaunchForm(TeltaNexFormBase childForm)
         {
             if (childForm == null) return;
-            if (!_childForms.Contains(childForm))
-            {
-                _childForms.Add(childForm);
-                childForm.FormClosed += (s, e) => _childForms.Remove(childForm);
-            }
+            AddChildForm(childForm);
             childForm.Show();
             childForm.BringToFront();
+        }
+
+        /// <summary>The panel is a window of its own rather than docked in the application.</summary>
+        public bool IsFloating { get { return TopLevel; } }
+
+        /// <summary>Keeps a child form of this panel until it closes; it is closed with the panel.</summary>
+        protected void AddChildForm(TeltaNexFormBase childForm)
+        {
+            if (childForm == null || _childForms.Contains(childForm)) return;
+            _childForms.Add(childForm);
+            childForm.FormClosed += ChildFormClosed;
+        }
+
+        protected void ChildFormClosed(object sender, FormClosedEventArgs e)
+        {
+            TeltaNexFormBase form = sender as TeltaNexFormBase;
+            if (form == null) return;
+            form.FormClosed -= ChildFormClosed;
+            _childForms.Remove(form);
         }
 
         /// <summary>Stores the panel's settings as a panel preset; a panel without presets has nothing to store.</summary>

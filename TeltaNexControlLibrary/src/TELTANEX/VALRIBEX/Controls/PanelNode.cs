@@ -13,7 +13,11 @@ namespace TELTANEX.VALRIBEX.Controls
         public PanelNode(TELTANEX.VALRIBEX.Storage.Node node)
             : this(node.Address, node.ClassID, node.ClassName)
         {
+            NodeKey = node.Key;
         }
+
+        /// <summary>The venue key of the node, by which a removed node is matched.</summary>
+        public Foundation.Interfaces.IVenueElementKey NodeKey { get; private set; }
 
         public ushort Address { get; private set; }
         public ushort ClassID { get; private set; }

@@ -8,16 +8,36 @@ namespace TELTANEX.VALRIBEX.Controls
     {
         public FormTypes FormType { get; set; }
 
+        /// <summary>The name the form was given (SetFormName).</summary>
+        protected string _Name;
+
+        private HelpProvider _help;
+
+        /// <summary>The form is shown for a tablet (touch) screen.</summary>
+        protected bool InTabletMode { get { return FormType == FormTypes.Tablet; } }
+
+        /// <summary>F1 on the form opens this page of the help file.</summary>
+        public void SetHelp(string helpNamespace, string chmName, string pageName)
+        {
+            if (_help == null) _help = new HelpProvider();
+            _help.HelpNamespace = chmName;
+            _help.SetHelpKeyword(this, string.IsNullOrEmpty(helpNamespace) ? pageName : helpNamespace + "::" + pageName);
+            _help.SetHelpNavigator(this, HelpNavigator.Topic);
+            _help.SetShowHelp(this, true);
+        }
+
         public string PanelName { get; set; }
 
         /// <summary>Names the form and shows the name in its title.</summary>
         public virtual void SetFormName(string name)
         {
+            _Name = name;
             PanelName = name;
             Text = name;
         }
 
-        public FormTypes[] FormsAvailable { get; set; } = new FormTypes[0];
+        /// <summary>The other forms the device offers beside this one.</summary>
+        public Utilities.FormsAvailable FormsAvailable { get; set; } = new Utilities.FormsAvailable(0);
 
         /// <summary>The device, virtual device and object the form shows.</summary>
         public Utilities.FormId FormId { get; set; }

@@ -106,6 +106,21 @@ namespace TELTANEX.VALRIBEX.Controls
             InvalidateEx();
         }
 
+        /// <summary>Puts the first bound variable's value on the clipboard as text.</summary>
+        public void CopyStateVariable()
+        {
+            StateVariable sv = SV;
+            if (sv != null && sv.Value != null)
+                System.Windows.Forms.Clipboard.SetText(sv.StringValue);
+        }
+
+        /// <summary>Sets the bound variables to the value text on the clipboard.</summary>
+        public void PasteStateVariable()
+        {
+            if (System.Windows.Forms.Clipboard.ContainsText())
+                SetValue(System.Windows.Forms.Clipboard.GetText());
+        }
+
         /// <summary>Shows the first bound variable's current value again.</summary>
         public void StateVariableValueChanged()
         {

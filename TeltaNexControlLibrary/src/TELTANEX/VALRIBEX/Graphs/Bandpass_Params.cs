@@ -6,13 +6,13 @@ namespace TELTANEX.VALRIBEX.Graphs
     /// <summary>The state variables of a bandpass curve: its high-pass and low-pass edges and its gain.</summary>
     public class Bandpass_Params : GraphParamBase
     {
-        public StateVariableItem _BandpassGainSVI { get; set; }
-        public StateVariableItem _HighpassEnabledSVI { get; set; }
-        public StateVariableItem _HighpassFrequencySVI { get; set; }
-        public StateVariableItem _HighpassSlopeTypeSVI { get; set; }
-        public StateVariableItem _LowpassEnabledSVI { get; set; }
-        public StateVariableItem _LowpassFrequencySVI { get; set; }
-        public StateVariableItem _LowpassSlopeTypeSVI { get; set; }
+        public StateVariableItem _BandpassGainSVI;
+        public StateVariableItem _HighpassEnabledSVI;
+        public StateVariableItem _HighpassFrequencySVI;
+        public StateVariableItem _HighpassSlopeTypeSVI;
+        public StateVariableItem _LowpassEnabledSVI;
+        public StateVariableItem _LowpassFrequencySVI;
+        public StateVariableItem _LowpassSlopeTypeSVI;
 
         protected override IEnumerable<StateVariableItem> Items()
         {

@@ -7,12 +7,12 @@ namespace TELTANEX.VALRIBEX.Graphs
     /// <summary>The state variables of a parametric band: enable, frequency, gain, Q, slope and filter type.</summary>
     public class PEQ_Params : GraphParamBase
     {
-        public StateVariableItem _ActiveSVI { get; set; }
-        public StateVariableItem _FrequencySVI { get; set; }
-        public StateVariableItem _GainSVI { get; set; }
-        public StateVariableItem _QSVI { get; set; }
-        public StateVariableItem _SlopeSVI { get; set; }
-        public StateVariableItem _FilterTypeSVI { get; set; }
+        public StateVariableItem _ActiveSVI;
+        public StateVariableItem _FrequencySVI;
+        public StateVariableItem _GainSVI;
+        public StateVariableItem _QSVI;
+        public StateVariableItem _SlopeSVI;
+        public StateVariableItem _FilterTypeSVI;
 
         public StateVariableItem ActiveSVI { get { return _ActiveSVI; } }
 

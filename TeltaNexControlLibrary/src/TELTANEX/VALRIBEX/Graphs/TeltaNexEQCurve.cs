@@ -18,6 +18,12 @@ namespace TELTANEX.VALRIBEX.Graphs
 
         public Guid CompositeGuid { get; set; }
 
+        public ControlConvertCustom ConvertToCustomAction { get; set; }
+        public ConvertToCustomDelegate ConvertToCustomDelegate { get; set; }
+        public Guid GroupID { get; set; }
+        public string Grouping { get; set; }
+        public bool LiveControl { get; set; } = true;
+
         public GraphParamBase[] Parameters
         {
             get { return _parameters; }
@@ -31,10 +37,27 @@ namespace TELTANEX.VALRIBEX.Graphs
             }
         }
 
+        /// <summary>
+        /// The items of the curve's parameters. Setting keeps only the items in the new list: an
+        /// item left out (or nulled) is detached and no longer drives the curve.
+        /// </summary>
         public StateVariableItem[] StateVariableItems
         {
-            get { return _parameters.SelectMany(p => p.StateVariableItems).ToArray(); }
+            get { return _parameters.SelectMany(p => p.StateVariableItems).Where(i => i.SV != null || !_dropped.Contains(i)).ToArray(); }
+            set
+            {
+                foreach (StateVariableItem i in _parameters.SelectMany(p => p.StateVariableItems))
+                {
+                    if (value != null && value.Contains(i)) continue;
+                    i.Detach();
+                    i.SV = null;
+                    _dropped.Add(i);
+                }
+                UpdateFromStateVariables();
+            }
         }
+
+        private readonly System.Collections.Generic.HashSet<StateVariableItem> _dropped = new System.Collections.Generic.HashSet<StateVariableItem>();
 
         /// <summary>The curve's first bound variable.</summary>
         public StateVariable SV
