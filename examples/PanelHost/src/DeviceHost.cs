@@ -61,7 +61,7 @@ namespace PanelHost
         {
             ProductDefinitionNode.FindNodeType(classId);
             return AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadedTypes)
-                .Where(x => typeof(Node).IsAssignableFrom(x) && ProductDefinitionNode.Get(x) != null && ProductDefinitionNode.Get(x).ClassIds.Contains(classId))
+                .Where(x => ProductDefinitionNode.Get(x) != null && ProductDefinitionNode.Get(x).ClassIds.Contains(classId) && typeof(Node).IsAssignableFrom(x))
                 .ToArray();
         }
 

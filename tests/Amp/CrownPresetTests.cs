@@ -1,0 +1,70 @@
+using System.IO;
+using CybeVel;
+using PanelHost;
+using TELTANEX.VALRIBEX.Storage;
+using Xunit;
+
+namespace Tests.Amp
+{
+    public class CrownPresetTests
+    {
+        const ushort Ch1Level = 101;
+
+        static StateVariable Level(Node node)
+        {
+            return node.NodeManager.StateVariables[Ch1Level];
+        }
+
+        [Fact]
+        public void HostCreatesTheOfflineDeviceOfAClassIdAndModel()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            Node node = DeviceHost.CreateOfflineNode(0xE3, "SRX-2F", 41);
+
+            Assert.IsType<CrownDradetiaSRX2F>(node);
+            Assert.False(node.Online);
+            Assert.Same(node, NodeCollectionManager.Instance.GetNodeByAddress(41));
+            Assert.Equal(-100.0, (double)(float)Level(node).Min);
+        }
+
+        [Fact]
+        public void StoredPresetIsRecalledAndSurvivesAnXmlRoundTrip()
+        {
+            var node = new CrownDradetiaSRX2F(42, false, null, false);
+            Level(node).Value = -20f;
+            node.StorePreset(2, "Loud");
+            Level(node).Value = -50f;
+
+            node.RecallPreset(2);
+            Assert.Equal(-20f, (float)Level(node).Value);
+            Assert.Equal(2, node.CurrentPresetNumber);
+            Assert.Equal("Loud", node.GetPresetNames()[1]);
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                node.PresetToFile(file, 2);
+                node.DeletePreset(2);
+                Assert.Equal("Preset 2", node.GetPresetNames()[1]);
+                Level(node).Value = -50f;
+
+                node.PresetFromFile(file, 3);
+                node.RecallPreset(3);
+                Assert.Equal(-20f, (float)Level(node).Value);
+                Assert.Equal("Loud", node.GetPresetNames()[2]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void NoKeyMeansNoSuperUser()
+        {
+            var node = new CrownDradetiaSRX1S(43, false, null, false);
+            Assert.True(node.IsSub);
+            Assert.False(node.UserIsValidSuperUser);
+        }
+    }
+}
