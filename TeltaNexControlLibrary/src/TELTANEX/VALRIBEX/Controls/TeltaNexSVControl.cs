@@ -49,6 +49,10 @@ namespace TELTANEX.VALRIBEX.Controls
         [Browsable(false)]
         public bool IsAttached { get { return _attached; } }
 
+        /// <summary>How the control is tied to its variables: svAttached while attached.</summary>
+        [Browsable(false)]
+        public ControlAttachMode ControlAttachMode { get { return _attached ? ControlAttachMode.svAttached : ControlAttachMode.Normal; } }
+
         /// <summary>Binds every item to the variable of its parameter id on the object.</summary>
         public virtual void Attach(TELTANEX.VALRIBEX.Storage.Object obj)
         {
