@@ -60,6 +60,20 @@ namespace Tests.Amp
         }
 
         [Fact]
+        public void ASpinnerOnTheDeviceChangesItsStateVariable()
+        {
+            var node = new CrownDradetiaSRX2F(44, false, null, false);
+            var spinner = new TELTANEX.VALRIBEX.Controls.TeltaNexSpinner { Increment = 1 };
+            spinner.Attach(new[] { new TELTANEX.VALRIBEX.Controls.StateVariableItem(Level(node)) });
+
+            spinner.Bump(-3);
+            Assert.Equal(-3f, (float)Level(node).Value);
+            spinner.Bump(5);
+            // The fader stops at its top, 0 dB.
+            Assert.Equal(0f, (float)Level(node).Value);
+        }
+
+        [Fact]
         public void NoKeyMeansNoSuperUser()
         {
             var node = new CrownDradetiaSRX1S(43, false, null, false);
