@@ -1,17 +1,22 @@
 using System.Collections.Generic;
+using System.Linq;
+using ControlPanels.LegacyClasses.MasterPanels;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Controls;
+using Utilities;
 
 namespace ControlPanels
 {
 	/// <summary>
-	/// Keeps the venue's master control panels, each under an id of its own. The one made by the
-	/// container (or first asked for) is the Instance.
+	/// Keeps the venue's master control panels, each under a FormId of its own (node 0, a running
+	/// number as object); found by id or by name (the panel's Text). The one made by the container
+	/// (or first asked for) is the Instance. Going back to the default state drops them all.
 	/// </summary>
-	public class MasterControlPanelManager : ISupportPanelsModel
+	public class MasterControlPanelManager : ISupportPanelsModel, IHaveDefaultState
 	{
 		private static MasterControlPanelManager _instance;
-		private readonly Dictionary<string, IMasterControlPanelType> _panels = new Dictionary<string, IMasterControlPanelType>();
-		private int _lastId;
+		private readonly Dictionary<string, MasterControlPanel> _panels = new Dictionary<string, MasterControlPanel>();
+		private uint _lastId;
 
 		public MasterControlPanelManager()
 		{
@@ -28,12 +33,52 @@ namespace ControlPanels
 
 		public List<string> MasterPanelIds
 		{
-			get { return new List<string>(_panels.Keys); }
+			get { lock (_panels) { return _panels.Keys.ToList(); } }
 		}
 
+		/// <summary>
+		/// Makes a panel of the given type and keeps it under a new id.
+		/// </summary>
 		public void AddMasterPanel(IMasterControlPanelType panelType)
 		{
-			_panels.Add((++_lastId).ToString(), panelType);
+			lock (_panels)
+			{
+				_panels.Add(new FormId(0, 0, ++_lastId).ToString(), ((MasterControlPanelType)panelType).CreatePanel());
+			}
+		}
+
+		/// <summary>
+		/// The id of the panel with this name (its Text), or null.
+		/// </summary>
+		public FormId GetFormId(string panelName)
+		{
+			lock (_panels)
+			{
+				string id = _panels.Where(x => x.Value.Text == panelName).Select(x => x.Key).FirstOrDefault();
+				return id == null ? null : FormId.Parse(id);
+			}
+		}
+
+		/// <summary>
+		/// The panel kept under this id, or null.
+		/// </summary>
+		public MasterControlPanel GetPanel(FormId panelId)
+		{
+			MasterControlPanel panel;
+			lock (_panels)
+			{
+				_panels.TryGetValue(panelId.ToString(), out panel);
+			}
+			return panel;
+		}
+
+		public void RevertToDefault()
+		{
+			lock (_panels)
+			{
+				_panels.Clear();
+				_lastId = 0;
+			}
 		}
 	}
 }
