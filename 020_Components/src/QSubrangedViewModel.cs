@@ -175,6 +175,13 @@ namespace Components
             Position = Primary.SV.UnitValToPos(value);
         }
 
+        /// <summary>Tells the KeypadValueApplied subscribers that a keypad value was applied.</summary>
+        protected void OnKeypadValueApplied()
+        {
+            var handler = KeypadValueApplied;
+            if (handler != null) handler();
+        }
+
         /// <summary>Called when ValueUnit changes.</summary>
         protected virtual void ValueUnitChanged()
         {

@@ -81,6 +81,7 @@ namespace Components.ViewModels
                 {
 
                     Display = keyPad.Value;
+                    OnKeypadValueApplied();
                 }
                 catch (Exception){}
             }
