@@ -1,4 +1,8 @@
+using Foundation;
+using Foundation.Interfaces;
+using Moq;
 using PMShell.Options;
+using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Xunit;
 
@@ -25,6 +29,53 @@ namespace Tests.PMShell
             dialog.UserOptions = WarningOptions.WarningType | WarningOptions.MediumPriority;
             Assert.True(dialog.HighPriority && dialog.MediumPriority && dialog.WarningType);
             Assert.False(dialog.ErrorType);
+        }
+
+        static Mock<IPMSupportOptions> Container(PMPreferences prefs)
+        {
+            var container = new Mock<IPMSupportOptions>();
+            container.Setup(c => c.Prefs).Returns(prefs);
+            container.Setup(c => c.PMPrefs).Returns(prefs);
+            return container;
+        }
+
+        [Fact]
+        public void NetworkPageStoresOnlyValidValuesAndAppliesThemToThePreferences()
+        {
+            var prefs = new PMPreferences { MeterSubscriptionRate = 100 };
+            var container = Container(prefs);
+            var page = new NetworkSettingsViewModel(container.Object);
+
+            page.MeterRateTracker = 40;                      // below 50: dropped, but still a config change
+            Assert.Equal(100, prefs.MeterSubscriptionRate);
+            page.MeterRateTracker = 250;
+            Assert.Equal(250, prefs.MeterSubscriptionRate);
+            container.Verify(c => c.NetworkConfigChanged(page), Times.Exactly(2));
+
+            // (HiQnetAddress's setter names the WPF message box, which Mono cannot load.)
+            page.MatchingPreservesOnlineHiQnetAddress = true; // venue and online choices stay opposite
+            Assert.False(page.MatchingPreservesVenueHiQnetAddress);
+            Assert.False(prefs.MatchDevicesUsesVenueNodeAddresses);
+        }
+
+        [Fact]
+        public void WindowPageAppliesThePanelModeToPreferencesAndToTheRunningApplication()
+        {
+            var prefs = new PMPreferences();
+            var page = new WindowSettingsViewModel(Container(prefs).Object);
+            var mode = TeltaNexApplication.DeviceFormDisplayMode;
+            try
+            {
+                page.DeviceBasic = true;
+                Assert.Equal(FormTypes.Basic, prefs.DevicePanel_DefaultMode);
+                Assert.Equal(FormTypes.Basic, TeltaNexApplication.DeviceFormDisplayMode);
+                page.RecycleDevicePanel = true;
+                Assert.True(prefs.RecycleDevicePanel);
+            }
+            finally
+            {
+                TeltaNexApplication.DeviceFormDisplayMode = mode;
+            }
         }
     }
 }
