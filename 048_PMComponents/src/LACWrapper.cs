@@ -6,6 +6,7 @@ namespace PMComponents
     using TELTANEX.VALRIBEX.Storage.Interfaces;
     using BRATEMEX;
     using LACModel;
+    using SpeakerModel = TELTANEX.VALRIBEX.Storage.SpeakerModel;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

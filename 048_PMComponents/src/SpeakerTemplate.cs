@@ -1,8 +1,6 @@
 using Foundation;
-using Foundation.Enums;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
-using JBLLACIIdll2;
 using LACModel;
 using PMComponents.Interfaces;
 using PMComponents.ViewModels;
