@@ -144,8 +144,8 @@ namespace TELTANEX.VALRIBEX.Networking {
 		}
 
 		/// <summary>The machine's IPv4 interfaces that are up, each with its TCP/IP details.</summary>
-		public static IEnumerable GetNetworkInterfaceData() {
-			ArrayList list = new ArrayList();
+		public static IEnumerable<NetworkInfoInterfaceData> GetNetworkInterfaceData() {
+			List<NetworkInfoInterfaceData> list = new List<NetworkInfoInterfaceData>();
 			foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces()) {
 				if (nic.OperationalStatus != OperationalStatus.Up)
 					continue;

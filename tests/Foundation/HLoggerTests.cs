@@ -65,7 +65,14 @@ namespace Tests.Foundation
             Assert.True(HLogger.WebServer.Start("log", port, (baseUrl, request) => "<p>" + baseUrl + "</p>"));
             try
             {
-                using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                // The server thread starts listening only when it runs, so the first tries may be refused.
+                System.Net.Sockets.TcpClient client = null;
+                for (int i = 0; client == null; i++)
+                {
+                    try { client = new System.Net.Sockets.TcpClient("127.0.0.1", port); }
+                    catch (System.Net.Sockets.SocketException) when (i < 50) { Thread.Sleep(20); }
+                }
+                using (client)
                 {
                     var stream = client.GetStream();
                     byte[] get = System.Text.Encoding.ASCII.GetBytes("GET /log HTTP/1.1\r\n\r\n");

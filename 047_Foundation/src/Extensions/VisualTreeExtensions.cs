@@ -15,6 +15,25 @@ namespace Foundation.Extensions
         }
 
         /// <summary>
+        /// The named elements of a view: the values of its fields that hold framework elements (the
+        /// fields XAML generates for x:Name), none of them null.
+        /// </summary>
+        public static IEnumerable<FrameworkElement> GetFields(this DependencyObject root)
+        {
+            if (root == null)
+                yield break;
+            foreach (System.Reflection.FieldInfo field in root.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (typeof(FrameworkElement).IsAssignableFrom(field.FieldType))
+                {
+                    FrameworkElement element = field.GetValue(root) as FrameworkElement;
+                    if (element != null)
+                        yield return element;
+                }
+            }
+        }
+
+        /// <summary>
         /// The nearest visual ancestor of type T, or null when there is none (or child is null).
         /// </summary>
         public static T TryFindParent<T>(this DependencyObject child) where T : DependencyObject

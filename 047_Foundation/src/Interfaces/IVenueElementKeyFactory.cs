@@ -8,5 +8,8 @@ namespace Foundation.Interfaces
         IVenueElementKey MakeNewKey(VenueElementKeyType type);
 
         IVenueElementKey MakeKeyFromString(string value, VenueElementKeyType type);
+
+        /// <summary>The key back from the element IVenueElementKey.ToXml wrote.</summary>
+        IVenueElementKey MakeKeyFromXml(System.Xml.Linq.XElement element);
     }
 }

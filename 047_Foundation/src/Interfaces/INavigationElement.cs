@@ -1,0 +1,8 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>The venue navigation element; RulesEventActive turns its reaction to rule events on or off.</summary>
+    public interface INavigationElement
+    {
+        bool RulesEventActive { set; }
+    }
+}
