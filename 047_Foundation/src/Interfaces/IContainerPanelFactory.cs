@@ -5,5 +5,7 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IContainerPanelFactory
     {
+        /// <summary>Releases a panel the factory made.</summary>
+        void Release(IAssociatePanels instance);
     }
 }

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Utilities;
 
-namespace Foundation.Interfaces.Panels
+namespace Foundation.Interfaces
 {
     /// <summary>
     /// A pane that hosts a device panel form: the form, what it shows, its kind, where it is and
