@@ -57,6 +57,11 @@ namespace Infragistics.Windows.Ribbon
         {
             get { return recentItems; }
         }
+
+        /// <summary>Shown above the recent items, through RecentItemsHeaderTemplate when one is set.</summary>
+        public object RecentItemsHeader { get; set; }
+
+        public DataTemplate RecentItemsHeaderTemplate { get; set; }
     }
 
     public class XamRibbon : Control
