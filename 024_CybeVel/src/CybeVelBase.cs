@@ -15,7 +15,7 @@ namespace CybeVel
     /// from -100 to 0 dB, mute and polarity (InputModulePPA), and the node's presets. The SV ids
     /// are numbered here (the tree gives none): per channel n, 100n + 1..3; presets from 1000.
     /// </summary>
-    public class CybeVelBase : CrownBeneluxBase
+    public partial class CybeVelBase : CrownBeneluxBase
     {
         public const int PresetCount = 4;
         const ushort LastPresetSVID = 1000;

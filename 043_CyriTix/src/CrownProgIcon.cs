@@ -224,7 +224,9 @@ namespace CyriTix {
         public enum LockType {
             Auto,
             Locked,
-            Unlocked
+            Unlocked,
+            // The designers' "no lock": never locked, as IsLocked treats it.
+            None
         }
         public LockType LockStyle { get; set; }
 

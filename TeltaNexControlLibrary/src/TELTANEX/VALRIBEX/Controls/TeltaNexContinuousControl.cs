@@ -39,14 +39,16 @@ namespace TELTANEX.VALRIBEX.Controls
         public object BumpDnPInfo { get; set; }
         public bool DisplayTicks { get; set; }
         public bool DisplayPopupValue { get; set; }
-        public bool AutoValueLocation { get; set; }
+        /// <summary>Where the value is written on the fader (the designer's point).</summary>
+        public System.Drawing.PointF AutoValueLocation { get; set; }
         public FaderHotSpot ExtendedSensitivity { get; set; }
         public Point FaderCapBias { get; set; }
         public int Run { get; set; }
         public int Span { get; set; }
         public string SVMin { get; set; }
         public string SVMax { get; set; }
-        public string[] TickLabels { get; set; } = new string[0];
+        /// <summary>The fader draws labels at its ticks.</summary>
+        public bool TickLabels { get; set; }
         public Color MajorTickColor { get; set; } = Color.Black;
         public Color MinorTickColor { get; set; } = Color.Gray;
         public int MajorTickLength { get; set; } = 6;

@@ -20,6 +20,9 @@ namespace TELTANEX.VALRIBEX.Controls
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.SunkenOuter;
         public MeterOrientation Orientation { get; set; }
 
+        /// <summary>A gain-reduction meter grows from the top (the reduction hangs down from 0 dB).</summary>
+        public bool GainReduction { get; set; }
+
         /// <summary>Fill fraction 0..1 of the current value.</summary>
         public double Level
         {
@@ -41,7 +44,7 @@ namespace TELTANEX.VALRIBEX.Controls
             Color c = l > 2 / 3.0 ? HighColor : l > 1 / 3.0 ? MidColor : LowColor;
             Rectangle r;
             if (Orientation == MeterOrientation.Horizontal) r = new Rectangle(0, 0, (int)(Width * l), Height);
-            else if (Orientation == MeterOrientation.VerticalInverted) r = new Rectangle(0, 0, Width, (int)(Height * l));
+            else if (Orientation == MeterOrientation.VerticalInverted || GainReduction) r = new Rectangle(0, 0, Width, (int)(Height * l));
             else r = new Rectangle(0, Height - (int)(Height * l), Width, (int)(Height * l));
             using (Brush b = new SolidBrush(c)) gr.FillRectangle(b, r);
             ControlPaint.DrawBorder3D(gr, ClientRectangle, Border3DStyle);

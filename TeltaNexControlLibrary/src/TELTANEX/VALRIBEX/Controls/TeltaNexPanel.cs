@@ -5,12 +5,23 @@ using System.Windows.Forms;
 namespace TELTANEX.VALRIBEX.Controls
 {
     /// <summary>A panel of a device form, painted with a gradient and an optional 3D border.</summary>
-    public class TeltaNexPanel : Panel
+    public class TeltaNexPanel : Panel, System.ComponentModel.ISupportInitialize
     {
         public TeltaNexPanel()
         {
             DoubleBuffered = true;
             ResizeRedraw = true;
+        }
+
+        /// <summary>The designer sets the panel up: its layout waits until EndInit.</summary>
+        public void BeginInit()
+        {
+            SuspendLayout();
+        }
+
+        public void EndInit()
+        {
+            ResumeLayout(false);
         }
 
         public Color GradientColorStart { get; set; } = Color.Empty;

@@ -38,12 +38,15 @@ namespace TELTANEX.VALRIBEX.Controls
         }
 
         public bool LiveControl { get; set; } = true;
+
+        /// <summary>How the designer combines several bound variables into the shown value (for example "Or(P)"), and how the result is read.</summary>
+        public string ValueEquation { get; set; }
+        public VEQSelect VEQSelection { get; set; }
         public System.Guid GroupID { get; set; }
         public string Grouping { get; set; }
 
         /// <summary>Told after the user changed the value.</summary>
         public System.EventHandler ValueChanged { get; set; }
-        public bool ManualOverrideAlert { get; set; }
         public string AlertString { get; set; }
 
         [Browsable(false)]
