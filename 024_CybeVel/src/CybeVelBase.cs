@@ -47,7 +47,7 @@ namespace CybeVel
                 AddSV(nm, (ushort)(b + 2), "Ch " + ch + " Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
                 AddSV(nm, (ushort)(b + 3), "Ch " + ch + " Polarity", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
             }
-            AddSV(nm, LastPresetSVID, "Last Preset", eSvValueTypes.SvtUInt16, (ushort)1, (ushort)PresetCount, (ushort)1, false);
+            AddSV(nm, LastPresetSVID, "Last Preset", eSvValueTypes.SvtByte, (byte)1, (byte)PresetCount, (byte)1, false);
             for (ushort p = 1; p <= PresetCount; p++)
             {
                 AddSV(nm, (ushort)(PresetNameBase + p - 1), "Preset " + p + " Name", eSvValueTypes.SvtString, null, null, "Preset " + p, false);

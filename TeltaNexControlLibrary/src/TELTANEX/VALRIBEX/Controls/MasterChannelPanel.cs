@@ -18,9 +18,11 @@ namespace TELTANEX.VALRIBEX.Controls
         public MasterChannelPanel(List<PanelNodeChannel> nodes)
             : base(nodes == null ? null : new List<PanelNode>(nodes))
         {
+            SupportsChannels = true;
         }
 
-        public bool SupportsChannels { get; set; } = true;
+        /// <summary>The panel shows chosen channels of its nodes (made over PanelNodeChannel lists).</summary>
+        public bool SupportsChannels { get; set; }
         public int SelectedChannel { get; set; }
     }
 }
