@@ -1,0 +1,7 @@
+namespace CyriTix
+{
+    /// <summary>The program icon of the DSi (Albero) product panels: a CrownProgIcon with the same lock styles.</summary>
+    public class AlberoProgIcon : CrownProgIcon
+    {
+    }
+}
