@@ -15,7 +15,7 @@ namespace CybeVel
     /// from -100 to 0 dB, mute and polarity (InputModulePPA), and the node's presets. The SV ids
     /// are numbered here (the tree gives none): per channel n, 100n + 1..3; presets from 1000.
     /// </summary>
-    public class CybeVelBase : CrownBeneluxBase
+    public partial class CybeVelBase : CrownBeneluxBase
     {
         public const int PresetCount = 4;
         const ushort LastPresetSVID = 1000;
@@ -47,7 +47,7 @@ namespace CybeVel
                 AddSV(nm, (ushort)(b + 2), "Ch " + ch + " Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
                 AddSV(nm, (ushort)(b + 3), "Ch " + ch + " Polarity", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
             }
-            AddSV(nm, LastPresetSVID, "Last Preset", eSvValueTypes.SvtUInt16, (ushort)1, (ushort)PresetCount, (ushort)1, false);
+            AddSV(nm, LastPresetSVID, "Last Preset", eSvValueTypes.SvtByte, (byte)1, (byte)PresetCount, (byte)1, false);
             for (ushort p = 1; p <= PresetCount; p++)
             {
                 AddSV(nm, (ushort)(PresetNameBase + p - 1), "Preset " + p + " Name", eSvValueTypes.SvtString, null, null, "Preset " + p, false);
