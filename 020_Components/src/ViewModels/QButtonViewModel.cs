@@ -12,7 +12,6 @@ using Components.Interfaces;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Controls.SystemControlFunctions;
-using TELTANEX.VALRIBEX.Media;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.WPFControls;
 

@@ -8,6 +8,7 @@ using System.Windows.Media;
 using Components.Interfaces;
 using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 
 namespace Components.ViewModels
@@ -21,8 +22,25 @@ namespace Components.ViewModels
     {
         protected readonly ObservableCollection<DiscreteItem> _items = new ObservableCollection<DiscreteItem>();
         protected DiscreteItem _selectedItem;
+        protected readonly IStateVariableItemService _sviService;
 
         public QDiscreteViewModel(IQMultiParameterModel model) : base(model)
+        {
+            _sviService = Utilities.ServiceLocator.Instance.GetService<IStateVariableItemService>();
+        }
+
+        /// <summary>When the control may be used: always, only for editing offline, or never online.</summary>
+        [Browsable(false)]
+        public ControlAttachMode AttachMode { get; set; }
+
+        public override void Attach(StateVariableItem svi)
+        {
+            base.Attach(svi);
+            AssessControlAttachMode();
+        }
+
+        /// <summary>Works out AttachMode once items are attached; the base has no rule of its own.</summary>
+        protected virtual void AssessControlAttachMode()
         {
         }
 
