@@ -55,6 +55,8 @@ namespace Tests.PMParts
             Assert.False(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.SaveFile));
             Assert.True(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.OpenFile));
             Assert.True(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.GoOnline));   // listed as "Connect"
+            Assert.False(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.FileMenu_Save));   // the menu's spellings
+            Assert.True(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.TouringMenu_GoOnline));
 
             guest.UserPermissions = null;
             Assert.False(PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.OpenFile));

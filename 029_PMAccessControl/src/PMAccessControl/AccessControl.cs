@@ -115,7 +115,45 @@ namespace PMAccessControl
         [System.ComponentModel.Description("AES Status")]
         AESStatus,
         [System.ComponentModel.Description("AES Trims")]
-        AESTrims
+        AESTrims,
+        // The application menu's spellings: aliases carrying their member's attributes, so a
+        // value's description is the same whichever name it prints as.
+        [System.ComponentModel.Description("New")]
+        FileMenu_New = New,
+        [System.ComponentModel.Description("Open File")]
+        FileMenu_Open = OpenFile,
+        [System.ComponentModel.Description("Online Modes")]
+        FileMenu_OpenForShow = OnlineModes,
+        [System.ComponentModel.Description("Save File")]
+        FileMenu_Save = SaveFile,
+        [System.ComponentModel.Description("Options")]
+        FileMenu_Options = Options,
+        [System.ComponentModel.Description("Exit")]
+        FileMenu_Exit = Exit,
+        [System.ComponentModel.Description("Device Access")]
+        TouringMenu_DeviceAccess = DeviceAccess,
+        [System.ComponentModel.Description("Connect"), DescriptionText("Connect,Go Online")]
+        TouringMenu_GoOnline = GoOnline,
+        [System.ComponentModel.Description("Edit Groups")]
+        TouringMenu_EditGroups = EditGroups,
+        [System.ComponentModel.Description("Inputs"), DescriptionText("Inputs,Select Input Sources")]
+        TouringMenu_EditInputSources = SelectInputSources,
+        [System.ComponentModel.Description("Test"), DescriptionText("Test,Test System")]
+        TouringMenu_TestSystem = TestSystem,
+        [System.ComponentModel.Description("Tune"), DescriptionText("Tune,Tune System")]
+        TouringMenu_TuneSystem = TuneSystem,
+        [System.ComponentModel.Description("Show"), DescriptionText("Show,Run Show Modes")]
+        TouringMenu_RunShow = RunShowModes,
+        [System.ComponentModel.Description("Add Array Templates")]
+        DesignMenu_AddArrays = AddArrayTemplates,
+        [System.ComponentModel.Description("Add Speakers")]
+        DesignMenu_AddSpeakers = AddSpeakers,
+        [System.ComponentModel.Description("Offline Modes")]
+        DesignMenu_ImportDesignFile = OfflineModes,
+        [System.ComponentModel.Description("Add Amps and DSP")]
+        DesignMenu_AddAmplifiers = AddAmplifiers,
+        [System.ComponentModel.Description("Set Speaker Presets")]
+        DesignMenu_SetSpeakerTunings = SetSpeakerTunings
     }
 
     /// <summary>
