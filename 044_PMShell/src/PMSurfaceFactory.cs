@@ -33,6 +33,13 @@ namespace PMShell
             PMCompositionRoot.Instance.Release(doomedObject);
         }
 
+        /// <summary>
+        /// The factory keeps no state of its own, so a new venue finds nothing to reset here.
+        /// </summary>
+        public void RevertToDefault()
+        {
+        }
+
         #region IRelease methods
         /// <summary>
         /// Hands the zoom control straight to the composition root without going through the grim
