@@ -10,7 +10,6 @@ using Foundation;
 using Foundation.Events;
 using Foundation.Interfaces;
 
-using HousesOfTalvitra.VALRIBEX.AuxDLL;
 
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
