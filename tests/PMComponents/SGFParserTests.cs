@@ -77,5 +77,28 @@ namespace Tests.PMComponents
             Assert.Equal(SGFFileParserMessageType.Error, none.MessageType);
             Assert.StartsWith("Group(s)", none.Message);
         }
+
+        // Tree items and the venue arrays they built select each other through the mediator;
+        // unregistering one side unlinks it from the other.
+        [Fact]
+        public void SelectionMediatorLinksBothWaysAndUnregisterUnlinks()
+        {
+            var mediator = new SGFSelectionMediator();
+            var item = new Moq.Mock<global::PMComponents.Interfaces.IHandleSGFSelection>();
+            var array = new Moq.Mock<global::PMComponents.Interfaces.IHandleSGFSelection>();
+            var other = new Moq.Mock<global::PMComponents.Interfaces.IHandleSGFSelection>();
+            mediator.Register(item.Object, array.Object);
+            mediator.Register(array.Object, item.Object, other.Object);
+
+            mediator.SetSelection(item.Object, true);
+            array.Verify(a => a.Handle(true), Moq.Times.Once());
+
+            mediator.UnRegister(item.Object);
+            mediator.SetSelection(item.Object, true);
+            mediator.SetSelection(array.Object, false);
+            array.Verify(a => a.Handle(true), Moq.Times.Once());
+            item.Verify(i => i.Handle(false), Moq.Times.Never());
+            other.Verify(o => o.Handle(false), Moq.Times.Once());
+        }
     }
 }
