@@ -77,5 +77,32 @@ namespace Tests.PMShell
                 TeltaNexApplication.DeviceFormDisplayMode = mode;
             }
         }
+
+        [Fact]
+        public void ConnectivityPageRebuildsItsListWhenTheAddDialogReportsAndRemovesTheSelectedEntry()
+        {
+            var prefs = new PMPreferences();
+            var container = Container(prefs);
+            var events = new Caliburn.Micro.EventAggregator();
+            var page = new NetworkConnectivityViewModel(container.Object, new Mock<IAddNetworkConnection>().Object, events);
+
+            prefs.EthernetInfo.Clear();
+            prefs.EthernetInfo.Add("192.168.1.20\t00-11-22-33-44-55\tStatic\tEthernet\tWired");
+            events.Publish(new AddConnectionEvent(), null);
+            Assert.Equal("192.168.1.20", Assert.Single(page.EthernetInterface).IPAddr);
+            Assert.True(page.ChangedNetworkConfig);
+
+            // "All Adapters" stands for every adapter, so it is listed alone.
+            prefs.EthernetInfo.Add("All Adapters");
+            events.Publish(new AddConnectionEvent(), null);
+            Assert.Equal(NICItem.AllAdapters, Assert.Single(page.EthernetInterface));
+
+            page.EthernetInterfaceIndex = 0;
+            page.SelectedEthernetInterface = "All Adapters";
+            page.RemoveConnection();
+            Assert.DoesNotContain("All Adapters", prefs.EthernetInfo);
+            Assert.Equal("192.168.1.20", Assert.Single(page.EthernetInterface).IPAddr);
+            container.Verify(c => c.NetworkConfigChanged(It.IsAny<object>()), Times.Exactly(3));
+        }
     }
 }
