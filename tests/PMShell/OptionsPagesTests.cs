@@ -2,6 +2,7 @@ using Foundation;
 using Foundation.Interfaces;
 using Moq;
 using PMShell.Options;
+using TELTANEX.VALRIBEX.Networking;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Xunit;
