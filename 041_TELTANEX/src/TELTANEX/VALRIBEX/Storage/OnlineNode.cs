@@ -32,5 +32,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public IVenueElementKey Key { get; set; }
 
         public VenueData VenueData { get; set; }
+
+        /// <summary>The network the node answered on, from its disco.</summary>
+        public INetInfo NetInfo { get; set; }
     }
 }
