@@ -7,7 +7,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 	/// TCP/IP network info: MAC address (6), DHCP flag (1), IP address (4), subnet mask (4),
 	/// gateway (4). Addresses are kept in network order, so Twiddle has nothing to swap.
 	/// </summary>
-	public class TCPIPNetworkInfo : INetInfo {
+	public class TCPIPNetworkInfo : INetInfo, ITCPNetInfo {
 		public const int Size = 19;
 
 		public byte[] MacAddr = new byte[6];
@@ -15,6 +15,10 @@ namespace TELTANEX.VALRIBEX.Networking {
 		public IPAddress IPAddr = IPAddress.Any;
 		public IPAddress SubnetMask = IPAddress.Any;
 		public IPAddress Gateway = IPAddress.Any;
+
+		public IPAddress IpAddress {
+			get { return IPAddr; }
+		}
 
 		/// <summary>The network this info describes (a NETWORK_TYPE number).</summary>
 		public int netType {
