@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Foundation;
 using Foundation.Interfaces;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -9,7 +10,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection whose devices sit on a grid (columns of stacked boxes) and are wired
     /// into circuits: the base of line arrays and stacks.
     /// </summary>
-    public class CircuitableGriddedNodeCollection : NodeCollection
+    public class CircuitableGriddedNodeCollection : GriddedNodeCollection
     {
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
@@ -18,6 +19,28 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
+
+        protected IRackTemplate _rackTemplate;
+
+        /// <summary>The rack layout that drives the array.</summary>
+        public IRackTemplate RackTemplate
+        {
+            get { return _rackTemplate; }
+            set { AssignNewRackTemplate(value); }
+        }
+
+        protected virtual void AssignNewRackTemplate(IRackTemplate newRackTemplate = null)
+        {
+            _rackTemplate = newRackTemplate;
+        }
+
+        /// <summary>The side of the house whose rack drives the array.</summary>
+        public HouseOrientation AssociatedRackOrientation { get; set; }
+
+        public bool IsMirrored { get; set; }
+
+        /// <summary>The colour the array's group is shown in.</summary>
+        public string GroupColor { get; set; }
 
         /// <summary>A ground stack standing on the end of a line array.</summary>
         public bool IsStackedOnEnd { get; set; }

@@ -14,7 +14,15 @@ namespace TELTANEX.VALRIBEX.Controls
         {
         }
 
-        public bool SupportsChannels { get; set; } = true;
+        /// <summary>A panel over some channels of its nodes.</summary>
+        public MasterChannelPanel(List<PanelNodeChannel> nodes)
+            : base(nodes == null ? null : new List<PanelNode>(nodes))
+        {
+            SupportsChannels = true;
+        }
+
+        /// <summary>The panel shows chosen channels of its nodes (made over PanelNodeChannel lists).</summary>
+        public bool SupportsChannels { get; set; }
         public int SelectedChannel { get; set; }
     }
 }

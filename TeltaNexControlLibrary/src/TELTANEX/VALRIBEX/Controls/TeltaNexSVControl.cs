@@ -38,16 +38,23 @@ namespace TELTANEX.VALRIBEX.Controls
         }
 
         public bool LiveControl { get; set; } = true;
+
+        /// <summary>How the designer combines several bound variables into the shown value (for example "Or(P)"), and how the result is read.</summary>
+        public string ValueEquation { get; set; }
+        public VEQSelect VEQSelection { get; set; }
         public System.Guid GroupID { get; set; }
         public string Grouping { get; set; }
 
         /// <summary>Told after the user changed the value.</summary>
         public System.EventHandler ValueChanged { get; set; }
-        public bool ManualOverrideAlert { get; set; }
         public string AlertString { get; set; }
 
         [Browsable(false)]
         public bool IsAttached { get { return _attached; } }
+
+        /// <summary>How the control is tied to its variables: svAttached while attached.</summary>
+        [Browsable(false)]
+        public ControlAttachMode ControlAttachMode { get { return _attached ? ControlAttachMode.svAttached : ControlAttachMode.Normal; } }
 
         /// <summary>Binds every item to the variable of its parameter id on the object.</summary>
         public virtual void Attach(TELTANEX.VALRIBEX.Storage.Object obj)
@@ -104,6 +111,21 @@ namespace TELTANEX.VALRIBEX.Controls
             StateVariable sv = SV;
             Enabled = OverrideAlert || sv == null || sv.IsWriteable;
             InvalidateEx();
+        }
+
+        /// <summary>Puts the first bound variable's value on the clipboard as text.</summary>
+        public void CopyStateVariable()
+        {
+            StateVariable sv = SV;
+            if (sv != null && sv.Value != null)
+                System.Windows.Forms.Clipboard.SetText(sv.StringValue);
+        }
+
+        /// <summary>Sets the bound variables to the value text on the clipboard.</summary>
+        public void PasteStateVariable()
+        {
+            if (System.Windows.Forms.Clipboard.ContainsText())
+                SetValue(System.Windows.Forms.Clipboard.GetText());
         }
 
         /// <summary>Shows the first bound variable's current value again.</summary>
