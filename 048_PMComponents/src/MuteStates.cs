@@ -6,6 +6,7 @@ namespace PMComponents
 	public enum MuteStates
 	{
 		UnMuted,
+		Unmuted = UnMuted,
 		Muted,
 		Mixed
 	};

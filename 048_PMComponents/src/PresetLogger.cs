@@ -18,8 +18,8 @@ namespace PMComponents
             // expensive string is skipped otherwise.
             if (HLogger.WillLog(HLogger.Severity.Debug))
             {
-                HLogger.Debug(messageFactory(), componentName: "Preset", callerName: callerName,
-                    callerLineNumber: callerLineNumber, callerFilePath: callerFilePath);
+                HLogger.Debug(messageFactory(), component: "Preset", callerName: callerName,
+                    callerLinenumber: callerLineNumber, callerFilePath: callerFilePath);
             }
         }
 
@@ -32,8 +32,8 @@ namespace PMComponents
             // tracing is off.
             if (HLogger.WillLog(HLogger.Severity.Trace))
             {
-                HLogger.Trace(messageFactory(), componentName: "Preset", callerName: callerName,
-                    callerLineNumber: callerLineNumber, callerFilePath: callerFilePath);
+                HLogger.Trace(messageFactory(), component: "Preset", callerName: callerName,
+                    callerLinenumber: callerLineNumber, callerFilePath: callerFilePath);
             }
         }
     }
