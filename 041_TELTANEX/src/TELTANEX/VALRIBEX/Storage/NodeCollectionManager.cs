@@ -112,6 +112,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 DiscoveryManager.Network.CloseAllConnections();
         }
 
+        /// <summary>Set while venue devices are being matched to the devices online.</summary>
+        public bool MatchingDevices { get; set; }
+
+        /// <summary>Tells whether a BLU device's firmware needs updating.</summary>
+        public IRALRAREXFirmwareHelper RALRAREXFirmwareHelper { get; set; }
+
         /// <summary>The devices answering on the network.</summary>
         public DiscoveryManager DiscoveryManager { get; set; }
 
@@ -210,6 +216,12 @@ namespace TELTANEX.VALRIBEX.Storage
         private void OnNodeAddressChanged(Node node)
         {
             if (NodeAddressChanged != null) NodeAddressChanged(node);
+        }
+
+        /// <summary>Readdresses a device (and, for a venue device, its venue node) through the undoable command.</summary>
+        public bool ReaddressDevice(ushort addressOld, ushort addressNew, bool isVenueDevice)
+        {
+            return new global::Storage.PMUndoReaddressDevice(addressOld, addressNew, isVenueDevice).Execute();
         }
 
         /// <summary>Moves the venue node at addressOld to addressNew.</summary>

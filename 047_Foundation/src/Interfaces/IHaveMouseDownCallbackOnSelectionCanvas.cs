@@ -1,10 +1,10 @@
 using System.Windows.Input;
 
-namespace Components.ViewModels
+namespace Foundation.Interfaces
 {
     /// <summary>
-    /// An item on the selection canvas that handles a mouse press itself; true when it took the
-    /// press.
+    /// An item on the selection canvas that handles a mouse-down on it itself; true when it did,
+    /// so the canvas does not start a selection.
     /// </summary>
     public interface IHaveMouseDownCallbackOnSelectionCanvas
     {
