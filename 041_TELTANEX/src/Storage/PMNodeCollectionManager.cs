@@ -4,6 +4,7 @@ using System.Linq;
 using EventLog;
 using Foundation;
 using Foundation.Interfaces;
+using FirmwareUpdate.Models;
 using TELTANEX.VALRIBEX.Storage;
 using Storage.Models;
 using Utilities;

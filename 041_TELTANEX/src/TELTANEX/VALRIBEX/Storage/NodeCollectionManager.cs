@@ -34,6 +34,19 @@ namespace TELTANEX.VALRIBEX.Storage
             return Instance;
         }
 
+        /// <summary>Creates the instance with the products, synchronizer, preferences and firmware helpers of args.</summary>
+        public static NodeCollectionManager CreateInstance(NodeAggregatorArgs args)
+        {
+            CreateInstance();
+            ProductSet = args.products;
+            Synchronizer = args.synchronizeInvoke;
+            Instance.NetworkPreferences = args.networkPrefs;
+            Instance.InstallDir = args.installDir;
+            Instance.RALRAREXFirmwareHelper = args.BLUFirmwareHelper;
+            Instance.FirmwareUpdateHelper = args.FirmwareBundleHelper;
+            return Instance;
+        }
+
         public static void DestroyInstance()
         {
             if (Instance == null) return;
@@ -117,6 +130,13 @@ namespace TELTANEX.VALRIBEX.Storage
 
         /// <summary>Tells whether a BLU device's firmware needs updating.</summary>
         public IRALRAREXFirmwareHelper RALRAREXFirmwareHelper { get; set; }
+
+        /// <summary>The firmware bundles on this machine.</summary>
+        public FirmwareUpdate.IFirmwareUpdateBundle FirmwareUpdateHelper { get; set; }
+
+        public IPreferences NetworkPreferences { get; private set; }
+
+        public string InstallDir { get; private set; }
 
         /// <summary>The devices answering on the network.</summary>
         public DiscoveryManager DiscoveryManager { get; set; }

@@ -340,6 +340,17 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
+        /// <summary>
+        /// An object a legacy venue file loaded without a key takes its owner's (the object above
+        /// it, else its node's), as its state variables then take its own.
+        /// </summary>
+        public void DoLastDitchEffort_LegacyLoad_SetKey()
+        {
+            if (Key != null) return;
+            if (Parent is Object) Key = ((Object)Parent).Key;
+            else if (Parent is Node) Key = ((Node)Parent).Key;
+        }
+
         public virtual void Dispose()
         {
             if (IsDisposed) return;

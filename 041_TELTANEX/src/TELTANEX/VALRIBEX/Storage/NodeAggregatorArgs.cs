@@ -1,0 +1,20 @@
+using System.ComponentModel;
+using FirmwareUpdate;
+using Foundation;
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage
+{
+    /// <summary>
+    /// What NodeCollectionManager.CreateInstance starts the node manager with.
+    /// </summary>
+    public class NodeAggregatorArgs
+    {
+        public ProductInfoCollection products;
+        public ISynchronizeInvoke synchronizeInvoke;
+        public IPreferences networkPrefs;
+        public string installDir;
+        public IRALRAREXFirmwareHelper BLUFirmwareHelper;
+        public IFirmwareUpdateBundle FirmwareBundleHelper;
+    }
+}
