@@ -83,6 +83,44 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
+        private bool NameStartsWith(string prefix)
+        {
+            return Model.ToString().StartsWith(prefix, StringComparison.Ordinal);
+        }
+
+        public bool IsVerTecSeries { get { return NameStartsWith("VT48"); } }
+
+        /// <summary>The VTX V line and its G28/S25/S28 subs.</summary>
+        public bool IsVTX_VSeries
+        {
+            get { return NameStartsWith("VTX_V") || Model == Model.VTX_G28 || Model == Model.VTX_S25 || Model == Model.VTX_S28; }
+        }
+
+        public bool IsVTX_MSeries { get { return NameStartsWith("VTX_M"); } }
+
+        public bool IsVRXSeries { get { return NameStartsWith("VRX"); } }
+
+        public bool IsSRXSeries { get { return NameStartsWith("SRX"); } }
+
+        /// <summary>The family the model's series belongs to (DPDA when driven through a DP-DA input).</summary>
+        public Family Family
+        {
+            get
+            {
+                if (IsDPDA) return Family.DPDA;
+                if (IsVerTecSeries) return Family.VerTec;
+                if (IsVTX_VSeries) return Family.VTX_V;
+                if (IsVTX_FSeries || NameStartsWith("VTX_F")) return Family.VTX_F;
+                if (IsVTX_MSeries) return Family.VTX_M;
+                if (IsVTX_ASeries) return Family.VTX_A;
+                if (IsVRXSeries) return Family.VRX;
+                if (IsSRXSeries) return Family.SRX;
+                if (IsCSX_F35Series) return Family.CSX_F35;
+                if (NameStartsWith("AC")) return Family.AE_Compact;
+                return Family.NONE;
+            }
+        }
+
         /// <summary>A subwoofer model (the sub boxes LACModel and the venue defaults treat as subs).</summary>
         public bool IsSub
         {
