@@ -1,0 +1,7 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>A user's access-control session.</summary>
+    public interface ISession
+    {
+    }
+}
