@@ -22,5 +22,8 @@ namespace Foundation.Interfaces
         string SoftwareVersion { get; }
 
         VenueData VenueData { get; }
+
+        /// <summary>The network info the node sent in its disco.</summary>
+        INetInfo NetInfo { get; }
     }
 }

@@ -15,5 +15,8 @@ namespace Foundation.Interfaces
         new string Name { get; set; }
 
         IVenueItem GetByElementKey(IVenueElementKey key);
+
+        /// <summary>Reads the collection from its venue-file element.</summary>
+        void FromXml(System.Xml.Linq.XElement element);
     }
 }
