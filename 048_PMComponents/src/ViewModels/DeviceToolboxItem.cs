@@ -62,7 +62,7 @@ namespace PMComponents.ViewModels
                 // Skips logging and notification when the value has not changed.
                 if (_quantity == value) return;
                 _quantity = value;
-                HLogger.Debug(string.Format("ProductQuantity set to {0} for {1}", value, ToolboxName), "Toolbox", subsys: "ProductQuantity");
+                HLogger.Debug(string.Format("ProductQuantity set to {0} for {1}", value, ToolboxName), "Toolbox");
                 NotifyOfPropertyChange(() => ProductQuantity);
             }
         }

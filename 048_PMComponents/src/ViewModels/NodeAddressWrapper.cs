@@ -11,7 +11,7 @@ namespace PMComponents.ViewModels
 
     public class NodeAddressWrapper : NotificationBase, IDisposable
     {
-        private ICommand _updateNodeAddressCommand;
+        private System.Windows.Input.ICommand _updateNodeAddressCommand;
         private IStateMachine _stateMachine;
 
         #region ctr
@@ -52,7 +52,7 @@ namespace PMComponents.ViewModels
         /// Gets the update node address command.
         /// </summary>
         /// <value>The update node address command.</value>
-        public ICommand UpdateNodeAddressCommand
+        public System.Windows.Input.ICommand UpdateNodeAddressCommand
         {
             get { return _updateNodeAddressCommand; }
         }

@@ -51,33 +51,32 @@ namespace PMComponents.ViewModels
             {
                 return;
             }
-            // Each child is expected to wrap a "StateVariableItem" element, which is the element
-            // SVI.ToXml is assumed to write inside it.
-            p._ActiveSVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+            // Each child wraps the "SVI" element StateVariableItem.ToXml writes inside it.
+            p._ActiveSVI = StateVariableItem.FromXml(element.Element("SVI"));
             element = root.Element("FilterType");
             if (element != null)
             {
-                p._FilterTypeSVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+                p._FilterTypeSVI = StateVariableItem.FromXml(element.Element("SVI"));
             }
             element = root.Element("Frequency");
             if (element != null)
             {
-                p._FrequencySVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+                p._FrequencySVI = StateVariableItem.FromXml(element.Element("SVI"));
             }
             element = root.Element("Gain");
             if (element != null)
             {
-                p._GainSVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+                p._GainSVI = StateVariableItem.FromXml(element.Element("SVI"));
             }
             element = root.Element("Q");
             if (element != null)
             {
-                p._QSVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+                p._QSVI = StateVariableItem.FromXml(element.Element("SVI"));
             }
             element = root.Element("Slope");
             if (element != null)
             {
-                p._SlopeSVI = StateVariableItem.FromXml(element.Element("StateVariableItem"));
+                p._SlopeSVI = StateVariableItem.FromXml(element.Element("SVI"));
             }
         }
     }
