@@ -21,7 +21,18 @@ namespace CybeVel
                 return;
             InitializeProgramIcons();
             InitializeMouseHandlers();
+            InitializeInputStrip(1, slInputFader1, btnInputMute1, btnInputPolarity1);
+            InitializeInputStrip(2, slInputFader2, btnInputMute2, btnInputPolarity2);
             AttachNodeSVsToControls();
+        }
+
+        /// <summary>A channel's input fader, mute and polarity on the node manager's SVs 100n + 1..3 (CybeVelBase).</summary>
+        private void InitializeInputStrip(int channel, TeltaNexSVControl fader, TeltaNexSVControl mute, TeltaNexSVControl polarity)
+        {
+            ushort b = (ushort)(100 * channel);
+            InitializeControl(fader, true, (ushort)(b + 1));
+            InitializeControl(mute, true, (ushort)(b + 2));
+            InitializeControl(polarity, true, (ushort)(b + 3));
         }
 
         private TELTANEX.VALRIBEX.Controls.TeltaNexPanel pnlBackground;

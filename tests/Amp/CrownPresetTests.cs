@@ -1,7 +1,10 @@
 using System.IO;
+using System.Linq;
 using CybeVel;
+using Foundation;
 using PanelHost;
 using TELTANEX.VALRIBEX.Storage;
+using Utilities;
 using Xunit;
 
 namespace Tests.Amp
@@ -60,17 +63,23 @@ namespace Tests.Amp
         }
 
         [Fact]
-        public void ASpinnerOnTheDeviceChangesItsStateVariable()
+        public void ProductPanelOfAClassIdOpensAndItsInputFaderChangesTheLevel()
         {
-            var node = new CrownDradetiaSRX2F(44, false, null, false);
-            var spinner = new TELTANEX.VALRIBEX.Controls.TeltaNexSpinner { Increment = 1 };
-            spinner.Attach(new[] { new TELTANEX.VALRIBEX.Controls.StateVariableItem(Level(node)) });
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            // Other tests leave a link manager over an older node collection: panels find their node through it.
+            TELTANEX.VALRIBEX.Controls.ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            Node node = DeviceHost.CreateOfflineNode(0xE3, "SRX-2F", 45);
+            // The panel the host shows, built but not shown (the suite's threads share one X connection).
+            using (var form = Assert.IsType<ProductFormPPA>(node.FormFactory(new FormId(node.Address, 0, 0), FormTypes.Normal).Form))
+            {
+                var fader = (TELTANEX.VALRIBEX.Controls.TeltaNexSliderV)form.Controls.Find("slInputFader1", true).Single();
 
-            spinner.Bump(-3);
-            Assert.Equal(-3f, (float)Level(node).Value);
-            spinner.Bump(5);
-            // The fader stops at its top, 0 dB.
-            Assert.Equal(0f, (float)Level(node).Value);
+                fader.Bump(-3);
+                Assert.Equal(-1.5f, (float)Level(node).Value);
+                fader.Bump(5);
+                // The fader stops at its top, 0 dB.
+                Assert.Equal(0f, (float)Level(node).Value);
+            }
         }
 
         [Fact]

@@ -111,6 +111,18 @@ namespace CrownBenelux
             return ids != null && System.Array.IndexOf(ids, sv.ID) >= 0;
         }
 
+        /// <summary>
+        /// The device's SVs sit on its node manager, which is no Crown object: an item there is
+        /// compatible when the SV exists and is not developer-only, as CrownBaseNode judges SVs.
+        /// </summary>
+        public override bool IsCompatibleSV(TELTANEX.VALRIBEX.Controls.StateVariableItem svi)
+        {
+            if (svi.VDAddr != 0 || svi.ObjAddr != 0)
+                return base.IsCompatibleSV(svi);
+            CrownBaseSV sv = NodeManager.StateVariables[svi.svID] as CrownBaseSV;
+            return sv != null && (sv.V4Param || sv.DevParam || !sv.DeveloperOnly);
+        }
+
         protected override void SVsToPreset(ushort presetNr, string presetName)
         {
             StorePresetNameAndData(presetNr, presetName, SVsToPresetBlob());
