@@ -157,5 +157,18 @@ namespace TELTANEX.VALRIBEX.Controls
                 NubID = Safe.ToInt(r.GetAttribute("Nub"), 0)
             };
         }
+
+        /// <summary>The item an element written by ToXml holds (its attributes, as FromXml(XmlTextReader) reads them).</summary>
+        public static StateVariableItem FromXml(System.Xml.Linq.XElement e)
+        {
+            return new StateVariableItem
+            {
+                NodeAddr = (ushort)Safe.ToInt((string)e.Attribute("Node"), 0),
+                VDAddr = (byte)Safe.ToInt((string)e.Attribute("VD"), 0),
+                ObjectAddrStr = (string)e.Attribute("Obj") ?? "0.0.0",
+                ParamID = (ushort)Safe.ToInt((string)e.Attribute("SV"), 0),
+                NubID = Safe.ToInt((string)e.Attribute("Nub"), 0)
+            };
+        }
     }
 }
