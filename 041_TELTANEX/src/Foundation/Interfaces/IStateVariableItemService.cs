@@ -8,5 +8,8 @@ namespace Foundation.Interfaces
     public interface IStateVariableItemService
     {
         IStateVariableItem MakeStateVariableItem(StateVariable stateVariable);
+
+        /// <summary>The label as shown: its slugs filled in from the state variable item.</summary>
+        string SlugParse(string label, IStateVariableItem stateVariableItem);
     }
 }
