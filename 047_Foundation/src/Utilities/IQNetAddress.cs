@@ -53,6 +53,12 @@ namespace Utilities
             obj = uint.Parse(parts[2], NumberStyles.HexNumber);
         }
 
+        /// <summary>The address of the object itself (node, virtual device and object).</summary>
+        public IQNetAddress ObjectAddress
+        {
+            get { return new IQNetAddress(node, vd, obj); }
+        }
+
         /// <summary>Virtual device and object as one 32-bit address.</summary>
         public uint Obj
         {
