@@ -26,6 +26,21 @@ namespace AccessControl
         }
 
         /// <summary>
+        /// A GUI function is allowed with access control off or to the administrator; otherwise by
+        /// the current user's permission of the same name (the application menu's spellings), and
+        /// not at all when the permissions name no such function.
+        /// </summary>
+        public static bool IsAllowedGuiFunction(GuiFunctionIndexes index)
+        {
+            if (!IsAccessControlEnabled() || IsCurrentUserAdmin())
+            {
+                return true;
+            }
+            PMAccessFunctions function;
+            return System.Enum.TryParse(index.ToString(), out function) && PMAccessControlHelper.IsGUIFunctionAllowed(function);
+        }
+
+        /// <summary>
         /// The session holds no per-device grants, so a device function is allowed when the current
         /// user may use device access at all.
         /// </summary>
