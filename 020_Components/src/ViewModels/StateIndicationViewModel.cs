@@ -12,6 +12,9 @@ namespace Components.ViewModels
     /// </summary>
     public class StateIndicationViewModel : INotifyPropertyChanged
     {
+        private static readonly List<string> _panelNames = new List<string>();
+        private static readonly List<string> _deviceNames = new List<string>();
+        private static readonly List<string> _venueRecalls = new List<string>();
         private readonly DeviceStateLogic _stateLogic;
         private bool _isStateLogicEnabled;
 
@@ -26,6 +29,22 @@ namespace Components.ViewModels
         public DeviceStateLogic StateLogic
         {
             get { return _stateLogic; }
+        }
+
+        /// <summary>Preset picker lists: the panel names, device names and venue recall names.</summary>
+        public static List<string> PanelNames
+        {
+            get { return _panelNames; }
+        }
+
+        public static List<string> DeviceNames
+        {
+            get { return _deviceNames; }
+        }
+
+        public static List<string> VenueRecalls
+        {
+            get { return _venueRecalls; }
         }
 
         /// <summary>The conditions that can be chosen for the selected devices.</summary>

@@ -1,0 +1,9 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// Marks the model a surface control stands for.
+    /// </summary>
+    public interface IQModel
+    {
+    }
+}
