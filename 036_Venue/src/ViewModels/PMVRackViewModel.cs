@@ -257,12 +257,11 @@ namespace Venue.ViewModels
         }
 
         /// <summary>
-        /// The ref arguments are overwritten by the model's out values whether or not the item is
-        /// found.
+        /// The model overwrites the ref arguments whether or not the item is found.
         /// </summary>
         public bool TryGetItemPosition(IVenueItem itemToFind, ref int column, ref int row, ref int position)
         {
-            return GriddedModel.TryGetItemPosition(itemToFind, out column, out row, out position);
+            return GriddedModel.TryGetItemPosition(itemToFind, ref column, ref row, ref position);
         }
 
         public void UpdateCircuiting()

@@ -20,5 +20,8 @@ namespace Explorer.ViewModels
 
         /// <summary>Set when the preference for how much device information to show changed.</summary>
         protected bool HasDeviceInfoVerbosityChanged { get; set; }
+
+        /// <summary>Whether the entry shows device information (the preference last read).</summary>
+        protected bool _isDisplayingDeviceInfo;
     }
 }

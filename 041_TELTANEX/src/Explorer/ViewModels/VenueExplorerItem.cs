@@ -14,7 +14,7 @@ namespace Explorer.ViewModels
         protected readonly TModel _model;
         private readonly ObservableCollection<ITreeViewItem> _children = new ObservableCollection<ITreeViewItem>();
         private string _displayName;
-        private bool _isSelected;
+        protected bool _isSelected;
         private bool _isExpanded;
         private bool _isFlashing;
         private bool _isMatched;

@@ -13,7 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// row at the bottom. An item asks for its place through its LocationHint (X column, Y row).
     /// Written to XML as the collection's attributes and its devices by address and place.
     /// </summary>
-    public class GriddedNodeCollection : NodeCollection
+    public class GriddedNodeCollection : NodeCollection, IGriddedNodeCollection
     {
         private readonly List<List<IVenueItem>> _columns = new List<List<IVenueItem>>();
 
@@ -30,6 +30,8 @@ namespace TELTANEX.VALRIBEX.Storage
         protected string _name { get { return Name; } }
 
         public int ColumnCount { get { return _columns.Count; } }
+
+        ushort IGriddedNodeCollection.ColumnCount { get { return (ushort)_columns.Count; } }
 
         /// <summary>The speaker model of every slot, by column and row (null where no speaker is).</summary>
         public SpeakerModel[][] GNCSpeakerModels
@@ -79,6 +81,24 @@ namespace TELTANEX.VALRIBEX.Storage
             }
             column = row = -1;
             return false;
+        }
+
+        /// <summary>As above, with the item's place counted column by column (the order of GetKeysSortedByPosition).</summary>
+        public bool TryGetItemPosition(IVenueItem item, ref int column, ref int row, ref int position)
+        {
+            bool found = TryGetItemPosition(item, out column, out row);
+            position = found ? _columns.Take(column).Sum(c => c.Count) + row : -1;
+            return found;
+        }
+
+        public List<ushort> GetLocationsOfEmptyColumns()
+        {
+            return Enumerable.Range(0, _columns.Count).Where(i => _columns[i].Count == 0).Select(i => (ushort)i).ToList();
+        }
+
+        public void InsertColumn(ushort index)
+        {
+            _columns.Insert(index, new List<IVenueItem>());
         }
 
         public virtual bool CanAdd(IVenueItem venueItem)

@@ -201,9 +201,12 @@ namespace TELTANEX.VALRIBEX.Storage
             if (NodePresetRecalled != null) NodePresetRecalled(this);
         }
 
-        public void Locate(bool on)
+        /// <summary>Turns locate on or off; true when that changed the state.</summary>
+        public bool Locate(bool on)
         {
+            bool changed = IsLocateOn != on;
             IsLocateOn = on;
+            return changed;
         }
 
         public void LocateIfAutoLocateIsOn(bool on)

@@ -39,6 +39,20 @@ namespace TELTANEX.VALRIBEX.Storage
             base.Assign(v);
         }
 
+        /// <summary>
+        /// Puts an entry for this virtual device under parent (none when the device is kept out of
+        /// the explorer) and returns it.
+        /// </summary>
+        public IVenueExplorerItem MakeExplorerItem(IVenueExplorerItem parent, IExplorer explorer, NodeCollectionManager ncm,
+                                                   IWindowGovernor windowGovernor, IPreferences prefs, IStateMachine stateMachine,
+                                                   IDeviceWindowHelper deviceWindowHelper)
+        {
+            if (ExplorerExclude) return null;
+            var item = new VirtualDeviceExplorerItem(this, parent);
+            parent.Children.Add(item);
+            return item;
+        }
+
         /// <summary>Finds a direct child object by class id and instance number.</summary>
         public Object FindObject(ushort classID, int instance)
         {
