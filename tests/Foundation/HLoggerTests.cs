@@ -70,7 +70,7 @@ namespace Tests.Foundation
                 for (int i = 0; client == null; i++)
                 {
                     try { client = new System.Net.Sockets.TcpClient("127.0.0.1", port); }
-                    catch (System.Net.Sockets.SocketException) when (i < 50) { Thread.Sleep(20); }
+                    catch (System.Net.Sockets.SocketException) when (i < 250) { Thread.Sleep(20); }
                 }
                 using (client)
                 {
