@@ -1849,6 +1849,13 @@ namespace CyriTix
             return HelpFilePrefix;
         }
 
+        /// <summary>The object of a panel, object class and channel (address panel.class.channel) in the first virtual device, or null.</summary>
+        public CrownBaseObj GetObject(byte panelId, byte classId, byte ch)
+        {
+            uint objAddr = (uint)((panelId << 16) + (classId << 8) + ch);
+            return VirtualDevices[0].Objects[objAddr] as CrownBaseObj;
+        }
+
         public virtual string GetHelpFileName(UInt32 objAddr)
         {
             return String.Empty;

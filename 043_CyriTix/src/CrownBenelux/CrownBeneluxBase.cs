@@ -33,6 +33,9 @@ namespace CrownBenelux
             return base.VirtualDeviceFactory(vdIndex);
         }
 
+        /// <summary>Channels 1 and 2 run bridged; a device without a bridge mode never is.</summary>
+        public virtual bool Bridge12 { get { return false; } }
+
         /// <summary>The input EQ object of a channel (1-based), or null.</summary>
         public Object ObjInputEQ(int channel)
         {
