@@ -19,6 +19,7 @@ using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Utilities;
 using Orpheus.Client.Netscan;
 using Utilities;
+using Raize.CodeSiteLogging;
 using IChannelInfo = Foundation.Interfaces.Storage.IChannelInfo;
 using NetworkTransport = CrownDRADETIACommon.NetworkTransport;
 

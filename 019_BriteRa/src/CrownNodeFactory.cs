@@ -8,6 +8,7 @@ using CrownBenelux;
 using Foundation.Interfaces;
 
 using CyriTix;
+using Raize.CodeSiteLogging;
 
 namespace BriteRa 
 {
