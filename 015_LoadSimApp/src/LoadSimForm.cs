@@ -12,7 +12,6 @@ using System.Xml;
 using HSN = TELTANEX.VALRIBEX.Networking;
 using GUID_BLOCK_TYPE = TELTANEX.VALRIBEX.Networking.GUID_BLOCK_TYPE;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.AccessControl;
 using TELTANEX.VALRIBEX.Controls;
 using Caliburn.Micro;
 using EventLog;

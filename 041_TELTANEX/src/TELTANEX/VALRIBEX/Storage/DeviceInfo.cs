@@ -22,6 +22,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public IGenericSpeaker GenericSpeaker { get; set; }
 
+        /// <summary>The one speaker container the product may be placed in (None: any).</summary>
+        public SpeakerContainers PMSpeakerContainerConstraint { get; set; }
+
         public static DeviceInfo CreateGenericDeviceInfo(GenericSpeaker speaker)
         {
             DeviceInfo info = new DeviceInfo();
@@ -52,6 +55,8 @@ namespace TELTANEX.VALRIBEX.Storage
             xel.Add(new XAttribute("model", Model ?? string.Empty));
             xel.Add(new XAttribute("rackHeightUnits", RackHeightUnits));
             xel.Add(new XAttribute("containerType", ContainerType));
+            if (PMSpeakerContainerConstraint != SpeakerContainers.None)
+                xel.Add(new XAttribute("speakerContainerConstraint", PMSpeakerContainerConstraint));
             ILinqXml speaker = GenericSpeaker as ILinqXml;
             if (speaker != null) xel.Add(speaker.ToXml());
             return xel;
@@ -64,6 +69,8 @@ namespace TELTANEX.VALRIBEX.Storage
             RackHeightUnits = (int?)r.Attribute("rackHeightUnits") ?? 0;
             DeviceContainerType containerType;
             ContainerType = Enum.TryParse((string)r.Attribute("containerType"), out containerType) ? containerType : default(DeviceContainerType);
+            SpeakerContainers constraint;
+            PMSpeakerContainerConstraint = Enum.TryParse((string)r.Attribute("speakerContainerConstraint"), out constraint) ? constraint : SpeakerContainers.None;
             XElement speaker = r.Element("genericSpeaker");
             if (speaker != null)
             {

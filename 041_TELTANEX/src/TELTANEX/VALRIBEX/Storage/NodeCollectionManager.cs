@@ -113,6 +113,28 @@ namespace TELTANEX.VALRIBEX.Storage
             return DiscoveryManager != null && DiscoveryManager.Network != null && DiscoveryManager.Network._Connections.Count > 0;
         }
 
+        /// <summary>True once Startup has run.</summary>
+        public bool IsStarted { get; private set; }
+
+        /// <summary>
+        /// Readies the manager after its products and helpers are set; the network is started
+        /// now only when asked (the load simulator starts its own networking later).
+        /// </summary>
+        public void Startup(bool startNetwork)
+        {
+            IsStarted = true;
+            if (startNetwork) StartNetwork();
+        }
+
+        /// <summary>
+        /// The load simulator's bots take their software versions from the firmware bundles.
+        /// FirmwareUpdateHelper finds a device's bundles when asked, so no bundle reading thread
+        /// is started here.
+        /// </summary>
+        public void LoadSimStartFWUPDBundleThreads()
+        {
+        }
+
         public void StartNetwork()
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null && !IsNetworkActive())

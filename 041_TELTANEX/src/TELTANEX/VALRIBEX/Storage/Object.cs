@@ -208,13 +208,18 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>Applies a multi-SV set received for this object (a simulated device).</summary>
-        public void ReceiveMultiSvSet(SV_DATA_VAL[] svs)
+        public virtual void ReceiveMultiSvSet(SV_DATA_VAL[] svs)
         {
             foreach (SV_DATA_VAL v in svs)
             {
                 StateVariable sv = StateVariables[v.ID];
                 if (sv != null) sv.SetValue(this, v.Value);
             }
+        }
+
+        /// <summary>A multi-SV subscribe received for this object; the base keeps no subscriptions.</summary>
+        public virtual void ReceiveMultiSvSubscribe(SUBSCRIBE_DATA[] list)
+        {
         }
 
         /// <summary>Answers a multi-SV get: sends the values of those SVs back to the asker.</summary>

@@ -69,6 +69,12 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
+        /// <summary>The node classes registered so far.</summary>
+        public static Type[] RegisteredTypes
+        {
+            get { lock (_registry) return _registry.Values.Distinct().ToArray(); }
+        }
+
         /// <summary>The attribute of a node class, or null.</summary>
         public static ProductDefinitionNode Get(Type t)
         {
@@ -120,5 +126,13 @@ namespace TELTANEX.VALRIBEX.Storage
         public int Level { get; private set; }
 
         public int Flags { get; private set; }
+    }
+
+    /// <summary>
+    /// Marks a product whose devices take state variable set-percent messages.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public class SupportsSVSetPercentAttribute : Attribute
+    {
     }
 }

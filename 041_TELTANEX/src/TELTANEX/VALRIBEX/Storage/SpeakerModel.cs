@@ -1,4 +1,5 @@
 using System;
+using Foundation;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
@@ -143,6 +144,25 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             PoweredInput v;
             return Enum.TryParse(text, true, out v) ? v : PoweredInput.NONE;
+        }
+
+        /// <summary>
+        /// The most speakers of this model one container of that kind may hold. Placeholder
+        /// limits (no part of the tree gives them): line-array families hang up to 24, other
+        /// models and stacks 8; a model stands on its end or side by side only up to 4.
+        /// </summary>
+        public int MaxSpeakers(SpeakerContainers container)
+        {
+            switch (container)
+            {
+                case SpeakerContainers.Array:
+                    return IsVTX_ASeries || IsVTX_VSeries || IsVerTecSeries ? 24 : 8;
+                case SpeakerContainers.GroundstackOnEnd:
+                case SpeakerContainers.GroundStackSideBySide:
+                    return 4;
+                default:
+                    return 8;
+            }
         }
 
         public override bool Equals(object obj)

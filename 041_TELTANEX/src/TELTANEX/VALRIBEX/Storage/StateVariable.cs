@@ -242,7 +242,13 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public virtual int ValueToIndex(object val)
         {
-            return (int)ValueToUnitValue(val) - (int)ValueToUnitValue(Min);
+            return ValueToIndex(ValueToUnitValue(val));
+        }
+
+        /// <summary>The discrete index of a unit value, counted from Min.</summary>
+        protected virtual int ValueToIndex(double unitValue)
+        {
+            return (int)unitValue - (int)ValueToUnitValue(Min);
         }
 
         public virtual double UnitConvert(double dVal, eSvUnits from, eSvUnits to)

@@ -255,6 +255,13 @@ namespace TELTANEX.VALRIBEX.Storage
         Load,
         Thermal,
         EQ,
+        Preset,
+        Level,
+        Enable,
+        ChannelSvType_SVName,
+        ChannelSvType_SVModDelay,
+        ChannelSvType_SVLocked,
+        ChannelSvType_SVMoney,
     }
 
     public enum eChannelType : byte
@@ -266,6 +273,8 @@ namespace TELTANEX.VALRIBEX.Storage
         MediaOutput,
         input = Input,
         output = Output,
+        ChannelType_Receive = Input,
+        ChannelType_Send = Output,
     }
 
     public enum eLinkMode : byte
@@ -274,6 +283,8 @@ namespace TELTANEX.VALRIBEX.Storage
         Relative,
         Ganged,
         InputSumming,
+        LinkMode_Input,
+        LinkMode_Output,
     }
 
     /// <summary>

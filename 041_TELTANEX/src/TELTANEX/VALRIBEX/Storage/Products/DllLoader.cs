@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using EventLog;
+using Foundation.Interfaces;
+
+namespace TELTANEX.VALRIBEX.Storage.Products
+{
+    /// <summary>
+    /// Loads the product plug-ins: every assembly beside the application that builds on this
+    /// storage assembly has its device node classes registered (ProductDefinitionNode), and each
+    /// class name of each product becomes an entry of the product table.
+    /// </summary>
+    public class DllLoader : IProductHost, IDependency
+    {
+        /// <summary>
+        /// The load simulator's product load: all products of the plug-ins go into products, so
+        /// that its venue file reader can create any device a file holds. The simulator shows no
+        /// panels, so the control attribute factory, control repository and panel model it hands
+        /// over are given nothing.
+        /// </summary>
+        public static void LoadProductsForLoadSim(NodeCollectionManager nodeManager, ProductInfoCollection products, object controlAttributeFactory,
+                                                  IProductHost host, IControlAttributeRepository controlRepository, ISupportPanelsModel panelsModel)
+        {
+            string storage = typeof(Node).Assembly.GetName().Name;
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                try
+                {
+                    Assembly a = Assembly.LoadFrom(file);
+                    if (a == typeof(Node).Assembly || a.GetReferencedAssemblies().Any(n => n.Name == storage))
+                        ProductDefinitionNode.Register(a);
+                }
+                catch (Exception e)
+                {
+                    // Not a .NET assembly, or one that cannot load here: it holds no products.
+                    TeltaNexLog.Log(0, logType.Info, logCategory.SoftwareError, logPriority.Low, DateTime.Now, "DllLoader", file + ": " + e.Message);
+                }
+            }
+            foreach (Type t in ProductDefinitionNode.RegisteredTypes)
+            {
+                ProductDefinitionNode pd = ProductDefinitionNode.Get(t);
+                foreach (string name in pd.Names)
+                    if (!products.Contains(name)) products.Add(new ProductInfo(name, pd));
+            }
+        }
+    }
+}
