@@ -1,10 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using AccessControl;
 using Caliburn.Micro;
+using Foundation;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
     /// <summary>
     /// The single access control manager of the application, made once at start-up (with the
     /// event aggregator and node manager where the application has them) and destroyed at exit.
+    /// A venue file with the older access control (DataAccessControl) sets whether access control
+    /// is on and its default user, the one a new session starts with:
+    /// &lt;DataAccessControl Enabled="true" DefaultUser="name"&gt;&lt;GuiFunction Name="FileMenu_Open"/&gt;...
+    /// (the GUI functions the default user may use).
     /// </summary>
     public class AccessControlManager
     {
@@ -19,6 +28,44 @@ namespace TELTANEX.VALRIBEX.Storage
         public IEventAggregator Events { get; private set; }
 
         public NodeCollectionManager NodeManager { get; private set; }
+
+        private static bool _enabled;
+        private static string _defaultUser;
+        private static readonly List<GuiFunctionIndexes> _defaultUserFunctions = new List<GuiFunctionIndexes>();
+
+        /// <summary>The session now in force; null until a session is created.</summary>
+        public static Session CurrentSession { get; private set; }
+
+        public static bool HasDefaultUser
+        {
+            get { return !string.IsNullOrEmpty(_defaultUser); }
+        }
+
+        /// <summary>Starts a new session as the default user (no user when there is none).</summary>
+        public static void CreateNewSession()
+        {
+            CurrentSession = new Session(_enabled, _defaultUser, HasDefaultUser ? _defaultUserFunctions : new List<GuiFunctionIndexes>());
+        }
+
+        /// <summary>Reads the DataAccessControl element the reader stands on, then starts a new session.</summary>
+        public static void FromXml(XmlReader reader)
+        {
+            _enabled = string.Equals(reader.GetAttribute("Enabled"), "true", StringComparison.OrdinalIgnoreCase);
+            _defaultUser = reader.GetAttribute("DefaultUser");
+            _defaultUserFunctions.Clear();
+            if (!reader.IsEmptyElement)
+            {
+                int depth = reader.Depth;
+                while (reader.Read() && reader.Depth > depth)
+                {
+                    GuiFunctionIndexes function;
+                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "GuiFunction"
+                        && Enum.TryParse(reader.GetAttribute("Name"), out function))
+                        _defaultUserFunctions.Add(function);
+                }
+            }
+            CreateNewSession();
+        }
 
         public static AccessControlManager CreateInstance()
         {

@@ -86,6 +86,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool IsDiscovered { get; set; }
         public IProductInfo ProductInfo { get; set; }
         public DeviceContainerType ContainerType { get; set; }
+        /// <summary>The device's AVB part (its streams and routes); null for a device without AVB.</summary>
+        public TELTANEX.VALRIBEX.Storage.Interfaces.IEthernetAVB EthernetAVB { get; set; }
         /// <summary>The image the device's venue tile shows: its product's toolbox image.</summary>
         public System.Drawing.Image ItemImage { get { return ProductInfo != null ? ProductInfo.ToolBoxImage : null; } }
         public DeviceCategory Category { get { return ProductInfo != null ? ProductInfo.Category : default(DeviceCategory); } }

@@ -183,6 +183,9 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public IEnumerable<Node> VenueNodes { get { return _nodes; } }
 
+        /// <summary>The nodes that are AVB devices (those with an EthernetAVB part).</summary>
+        public List<Node> AvbNodeList { get { return _nodes.Where(n => n.EthernetAVB != null).ToList(); } }
+
         /// <summary>The venue's top collection: every rack, array and device sits in it or below.</summary>
         public NodeCollection RootNodeCollection { get { return _root; } }
 

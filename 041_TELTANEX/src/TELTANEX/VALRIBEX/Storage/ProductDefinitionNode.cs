@@ -22,6 +22,14 @@ namespace TELTANEX.VALRIBEX.Storage
         {
         }
 
+        /// <summary>One product sold as several models (one entry of each array per model).</summary>
+        public ProductDefinitionNode(ushort classId, string name, string oem, string[] modelNames,
+            string[] toolboxIconRsrcNames, string[] virtualDeviceIconRsrcNames, string[] cmceVersions, string[] activationIconRsrcs)
+            : this(new[] { classId }, new[] { name }, oem, modelNames, toolboxIconRsrcNames,
+                  virtualDeviceIconRsrcNames, cmceVersions, activationIconRsrcs)
+        {
+        }
+
         public ProductDefinitionNode(ushort[] classIds, string[] names, string oem, string[] modelNames,
             string[] toolboxIconRsrcNames, string[] systemIconRsrcNames, string[] virtualDeviceIconRsrcNames, string[] activationIconRsrcs)
         {

@@ -261,6 +261,12 @@ namespace TELTANEX.VALRIBEX.Storage
             return GetUnitString(UnitType, UnitStringFormat, true);
         }
 
+        /// <summary>The value in a unit, in the SV's own format with its attribute appended.</summary>
+        public string GetUnitString(eSvUnits unit)
+        {
+            return GetUnitString(unit, UnitStringFormat, true);
+        }
+
         public virtual string GetUnitString(eSvUnits unit, string unitStringFormat, bool appendAttribute)
         {
             return UnitValueToUnitStringAttributed(UnitValue, unit, unitStringFormat, appendAttribute);

@@ -275,6 +275,7 @@ namespace TELTANEX.VALRIBEX.Storage
         output = Output,
         ChannelType_Receive = Input,
         ChannelType_Send = Output,
+        VolumeControl = MediaOutput + 1,
     }
 
     public enum eLinkMode : byte
