@@ -16,6 +16,9 @@ namespace Foundation.Interfaces
 
         new Point Location { get; set; }
 
+        /// <summary>The collection this view model shows.</summary>
+        new INodeCollection Model { get; }
+
         Rect RectangleBounds { get; }
 
         bool CanAdd(IProductInfo productInfo);

@@ -7,7 +7,7 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IDeviceViewModel : IVenueObject
     {
-        IVenueDisplayOptions DisplayOptionsProxy { set; }
+        IVenueDisplayOptions DisplayOptionsProxy { get; set; }
 
         bool HasRotatedImage { set; }
 

@@ -5,10 +5,8 @@ namespace Foundation.Interfaces
     /// <summary>
     /// An item stored in the venue model: a device or a collection of devices.
     /// </summary>
-    public interface IVenueItem : IHaveKey<IVenueElementKey>, INameable
+    public interface IVenueItem : IHaveKey<IVenueElementKey>, INameable, IHaveContainerType
     {
-        DeviceContainerType ContainerType { get; }
-
         Point LocationHint { get; set; }
 
         INodeCollection Parent { get; }

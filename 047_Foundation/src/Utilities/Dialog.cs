@@ -66,6 +66,7 @@ namespace Utilities
                 case DialogType.Error:
                     return SystemIcons.Error;
                 case DialogType.WarningDialog:
+                case DialogType.AlertDialog:
                 case DialogType.WARNING_QUERY:
                     return SystemIcons.Warning;
                 case DialogType.QuestionDialog:
