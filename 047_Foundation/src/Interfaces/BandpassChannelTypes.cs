@@ -47,7 +47,6 @@ namespace Foundation.Interfaces
         InputMeter,
         InputStatus,
         InputTrim,
-        IsSub,
         LowChannel1,
         LowChannel2,
         LowChannel3,

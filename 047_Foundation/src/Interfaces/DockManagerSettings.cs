@@ -24,6 +24,12 @@ namespace Foundation.Interfaces
             FloatingSize = floatingSize;
         }
 
+        /// <summary>A pane first shown at the given place, closable by the user or not.</summary>
+        public DockManagerSettings(PaneLocation InitialLocation, bool AllowClose)
+            : this(InitialLocation == PaneLocation.Floating, InitialLocation, allowClosingViaUserInterface: AllowClose)
+        {
+        }
+
         public bool IsFloating { get; private set; }
         public PaneLocation Location { get; private set; }
         public bool IsHidden { get; private set; }

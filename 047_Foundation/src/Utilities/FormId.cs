@@ -10,6 +10,10 @@ namespace Utilities
     [Serializable]
     public class FormId
     {
+        /// <summary>Panel numbers a product form launches its own panels under (the low byte of the panel's object address).</summary>
+        public const int frmSignalGenerator = 1;
+        public const int frmAmpInfo = 2;
+
         public ushort node;
         public byte vd;
         public uint obj;

@@ -28,6 +28,15 @@ namespace Utilities
             return false;
         }
 
+        /// <summary>
+        /// Brings a scale saved by an older version into the current zoom range [minimum, maximum]:
+        /// a scale outside it is moved to the nearer bound.
+        /// </summary>
+        public static void UpconvertScale(ref double scale, double minimum, double maximum)
+        {
+            scale = Math.Max(minimum, Math.Min(maximum, scale));
+        }
+
         /// <summary>True for a VRack device's class id (TeltaNexApplication.VRackClassIDs).</summary>
         public static bool IsVRackDevice(ushort classId)
         {
