@@ -2,7 +2,6 @@ using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using CrownBenelux;
 using CrownCommon;
-using TELTANEX.VALRIBEX.Networking.Commands;
 
 namespace SelraVio
 {

@@ -392,6 +392,33 @@ namespace CyriTix
 
         #region NodeManager
 
+        /// <summary>
+        /// Adds an object of a device model built in code (where its model file is absent) to a
+        /// parent object or virtual device, at an address panel.class.channel.
+        /// </summary>
+        protected static CrownBaseObj AddModelObject(Object parent, ushort classId, uint address)
+        {
+            CrownBaseObj obj = new CrownBaseObj(classId, address, parent);
+            parent.Objects.Add(obj);
+            return obj;
+        }
+
+        /// <summary>Adds a read/write state variable of a device model built in code to its object.</summary>
+        protected static CrownBaseSV AddModelSV(Object parent, ushort id, string name, eSvValueTypes type, object min, object max, object value)
+        {
+            CrownBaseSV sv = new CrownBaseSV(id, parent);
+            sv.ID = id;
+            sv.Name = name;
+            sv.DataType = type;
+            sv.Min = min;
+            sv.Max = max;
+            sv.DefaultValue = value;
+            sv.AccessRights = 3;
+            sv.Value = value;
+            parent.StateVariables.Add(sv);
+            return sv;
+        }
+
         public virtual void InitializeNodeManager(bool online)
         {
             // The database path must be set first, because both the store/restore and key

@@ -20,6 +20,13 @@ namespace PanelHost
         {
             if (formProxy == null || formProxy.Form == null)
                 return;
+            // The panel learns which object and display mode it shows, as the application tells it.
+            TELTANEX.VALRIBEX.Controls.TeltaNexFormBase panel = formProxy.Form as TELTANEX.VALRIBEX.Controls.TeltaNexFormBase;
+            if (panel != null)
+            {
+                panel.FormId = formProxy.FormId;
+                panel.FormType = formProxy.FormType;
+            }
             Form form = formProxy.Form as Form;
             if (form == null)
             {

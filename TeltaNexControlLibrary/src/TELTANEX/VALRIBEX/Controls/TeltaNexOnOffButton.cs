@@ -96,7 +96,7 @@ namespace TELTANEX.VALRIBEX.Controls
             double on;
             if (double.TryParse(OnValue, NumberStyles.Float, CultureInfo.InvariantCulture, out on) && !(sv.Value is string))
                 return sv.ValueToUnitValue(sv.Value) == on;
-            return string.Equals(sv.StringValue, OnValue);
+            return string.Equals(sv.Value is string ? sv.StringValue : sv.GetUnitString(sv.UnitType, null, false), OnValue);
         }
 
         /// <summary>The user pressed the button: the new state goes to the variable.</summary>

@@ -37,7 +37,8 @@ namespace TELTANEX.VALRIBEX.Controls
             set { if (_items.Length > 0) _items[0].ParamID = value; }
         }
 
-        public bool LiveControl { get; set; } = true;
+        /// <summary>The control follows its variables; AttachControls turns it on as it attaches the control.</summary>
+        public bool LiveControl { get; set; }
 
         /// <summary>How the designer combines several bound variables into the shown value (for example "Or(P)"), and how the result is read.</summary>
         public string ValueEquation { get; set; }
@@ -165,11 +166,19 @@ namespace TELTANEX.VALRIBEX.Controls
             if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
         }
 
+        /// <summary>A text for a variable that is not a text is read as one of its unit strings ("Locked", "1").</summary>
+        private static object TextToValue(StateVariable sv, object value)
+        {
+            string text = value as string;
+            if (text == null || sv.DataType == Foundation.eSvValueTypes.UTF8) return value;
+            return sv.UnitValueToValue(sv.UnitStringToUnitValueAttributed(text, sv.UnitType));
+        }
+
         /// <summary>Sets every bound variable to the raw value.</summary>
         protected void SetValue(object value)
         {
             foreach (StateVariableItem item in _items)
-                if (item.SV != null) item.SV.SetValue(this, value);
+                if (item.SV != null) item.SV.SetValue(this, TextToValue(item.SV, value));
             if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
         }
 
@@ -178,6 +187,8 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             StateVariable sv = SV;
             if (sv == null) return Text;
+            // A text variable (a label, a model name) shows its text.
+            if (sv.Value is string) return sv.StringValue;
             return sv.UnitValueToUnitStringAttributed(sv.UnitValue, sv.UnitType, format, displayUnits);
         }
 
