@@ -36,27 +36,30 @@ namespace CrownBenelux
         /// <summary>Channels 1 and 2 run bridged; a device without a bridge mode never is.</summary>
         public virtual bool Bridge12 { get { return false; } }
 
-        /// <summary>The input EQ object of a channel (1-based), or null.</summary>
-        public Object ObjInputEQ(int channel)
-        {
-            return ChannelObject(InputEQObjectClass, channel);
-        }
+        /// <summary>The input EQ objects of the channels (index 0 is channel 1).</summary>
+        public Object[] ObjInputEQ { get { return ChannelObjects(InputEQObjectClass); } }
 
-        /// <summary>The input router object of a channel (1-based), or null.</summary>
-        public Object ObjInputRouter(int channel)
-        {
-            return ChannelObject(InputRouterObjectClass, channel);
-        }
+        /// <summary>The input router objects of the channels (index 0 is channel 1).</summary>
+        public Object[] ObjInputRouter { get { return ChannelObjects(InputRouterObjectClass); } }
 
         /// <summary>Object class ids of the input EQ and router objects; a device without them has 0.</summary>
         protected virtual byte InputEQObjectClass { get { return 0; } }
         protected virtual byte InputRouterObjectClass { get { return 0; } }
 
-        Object ChannelObject(byte objectClass, int channel)
+        /// <summary>The node manager's objects of a class for channel 1, 2 … as far as they go.</summary>
+        Object[] ChannelObjects(byte objectClass)
         {
+            var objects = new List<Object>();
             if (objectClass == 0 || NodeManager == null)
-                return null;
-            return NodeManager.Objects.FindByAddress(BraveRia.MakeObjectAddress(objectClass, (byte)channel, 0));
+                return objects.ToArray();
+            for (int ch = 1; ch < 256; ch++)
+            {
+                Object o = NodeManager.Objects.FindByAddress(BraveRia.MakeObjectAddress(objectClass, (byte)ch, 0));
+                if (o == null)
+                    break;
+                objects.Add(o);
+            }
+            return objects.ToArray();
         }
 
         public override bool HasPresets { get { return GetPresetDataIDs() != null; } }

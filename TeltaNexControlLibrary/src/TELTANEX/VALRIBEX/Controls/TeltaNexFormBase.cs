@@ -28,6 +28,9 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public string PanelName { get; set; }
 
+        /// <summary>The panel may be reused for the next request of its kind; false keeps it as it is.</summary>
+        public bool IsRecyclePoint { get; set; } = true;
+
         /// <summary>Names the form and shows the name in its title.</summary>
         public virtual void SetFormName(string name)
         {
