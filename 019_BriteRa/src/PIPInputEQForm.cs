@@ -8,6 +8,8 @@ using DRADETIA.SMARTDEV.Framework.Common;
 using CrownDRADETIACommon;
 using Utilities;
 using CyriTix;
+using QBandwidthConversion = EQGraphControl.QBandwidthConversion;
+using QBandwidthConvertHandler = EQGraphControl.QBandwidthConvertHandler;
 
 namespace BriteRa
 {

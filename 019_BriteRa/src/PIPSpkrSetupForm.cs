@@ -8,6 +8,7 @@ using TELTANEX.VALRIBEX.Storage;
 using CyriTix;
 using CrownDRADETIACommon;
 using Utilities;
+using QBandwidthConversion = EQGraphControl.QBandwidthConversion;
 
 namespace BriteRa
 {

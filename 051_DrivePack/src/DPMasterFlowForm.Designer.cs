@@ -15,6 +15,10 @@ namespace DrivePack
         private CrownBaseNode node;
 
         private TeltaNexLabel lblModelName;
+        private TeltaNexPanel plLow;
+        private TeltaNexLabel lblChannel1;
+        private CrownProgIcon piXOver1, piOutEQ1, piOutDelay1, piOutLimiter1, piAmp1, piLoad1;
+        private TeltaNexOnOffButton ilThermal1, ilReady1;
         private TeltaNexPanel plMid;
         private TeltaNexPanel plHi;
         private TeltaNexLabel lblChannel2;
@@ -43,17 +47,19 @@ namespace DrivePack
         {
             components = new System.ComponentModel.Container();
             lblModelName = new TeltaNexLabel { Name = "lblModelName", Location = new Point(8, 4), Size = new Size(320, 20), ForeColor = Color.White };
+            plLow = Row("plLow", 1, out lblChannel1, out piXOver1, out piOutEQ1, out piOutDelay1, out piOutLimiter1, out piAmp1, out piLoad1, out ilThermal1, out ilReady1);
             plMid = Row("plMid", 2, out lblChannel2, out piXOver2, out piOutEQ2, out piOutDelay2, out piOutLimiter2, out piAmp2, out piLoad2, out ilThermal2, out ilReady2);
             plHi = Row("plHi", 3, out lblChannel3, out piXOver3, out piOutEQ3, out piOutDelay3, out piOutLimiter3, out piAmp3, out piLoad3, out ilThermal3, out ilReady3);
-            piFactory = new CrownProgIcon { Name = "piFactory", Text = "Factory", Location = new Point(8, 92), Size = new Size(60, 24) };
-            piTable = new CrownProgIcon { Name = "piTable", Text = "Table", Location = new Point(72, 92), Size = new Size(60, 24) };
+            piFactory = new CrownProgIcon { Name = "piFactory", Text = "Factory", Location = new Point(8, 120), Size = new Size(60, 24) };
+            piTable = new CrownProgIcon { Name = "piTable", Text = "Table", Location = new Point(72, 120), Size = new Size(60, 24) };
             openFactoryMasterPanelToolStripMenuItem = new ToolStripMenuItem("Open Factory Master Panel");
             openFactoryMasterPanelToolStripMenuItem.Click += openFactoryMasterPanelToolStripMenuItem_Click;
             menu = new ContextMenuStrip(components);
             menu.Items.Add(openFactoryMasterPanelToolStripMenuItem);
             ContextMenuStrip = menu;
-            Controls.AddRange(new Control[] { lblModelName, plMid, plHi, piFactory, piTable });
-            ClientSize = new Size(460, 124);
+            Controls.AddRange(new Control[] { lblModelName, plLow, plMid, plHi, piFactory, piTable });
+            BackColor = Color.DimGray;
+            ClientSize = new Size(460, 150);
             Name = "DPMasterFlowForm";
             Text = "DrivePack";
         }
@@ -62,8 +68,8 @@ namespace DrivePack
             out CrownProgIcon delay, out CrownProgIcon limiter, out CrownProgIcon amp, out CrownProgIcon load,
             out TeltaNexOnOffButton thermal, out TeltaNexOnOffButton ready)
         {
-            TeltaNexPanel row = new TeltaNexPanel { Name = name, Location = new Point(0, 4 + 30 * (output - 1)), Size = new Size(460, 28) };
-            label = new TeltaNexLabel { Name = "lblChannel" + output, Text = "Output " + output, Location = new Point(8, 4), Size = new Size(60, 20) };
+            TeltaNexPanel row = new TeltaNexPanel { Name = name, Location = new Point(0, 28 + 30 * (output - 1)), Size = new Size(460, 28) };
+            label = new TeltaNexLabel { Name = "lblChannel" + output, Text = "Output " + output, ForeColor = Color.White, Location = new Point(8, 4), Size = new Size(60, 20) };
             xover = Icon("piXOver" + output, "XOver", 0);
             eq = Icon("piOutEQ" + output, "EQ", 1);
             delay = Icon("piOutDelay" + output, "Delay", 2);

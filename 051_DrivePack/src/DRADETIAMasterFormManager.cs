@@ -166,12 +166,10 @@ namespace DrivePack
                     return new DPMasterVT4887AN(nodeList);
                 case ((byte)DRADETIAForms.DPMasterVT4887CN):
                     return new DPMasterVT4887CN(nodeList);
-                // TMMonitor opens DPMasterMonitorForm and MasterMonitor opens DPTMMonitorForm, so
-                // the member names and the form names here do not line up.
                 case ((byte)DRADETIAForms.TMMonitor):
-                    return new DPMasterMonitorForm(nodeList);
-                case ((byte)DRADETIAForms.MasterMonitor):
                     return new DPTMMonitorForm(nodeList);
+                case ((byte)DRADETIAForms.MasterMonitor):
+                    return new DPMasterMonitorForm(nodeList);
                 case ((byte)DRADETIAForms.Monitor):
                     return new DPMonitorForm(nodeList);
                 case ((byte)DRADETIAForms.Bandpass):

@@ -95,6 +95,7 @@ namespace DrivePack
             if (panel == null)
                 return null;
             panel.FormId = id;
+            panel.NameChanged(Name);
             return new FormProxy(panel, id, new FormsAvailable(FormsAvailable.Single), formType);
         }
     }

@@ -102,8 +102,10 @@ namespace CrownDRADETIACommon
         {
         }
 
+        /// <summary>The presets (names, data, last recalled) are state variables of the node manager.</summary>
         public override void InitializeNodeManager(bool online)
         {
+            PresetObj = NodeManager;
             base.InitializeNodeManager(online);
             InitializeGroupingWizard();
         }

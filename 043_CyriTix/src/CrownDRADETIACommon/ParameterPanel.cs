@@ -10,7 +10,8 @@ namespace CrownDRADETIACommon
 {
     /// <summary>
     /// The plainest panel of an object: one row per state variable of the object, in id order,
-    /// its name beside a control bound to it (a text box for text, a spinner for numbers).
+    /// its name beside a control bound to it (a text box for text, a spinner for numbers; data
+    /// blocks are not shown).
     /// Windows the code names but that exist nowhere show their object through it.
     /// </summary>
     public class ParameterPanel : TeltaNexPanel
@@ -26,7 +27,7 @@ namespace CrownDRADETIACommon
             if (obj == null)
                 return;
             int y = 4;
-            foreach (StateVariable sv in obj.StateVariables.IDOrderedCollection.Cast<StateVariable>())
+            foreach (StateVariable sv in obj.StateVariables.IDOrderedCollection.Cast<StateVariable>().Where(v => v.DataType != eSvValueTypes.Block))
             {
                 TeltaNexLabel name = new TeltaNexLabel { Text = sv.Name, TextAlign = ContentAlignment.MiddleLeft, ForeColor = Color.White, Location = new Point(4, y), Size = new Size(200, RowHeight - 2) };
                 TeltaNexSVControl ctrl = sv.DataType == eSvValueTypes.UTF8 ? (TeltaNexSVControl)new TeltaNexTextBox() : new TeltaNexSpinner();
