@@ -183,6 +183,41 @@ namespace TELTANEX.VALRIBEX.Controls
             }
         }
 
+        /// <summary>Marks the library images the panel's labels show as in use by the next save (ImageLibrarian's current tag).</summary>
+        public void MarkImages()
+        {
+            foreach (TeltaNexLabel label in SVControls(Controls).OfType<TeltaNexLabel>())
+                if (label.BackgroundImageInfo != null && label.BackgroundImageInfo.Handle != ImageInfoItem.BogusHandle)
+                    ImageLibrarian.Instance.MarkItem(label.BackgroundImageInfo.Handle);
+        }
+
+        /// <summary>Writes the panel as FromXml reads it back: a Panel element with its name, title and size, then its nodes.</summary>
+        public void ToXml(System.Xml.XmlWriter w)
+        {
+            ToXml(w, null, FormId);
+        }
+
+        /// <summary>As ToXml(w), under the panel id given and with the nodes given (null: the panel's own).</summary>
+        public void ToXml(System.Xml.XmlWriter w, List<PanelNode> nodes, Utilities.FormId panelId)
+        {
+            w.WriteStartElement("Panel");
+            w.WriteAttributeString("Type", GetType().FullName);
+            w.WriteAttributeString("Name", _Name ?? FormName);
+            w.WriteAttributeString("Text", Text);
+            w.WriteAttributeString("Width", ClientSize.Width.ToString());
+            w.WriteAttributeString("Height", ClientSize.Height.ToString());
+            if (panelId != null) w.WriteAttributeString("FormId", panelId.ToString());
+            foreach (PanelNode pn in nodes ?? _NodeList)
+            {
+                w.WriteStartElement("Node");
+                w.WriteAttributeString("Address", pn.Address.ToString());
+                w.WriteAttributeString("ClassID", pn.ClassID.ToString());
+                w.WriteAttributeString("ClassName", pn.ClassName);
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             foreach (TeltaNexSVControl c in SVControls(Controls)) c.Detach();

@@ -22,6 +22,12 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public DiscreteItem[] ValueArray { get; set; } = new DiscreteItem[0];
 
+        /// <summary>How the choices are picked (a list, or a box the text can be typed into).</summary>
+        public ComboBoxStyle DropDownStyle { get { return _combo.DropDownStyle; } set { _combo.DropDownStyle = value; } }
+
+        /// <summary>The colour the chosen entry is shown in.</summary>
+        public Color SelectedItemColor { get { return _combo.ForeColor; } set { _combo.ForeColor = value; } }
+
         public int SelectedIndex { get { return _combo.SelectedIndex; } }
 
         private string[] Labels

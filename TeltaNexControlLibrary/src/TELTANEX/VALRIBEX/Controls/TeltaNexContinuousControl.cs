@@ -23,7 +23,7 @@ namespace TELTANEX.VALRIBEX.Controls
         public float ChannelStart { get; set; } = 0.1f;
         public float ChannelEnd { get; set; } = 0.9f;
         public float ChannelCenter { get; set; } = 0.5f;
-        public int ChannelWidth { get; set; } = 4;
+        public float ChannelWidth { get; set; } = 4;
         public Color ChannelColor { get; set; } = Color.Black;
         public channelStyle ChannelStyle { get; set; }
         public Image KnobImage { get; set; }
@@ -59,10 +59,30 @@ namespace TELTANEX.VALRIBEX.Controls
 
         private float Offset { get { return (IsVertical ? Height : Width) * ChannelStart; } }
 
+        private double? _svMin, _svMax;
+
+        /// <summary>Takes SVMin/SVMax (unit strings such as "-80.0dB") as the control's range in place of the variable's own.</summary>
+        public void Attached()
+        {
+            StateVariable sv = SV;
+            _svMin = sv != null && !string.IsNullOrEmpty(SVMin) ? sv.UnitStringToUnitValueAttributed(SVMin, sv.UnitType) : (double?)null;
+            _svMax = sv != null && !string.IsNullOrEmpty(SVMax) ? sv.UnitStringToUnitValueAttributed(SVMax, sv.UnitType) : (double?)null;
+            InvalidateEx();
+        }
+
+        private double RangeMin(StateVariable sv) { return _svMin ?? sv.ValueToUnitValue(sv.Min); }
+        private double RangeMax(StateVariable sv) { return _svMax ?? sv.ValueToUnitValue(sv.Max); }
+
         /// <summary>Position of the first bound variable, 0 at the channel start (bottom or left).</summary>
         public double Position
         {
-            get { return SV != null ? Math.Max(0, Math.Min(1, SV.UnitPosition)) : 0; }
+            get
+            {
+                StateVariable sv = SV;
+                if (sv == null) return 0;
+                double min = RangeMin(sv), max = RangeMax(sv);
+                return max == min ? 0 : Math.Max(0, Math.Min(1, (sv.UnitValue - min) / (max - min)));
+            }
         }
 
         private void SetPosition(double pos)
@@ -70,7 +90,7 @@ namespace TELTANEX.VALRIBEX.Controls
             StateVariable sv = SV;
             if (sv == null) return;
             pos = Math.Max(0, Math.Min(1, pos));
-            double min = sv.ValueToUnitValue(sv.Min), max = sv.ValueToUnitValue(sv.Max);
+            double min = RangeMin(sv), max = RangeMax(sv);
             SetUnitValue(min + (max - min) * pos);
         }
 
@@ -84,7 +104,7 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             StateVariable sv = SV;
             if (sv == null) return;
-            double min = sv.ValueToUnitValue(sv.Min), max = sv.ValueToUnitValue(sv.Max);
+            double min = RangeMin(sv), max = RangeMax(sv);
             SetUnitValue(Math.Max(Math.Min(min, max), Math.Min(Math.Max(min, max), sv.UnitValue + steps * Increment)));
         }
 

@@ -12,7 +12,17 @@ namespace TELTANEX.VALRIBEX.Controls
     /// </summary>
     public class TeltaNexSVControl : TeltaNexControl
     {
-        private StateVariableItem[] _items = new StateVariableItem[0];
+        /// <summary>The bound items, as a list.</summary>
+        protected System.Collections.ArrayList _StateVariableItems = new System.Collections.ArrayList();
+
+        private StateVariableItem[] _items
+        {
+            get { return (StateVariableItem[])_StateVariableItems.ToArray(typeof(StateVariableItem)); }
+            set { _StateVariableItems = new System.Collections.ArrayList(value); }
+        }
+
+        /// <summary>The change type a control passes to StateVariable.FireChangeNotification after writing a whole value.</summary>
+        protected const eSvChangeType FULL_CHANGE_FLAGS = eSvChangeType.ValueChanged;
         private bool _attached;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -23,7 +23,10 @@ namespace TELTANEX.VALRIBEX.Controls
         public bool DisplayUnits { get; set; } = true;
         /// <summary>The unit the value is given in ("s", "ms" …), as the panel sets it.</summary>
         public string ValueUnit { get; set; }
-        public int ArrowWidth { get; set; } = 12;
+        public double ArrowWidth { get; set; } = 12;
+
+        /// <summary>The arrows' width in pixels: ArrowWidth, or up to 1 a share of the control's height.</summary>
+        private int ArrowPixels { get { return (int)(ArrowWidth <= 1 ? ArrowWidth * Height : ArrowWidth); } }
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Adjust;
         public BumpInterface InterfaceType { get; set; } = BumpInterface.Both;
         public double SpinnerPosition { get; set; }
@@ -56,7 +59,7 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             base.OnMouseDown(e);
             Focus();
-            if (e.Button == MouseButtons.Left && Enabled && e.X >= Width - ArrowWidth)
+            if (e.Button == MouseButtons.Left && Enabled && e.X >= Width - ArrowPixels)
                 Bump(e.Y < Height / 2 ? 1 : -1);
         }
 
@@ -81,13 +84,13 @@ namespace TELTANEX.VALRIBEX.Controls
         public override void Draw(Graphics gr)
         {
             base.Draw(gr);
-            Rectangle text = new Rectangle(0, 0, Math.Max(0, Width - ArrowWidth), Height);
+            Rectangle text = new Rectangle(0, 0, Math.Max(0, Width - ArrowPixels), Height);
             ControlPaint.DrawBorder3D(gr, ClientRectangle, Border3DStyle);
             DrawText(gr, DisplayText, text);
             int half = Height / 2;
             using (Brush b = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
             {
-                int x = Width - ArrowWidth, m = x + ArrowWidth / 2;
+                int x = Width - ArrowPixels, m = x + ArrowPixels / 2;
                 gr.FillPolygon(b, new[] { new Point(x + 2, half - 2), new Point(Width - 2, half - 2), new Point(m, 2) });
                 gr.FillPolygon(b, new[] { new Point(x + 2, half + 2), new Point(Width - 2, half + 2), new Point(m, Height - 2) });
             }
