@@ -12,7 +12,7 @@ namespace PanelHost
     /// </summary>
     static class Program
     {
-        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack" };
+        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack", "PrinoMex" };
 
         [STAThread]
         static int Main(string[] args)

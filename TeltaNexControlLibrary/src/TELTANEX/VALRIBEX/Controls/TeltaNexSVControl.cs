@@ -44,6 +44,7 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public ushort SVID
         {
+            get { return _items.Length > 0 ? _items[0].ParamID : (ushort)0; }
             set { if (_items.Length > 0) _items[0].ParamID = value; }
         }
 
