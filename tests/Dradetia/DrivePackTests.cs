@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Tests.Dradetia
 {
+    [Collection("Dradetia devices")]
     public class DrivePackTests
     {
         static readonly ushort[] ClassIds = { 27, 28, 34, 35, 36, 37, 38, 39, 40, 41, 42, 43, 44, 45, 71, 72, 73, 74, 130, 131, 132, 133 };

@@ -1,0 +1,93 @@
+using System.Linq;
+using BriteRa;
+using CrownDRADETIACommon;
+using Foundation;
+using PanelHost;
+using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Storage;
+using Utilities;
+using Xunit;
+
+namespace Tests.Dradetia
+{
+    [Collection("Dradetia devices")]
+    public class BriteRaTests
+    {
+        // Other parts register products under these class ids too: the model name picks BriteRa's.
+        static readonly string[] Models = { "CTs Series + PIP-USP3", "CTs Series + PIP-USP3/CN", "CTs Series + PIP-Lite" };
+
+        static Node Create(ushort classId, ushort address)
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            ProductDefinitionNode.Register(typeof(PIPUSP3).Assembly);
+            return DeviceHost.CreateOfflineNode(classId, Models[classId - 23], address);
+        }
+
+        [Theory]
+        [InlineData(23, "PIPUSP3", 120)]
+        [InlineData(24, "PIPUSP3CN", 121)]
+        [InlineData(25, "PIPLite", 122)]
+        public void ModelsOpenTheirPanelsWhichChangeTheirStateVariables(ushort classId, string type, ushort address)
+        {
+            Node node = Create(classId, address);
+            Assert.Equal(type, node.GetType().Name);
+            FormProxy product = node.FormFactory(new FormId(address, 0, 0), FormTypes.Normal);
+            Assert.IsType<BriteRaForm>(product.Form);
+
+            FormProxy amp = node.FormFactory(new FormId(address, 0, (uint)CrownForms.Amp2), FormTypes.Control);
+            var ampForm = Assert.IsType<PIPAmpForm>(amp.Form);
+            Assert.Equal(2, ampForm.Channel);
+            var trim = (TeltaNexSpinner)ampForm.Parameters.ControlOf(3166);
+            trim.Bump(-3);
+            Assert.Equal(-3f, (float)node.NodeManager.StateVariables[3166].Value);
+            Assert.Same(amp.Form, node.FormFactory(new FormId(address, 0, (uint)CrownForms.Amp2), FormTypes.Control).Form);
+            ((System.Windows.Forms.Form)amp.Form).Close();
+            ((System.Windows.Forms.Form)product.Form).Close();
+
+            foreach (CrownForms window in new[] { CrownForms.Foldback, CrownForms.General, CrownForms.SpkrProcess1, CrownForms.InputProcess2, CrownForms.ItechGeneral, CrownForms.Load1 })
+            {
+                var form = (System.Windows.Forms.Form)node.FormFactory(new FormId(address, 0, (uint)window), FormTypes.Control).Form;
+                form.Show();
+                Assert.True(form.Visible, window.ToString());
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MuteSoloAndPresetNumbersFollowTheModel()
+        {
+            var usp3 = (CrownBase)Create(23, 123);
+            var lite = (CrownBase)Create(25, 124);
+            usp3.Mute();
+            lite.Mute();
+            Assert.Equal((byte)1, usp3.NodeManager.StateVariables[2161].Value);
+            Assert.Equal((byte)0, usp3.NodeManager.StateVariables[2071].Value);
+            Assert.Equal((byte)1, lite.NodeManager.StateVariables[3071].Value);
+            usp3.Solo(2, eChannelType.output);
+            Assert.Equal((byte)1, usp3.NodeManager.StateVariables[2161].Value);
+            Assert.Equal((byte)0, usp3.NodeManager.StateVariables[3161].Value);
+
+            Assert.Equal(409, usp3.PresetNameID(10));
+            Assert.Equal(0, usp3.PresetNameID(11));
+            Assert.Equal("Preset 3", usp3.GetPresetNames()[2]);
+            Assert.Equal(120, System.Convert.ToInt32(lite.NodeManager.StateVariables[1021].Min));
+        }
+
+        [Fact]
+        public void LineVoltageThresholdsCannotCrossAndTheListenBusIsTakenFromOthers()
+        {
+            var a = (CrownBase)Create(23, 125);
+            var b = (CrownBase)Create(23, 126);
+            StateVariable low = a.NodeManager.StateVariables[803];
+            low.Value = (byte)140;
+            Assert.Equal((byte)95, low.Value);
+            low.Value = (byte)100;
+            Assert.Equal((byte)100, low.Value);
+
+            b.NodeManager.StateVariables[501].Value = (byte)1;
+            a.NodeManager.StateVariables[501].Value = (byte)1;
+            a.NodeManager.StateVariables[501].FireChangeNotification(null, eSvChangeType.SVCT_Written);
+            Assert.Equal((byte)0, b.NodeManager.StateVariables[501].Value);
+        }
+    }
+}
