@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using CrownBenelux;
+using TELTANEX.VALRIBEX.Controls;
+
+namespace GarlaRa4
+{
+    /// <summary>The general panel of an I-Tech 4 HD amplifier: its model, firmware and global thermal reading.</summary>
+    public class VR4AmpInfo : CrownBLXAmpInfoPanel
+    {
+        public VR4AmpInfo(List<PanelNode> nodes)
+            : base(nodes, GarlaRa4.AmpGlobalAddress, GarlaRa4.ModelSVID, GarlaRa4.GlobalThermalSVID)
+        {
+        }
+    }
+}
