@@ -49,6 +49,10 @@ namespace Components.ViewModels
     List<String> _unsluggedLabels = new List<String>();
 
 
+    /// <summary>Shows the button in its own colours even while the device is in alert.</summary>
+    [Browsable(false)]
+    public bool OverrideAlert { get; set; }
+
     #region CTORs
 
     public QButtonViewModel(IQMultiParameterModel model)

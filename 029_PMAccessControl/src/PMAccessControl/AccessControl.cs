@@ -116,6 +116,12 @@ namespace PMAccessControl
         AESStatus,
         [System.ComponentModel.Description("AES Trims")]
         AESTrims,
+        [System.ComponentModel.Description("Sound Check")]
+        SOUNDCHECK,
+        [System.ComponentModel.Description("EQ Tuning")]
+        EQTuning,
+        [System.ComponentModel.Description("Set Solo Mode")]
+        SetSoloMode,
         // The application menu's spellings: aliases carrying their member's attributes, so a
         // value's description is the same whichever name it prints as.
         [System.ComponentModel.Description("New")]
@@ -153,7 +159,11 @@ namespace PMAccessControl
         [System.ComponentModel.Description("Add Amps and DSP")]
         DesignMenu_AddAmplifiers = AddAmplifiers,
         [System.ComponentModel.Description("Set Speaker Presets")]
-        DesignMenu_SetSpeakerTunings = SetSpeakerTunings
+        DesignMenu_SetSpeakerTunings = SetSpeakerTunings,
+        [System.ComponentModel.Description("Device Access")]
+        PMDeviceAccess = DeviceAccess,
+        [System.ComponentModel.Description("Align & Space")]
+        AlignElements = AlignAndSpace
     }
 
     /// <summary>
