@@ -5,10 +5,7 @@ using System.Collections.Concurrent;
 using VStorage = TELTANEX.VALRIBEX.Storage;
 using BuddyType = TELTANEX.VALRIBEX.Storage.BuddyType;
 using BuddyProcessingGroups = TELTANEX.VALRIBEX.Storage.BuddyProcessingGroups;
-using Networking = CrownNetworking; // alias to bypass ambiguity with Foundation.Networking
 using Foundation;
-using Foundation.Storage;
-using Foundation.Networking;
 using Utilities;
 using System.Drawing;
 using System.Windows.Forms;

@@ -7,12 +7,8 @@ using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Controls;
 using Foundation;
 using CyriTix;
-using CyriTix.Converters;
 using CrownCommon;
-using CrownCommon.General;
-using CrownCommon.UIHelpers;
 using TELTANEX;
-using CrownCommon.Plugins;
 using CrownBenelux;
 
 

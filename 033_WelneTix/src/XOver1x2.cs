@@ -1,16 +1,10 @@
 using System;
 using CrownBenelux;
 using CrownCommon;
-using CrownCommon.UserInterface;
-using CrownGUI;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Graphics;
 using TELTANEX.VALRIBEX.Storage;
 using Microsoft.Win32;
-using CrownCommon.DeviceProperties;
-using CrownCommon.Benelux;
-using UtilityLib;
 using System.Windows.Forms;
 using CyriTix;
 using WelneTix;

@@ -1,0 +1,186 @@
+using System;
+using System.Xml;
+using CyriTix;
+using Foundation;
+using TELTANEX.VALRIBEX.Networking;
+using TELTANEX.VALRIBEX.Storage;
+using Object = TELTANEX.VALRIBEX.Storage.Object;
+
+namespace WelneTix
+{
+    /// <summary>
+    /// The two-channel WelneTix (USP4) amplifier node. Its embedded model is absent, so its
+    /// objects are built from the ids the panels use: each object named by the Obj* member
+    /// that returns it, with the state variable ids those panels bind (0 up to the highest).
+    /// </summary>
+    public class WelneTixBase : CrownBaseNode
+    {
+        const int Channels = 2;
+        bool delayCoefficientUpdate;
+
+        public WelneTixBase(ushort address, bool online, IQMessaging msg, bool startup)
+            : base(address, online, msg, startup)
+        {
+        }
+
+        public WelneTixBase(ushort address, bool online, IQMessaging msg, XmlTextReader r)
+            : base(address, online, msg, r)
+        {
+        }
+
+        #region Objects
+
+        public CrownBaseObj ObjAnalogInputs { get; private set; }
+        public CrownBaseObj ObjAesInputs { get; private set; }
+        public CrownBaseObj ObjCobraNetInputs { get; private set; }
+        public CrownBaseObj ObjCobraNetGeneral { get; private set; }
+        public CrownBaseObj ObjCobraNetTransmit { get; private set; }
+        public CrownBaseObj ObjAmpGlobal { get; private set; }
+        public CrownBaseObj ObjAmbientCommon { get; private set; }
+        public CrownBaseObj ObjAuxPort { get; private set; }
+        public CrownBaseObj ObjErrorReporting { get; private set; }
+        public CrownBaseObj[] ObjInputRouter { get; private set; }
+        public CrownBaseObj[] ObjAmbientLeveler { get; private set; }
+        public CrownBaseObj[] ObjPilotToneDetector { get; private set; }
+        public CrownBaseObj[] ObjIirCrossoverFilters { get; private set; }
+        public CrownBaseObj[] ObjFirFilter { get; private set; }
+        public CrownBaseObj[] ObjProcessingOutput { get; private set; }
+        public CrownBaseObj[] ObjLimiterSuite { get; private set; }
+        public CrownBaseObj[] ObjPeakLimiter { get; private set; }
+        public CrownBaseObj[] ObjRMSLimiter { get; private set; }
+        public CrownBaseObj[] ObjIocLimiter { get; private set; }
+        public CrownBaseObj[] ObjSpeakerThermalLimiter { get; private set; }
+        public CrownBaseObj[] ObjLoadSupervision { get; private set; }
+        public CrownBaseObj[] ObjAmpOutput { get; private set; }
+        public CrownBaseObj[] ObjAnalogOutputs { get; private set; }
+
+        public override void InitializeNodeManager(bool online)
+        {
+            if (ObjAmpGlobal == null)
+                BuildObjects();
+            base.InitializeNodeManager(online);
+        }
+
+        /// <summary>
+        /// The objects at address (panel, class, channel), panel and class numbered in the order
+        /// below; per-channel objects at channels 1 and 2, the others at 0.
+        /// </summary>
+        void BuildObjects()
+        {
+            byte n = 0;
+            ObjAnalogInputs = Add(++n, 0, 32);
+            ObjAesInputs = Add(++n, 0, 28);
+            ObjCobraNetInputs = Add(++n, 0, 28);
+            ObjCobraNetGeneral = Add(++n, 0, 17);
+            ObjCobraNetTransmit = Add(++n, 0, 8);
+            ObjAmpGlobal = Add(++n, 0, 4);
+            ObjAmbientCommon = Add(++n, 0, 2);
+            ObjAuxPort = Add(++n, 0, 12);
+            ObjErrorReporting = Add(++n, 0, 16);
+            ObjInputRouter = AddPerChannel(++n, 44);
+            ObjAmbientLeveler = AddPerChannel(++n, 15);
+            ObjPilotToneDetector = AddPerChannel(++n, 16);
+            ObjIirCrossoverFilters = AddPerChannel(++n, 12);
+            ObjFirFilter = AddPerChannel(++n, 10);
+            ObjProcessingOutput = AddPerChannel(++n, 17);
+            ObjLimiterSuite = AddPerChannel(++n, 8);
+            ObjPeakLimiter = AddPerChannel(++n, 8);
+            ObjRMSLimiter = AddPerChannel(++n, 8);
+            ObjIocLimiter = AddPerChannel(++n, 8);
+            ObjSpeakerThermalLimiter = AddPerChannel(++n, 8);
+            ObjLoadSupervision = AddPerChannel(++n, 8);
+            ObjAmpOutput = AddPerChannel(++n, 8);
+            ObjAnalogOutputs = AddPerChannel(++n, 8);
+        }
+
+        CrownBaseObj[] AddPerChannel(byte panel, int svCount)
+        {
+            CrownBaseObj[] objs = new CrownBaseObj[Channels];
+            for (byte ch = 1; ch <= Channels; ch++)
+                objs[ch - 1] = Add(panel, ch, svCount);
+            return objs;
+        }
+
+        CrownBaseObj Add(byte panel, byte channel, int svCount)
+        {
+            CrownBaseObj obj = new CrownBaseObj(panel, BraveRia.MakeObjectAddress(panel, panel, channel), NodeManager);
+            obj.Name = channel == 0 ? "Object " + panel : string.Format("Object {0} Ch {1}", panel, channel);
+            for (ushort id = 0; id < svCount; id++)
+                AddNewSV(obj, id, 0, "Parameter " + id, eSvValueTypes.SvtByte, SVFLAGS.DefaultFlag, (byte)0, (byte)255, (byte)0);
+            NodeManager.Objects.Add(obj);
+            return obj;
+        }
+
+        #endregion
+
+        #region Filters and coefficients
+
+        /// <summary>While set, the filter writes are a batch; clearing it tells the panels the batch is done.</summary>
+        public bool DelayCoefficientUpdate
+        {
+            get { return delayCoefficientUpdate; }
+            set
+            {
+                delayCoefficientUpdate = value;
+                if (!value && DelayCoefficientUpdateEvent != null)
+                    DelayCoefficientUpdateEvent(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler DelayCoefficientUpdateEvent;
+
+        /// <summary>Starts a batch of filter writes (DelayCoefficientUpdate = false ends it).</summary>
+        public void DelayCoefficients()
+        {
+            delayCoefficientUpdate = true;
+        }
+
+        /// <summary>Sets a state variable of an object by id, as the panels' quick settings do.</summary>
+        public void SetSVValue(Object obj, ushort svid, object value)
+        {
+            StateVariable sv = obj.StateVariables[svid];
+            if (sv != null)
+                sv.SetValue(null, value);
+        }
+
+        /// <summary>Whether channel 1 / channel 2 runs its FIR filter as a bandpass.</summary>
+        public bool FIRBandpass { get { return IsFirBehaviour(0, FirBehaviour.BandPass); } }
+        public bool FIRBandpass2 { get { return IsFirBehaviour(1, FirBehaviour.BandPass); } }
+
+        /// <summary>Whether the FIR filter of a channel (0 or 1) is in use.</summary>
+        public bool HasFIRFilter(int index)
+        {
+            return !IsFirBehaviour(index, FirBehaviour.Off);
+        }
+
+        bool IsFirBehaviour(int index, FirBehaviour behaviour)
+        {
+            return Convert.ToByte(ObjFirFilter[index].StateVariables[(ushort)FirFilterSV.Behaviour].Value) == (byte)behaviour;
+        }
+
+        /// <summary>
+        /// Sets both FIR filters' latency to the least that the filter type needs at the
+        /// frequency: the type's number of periods of that frequency, in milliseconds.
+        /// </summary>
+        public void SetMinimumLatencyForFrequency(FirTypes type, double frequency)
+        {
+            double ms = Math.Ceiling((int)type * 1000.0 / frequency);
+            foreach (CrownBaseObj fir in ObjFirFilter)
+                SetSVValue(fir, (ushort)FirFilterSV.Latency, (byte)Math.Min(255, ms));
+        }
+
+        /// <summary>The AES output sample rate, from the CobraNet general object.</summary>
+        public SampleRates SampleRate
+        {
+            get { return (SampleRates)Convert.ToByte(ObjCobraNetGeneral.StateVariables[(ushort)CNetObj.CNetConfigGeneralStateID.AESOutSampleRate].Value); }
+        }
+
+        /// <summary>Speaker tuning is protected when the node has a protection key.</summary>
+        public bool SpeakerTuningProtectionEnabled
+        {
+            get { return !string.IsNullOrEmpty(ProtectionKey); }
+        }
+
+        #endregion
+    }
+}
