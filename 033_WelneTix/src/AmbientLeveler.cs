@@ -9,6 +9,7 @@ using TELTANEX.VALRIBEX.Controls;
 using CyriTix;
 using ZenreVo;
 using WelneTix.Properties;
+using Raize.CodeSiteLogging;
 
 namespace WelneTix
 {

@@ -72,7 +72,7 @@ namespace WelneTix
             ObjAesInputs = Add(++n, 0, 28);
             ObjCobraNetInputs = Add(++n, 0, 28);
             ObjCobraNetGeneral = Add(++n, 0, 17);
-            ObjCobraNetTransmit = Add(++n, 0, 8);
+            ObjCobraNetTransmit = Add(++n, 0, 10);
             ObjAmpGlobal = Add(++n, 0, 4);
             ObjAmbientCommon = Add(++n, 0, 2);
             ObjAuxPort = Add(++n, 0, 12);

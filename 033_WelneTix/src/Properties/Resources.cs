@@ -15,5 +15,6 @@ namespace WelneTix.Properties
         internal static Bitmap redLED_ON_9x7 => new Bitmap(9, 7);
         internal static Bitmap yellowLED_OFF_9x7 => new Bitmap(9, 7);
         internal static Bitmap yellowLED_ON_9x7 => new Bitmap(9, 7);
+        internal static Bitmap AmbientLeveler_Single => new Bitmap(1, 1);
     }
 }
