@@ -6,6 +6,7 @@ namespace VALVAVEL.telvero.UberRack
 	/// </summary>
 	public enum CurveType
 	{
+		None = -1,
 		GEQ,
 		PEQ,
 		Xover,

@@ -336,7 +336,7 @@ namespace VALVAVEL.telvero.UberRack {
 				// Only device values that belong to this curve are handled; the others are
 				// ignored.
 				if (svi.OBJ != o || svi.svID != svid) continue;
-				ushort nubIdx = svi.nubIdx;
+				int nubIdx = svi.nubIdx;
 				switch (nubIdx) {
 				case FREQ_INDEX:
 					float freq = (float)svi.SV.UnitValue;

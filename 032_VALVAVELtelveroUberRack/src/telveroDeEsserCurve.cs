@@ -72,7 +72,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( IsAttached == true )
 				{
-					ArrayList svs = GetSVs ( EQACTIVE_INDEX );
+					StateVariable[] svs = GetSVs ( EQACTIVE_INDEX );
 
 					foreach ( StateVariable sv in svs )
 					{
@@ -108,7 +108,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( IsAttached == true )
 				{
-					ArrayList svs = GetSVs ( DEESSER_TYPE_INDEX );
+					StateVariable[] svs = GetSVs ( DEESSER_TYPE_INDEX );
 
 					foreach ( StateVariable sv in svs )
 					{
@@ -142,7 +142,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( IsAttached == true )
 				{
-					ArrayList svs = GetSVs ( FREQ_INDEX );
+					StateVariable[] svs = GetSVs ( FREQ_INDEX );
 
 					foreach ( StateVariable sv in svs )
 					{
@@ -184,7 +184,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( IsAttached == true )
 				{
-					ArrayList svs = GetSVs ( Q_INDEX );
+					StateVariable[] svs = GetSVs ( Q_INDEX );
 
 					foreach ( StateVariable sv in svs )
 					{

@@ -82,7 +82,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( IsAttached == true )
 				{
-					ArrayList svs = GetSVs ( EQACTIVE_INDEX );
+					StateVariable[] svs = GetSVs ( EQACTIVE_INDEX );
 
 					foreach ( StateVariable sv in svs )
 					{

@@ -8,6 +8,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using TELTANEX.VALRIBEX.Controls;
+using VALVAVEL.telvero.UberRack.Editors;
 
 namespace VALVAVEL.telvero.UberRack
 {

@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Controls;
+using VALVAVEL.telvero.UberRack.Editors;
 
 namespace VALVAVEL.telvero.UberRack {
 	/// <summary>
