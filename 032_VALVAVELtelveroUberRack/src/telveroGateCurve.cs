@@ -1,25 +1,10 @@
 namespace VALVAVEL.telvero.UberRack
 {
 	/// <summary>
-	/// A gate's input-to-output gain curve (dB on both axes). CurveContainer creates it empty when a graph with one is loaded; the editor
-	/// that would bind it to its module's state variables is not in this tree, so it has no
-	/// parameters and passes the input gain unchanged.
+	/// The gate curve CurveContainer builds for CurveType.Gate: the dbx gate curve (threshold,
+	/// ratio and maximum attenuation, dragged on a dbxDynGraph) under its telvero name.
 	/// </summary>
-	public class telveroGateCurve : telveroGraphCurve
+	public class telveroGateCurve : dbxGateCurve
 	{
-		public override CurveType Type
-		{
-			get { return CurveType.Gate; }
-		}
-
-		public override float ComputeGain( float inputGain, bool summation )
-		{
-			return inputGain;
-		}
-
-		public override float ComputeGainDB( float inputGain, bool summation )
-		{
-			return inputGain;
-		}
 	}
 }
