@@ -68,6 +68,117 @@ namespace TELTANEX.VALRIBEX.Storage
             return _circuits.FirstOrDefault(c => c.Id == circuitId);
         }
 
+        /// <summary>Any circuit has a bandpass with an association.</summary>
+        public bool HasAssociatedBandpass
+        {
+            get { return _circuits.Any(c => c.HasAssociatedBandpass); }
+        }
+
+        /// <summary>Any circuit has a bandpass without an association.</summary>
+        public bool HasUnassociatedBandpass
+        {
+            get { return _circuits.Any(c => c.HasUnassociatedBandpass); }
+        }
+
+        /// <summary>The bandpasses of all circuits.</summary>
+        public List<IBandpass> AllBandpasses
+        {
+            get { return _circuits.SelectMany(c => c.Bandpasses).ToList(); }
+        }
+
+        /// <summary>
+        /// The circuits from the inside of the array (column 0) outwards, each placed by the first
+        /// of its boxes (column, then row); circuits without a box on the grid come last.
+        /// </summary>
+        public List<ICircuit> GetCircuitsSortedInsideToOutside()
+        {
+            return _circuits.OrderBy(c => CircuitPlace(c)).ToList();
+        }
+
+        private int CircuitPlace(ICircuit circuit)
+        {
+            int best = int.MaxValue;
+            foreach (IBandpass b in circuit.Bandpasses)
+            {
+                int column, row;
+                if (b.ParentContainer != null && TryGetItemPosition(b.ParentContainer, out column, out row))
+                    best = System.Math.Min(best, column * 10000 + row);
+            }
+            return best;
+        }
+
+        /// <summary>What kind of array was dropped into the venue.</summary>
+        public DroppedArrayType DroppedArrayType { get; set; }
+
+        /// <summary>How the array repeats its template; null for an array that does not.</summary>
+        public RepeatingArrayOptions RepeatingArrayOptions { get; set; }
+
+        /// <summary>The speakers of a distributed fill stand side by side.</summary>
+        public bool IsSideBySide { get; set; }
+
+        private readonly List<CircuitableGriddedNodeCollection> _aliasedArrays = new List<CircuitableGriddedNodeCollection>();
+
+        /// <summary>The other arrays made from the same repeating template as this one.</summary>
+        public IEnumerable<CircuitableGriddedNodeCollection> AliasedArrays
+        {
+            get { return _aliasedArrays.ToList(); }
+        }
+
+        public IEnumerable<CircuitableGriddedNodeCollection> AliasedArraysPlusSelf
+        {
+            get { return new[] { this }.Concat(_aliasedArrays).ToList(); }
+        }
+
+        public List<IVenueElementKey> AliasedArrayKeys
+        {
+            get { return _aliasedArrays.Select(a => a.Key).ToList(); }
+        }
+
+        /// <summary>Links the two arrays (and each other array already linked to either) as aliases.</summary>
+        public void AddAliasedArray(CircuitableGriddedNodeCollection array)
+        {
+            if (array == null || array == this) return;
+            foreach (CircuitableGriddedNodeCollection a in AliasedArraysPlusSelf.ToList())
+                foreach (CircuitableGriddedNodeCollection b in array.AliasedArraysPlusSelf.ToList())
+                {
+                    if (a == b) continue;
+                    if (!a._aliasedArrays.Contains(b)) a._aliasedArrays.Add(b);
+                    if (!b._aliasedArrays.Contains(a)) b._aliasedArrays.Add(a);
+                }
+        }
+
+        /// <summary>The array repeats a template: other arrays are made from it as well.</summary>
+        public bool IsRepeatingTemplate
+        {
+            get { return _aliasedArrays.Count > 0; }
+        }
+
+        /// <summary>The arrays linked to this one (its aliases), with or without itself.</summary>
+        public IEnumerable<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
+        {
+            return includeSelf ? AliasedArraysPlusSelf : AliasedArrays;
+        }
+
+        /// <summary>The column of the aliased arrays that matches a column of this one (mirrored arrays count from the other end).</summary>
+        public int AliasedColumn(int column)
+        {
+            return IsMirrored ? ColumnCount - 1 - column : column;
+        }
+
+        /// <summary>
+        /// Renames the array (its system group) unless the name is empty or another collection of
+        /// the venue, other than its aliases, already bears it.
+        /// </summary>
+        public bool IsSystemGroupRenameSuccess(string newName)
+        {
+            if (string.IsNullOrEmpty(newName)) return false;
+            NodeCollectionManager manager = NodeCollectionManager.Instance;
+            if (manager != null && manager.GetNodeCollectionList().Any(c => c.Name == newName && c != this && !_aliasedArrays.Contains(c)))
+                return false;
+            Name = newName;
+            return true;
+        }
+
         public void AddRearFiringItem(IVenueItem item)
         {
             _rearFiringItems.Add(item);

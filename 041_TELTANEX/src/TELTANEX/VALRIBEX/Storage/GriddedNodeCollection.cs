@@ -91,6 +91,17 @@ namespace TELTANEX.VALRIBEX.Storage
             return found;
         }
 
+        /// <summary>The place of the item with that key; false (column and row untouched) when none has it.</summary>
+        public bool TryGetItemPosition(IVenueElementKey key, ref int column, ref int row)
+        {
+            IVenueItem item = _columns.SelectMany(c => c).FirstOrDefault(i => key != null && key.Equals(i.Key));
+            int c0, r0;
+            if (item == null || !TryGetItemPosition(item, out c0, out r0)) return false;
+            column = c0;
+            row = r0;
+            return true;
+        }
+
         public List<ushort> GetLocationsOfEmptyColumns()
         {
             return Enumerable.Range(0, _columns.Count).Where(i => _columns[i].Count == 0).Select(i => (ushort)i).ToList();

@@ -97,6 +97,12 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>Enumerates the nodes of this collection and of the collections in it.</summary>
+        /// <summary>The venue node with that address anywhere below this collection, else null.</summary>
+        public Node FindByAddress(ushort address)
+        {
+            return AllVenueDevices.OfType<Node>().FirstOrDefault(n => n.Address == address);
+        }
+
         public IEnumerator GetEnumerator()
         {
             return AllVenueDevices.OfType<Node>().GetEnumerator();

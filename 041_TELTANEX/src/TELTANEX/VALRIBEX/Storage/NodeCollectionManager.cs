@@ -160,8 +160,50 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public string InstallDir { get; private set; }
 
-        /// <summary>The devices answering on the network.</summary>
-        public DiscoveryManager DiscoveryManager { get; set; }
+        private DiscoveryManager _discoveryManager;
+
+        /// <summary>The devices answering on the network; its online and offline news is passed on by NodeOnline and NodeOffline.</summary>
+        public DiscoveryManager DiscoveryManager
+        {
+            get { return _discoveryManager; }
+            set
+            {
+                if (_discoveryManager != null)
+                {
+                    _discoveryManager.NodeOnline -= OnNodeOnline;
+                    _discoveryManager.NodeOffline -= OnNodeOffline;
+                }
+                _discoveryManager = value;
+                if (_discoveryManager != null)
+                {
+                    _discoveryManager.NodeOnline += OnNodeOnline;
+                    _discoveryManager.NodeOffline += OnNodeOffline;
+                }
+            }
+        }
+
+        public event NodeOnlineOfflineHandler NodeOnline;
+        public event NodeOnlineOfflineHandler NodeOffline;
+
+        private void OnNodeOnline(IDetectedNode node)
+        {
+            if (NodeOnline != null) NodeOnline(node);
+        }
+
+        private void OnNodeOffline(IDetectedNode node)
+        {
+            if (NodeOffline != null) NodeOffline(node);
+        }
+
+        /// <summary>Set while the application shows a message box, so no second one is raised over it.</summary>
+        public bool IsMessageBoxUp { get; set; }
+
+        /// <summary>The HiQnet address of the venue node with that key; 0 when there is none.</summary>
+        public ushort GetAddressFromKey(IVenueElementKey key)
+        {
+            Node node = GetNodeByKey(key);
+            return node == null ? (ushort)0 : node.Address;
+        }
 
         public GUID_BLOCK_TYPE GetGuidForNode(ushort nodeAddress)
         {

@@ -21,6 +21,17 @@ namespace TELTANEX.VALRIBEX.Storage
             return array.AllNodes.All(n => LACProducts.Contains(n.ProductName));
         }
 
+        /// <summary>
+        /// The array repeats a template and its repeating options have the named option on (for
+        /// example "AliaseArrayCircuiting": a change to one array is made to its aliases too).
+        /// </summary>
+        public static bool VerifyRepeatingArrayProperty(CircuitableGriddedNodeCollection array, string propertyName)
+        {
+            if (array == null || !array.IsRepeatingTemplate || array.RepeatingArrayOptions == null) return false;
+            System.Reflection.PropertyInfo property = array.RepeatingArrayOptions.GetType().GetProperty(propertyName);
+            return property != null && property.PropertyType == typeof(bool) && (bool)property.GetValue(array.RepeatingArrayOptions, null);
+        }
+
         /// <summary>Gives the array its new rack template and tells its listeners.</summary>
         public static void AssignRackTemplate(ref IRackTemplate template, IRackTemplate newTemplate, CircuitableGriddedNodeCollection array)
         {
