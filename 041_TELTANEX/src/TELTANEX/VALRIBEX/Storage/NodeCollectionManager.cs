@@ -113,6 +113,28 @@ namespace TELTANEX.VALRIBEX.Storage
             return DiscoveryManager != null && DiscoveryManager.Network != null && DiscoveryManager.Network._Connections.Count > 0;
         }
 
+        /// <summary>True once Startup has run.</summary>
+        public bool IsStarted { get; private set; }
+
+        /// <summary>
+        /// Readies the manager after its products and helpers are set; the network is started
+        /// now only when asked (the load simulator starts its own networking later).
+        /// </summary>
+        public void Startup(bool startNetwork)
+        {
+            IsStarted = true;
+            if (startNetwork) StartNetwork();
+        }
+
+        /// <summary>
+        /// The load simulator's bots take their software versions from the firmware bundles.
+        /// FirmwareUpdateHelper finds a device's bundles when asked, so no bundle reading thread
+        /// is started here.
+        /// </summary>
+        public void LoadSimStartFWUPDBundleThreads()
+        {
+        }
+
         public void StartNetwork()
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null && !IsNetworkActive())
@@ -138,8 +160,50 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public string InstallDir { get; private set; }
 
-        /// <summary>The devices answering on the network.</summary>
-        public DiscoveryManager DiscoveryManager { get; set; }
+        private DiscoveryManager _discoveryManager;
+
+        /// <summary>The devices answering on the network; its online and offline news is passed on by NodeOnline and NodeOffline.</summary>
+        public DiscoveryManager DiscoveryManager
+        {
+            get { return _discoveryManager; }
+            set
+            {
+                if (_discoveryManager != null)
+                {
+                    _discoveryManager.NodeOnline -= OnNodeOnline;
+                    _discoveryManager.NodeOffline -= OnNodeOffline;
+                }
+                _discoveryManager = value;
+                if (_discoveryManager != null)
+                {
+                    _discoveryManager.NodeOnline += OnNodeOnline;
+                    _discoveryManager.NodeOffline += OnNodeOffline;
+                }
+            }
+        }
+
+        public event NodeOnlineOfflineHandler NodeOnline;
+        public event NodeOnlineOfflineHandler NodeOffline;
+
+        private void OnNodeOnline(IDetectedNode node)
+        {
+            if (NodeOnline != null) NodeOnline(node);
+        }
+
+        private void OnNodeOffline(IDetectedNode node)
+        {
+            if (NodeOffline != null) NodeOffline(node);
+        }
+
+        /// <summary>Set while the application shows a message box, so no second one is raised over it.</summary>
+        public bool IsMessageBoxUp { get; set; }
+
+        /// <summary>The HiQnet address of the venue node with that key; 0 when there is none.</summary>
+        public ushort GetAddressFromKey(IVenueElementKey key)
+        {
+            Node node = GetNodeByKey(key);
+            return node == null ? (ushort)0 : node.Address;
+        }
 
         public GUID_BLOCK_TYPE GetGuidForNode(ushort nodeAddress)
         {
@@ -160,6 +224,9 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         public IEnumerable<Node> VenueNodes { get { return _nodes; } }
+
+        /// <summary>The nodes that are AVB devices (those with an EthernetAVB part).</summary>
+        public List<Node> AvbNodeList { get { return _nodes.Where(n => n.EthernetAVB != null).ToList(); } }
 
         /// <summary>The venue's top collection: every rack, array and device sits in it or below.</summary>
         public NodeCollection RootNodeCollection { get { return _root; } }
