@@ -18,7 +18,6 @@ using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using PMComponents.Controls;
-using PMComponents.Converters;
 using PMComponents.Interfaces;
 using PMComponents.ViewModels;
 using PMComponents.Views;
@@ -27,6 +26,7 @@ using RalreRex.Views;
 using Storage;
 using Utilities;
 using Utilities.Converters;
+using EQGraphControl;
 
 namespace PMComponents
 {

@@ -1,15 +1,10 @@
 using Components;
-using Components.Models;
 using Components.ViewModels;
 using Components.Views;
 using Foundation;
-using Foundation.Constants;
 using Foundation.Enumerations;
 using Foundation.Interfaces;
-using Foundation.Models;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Controls.ViewModels;
-using TELTANEX.VALRIBEX.DataAccess.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
 using PMComponents.ViewModels;
 using PMComponents.Views;

@@ -12,6 +12,7 @@ using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Controls.Graphs;
 using TELTANEX.VALRIBEX.Graphs;
+using EQGraphControl;
 using Utilities;
 
 namespace PMComponents.Controls

@@ -14,7 +14,6 @@ using Foundation.Events;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
-using TELTANEX.VALRIBEX.Storage.Utils;
 using PMAccessControl;
 using PMComponents.Views;
 using Storage.Interfaces;
@@ -694,6 +693,26 @@ namespace PMComponents.ViewModels
                     _isSelected = value;
                 }
             }
+        }
+
+        public void Select()
+        {
+            IsSelected = true;
+        }
+
+        public void Unselect()
+        {
+            IsSelected = false;
+        }
+
+        public bool IsElementAtOffsetSelected(Point pointOffset)
+        {
+            return IsSelected;
+        }
+
+        public UIElement GetDesiredSelection(Point point)
+        {
+            return Control;
         }
 
         public bool IsPassive

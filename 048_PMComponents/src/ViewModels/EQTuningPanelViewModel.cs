@@ -14,7 +14,6 @@ using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
-using LACModel.Helpers;
 using PMAccessControl;
 using PMComponents.CacheManager;
 using PMComponents.Controls;

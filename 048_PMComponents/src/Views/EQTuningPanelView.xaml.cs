@@ -15,7 +15,6 @@ using Utilities;
 using PMComponents.ViewModels;
 using Rectangle = System.Drawing.Rectangle;
 using WinForms = System.Windows.Forms;
-using Graph = TELTANEX.VALRIBEX.Graphs.Graph;
 
 namespace PMComponents.Views
 {
