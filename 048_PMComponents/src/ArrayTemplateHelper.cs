@@ -10,7 +10,6 @@ namespace PMComponents
     using Foundation;
     using Foundation.Interfaces;
     using TELTANEX.VALRIBEX.Controls;
-    using TELTANEX.VALRIBEX.Storage.Controls;
     using Utilities;
     using Views = PMComponents.Views;
 

@@ -5,7 +5,6 @@ using Components.ViewModels;
 using Foundation;
 using Foundation.Enumerations;
 using Foundation.Interfaces;
-using TeltaNexControlLibrary;
 using PMComponents.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
 

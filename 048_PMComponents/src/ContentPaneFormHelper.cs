@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using TELTANEX.VALRIBEX.Components;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.General;
 using Infragistics.Windows.DockManager;
 using System.Windows.Forms.Integration;
 
@@ -9,8 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Foundation;
-using TELTANEX.VALRIBEX.Storage.Graph;
-using LACModel.Data.Interface;
 using Storage;
 
 namespace PMComponents

@@ -4,7 +4,6 @@ using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
-using TELTANEX.VALRIBEX.Storage.GraphParam;
 using PMComponents.Controls;
 using PMComponents.ViewModels;
 using Storage;

@@ -1,5 +1,4 @@
 using TELTANEX.VALRIBEX.Graphs;
-using TELTANEX.VALRIBEX.Storage.GraphParam;
 using System.Collections.Generic;
 using System.Linq;
 using Utilities;

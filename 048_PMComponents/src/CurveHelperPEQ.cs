@@ -1,7 +1,6 @@
 using Foundation;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
-using TELTANEX.VALRIBEX.Storage.GraphParam;
 using System.Collections.Generic;
 using System.Linq;
 using Utilities;

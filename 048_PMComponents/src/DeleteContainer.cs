@@ -11,11 +11,9 @@ namespace PMComponents
     using Utilities.ViewModels;
     using Foundation.Interfaces;
     using Storage.Models;
-    using VALRIBEXPowerAmpProDataSchema;
     using TELTANEX.VALRIBEX.Controls;
     using TELTANEX.VALRIBEX.Storage;
     using TELTANEX.VALRIBEX.Storage.Interfaces;
-    using SVRackLACLogic;
     using System.Drawing;
     using EventLog;
     using PMComponents.Interfaces;

@@ -1,9 +1,7 @@
 using PMComponents.CacheManager;
 using PMComponents.Interfaces;
-using PMComponents.StackPanelGrouping;
 using PMComponents.ViewModels;
 using Ninject.Modules;
-using PMComponents.PMVenueItemMediatorUtilities;
 using PMComponents.SystemGroupFormat;
 using Foundation.Interfaces;
 using Foundation.Interfaces.PMComponents;

@@ -1,5 +1,4 @@
 using TELTANEX;
-using TELTANEX.VALRIBEX.Files;
 using TELTANEX.VALRIBEX.Storage;
 using System.Collections.Generic;
 using System.ComponentModel;

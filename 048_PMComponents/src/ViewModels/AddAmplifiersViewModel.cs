@@ -16,7 +16,6 @@ using PMComponents.Interfaces;
 using Storage.RackBuilder;
 using Utilities;
 using Infragistics.Windows.OutlookBar;
-using Foundation.Managers.Mode.Interfaces;
 
 namespace PMComponents.ViewModels
 {

@@ -8,11 +8,8 @@ using Foundation.Events;
 using TELTANEX.VALRIBEX.Storage;
 using PMComponents.Interfaces;
 using System.IO;
-using Foundation.VALRIBEXBridge;
 using Path = System.IO.Path;
-using Foundation.Properties;
 using PMComponents.Properties;
-using PMComponents.Toolbox;
 
 namespace PMComponents.ViewModels
 {

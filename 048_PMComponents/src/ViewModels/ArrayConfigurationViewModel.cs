@@ -14,7 +14,6 @@ using Foundation.Interfaces;
 using Foundation.Interfaces.PMComponents;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
-using PMComponents.Helpers;
 using Storage.RackBuilder;
 
 namespace PMComponents.ViewModels

@@ -23,7 +23,6 @@ using ICommand = System.Windows.Input.ICommand;
 using System.Xml;
 using System.Xml.Linq;
 using PMComponents.Events;
-using PMComponents.UDDS;
 using Utilities;
 using PMAccessControl;
 using Foundation;

@@ -12,7 +12,6 @@ namespace PMComponents.ViewModels
     using Foundation.Interfaces;
     using TELTANEX.VALRIBEX.Storage;
     using PMComponents.Interfaces;
-    using PMComponents.Models;
     using Utilities;
     using Utilities.ViewModels;
 

@@ -7,9 +7,7 @@ using Caliburn.Micro;
 using Components.Interfaces;
 using Foundation;
 using Foundation.Interfaces;
-using Foundation.ViewModels;
 using TELTANEX.VALRIBEX.Storage;
-using LACModel.ModeAccess;
 using Utilities;
 using Point = System.Drawing.Point;
 

@@ -17,7 +17,6 @@ using Brushes = System.Windows.Media.Brushes;
 using Point = System.Drawing.Point;
 using HouseOrientation = TELTANEX.VALRIBEX.Storage.HouseOrientation;
 using Orientation = System.Windows.Controls.Orientation;
-using Foundation.Properties;
 using PMComponents.Properties;
 using PMComponents.ViewModels;
 

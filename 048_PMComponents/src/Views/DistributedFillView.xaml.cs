@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using PMComponents.ViewModels;
-using PMComponent.Models;
 using System.Windows.Markup;
 using PMComponents.Interfaces;
 

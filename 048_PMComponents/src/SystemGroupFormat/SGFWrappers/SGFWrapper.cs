@@ -1,12 +1,9 @@
-using AccessControl.DomainAccessLayer;
 using Controls;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
-using PMComponents.SystemGroupFormat.CircuitMap;
 using PMComponents.SystemGroupFormat.CommonEnums;
-using PMComponents.SystemGroupFormat.SGFCircuitGrid.CircuitGridModels;
 using PMComponents.SystemGroupFormat.SGFPMModels;
 using PMComponents.SystemGroupFormat.SGFUpdate;
 using System;

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Input;
 using Components.Interfaces;
-using Components.Interfaces.Dragging;
 using Foundation;
 using PMComponents.Interfaces;
 using PMComponents.ViewModels;
