@@ -22,6 +22,14 @@ namespace TELTANEX.VALRIBEX.Storage
         {
         }
 
+        /// <summary>One product sold as several models (one entry of each array per model).</summary>
+        public ProductDefinitionNode(ushort classId, string name, string oem, string[] modelNames,
+            string[] toolboxIconRsrcNames, string[] virtualDeviceIconRsrcNames, string[] cmceVersions, string[] activationIconRsrcs)
+            : this(new[] { classId }, new[] { name }, oem, modelNames, toolboxIconRsrcNames,
+                  virtualDeviceIconRsrcNames, cmceVersions, activationIconRsrcs)
+        {
+        }
+
         public ProductDefinitionNode(ushort[] classIds, string[] names, string oem, string[] modelNames,
             string[] toolboxIconRsrcNames, string[] systemIconRsrcNames, string[] virtualDeviceIconRsrcNames, string[] activationIconRsrcs)
         {
@@ -67,6 +75,12 @@ namespace TELTANEX.VALRIBEX.Storage
                     foreach (ushort id in pd.ClassIds) _registry[id] = t;
                 }
             }
+        }
+
+        /// <summary>The node classes registered so far.</summary>
+        public static Type[] RegisteredTypes
+        {
+            get { lock (_registry) return _registry.Values.Distinct().ToArray(); }
         }
 
         /// <summary>The attribute of a node class, or null.</summary>
@@ -120,5 +134,13 @@ namespace TELTANEX.VALRIBEX.Storage
         public int Level { get; private set; }
 
         public int Flags { get; private set; }
+    }
+
+    /// <summary>
+    /// Marks a product whose devices take state variable set-percent messages.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public class SupportsSVSetPercentAttribute : Attribute
+    {
     }
 }

@@ -242,7 +242,13 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public virtual int ValueToIndex(object val)
         {
-            return (int)ValueToUnitValue(val) - (int)ValueToUnitValue(Min);
+            return ValueToIndex(ValueToUnitValue(val));
+        }
+
+        /// <summary>The discrete index of a unit value, counted from Min.</summary>
+        protected virtual int ValueToIndex(double unitValue)
+        {
+            return (int)unitValue - (int)ValueToUnitValue(Min);
         }
 
         public virtual double UnitConvert(double dVal, eSvUnits from, eSvUnits to)
@@ -253,6 +259,12 @@ namespace TELTANEX.VALRIBEX.Storage
         public string GetUnitString()
         {
             return GetUnitString(UnitType, UnitStringFormat, true);
+        }
+
+        /// <summary>The value in a unit, in the SV's own format with its attribute appended.</summary>
+        public string GetUnitString(eSvUnits unit)
+        {
+            return GetUnitString(unit, UnitStringFormat, true);
         }
 
         public virtual string GetUnitString(eSvUnits unit, string unitStringFormat, bool appendAttribute)
