@@ -655,8 +655,10 @@ namespace PMShell
                         sb.Append(status);
                         // The dialog result is not read. The loop retries regardless of whether
                         // Retry or Cancel is chosen.
-                        WPFMessageBoxResult result = WPFMessageBox.Show("Address Negotiation", sb.ToString(),
+                        // (A local function, so this method's code names no WPF window: Mono has none.)
+                        WPFMessageBoxResult Ask() => WPFMessageBox.Show("Address Negotiation", sb.ToString(),
                             WPFMessageBoxButtons.RetryCancel, WPFMessageBoxImage.Question);
+                        WPFMessageBoxResult result = Ask();
                     }
 
                 }
