@@ -17,7 +17,6 @@ using Utilities;
 using ControlPanels;
 using System.Windows;
 using ImageLibrarian = TELTANEX.VALRIBEX.Controls.ImageLibrarian;
-using TELTANEX.VALRIBEX.Format;
 using System.Linq;
 using System.Collections;
 
@@ -254,7 +253,7 @@ namespace PMShell
         /// <returns></returns>
         public bool WriteDevices()
         {
-            IList<IVenueDevice> deviceList = _nodeAggregator.Root.AllVenueDevices;
+            IList<IVenueDevice> deviceList = _nodeAggregator.Root.AllVenueDevices.ToList();
             return WriteDevices(deviceList);
         }
 
