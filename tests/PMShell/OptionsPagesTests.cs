@@ -105,5 +105,21 @@ namespace Tests.PMShell
             Assert.Equal("192.168.1.20", Assert.Single(page.EthernetInterface).IPAddr);
             container.Verify(c => c.NetworkConfigChanged(It.IsAny<object>()), Times.Exactly(3));
         }
+
+        [Fact]
+        public void SpeakerPageFallsBackToLetPMDecideForARackNoLongerOffered()
+        {
+            var prefs = new PMPreferences { DefaultRack = "VRack12000" };
+            var page = new SpeakerSettingsViewModel(Container(prefs).Object);
+            // The page reads the preferences when its view loads (a WPF event: called directly here).
+            var loaded = typeof(SpeakerSettingsViewModel).GetMethod("OnViewLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            loaded.Invoke(page, new object[] { null });
+            Assert.Equal("VRack12000", page.DefaultRack);
+            Assert.Equal("<Let PM decide>", page.DefaultRackChoices[page.DefaultRackChoices.Count - 1]);
+
+            prefs.DefaultRack = "RackNoLongerMade";
+            loaded.Invoke(page, new object[] { null });
+            Assert.Equal("<Let PM decide>", prefs.DefaultRack);
+        }
     }
 }

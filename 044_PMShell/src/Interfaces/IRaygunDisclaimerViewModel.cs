@@ -1,9 +1,12 @@
+using Foundation.Interfaces;
+
 namespace PMShell.Interfaces
 {
 	/// <summary>
-	/// The crash-report opt-in dialog: it asks whether crash reports may be sent.
+	/// The crash-report opt-in dialog: it asks whether crash reports may be sent. It is shown in a
+	/// window of its own.
 	/// </summary>
-	public interface IRaygunDisclaimerViewModel
+	public interface IRaygunDisclaimerViewModel : IWindowViewModel
 	{
 	}
 }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using TELTANEX.VALRIBEX.Components.Help;
 
 namespace PMShell.Options
 {

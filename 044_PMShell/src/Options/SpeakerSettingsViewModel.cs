@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Interfaces;
+using PMComponents;
 using TELTANEX.VALRIBEX.Storage;
 
 namespace PMShell.Options
