@@ -463,7 +463,7 @@ namespace TELTANEX.VALRIBEX.Storage
             return bp == BandpassChannelTypes.High || bp == BandpassChannelTypes.FullRange || bp == BandpassChannelTypes.Mid || bp == BandpassChannelTypes.Low;
         }
 
-        public static bool IsSub(BandpassChannelTypes bp)
+        public static bool IsSub(this BandpassChannelTypes bp)
         {
             return bp == BandpassChannelTypes.S1 || bp == BandpassChannelTypes.S2 || bp == BandpassChannelTypes.S1S2 || bp == BandpassChannelTypes.Sub || bp == BandpassChannelTypes.SubRear;
         }

@@ -17,9 +17,37 @@ namespace TELTANEX.VALRIBEX.Storage
         public int Number { get; private set; }
 
         public eChannelType Type { get; private set; }
+
+        /// <summary>The state variables of the channel by their role (its name, delay, lock ...).</summary>
+        public System.Collections.Generic.Dictionary<eChannelSvType, ChannelSV> SVs { get; } = new System.Collections.Generic.Dictionary<eChannelSvType, ChannelSV>();
+    }
+
+    /// <summary>A state variable of a channel, and whether it links as the channel's input or output.</summary>
+    public class ChannelSV
+    {
+        public ChannelSV(string name, StateVariable sv, eLinkMode mode)
+        {
+            Name = name;
+            SV = sv;
+            LinkMode = mode;
+        }
+
+        public string Name { get; private set; }
+
+        public StateVariable SV { get; private set; }
+
+        public eLinkMode LinkMode { get; private set; }
     }
 
     public class ChannelCollection : System.Collections.Generic.List<Channel>
     {
+        /// <summary>Gives the channel of that number and type a state variable in a role; false when the table has no such channel.</summary>
+        public bool SetChannelSV(byte channel, eChannelType type, eChannelSvType svType, ChannelSV sv)
+        {
+            Channel c = Find(x => x.Number == channel && x.Type == type);
+            if (c == null) return false;
+            c.SVs[svType] = sv;
+            return true;
+        }
     }
 }

@@ -107,6 +107,9 @@ namespace TELTANEX.VALRIBEX.Storage
             return best;
         }
 
+        /// <summary>The array's speaker tuning, and whether (and how) it still has to be sent.</summary>
+        public SpeakerTuningData TuningData { get; set; } = new SpeakerTuningData();
+
         /// <summary>What kind of array was dropped into the venue.</summary>
         public DroppedArrayType DroppedArrayType { get; set; }
 

@@ -81,6 +81,51 @@ namespace TELTANEX.VALRIBEX.Storage
             set { _channelTable = value; }
         }
 
+        /// <summary>The most routers a message to the device may cross.</summary>
+        public byte HopCount { get; set; }
+
+        /// <summary>The four access control users of the device: name, password, device function permissions.</summary>
+        public string UserNameA { get; set; }
+        public string UserNameB { get; set; }
+        public string UserNameC { get; set; }
+        public string UserNameD { get; set; }
+        public byte[] UserPasswordA { get; set; }
+        public byte[] UserPasswordB { get; set; }
+        public byte[] UserPasswordC { get; set; }
+        public byte[] UserPasswordD { get; set; }
+        public uint DevFuncPermsA { get; set; }
+        public uint DevFuncPermsB { get; set; }
+        public uint DevFuncPermsC { get; set; }
+        public uint DevFuncPermsD { get; set; }
+
+        /// <summary>The access rights of the developer user.</summary>
+        public ushort DeveloperAccessRights { get; set; }
+
+        /// <summary>The device's own form for granting its functions to users; null where the device has none.</summary>
+        public virtual System.Windows.Forms.Form GetAccessControlDeviceFunctionForm()
+        {
+            return null;
+        }
+
+        /// <summary>Asks the device for its serial number attribute. False when it is not online.</summary>
+        public bool SendGetSerialNumber()
+        {
+            return SendGetAttribute(eNmAttributes.NmDnstrmDevSerialNumber);
+        }
+
+        /// <summary>Asks the device for its software version attribute. False when it is not online.</summary>
+        public bool SendGetSoftwareVersion()
+        {
+            return SendGetAttribute(eNmAttributes.NmDnstrmDevSwid);
+        }
+
+        private bool SendGetAttribute(eNmAttributes attribute)
+        {
+            IQMessaging messaging = Messaging;
+            if (messaging == null) return false;
+            return messaging.SendGetAttributes(new[] { (ushort)attribute }, IQAddress, messaging.MyAddress, 0);
+        }
+
         /// <summary>Recalls a preset offline by telling the node; online devices answer for themselves.</summary>
         public virtual bool SendRecall(byte action, ushort recallNum, byte vdIndex)
         {

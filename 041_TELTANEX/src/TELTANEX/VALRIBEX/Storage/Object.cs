@@ -232,6 +232,12 @@ namespace TELTANEX.VALRIBEX.Storage
             messaging.SendMultiSvSet(list, src, IQAddress);
         }
 
+        /// <summary>Tells the object's listeners of an application notification (a store needed, a new configuration) raised by sender.</summary>
+        public void FireAppNotification(object sender, ulong notification)
+        {
+            if (ObjectChanged != null) ObjectChanged(sender, this, notification);
+        }
+
         protected void FireObjectChanged(ulong type)
         {
             if (ObjectChanged != null) ObjectChanged(this, this, type);

@@ -54,6 +54,12 @@ namespace TELTANEX.VALRIBEX.Storage
             return true;
         }
 
+        /// <summary>Removes every state variable, telling SVRemoved of each.</summary>
+        public void Clear()
+        {
+            foreach (StateVariable sv in _inserted.ToArray()) Remove(sv.ID);
+        }
+
         public bool Contains(ushort id)
         {
             return _byId.ContainsKey(id);

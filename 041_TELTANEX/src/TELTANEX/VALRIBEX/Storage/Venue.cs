@@ -217,6 +217,10 @@ namespace TELTANEX.VALRIBEX.Storage
         AllPresets,
         CommandResend,
         AllDDAPresets,
+        Geometric,
+        Sent,
+        NewSpeakerOrientation,
+        WRITE_ALL,
         NotDirty = Clean,
     }
 
@@ -273,8 +277,8 @@ namespace TELTANEX.VALRIBEX.Storage
         MediaOutput,
         input = Input,
         output = Output,
-        ChannelType_Receive = Input,
-        ChannelType_Send = Output,
+        ChannelType_Send = Input,
+        ChannelType_Receive = Output,
         VolumeControl = MediaOutput + 1,
     }
 

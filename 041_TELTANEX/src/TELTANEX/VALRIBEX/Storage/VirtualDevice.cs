@@ -1,3 +1,4 @@
+using System.Linq;
 using Foundation.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -54,6 +55,19 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>Finds a direct child object by class id and instance number.</summary>
+        /// <summary>Sends the device the values of every state variable of this virtual device and its objects. False when it is not online.</summary>
+        public bool SendVirtualDevice()
+        {
+            return SendAll(this);
+        }
+
+        private static bool SendAll(Object o)
+        {
+            bool sent = o.StateVariables.Count == 0 || o.SendMultiSvSet(o.StateVariables.Collection.Select(sv => sv.ID).ToArray());
+            foreach (Object child in o.Objects.Collection) sent &= SendAll(child);
+            return sent;
+        }
+
         public Object FindObject(ushort classID, int instance)
         {
             int n = 0;
