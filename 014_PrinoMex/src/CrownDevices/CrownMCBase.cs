@@ -17,7 +17,7 @@ namespace CrownDevices
     /// channel (BraveRia.MakeObjectAddress), each a CrownMCObj of CrownSVs. The objects get their
     /// buddies, filter-type rules and default fixes when the node manager starts.
     /// </summary>
-    public class CrownMCBase : CrownBaseNode
+    public class CrownMCBase : CrownNode
     {
         // panel list, object class, per channel (else ordinal 0 only), state variable count
         static readonly int[][] Model =
@@ -134,13 +134,14 @@ namespace CrownDevices
         {
             bool band = (obj.ClassID == (ushort)MCClassIds.InputEQ || obj.ClassID == (ushort)MCClassIds.CrossoverFilters) && id < 48;
             bool filterType = band && id % 6 == 4;
+            bool status = filterType || obj.ClassID == (ushort)MMClasses.System;
             CrownSV sv = new CrownSV(filterType ? (ushort)DSPTypes.FilterType : (ushort)0, obj);
             sv.ID = id;
             sv.Name = band ? string.Format("Band {0} {1}", id / 6 + 1, BandParams[id % 6]) : "Parameter " + id;
-            sv.SVDataType = (byte)(filterType ? eSvValueTypes.SvtByte : eSvValueTypes.SvtFloat);
-            sv.Min = filterType ? (object)(byte)0 : (object)-100f;
-            sv.Max = filterType ? (object)(byte)8 : (object)100f;
-            sv.DefaultValue = filterType ? (object)(byte)0 : (object)0f;
+            sv.SVDataType = (byte)(status ? eSvValueTypes.SvtByte : eSvValueTypes.SvtFloat);
+            sv.Min = status ? (object)(byte)0 : (object)-100f;
+            sv.Max = status ? (object)(byte)8 : (object)100f;
+            sv.DefaultValue = status ? (object)(byte)0 : (object)0f;
             sv.SetValue(null, sv.DefaultValue);
             obj.StateVariables.Add(sv);
             return sv;

@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CrownCommon;
+using CrownDevices;
+using CyriTix;
+using Foundation;
+using Foundation.Interfaces;
+using PrinoMex;
+using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Storage;
+using Utilities;
+using Xunit;
+
+namespace Tests.PrinoMex
+{
+    public class PrinoMexTests
+    {
+        static CrownMCBase NewNode(Func<ushort, CrownMCBase> make, ushort address)
+        {
+            NodeCollectionManager.CreateInstance();
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            return make(address);
+        }
+
+        static CrownMCBase Cts4200(ushort address) { return NewNode(a => new CrownCTs4200(a, false, null, false), address); }
+
+        static ToolStripMenuItem EditItem(GalneTix form, string text)
+        {
+            var edit = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Edit");
+            return (ToolStripMenuItem)edit.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+        }
+
+        static StateVariable EqGain(CrownMCBase node, byte list, byte ch)
+        {
+            return node.GetObject(list, (byte)MCClassIds.InputEQ, ch).StateVariables[0];
+        }
+
+        [Fact(Skip = "waits on 041: Object as ISVParent")]
+        public void InputProcessingCopiedFromOneDevicePastesIntoAnotherOfItsKindOnly()
+        {
+            CrownMCBase a = Cts4200(71), b = Cts4200(72);
+            CrownMCBase eight = NewNode(x => new CrownCTs8200(x, false, null, false), 73);
+            EqGain(a, 4, 2).SetValue(null, 5f);
+            EqGain(a, 5, 2).SetValue(null, 7f);
+            using (var fa = new GalneTixMCH(a, FormTypes.Normal))
+            using (var fb = new GalneTixMCH(b, FormTypes.Normal))
+            using (var f8 = new GalneTixMCH(eight, FormTypes.Normal))
+            {
+                EditItem(fa, "Copy Input Processing").PerformClick();
+                Assert.Equal(262u, TELTANEX.VALRIBEX.Storage.Object.GetClipboardFormat());
+                EditItem(f8, "Paste Input Processing").PerformClick();
+                EditItem(fb, "Paste Input Processing").PerformClick();
+            }
+            Assert.Equal(5f, Convert.ToSingle(EqGain(b, 4, 2).Value));
+            // Only the input processing went across; the eight channel device takes none of it.
+            Assert.Equal(0f, Convert.ToSingle(EqGain(b, 5, 2).Value));
+            Assert.Equal(0f, Convert.ToSingle(EqGain(eight, 4, 2).Value));
+        }
+
+        [Fact]
+        public void EditOpensTheObjectsPanelWhoseControlsSetItsParameters()
+        {
+            CrownMCBase node = Cts4200(74);
+            CrownMCObj load = (CrownMCObj)node.GetObject((byte)MCPanels.Load, 12, 3);
+            FormProxy proxy = load.Edit(FormTypes.Normal);
+            using (var form = Assert.IsType<MCHLoadForm>(proxy.Form))
+            {
+                Assert.Single(form.Parameters);
+                ((TeltaNexSpinner)form.Parameters[0].ControlOf(2)).Bump(4);
+                Assert.Equal(4f, Convert.ToSingle(load.StateVariables[2].Value));
+                // The amp list maps ordinal 0 to channel 1.
+                var amp = (CrownMCObj)node.GetObject((byte)MCPanels.General, (byte)MMClasses.System, 0);
+                Assert.IsType<MCHGeneralForm>(amp.Edit(FormTypes.Normal).Form).Dispose();
+            }
+        }
+
+        [Fact]
+        public void FilterTypeDecidesWhichOfItsBandsGainAndFrequencyAreEnabled()
+        {
+            CrownMCBase node = Cts4200(75);
+            var eq = (CrownMCObj)node.GetObject(4, (byte)MCClassIds.InputEQ, 1);
+            var type = eq.StateVariables[10];   // band 2: gain 6, frequency 7, type 10
+            type.SetValue(null, (byte)3);
+            Assert.False(((CrownSV)eq.StateVariables[6]).SVFlags.HasFlag(SVFLAGS.eDisabled));
+            Assert.True(((CrownSV)eq.StateVariables[7]).SVFlags.HasFlag(SVFLAGS.eDisabled));
+            type.SetValue(null, (byte)0);
+            Assert.True(((CrownSV)eq.StateVariables[6]).SVFlags.HasFlag(SVFLAGS.eDisabled));
+            Assert.False(((CrownSV)eq.StateVariables[7]).SVFlags.HasFlag(SVFLAGS.eDisabled));
+            // Band buddies: the six ids of the band and the shared enable status.
+            Assert.Equal(new[] { 6, 7, 8, 9, 10, 11, 48 }, ((CrownBaseSV)type).Buddies);
+            Assert.Equal(BuddyType.eBuddyFilterType, ((CrownBaseSV)type).BudType);
+        }
+
+        [Fact]
+        public void ThermalMuteStatusSentAsTextIsStoredAsNumber()
+        {
+            CrownMCBase node = Cts4200(76);
+            var system = (CrownMCObj)node.GetObject((byte)MCPanels.General, (byte)MMClasses.System, 0);
+            system.ReceiveMultiSvSet(new[] { new SV_DATA_VAL((ushort)SSStateVariables.IPThermalMuteStatus_2, eSvValueTypes.eSvMessage, "1") });
+            Assert.Equal((byte)1, system.StateVariables[(ushort)SSStateVariables.IPThermalMuteStatus_2].Value);
+        }
+    }
+}
