@@ -20,7 +20,9 @@ namespace Tests.PrinoMex
         {
             NodeCollectionManager.CreateInstance();
             ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
-            return make(address);
+            CrownMCBase node = make(address);
+            NodeCollectionManager.Instance.Add(node);
+            return node;
         }
 
         static CrownMCBase Cts4200(ushort address) { return NewNode(a => new CrownCTs4200(a, false, null, false), address); }
@@ -99,6 +101,31 @@ namespace Tests.PrinoMex
             var system = (CrownMCObj)node.GetObject((byte)MCPanels.General, (byte)MMClasses.System, 0);
             system.ReceiveMultiSvSet(new[] { new SV_DATA_VAL((ushort)SSStateVariables.IPThermalMuteStatus_2, eSvValueTypes.eSvMessage, "1") });
             Assert.Equal((byte)1, system.StateVariables[(ushort)SSStateVariables.IPThermalMuteStatus_2].Value);
+        }
+
+        class Shown : IDisplayPanel
+        {
+            public FormProxy Last;
+            public void DisplayPanel(FormProxy proxy) { Last = proxy; }
+        }
+
+        [Fact]
+        public void MasterProductsLoadIconOpensThatLoadsPanel()
+        {
+            CrownMCBase node = NewNode(x => new CrownCTs8200(x, false, null, false), 77);
+            var shown = new Shown();
+            TeltaNexApplication.IDisplayPanel = shown;
+            using (var master = new MCHMasterProduct8())
+            {
+                master.Nodes.Add(new PanelNode(node));
+                master.FormId = new FormId(0, 0, 0);
+                var icon = master.Controls.Find("piLoad6", true).Single();
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+                var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
+                Assert.Equal(node.GetObject((byte)MCPanels.Load, 12, 6), load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
+                load.Dispose();
+            }
+            Assert.Equal(8, new MCHCHMasterProduct8().GetDefaultChannels().Count(c => c.Type == eChannelType.VolumeControl));
         }
     }
 }
