@@ -8,8 +8,8 @@ using Foundation.Interfaces;
 namespace TELTANEX.VALRIBEX.Storage.Products
 {
     /// <summary>
-    /// Loads the product plug-ins: every assembly beside the application that builds on this
-    /// storage assembly has its device node classes registered (ProductDefinitionNode), and each
+    /// Loads the product plug-ins: every assembly beside this storage assembly (the
+    /// application's folder) has its device node classes registered (ProductDefinitionNode), and each
     /// class name of each product becomes an entry of the product table.
     /// </summary>
     public class DllLoader : IProductHost, IDependency
@@ -23,14 +23,11 @@ namespace TELTANEX.VALRIBEX.Storage.Products
         public static void LoadProductsForLoadSim(NodeCollectionManager nodeManager, ProductInfoCollection products, object controlAttributeFactory,
                                                   IProductHost host, IControlAttributeRepository controlRepository, ISupportPanelsModel panelsModel)
         {
-            string storage = typeof(Node).Assembly.GetName().Name;
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(Node).Assembly.Location), "*.dll"))
             {
                 try
                 {
-                    Assembly a = Assembly.LoadFrom(file);
-                    if (a == typeof(Node).Assembly || a.GetReferencedAssemblies().Any(n => n.Name == storage))
-                        ProductDefinitionNode.Register(a);
+                    ProductDefinitionNode.Register(Assembly.LoadFrom(file));
                 }
                 catch (Exception e)
                 {
