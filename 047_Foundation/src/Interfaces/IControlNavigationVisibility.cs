@@ -1,10 +1,18 @@
 namespace Foundation.Interfaces
 {
     /// <summary>
-    /// Shows or hides a navigation pane.
+    /// A surface that has the navigation bar's pane shown with it (SetPaneVisibility).
     /// </summary>
     public interface IControlNavigationVisibility
     {
-        void SetPaneVisibility(string paneName, bool isVisible);
+    }
+
+    public static class ControlNavigationVisibilityExtensions
+    {
+        /// <summary>Shows the navigation pane's view model through the window governor.</summary>
+        public static void SetPaneVisibility(this IControlNavigationVisibility surface, IWindowGovernor windowGovernor, object navigationViewModel)
+        {
+            windowGovernor.Show(navigationViewModel);
+        }
     }
 }

@@ -1,9 +1,16 @@
 namespace Foundation.Interfaces
 {
     /// <summary>
-    /// Marks the view settings stored with a venue.
+    /// The view settings stored with a venue: the canvas size and where it is scrolled to.
     /// </summary>
     public interface IVenueViewInfo
     {
+        double CanvasHeight { get; }
+
+        double CanvasWidth { get; }
+
+        double ScrollX { get; }
+
+        double ScrollY { get; }
     }
 }

@@ -35,12 +35,6 @@ namespace Foundation.Interfaces.Venue
 
 
         /// <summary>
-        /// Move device(s) to container (mirrors DoAddDevicesFromToolbox). Returns Root or FirstLevel container that was created else NULL.
-        /// </summary>
-        IVenueObject DoMoveDevicesToNewContainer(System.Collections.Generic.IEnumerable<ISimpleVenueItem> items, System.Windows.Point dropPoint, IVenueElementKey key,
-            IVenueElementKey layerKey);
-
-        /// <summary>
         /// Factory to create venue objects.
         /// </summary>
         IVenueViewModelFactory _vmFactory { get; }

@@ -1,0 +1,9 @@
+namespace Foundation.Events
+{
+    /// <summary>What happened to a venue item a ModelSupportMessage reports.</summary>
+    public enum SurfaceAction
+    {
+        Add,
+        Remove
+    }
+}
