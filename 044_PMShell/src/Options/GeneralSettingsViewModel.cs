@@ -4,7 +4,6 @@ using Foundation.Enumerations;
 using Foundation.Events;
 using Foundation.Interfaces;
 using Microsoft.Win32;
-using PMShell.Events;
 using PMShell.Interfaces;
 using System;
 using System.Linq.Expressions;

@@ -5,14 +5,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Caliburn.Micro;
-using PMShell.Options.Components.Pages;
-using PMShell.Options.ConnectionSettings.PortMapping;
-using PMShell.Options.EventLogMessages;
-using PMShell.Options.GeneralSettings;
-using PMShell.Options.NetworkConnectivity;
-using PMShell.Options.NetworkSettings;
-using PMShell.Options.ModeManager;
-using PMShell.Options.SpeakerSettings;
 using System.Windows.Forms;
 using CyriTix;
 
@@ -20,6 +12,7 @@ using Foundation;
 using Foundation.Interfaces;
 using Utilities;
 using EventLog;
+using EQGraphControl;
 
 using Storage;
 using TELTANEX.VALRIBEX.Storage;
