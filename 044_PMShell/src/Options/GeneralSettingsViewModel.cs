@@ -8,6 +8,7 @@ using PMShell.Interfaces;
 using System;
 using System.Linq.Expressions;
 using System.Windows;
+using Categories = Foundation.HLogger.Categories;
 
 namespace PMShell.Options {
 	/// <summary>
