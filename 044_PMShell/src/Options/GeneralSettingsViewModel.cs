@@ -4,11 +4,11 @@ using Foundation.Enumerations;
 using Foundation.Events;
 using Foundation.Interfaces;
 using Microsoft.Win32;
-using PMShell.Events;
 using PMShell.Interfaces;
 using System;
 using System.Linq.Expressions;
 using System.Windows;
+using Categories = Foundation.HLogger.Categories;
 
 namespace PMShell.Options {
 	/// <summary>
