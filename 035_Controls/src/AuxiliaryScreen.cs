@@ -6,7 +6,7 @@ namespace Controls
     /// A screen shown beside the main surface (a tool pane or a dialog). CanShow says whether it may
     /// be shown now.
     /// </summary>
-    public class AuxiliaryScreen : Screen
+    public class AuxiliaryScreen : Screen, Foundation.Interfaces.IWindowViewModel
     {
         private bool _canShow = true;
 
