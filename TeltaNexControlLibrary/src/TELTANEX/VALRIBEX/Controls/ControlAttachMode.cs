@@ -6,6 +6,8 @@ namespace TELTANEX.VALRIBEX.Controls
         Normal,
         EditOnlyOffline,
         AlwaysOffline,
-        svAttached
+        svAttached,
+        /// <summary>The control has no node's variables to show.</summary>
+        NoNode
     }
 }

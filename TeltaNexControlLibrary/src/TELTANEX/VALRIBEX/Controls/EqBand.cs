@@ -14,6 +14,12 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public int BandNumber { get; private set; }
         public PEQ_Params Parameters { get; private set; }
+
+        /// <summary>The band's parametric curve variables (Parameters).</summary>
+        public PEQ_Params PEQCurveParameters { get { return Parameters; } }
+
+        /// <summary>The band is free for a new filter: its enable variable is off.</summary>
+        public bool IsAvailable { get { return !Parameters.IsActiveFromStateVariables; } }
         public bool IsArraySizeComp { get; set; }
         public bool ASCforDPDA { get; set; }
         public StateVariable GainParameter { get; private set; }

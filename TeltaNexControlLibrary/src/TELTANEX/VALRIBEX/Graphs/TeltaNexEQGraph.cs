@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using EQGraphControl;
+using TELTANEX.VALRIBEX.Controls;
 
 namespace TELTANEX.VALRIBEX.Graphs
 {
@@ -74,6 +75,26 @@ namespace TELTANEX.VALRIBEX.Graphs
         public bool HasStateVariables
         {
             get { return BoundCurves.Any(c => c.HasStateVariables); }
+        }
+
+        /// <summary>svAttached while a curve is bound to a node's variables, NoNode otherwise.</summary>
+        public ControlAttachMode ControlAttachMode
+        {
+            get { return HasStateVariables ? ControlAttachMode.svAttached : ControlAttachMode.NoNode; }
+        }
+
+        /// <summary>Vertical grid lines per power of ten of frequency.</summary>
+        public double VertGridsPerPow
+        {
+            get { return _vertGridsPerPow; }
+            set { _vertGridsPerPow = value; Invalidate(); }
+        }
+
+        /// <summary>Vertical tick marks per power of ten of frequency.</summary>
+        public double VertTicksPerPow
+        {
+            get { return _vertTicksPerPow; }
+            set { _vertTicksPerPow = value; Invalidate(); }
         }
 
         /// <summary>Drops the last count channels of the graph (all of them when count is the channel count).</summary>
