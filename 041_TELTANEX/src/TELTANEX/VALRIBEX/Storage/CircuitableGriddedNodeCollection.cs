@@ -107,6 +107,67 @@ namespace TELTANEX.VALRIBEX.Storage
             return best;
         }
 
+        /// <summary>The product of the array's speakers (its first box); null for an empty array.</summary>
+        public string ProductName
+        {
+            get { return AllNodes.Select(n => n.ProductName).FirstOrDefault(); }
+        }
+
+        /// <summary>A box of the array is a powered speaker.</summary>
+        public bool HasPoweredSpeakers
+        {
+            get { return AllNodes.Any(n => new SpeakerModel(n.ProductName).IsPowered); }
+        }
+
+        public bool IsDistributedFill
+        {
+            get { return DroppedArrayType == DroppedArrayType.DistributedFill; }
+        }
+
+        /// <summary>Where the array comes in amplifying order; -1 until it is given one.</summary>
+        public int AmplificationOrder { get; set; } = -1;
+
+        /// <summary>Tells the amp whether to use spare channels of this speaker for more DSP.</summary>
+        public bool UseSpareChannels { get; set; }
+
+        /// <summary>The side of the house whose rack takes the spare channels.</summary>
+        public HouseOrientation SpareChannelRackOrientation { get; set; }
+
+        public BasicCircuitModes TopBoxCircuitMode { get; set; }
+
+        public BasicCircuitModes SubwooferCircuitMode { get; set; }
+
+        /// <summary>The rack template of the array's subs (small box arrays rack them apart).</summary>
+        public IRackTemplate SubTemplate { get; set; }
+
+        public LowFrequencyModes LowFrequencyMode { get; set; }
+
+        public SmallboxModes SmallboxMode { get; set; }
+
+        /// <summary>The output wiring all the array's VRack amplifiers were given when amplified automatically.</summary>
+        public global::Storage.RackBuilder.VRackOutputWiringModes AutoAmplifiedMode { get; set; }
+
+        public Mirroring MirroringSelected { get; set; }
+
+        /// <summary>The array's configuration has been checked by the amplifier configuration dialog.</summary>
+        public bool HasBeenACDValidated { get; set; }
+
+        /// <summary>Boxes are counted from the bottom of the column up.</summary>
+        public bool InvertYAxis { get; set; }
+
+        /// <summary>The speakers stand vertically.</summary>
+        public bool IsRotatated { get; set; }
+
+        /// <summary>The rows a new column gets.</summary>
+        public ushort DefaultColumnHeight { get; set; }
+
+        /// <summary>Where the array's rack is suggested, from the array: side, offset and size of the region.</summary>
+        public OffsetOrientation SuggestedOffsetFrom { get; set; }
+
+        public System.Windows.Vector SuggestedRackOffset { get; set; }
+
+        public System.Windows.Size SuggestedRackRegion { get; set; }
+
         /// <summary>The array's speaker tuning, and whether (and how) it still has to be sent.</summary>
         public SpeakerTuningData TuningData { get; set; } = new SpeakerTuningData();
 
