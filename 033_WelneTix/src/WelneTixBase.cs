@@ -79,6 +79,8 @@ namespace WelneTix
             ObjErrorReporting = Add(++n, 0, 16);
             ObjInputRouter = AddPerChannel(++n, 44);
             ObjAmbientLeveler = AddPerChannel(++n, 15);
+            foreach (CrownBaseObj leveler in ObjAmbientLeveler)
+                Decibels(leveler, -80f, 0f, 3, 4);     // program gap and ambient sense thresholds
             ObjPilotToneDetector = AddPerChannel(++n, 16);
             ObjIirCrossoverFilters = AddPerChannel(++n, 12);
             ObjFirFilter = AddPerChannel(++n, 10);
@@ -109,6 +111,21 @@ namespace WelneTix
                 AddNewSV(obj, id, 0, "Parameter " + id, eSvValueTypes.SvtByte, SVFLAGS.DefaultFlag, (byte)0, (byte)255, (byte)0);
             NodeManager.Objects.Add(obj);
             return obj;
+        }
+
+        /// <summary>Makes parameters of an object levels in dB over a range.</summary>
+        void Decibels(CrownBaseObj obj, float min, float max, params ushort[] ids)
+        {
+            foreach (ushort id in ids)
+            {
+                StateVariable sv = obj.StateVariables[id];
+                sv.DataType = eSvValueTypes.SvtFloat;
+                sv.UnitType = eSvUnits.DB;
+                sv.Min = min;
+                sv.Max = max;
+                sv.DefaultValue = min;
+                sv.SetValue(null, min);
+            }
         }
 
         #endregion

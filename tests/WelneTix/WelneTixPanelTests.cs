@@ -27,5 +27,30 @@ namespace Tests.WelneTix
                 Assert.Equal(0, System.Convert.ToInt32(node.ObjPilotToneDetector[1].StateVariables[2].Value));
             }
         }
+
+        [Fact]
+        public void EachPanelOpensOverTheNode()
+        {
+            NodeCollectionManager.CreateInstance();
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            var node = new WelneTixBase(62, false, null, false);
+            NodeCollectionManager.Instance.Add(node);
+            var nodes = new System.Collections.Generic.List<PanelNode> { new PanelNode(node) };
+            Form[] forms = { new AmbientLeveler(node), new DeviceStatus(node), new OutputConfig(node), new MasterAmpSettings(nodes, 1), new MasterLimiter(nodes, 2) };
+            foreach (Form form in forms)
+            {
+                form.CreateControl();
+                form.Dispose();
+            }
+            var outputs = new[] { new Channel("Output1", 1, eChannelType.Output), new Channel("Output2", 2, eChannelType.Output) };
+            using (var routing = new MasterSourceRouting(new System.Collections.Generic.List<PanelNodeChannel> { new PanelNodeChannel(node, outputs) }))
+            {
+                routing.SelectSource(InputSources.AES2);
+                // (Not shown, its spinners count as hidden: the field holds the one bound.)
+                var attack = (TeltaNexSpinner)typeof(MasterSourceRouting).GetField("spAttack", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(routing);
+                // One attack time per output: AES 2's, id 35 of each input router.
+                Assert.Equal(new[] { 35, 35 }, attack.StateVariableItems.Select(i => (int)i.svID));
+            }
+        }
     }
 }
