@@ -52,6 +52,14 @@ namespace TELTANEX.VALRIBEX.Storage
 		/// AE-Compact family
 		/// </summary>
 		AE_Compact = 10,
+		VTX = 11,
+		VTX_V_VT4880 = 12,
+		VTX_V_VT4880_C = 13,
+		VTX_A_VT4881 = 14,
+		VTX_MF_VT4883 = 15,
+		VTX_MF_VT4883A = 16,
+		VRX_F_VRX900F = 17,
+		AE_F_AE900F = 18,
     }
 
 	/// <summary>
@@ -70,6 +78,7 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Right")]
 		Right,
 		[Description("Any")]
-		None
+		None,
+		HorizandalBottomRight,
 	}
 }

@@ -48,6 +48,15 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Reuse a device's panel window rather than open a new one.</summary>
         public bool RecycleDevicePanel { get; set; }
 
+        /// <summary>Warn when another HiQnet application is on the network (until turned off).</summary>
+        public bool ShowHiQnetAppWarning { get; set; } = true;
+
+        /// <summary>Show the application's warning messages.</summary>
+        public bool ShowWarnings { get; set; } = true;
+
+        /// <summary>Open the last venue file when the application starts.</summary>
+        public bool LoadVenueFileOnStartup { get; set; }
+
         /// <summary>A new set of the same kind holding these values (through Copy).</summary>
         public virtual object Clone()
         {
@@ -76,6 +85,9 @@ namespace TELTANEX.VALRIBEX.Storage
                 StaticRoutes = new List<IStaticRouteItem>(p.StaticRoutes);
                 MeterSubscriptionRate = p.MeterSubscriptionRate;
                 RecycleDevicePanel = p.RecycleDevicePanel;
+                ShowHiQnetAppWarning = p.ShowHiQnetAppWarning;
+                ShowWarnings = p.ShowWarnings;
+                LoadVenueFileOnStartup = p.LoadVenueFileOnStartup;
             }
             IGeneralSettingsPreferences general = prefs as IGeneralSettingsPreferences;
             if (general != null) AllowCrashReporting = general.AllowCrashReporting;

@@ -85,6 +85,10 @@ namespace TELTANEX.VALRIBEX.Storage
         VT4880H_CS,
         VT4880M,
         VT4880M_CS,
+        AE2S_Compact,
+        AE2S_Compact_NC_EU,
+        AE2S_Compact_NC_UK,
+        AE2S_Compact_US,
     }
 
     /// <summary>
@@ -237,6 +241,9 @@ namespace TELTANEX.VALRIBEX.Storage
         OUTPUT,
         MISC,
         MIXED,
+        Control,
+        Direct,
+        ProcessNone,
     }
 
     public delegate void RecallPanelPreset(PanelPreset preset);
