@@ -13,7 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// the top byte, object below), child objects and state variables. Its parent is the owning
     /// object, virtual device or node.
     /// </summary>
-    public class Object : IHiQnetObject, IDisposable, IQueryFromXmlReason
+    public class Object : IHiQnetObject, IDisposable, IQueryFromXmlReason, ISVParent
     {
         private string _name;
 

@@ -18,7 +18,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public int Count { get { return _inserted.Count; } }
 
         /// <summary>The state variables in insert order.</summary>
-        public StateVariable[] Collection { get { return _inserted.ToArray(); } }
+        public StateVariableList Collection { get { return new StateVariableList(_inserted); } }
 
         public IEnumerable<StateVariable> IDOrderedCollection { get { return _inserted.OrderBy(sv => sv.ID); } }
 
@@ -75,6 +75,20 @@ namespace TELTANEX.VALRIBEX.Storage
             foreach (StateVariable sv in _inserted) sv.Dispose();
             _inserted.Clear();
             _byId.Clear();
+        }
+    }
+
+    /// <summary>A copy of the state variables of a collection, counted as a list (Count) or an array (Length).</summary>
+    public class StateVariableList : List<StateVariable>
+    {
+        public StateVariableList(IEnumerable<StateVariable> svs)
+            : base(svs)
+        {
+        }
+
+        public int Length
+        {
+            get { return Count; }
         }
     }
 }
