@@ -12,6 +12,7 @@ namespace PMComponents.ViewModels
     using Foundation.Interfaces;
     using TELTANEX.VALRIBEX.Storage;
     using PMComponents.Interfaces;
+    using PMComponents.Models;
     using Utilities;
     using Utilities.ViewModels;
 

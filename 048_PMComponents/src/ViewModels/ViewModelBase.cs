@@ -12,7 +12,6 @@ using Foundation.Interfaces;
 using PMComponents.Interfaces;
 using PMComponents.Views;
 using Utilities;
-using CommonExtensions=Foundation.CommonExtensions;
 
 namespace PMComponents.ViewModels
 {
