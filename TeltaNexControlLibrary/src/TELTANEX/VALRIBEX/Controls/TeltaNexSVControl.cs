@@ -12,7 +12,17 @@ namespace TELTANEX.VALRIBEX.Controls
     /// </summary>
     public class TeltaNexSVControl : TeltaNexControl
     {
-        private StateVariableItem[] _items = new StateVariableItem[0];
+        /// <summary>The bound items, as a list.</summary>
+        protected System.Collections.ArrayList _StateVariableItems = new System.Collections.ArrayList();
+
+        private StateVariableItem[] _items
+        {
+            get { return (StateVariableItem[])_StateVariableItems.ToArray(typeof(StateVariableItem)); }
+            set { _StateVariableItems = new System.Collections.ArrayList(value); }
+        }
+
+        /// <summary>The change type a control passes to StateVariable.FireChangeNotification after writing a whole value.</summary>
+        protected const eSvChangeType FULL_CHANGE_FLAGS = eSvChangeType.ValueChanged;
         private bool _attached;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -34,10 +44,12 @@ namespace TELTANEX.VALRIBEX.Controls
 
         public ushort SVID
         {
+            get { return _items.Length > 0 ? _items[0].ParamID : (ushort)0; }
             set { if (_items.Length > 0) _items[0].ParamID = value; }
         }
 
-        public bool LiveControl { get; set; } = true;
+        /// <summary>The control follows its variables; AttachControls turns it on as it attaches the control.</summary>
+        public bool LiveControl { get; set; }
 
         /// <summary>How the designer combines several bound variables into the shown value (for example "Or(P)"), and how the result is read.</summary>
         public string ValueEquation { get; set; }
@@ -165,11 +177,19 @@ namespace TELTANEX.VALRIBEX.Controls
             if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
         }
 
+        /// <summary>A text for a variable that is not a text is read as one of its unit strings ("Locked", "1").</summary>
+        private static object TextToValue(StateVariable sv, object value)
+        {
+            string text = value as string;
+            if (text == null || sv.DataType == Foundation.eSvValueTypes.UTF8) return value;
+            return sv.UnitValueToValue(sv.UnitStringToUnitValueAttributed(text, sv.UnitType));
+        }
+
         /// <summary>Sets every bound variable to the raw value.</summary>
         protected void SetValue(object value)
         {
             foreach (StateVariableItem item in _items)
-                if (item.SV != null) item.SV.SetValue(this, value);
+                if (item.SV != null) item.SV.SetValue(this, TextToValue(item.SV, value));
             if (ValueChanged != null) ValueChanged(this, System.EventArgs.Empty);
         }
 
@@ -178,6 +198,8 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             StateVariable sv = SV;
             if (sv == null) return Text;
+            // A text variable (a label, a model name) shows its text.
+            if (sv.Value is string) return sv.StringValue;
             return sv.UnitValueToUnitStringAttributed(sv.UnitValue, sv.UnitType, format, displayUnits);
         }
 
