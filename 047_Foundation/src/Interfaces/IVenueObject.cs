@@ -6,7 +6,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// An object drawn on the venue surface (a device or a collection view model).
     /// </summary>
-    public interface IVenueObject : IDisposable, IHaveKey<IVenueElementKey>
+    public interface IVenueObject : IDisposable, IHaveKey<IVenueElementKey>, ISurfaceObject
     {
         DeviceContainerType ContainerType { get; }
 

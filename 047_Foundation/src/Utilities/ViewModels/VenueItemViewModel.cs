@@ -8,7 +8,7 @@ namespace Utilities.ViewModels
     /// The view model of one item on the venue surface (a device or a collection): its model, name,
     /// key and location on the surface, which starts at the model's location hint.
     /// </summary>
-    public abstract class VenueItemViewModel<T> : Screen where T : IVenueItem
+    public abstract class VenueItemViewModel<T> : Screen, IMovable where T : IVenueItem
     {
         private Point _location;
 

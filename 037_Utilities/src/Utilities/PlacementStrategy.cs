@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    /// <summary>How Surface.Add places several items dropped at one point.</summary>
+    public enum PlacementStrategy
+    {
+        /// <summary>On a circle around the drop point.</summary>
+        Circular
+    }
+}
