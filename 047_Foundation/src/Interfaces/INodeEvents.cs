@@ -18,6 +18,14 @@ namespace Foundation.Interfaces
 
         event Action<IVenueItem> ElementAdded;
 
+        event Action<IVenueItem> ElementRemoved;
+
+        /// <summary>Raised with the key of a collection added to the venue.</summary>
+        event Action<IVenueElementKey> NodeCollectionKeyAdded;
+
+        /// <summary>Raised with the key of a collection removed from the venue.</summary>
+        event Action<IVenueElementKey> NodeCollectionKeyRemoved;
+
         event Action<IVenueItem, IVenueElementKey, IVenueElementKey, System.Drawing.Point> ElementMoved;
     }
 }

@@ -12,7 +12,7 @@ namespace Foundation.Interfaces
 
         Guid AppGuid { set; }
 
-        bool ConvertQtoBandwidth { get; }
+        bool ConvertQtoBandwidth { get; set; }
 
         bool DeleteFirmwareUpdatesDirectory { get; }
 

@@ -5,6 +5,9 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface ISurfaceFactory
     {
+        /// <summary>The zoom control of a surface.</summary>
+        IZoomElement Create(IZoomSupport surface);
+
         void Release(IZoomElement zoomControl);
     }
 }

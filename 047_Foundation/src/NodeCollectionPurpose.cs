@@ -1,0 +1,8 @@
+namespace Foundation
+{
+    /// <summary>Why a venue collection is made (a custom rack built from a template, for one).</summary>
+    public enum NodeCollectionPurpose
+    {
+        CustomNodeCollection
+    }
+}
