@@ -392,6 +392,33 @@ namespace CyriTix
 
         #region NodeManager
 
+        /// <summary>
+        /// Adds an object of a device model built in code (where its model file is absent) to a
+        /// parent object or virtual device, at an address panel.class.channel.
+        /// </summary>
+        protected static CrownBaseObj AddModelObject(Object parent, ushort classId, uint address)
+        {
+            CrownBaseObj obj = new CrownBaseObj(classId, address, parent);
+            parent.Objects.Add(obj);
+            return obj;
+        }
+
+        /// <summary>Adds a read/write state variable of a device model built in code to its object.</summary>
+        protected static CrownBaseSV AddModelSV(Object parent, ushort id, string name, eSvValueTypes type, object min, object max, object value)
+        {
+            CrownBaseSV sv = new CrownBaseSV(id, parent);
+            sv.ID = id;
+            sv.Name = name;
+            sv.DataType = type;
+            sv.Min = min;
+            sv.Max = max;
+            sv.DefaultValue = value;
+            sv.AccessRights = 3;
+            sv.Value = value;
+            parent.StateVariables.Add(sv);
+            return sv;
+        }
+
         public virtual void InitializeNodeManager(bool online)
         {
             // The database path must be set first, because both the store/restore and key
@@ -1847,6 +1874,13 @@ namespace CyriTix
             if (Brand.Contains("DRADETIA") || ClassName.Contains("TalteVio"))
                 return "Device_Help_Files\\";
             return HelpFilePrefix;
+        }
+
+        /// <summary>The object of a panel, object class and channel (address panel.class.channel) in the first virtual device, or null.</summary>
+        public CrownBaseObj GetObject(byte panelId, byte classId, byte ch)
+        {
+            uint objAddr = (uint)((panelId << 16) + (classId << 8) + ch);
+            return VirtualDevices[0].Objects[objAddr] as CrownBaseObj;
         }
 
         public virtual string GetHelpFileName(UInt32 objAddr)
