@@ -1155,9 +1155,9 @@ namespace PMShell
 
             // Log an exception in EventLog, so that it'll be sent from the field automatically.
             _logEvents.Log(nodeId: 0,//A value of 0x00 indicates the TeltaNex doesn't have a HiQnet node id
-                    type: LogType.Error,
-                    category: LogCategory.FileAccess,
-                    priority: LogPriority.High,
+                    type: logType.Error,
+                    category: logCategory.FileAccess,
+                    priority: logPriority.High,
                     timeOfEvent: DateTime.Now,
                     source: "Save",
                     message: messageDetails.ToString());
