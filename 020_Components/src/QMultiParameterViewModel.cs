@@ -21,7 +21,7 @@ namespace Components
 
         protected bool _isMixedState;
 
-        private List<StateVariableItem> _stateVariableItems = new List<StateVariableItem>();
+        private List<IStateVariableItem> _stateVariableItems = new List<IStateVariableItem>();
 
         public QMultiParameterViewModel(IQMultiParameterModel model)
         {
@@ -57,7 +57,7 @@ namespace Components
         public IQMultiParameterModel Model { get; private set; }
 
         [Browsable(false)]
-        public List<StateVariableItem> StateVariableItems
+        public List<IStateVariableItem> StateVariableItems
         {
             get { return _stateVariableItems; }
             set
@@ -69,7 +69,7 @@ namespace Components
 
         /// <summary>The first attached item, or null when none is attached.</summary>
         [Browsable(false)]
-        public StateVariableItem Primary
+        public IStateVariableItem Primary
         {
             get { return _stateVariableItems != null ? _stateVariableItems.FirstOrDefault() : null; }
         }
@@ -84,7 +84,7 @@ namespace Components
         public virtual void Attach(StateVariableItem svi)
         {
             if (svi == null) return;
-            if (_stateVariableItems == null) _stateVariableItems = new List<StateVariableItem>();
+            if (_stateVariableItems == null) _stateVariableItems = new List<IStateVariableItem>();
             _stateVariableItems.Add(svi);
             svi.SubscribeSvChangedEvents(StateVariableChanged);
             if (_clm != null) _clm.AddControl(svi.iAddr, this);
@@ -105,7 +105,7 @@ namespace Components
         public virtual void Detach()
         {
             if (_stateVariableItems == null) return;
-            foreach (var svi in _stateVariableItems.ToList())
+            foreach (var svi in _stateVariableItems.OfType<StateVariableItem>().ToList())
                 Detach(svi);
         }
 

@@ -34,9 +34,9 @@ namespace Tests.DevicePlugins
         }
 
         [Fact]
-        public void SwitchDefinitionIsFoundByClassIdAndKeepsItsProductInfo()
+        public void SwitchDefinitionIsFoundByNameAndKeepsItsProductInfo()
         {
-            Type t = ProductDefinitionNode.FindNodeType(23);
+            Type t = ProductDefinitionNode.FindNodeType("GS724T"); // 23 is also the class id of a Crown product
             Assert.Equal(typeof(GS724T), t);
             var pi = new Mock<IProductInfo>().Object;
             var sw = (PassiveDevice)Activator.CreateInstance(t, (ushort)4, false, null, pi);

@@ -42,7 +42,7 @@ namespace Components.ViewModels
         /// <param name="caption">The caption</param>
         /// <param name="label">The label</param>
         /// <param name="value">The value</param>
-        public ButtonItem(object display, string caption, string label, double value)
+        public ButtonItem(object display, string caption, string label = "", double value = 0)
         {
             // This constructor does not call the base constructor explicitly, and it assigns
             // Value, which the parameterless one leaves at its default.
