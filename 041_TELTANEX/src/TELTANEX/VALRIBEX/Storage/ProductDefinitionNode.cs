@@ -58,6 +58,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private static readonly Dictionary<ushort, Type> _registry = new Dictionary<ushort, Type>();
         private static readonly HashSet<Assembly> _scanned = new HashSet<Assembly>();
+        private static readonly List<Type> _types = new List<Type>();
 
         /// <summary>Registers every node class of the assembly that carries this attribute.</summary>
         public static void Register(Assembly assembly)
@@ -72,6 +73,7 @@ namespace TELTANEX.VALRIBEX.Storage
                 {
                     ProductDefinitionNode pd = Get(t);
                     if (pd == null || !typeof(Node).IsAssignableFrom(t)) continue;
+                    _types.Add(t);
                     foreach (ushort id in pd.ClassIds) _registry[id] = t;
                 }
             }
@@ -80,7 +82,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>The node classes registered so far.</summary>
         public static Type[] RegisteredTypes
         {
-            get { lock (_registry) return _registry.Values.Distinct().ToArray(); }
+            get { lock (_registry) return _types.ToArray(); }
         }
 
         /// <summary>The attribute of a node class, or null.</summary>
@@ -106,7 +108,7 @@ namespace TELTANEX.VALRIBEX.Storage
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) Register(a);
             lock (_registry)
             {
-                return _registry.Values.FirstOrDefault(t => Get(t).Names.Contains(name) || Get(t).ModelNames.Contains(name));
+                return _types.FirstOrDefault(t => Get(t).Names.Contains(name) || Get(t).ModelNames.Contains(name));
             }
         }
 
