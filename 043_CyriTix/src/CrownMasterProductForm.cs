@@ -316,6 +316,8 @@ namespace CyriTix
         protected virtual void InitChangeHandlersForOneNode(CrownBaseNode node)
         {
             Object presetObject = node.GetPresetObject();
+            if (presetObject == null)
+                return;
 
             //attach change handler to LastPresetSV
             if (presetObject.StateVariables.Contains(node.GetLastPresetSVID()))

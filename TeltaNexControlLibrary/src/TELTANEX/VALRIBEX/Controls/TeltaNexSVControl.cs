@@ -18,7 +18,8 @@ namespace TELTANEX.VALRIBEX.Controls
         private StateVariableItem[] _items
         {
             get { return (StateVariableItem[])_StateVariableItems.ToArray(typeof(StateVariableItem)); }
-            set { _StateVariableItems = new System.Collections.ArrayList(value); }
+            // Empty entries (a panel binding nothing for a choice) are not kept.
+            set { _StateVariableItems = new System.Collections.ArrayList(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(value, i => i != null))); }
         }
 
         /// <summary>The change type a control passes to StateVariable.FireChangeNotification after writing a whole value.</summary>
