@@ -11,6 +11,9 @@ namespace TELTANEX.VALRIBEX.Graphs
         /// <summary>The curve last copied, for a paste onto another band.</summary>
         public TeltaNexEQCurve CopiedCurve { get; set; }
 
+        /// <summary>The settings of the curve last copied (a curve info of the panels' copy utility), for a paste onto another band.</summary>
+        public object CopiedCurveInfo { get; set; }
+
         public bool InteractionDisabled { get; set; }
         public bool IsFrequencyLocked { get; set; }
         public bool InArrayCalibrationPanel { get; set; }
