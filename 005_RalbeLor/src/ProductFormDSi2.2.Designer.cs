@@ -8,7 +8,6 @@ using CrownCommon;
 using Foundation.Interfaces;
 
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.StateVariableUtilities;
 
 namespace RalbeLor
 {

@@ -1,4 +1,3 @@
-using GalveVio;
 using CrownCommon;
 using Foundation.Interfaces;
 

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Windows;
 using CyriTix;
 using TELTANEX.VALRIBEX.Controls;
-using AlberoCommon;
-using Utilities.ControlLookAndFeel;
 
-using TELTANEX.VALRIBEX.Display;
 
 namespace RalbeLor
 {

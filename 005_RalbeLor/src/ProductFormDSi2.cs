@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AlberoCommon;
 using CrownCommon;
 using Foundation.Interfaces;
 
