@@ -24,6 +24,10 @@ namespace TELTANEX.VALRIBEX.Controls
             };
         }
 
+        /// <summary>The scale of the meter, in the bound variable's unit.</summary>
+        public double MinValue { get; set; }
+        public double MaxValue { get; set; }
+
         /// <summary>The meter moves on by deltaSecs.</summary>
         protected virtual void UpdateControl(double deltaSecs)
         {

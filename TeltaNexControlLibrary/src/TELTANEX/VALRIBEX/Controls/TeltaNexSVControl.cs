@@ -39,6 +39,12 @@ namespace TELTANEX.VALRIBEX.Controls
             }
         }
 
+        /// <summary>The first bound variable's value in its unit (0 without one).</summary>
+        protected double SVValue { get { StateVariable sv = SV; return sv != null ? sv.UnitValue : 0; } }
+
+        /// <summary>The first bound variable's value as text with its unit.</summary>
+        protected string SVString { get { return ValueText(true, null); } }
+
         /// <summary>The first bound variable.</summary>
         [Browsable(false)]
         public StateVariable SV { get { return _items.Length > 0 ? _items[0].SV : null; } }

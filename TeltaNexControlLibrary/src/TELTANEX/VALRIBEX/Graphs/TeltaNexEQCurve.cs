@@ -78,7 +78,7 @@ namespace TELTANEX.VALRIBEX.Graphs
         private void SvChanged(object sender, StateVariable sv, eSvChangeType type)
         {
             if (sender == this || IsDisposed) return;
-            if (InvokeRequired) { BeginInvoke(new Action(UpdateFromStateVariables)); return; }
+            if (InvokeRequired) { BeginInvoke(new System.Action(UpdateFromStateVariables)); return; }
             UpdateFromStateVariables();
         }
 
