@@ -18,7 +18,8 @@ namespace TELTANEX.VALRIBEX.Controls
         private StateVariableItem[] _items
         {
             get { return (StateVariableItem[])_StateVariableItems.ToArray(typeof(StateVariableItem)); }
-            set { _StateVariableItems = new System.Collections.ArrayList(value); }
+            // Empty entries (a panel binding nothing for a choice) are not kept.
+            set { _StateVariableItems = new System.Collections.ArrayList(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(value, i => i != null))); }
         }
 
         /// <summary>The change type a control passes to StateVariable.FireChangeNotification after writing a whole value.</summary>
@@ -37,6 +38,12 @@ namespace TELTANEX.VALRIBEX.Controls
                 if (wasAttached) Attach();
             }
         }
+
+        /// <summary>The first bound variable's value in its unit (0 without one).</summary>
+        protected double SVValue { get { StateVariable sv = SV; return sv != null ? sv.UnitValue : 0; } }
+
+        /// <summary>The first bound variable's value as text with its unit.</summary>
+        protected string SVString { get { return ValueText(true, null); } }
 
         /// <summary>The first bound variable.</summary>
         [Browsable(false)]
