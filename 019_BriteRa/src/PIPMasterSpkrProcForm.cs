@@ -3,7 +3,7 @@ namespace BriteRa
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Action = CyriTix.Action;
+    using CurveSelectionEventArgs = EQGraphControl.CurveSelectionEventArgs;
     //Masters
     using CrownBenelux;
     using CyriTix;
