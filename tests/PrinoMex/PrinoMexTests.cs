@@ -38,7 +38,7 @@ namespace Tests.PrinoMex
             return node.GetObject(list, (byte)MCClassIds.InputEQ, ch).StateVariables[0];
         }
 
-        [Fact(Skip = "waits on 041: Object as ISVParent")]
+        [Fact]
         public void InputProcessingCopiedFromOneDevicePastesIntoAnotherOfItsKindOnly()
         {
             CrownMCBase a = Cts4200(71), b = Cts4200(72);
