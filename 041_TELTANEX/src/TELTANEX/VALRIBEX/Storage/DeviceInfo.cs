@@ -22,6 +22,12 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public IGenericSpeaker GenericSpeaker { get; set; }
 
+        /// <summary>The speaker is a CS (cardioid sub) variant of its model: its model name ends in "_CS".</summary>
+        public bool IsSpeakerCS
+        {
+            get { return Model != null && Model.EndsWith("_CS", StringComparison.Ordinal); }
+        }
+
         /// <summary>The one speaker container the product may be placed in (None: any).</summary>
         public SpeakerContainers PMSpeakerContainerConstraint { get; set; }
 

@@ -59,6 +59,11 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public Point LocationHint { get; set; }
 
+        /// <summary>The collection's drawn size in the venue.</summary>
+        public double ItemWidth { get; set; }
+
+        public double ItemHeight { get; set; }
+
         public INodeCollection Parent { get; set; }
 
         /// <summary>The devices of this collection and of the collections in it.</summary>
