@@ -1,4 +1,6 @@
 using System.Linq;
+using Foundation.Interfaces;
+using Moq;
 using TELTANEX.VALRIBEX.Storage;
 using Xunit;
 
@@ -7,13 +9,13 @@ namespace Tests.Storage
     public class AliasedArrayTests
     {
         [Fact]
-        public void AliasesLinkEveryArrayOfTheTemplateAndARenameMayNotTakeAnotherGroupsName()
+        public void AliasesLinkEveryArrayOfTheTemplateKeepTheirKeysAndARenameMayNotTakeAnotherGroupsName()
         {
             NodeCollectionManager.CreateInstance();
             try
             {
                 var left = new CircuitableGriddedNodeCollection("Left", null);
-                var right = new CircuitableGriddedNodeCollection("Right", null);
+                var right = new CircuitableGriddedNodeCollection("Right", new Mock<IVenueElementKey>().Object);
                 var centre = new CircuitableGriddedNodeCollection("Centre", null);
                 var subs = new CircuitableGriddedNodeCollection("Subs", null);
                 NodeCollectionManager.Instance.RootNodeCollection.Collection.AddRange(new[] { left, right, centre, subs });
@@ -27,6 +29,10 @@ namespace Tests.Storage
                 Assert.False(left.IsSystemGroupRenameSuccess("Subs"));
                 Assert.True(left.IsSystemGroupRenameSuccess("Right"));
                 Assert.Equal("Right", left.Name);
+
+                left.ClearAliasedArrays();
+                Assert.Empty(left.GetLinkedArrays(false));
+                Assert.Equal(new[] { right.Key }, left.AliasedArrayKeys);
             }
             finally
             {

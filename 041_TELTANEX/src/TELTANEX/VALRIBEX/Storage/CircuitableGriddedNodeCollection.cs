@@ -80,6 +80,25 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return _circuits.Any(c => c.HasUnassociatedBandpass); }
         }
 
+        public bool HasUnassociatedBandpasses()
+        {
+            return HasUnassociatedBandpass;
+        }
+
+        /// <summary>The grid column of a circuit (that of its first box); -1 for an unknown circuit or one without a box on the grid.</summary>
+        public int GetCircuitColumn(int circuitId)
+        {
+            ICircuit circuit = GetCircuitById(circuitId);
+            int place = circuit == null ? int.MaxValue : CircuitPlace(circuit);
+            return place == int.MaxValue ? -1 : place / 10000;
+        }
+
+        /// <summary>The circuits placed in a grid column, from its first row.</summary>
+        public List<ICircuit> GetCircuitsInColumn(int column)
+        {
+            return GetCircuitsSortedInsideToOutside().Where(c => CircuitPlace(c) != int.MaxValue && CircuitPlace(c) / 10000 == column).ToList();
+        }
+
         /// <summary>The bandpasses of all circuits.</summary>
         public List<IBandpass> AllBandpasses
         {
@@ -95,6 +114,7 @@ namespace TELTANEX.VALRIBEX.Storage
             return _circuits.OrderBy(c => CircuitPlace(c)).ToList();
         }
 
+        /// <summary>column * 10000 + row of the circuit's first box (rows stay far below 10000); int.MaxValue when none is on the grid.</summary>
         private int CircuitPlace(ICircuit circuit)
         {
             int best = int.MaxValue;
@@ -193,9 +213,26 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return new[] { this }.Concat(_aliasedArrays).ToList(); }
         }
 
+        private readonly List<IVenueElementKey> _aliasedArrayKeys = new List<IVenueElementKey>();
+
+        /// <summary>
+        /// The keys of the aliased arrays; they outlast ClearAliasedArrays, so the links can be
+        /// made again from them (after a load or a regrouping).
+        /// </summary>
         public List<IVenueElementKey> AliasedArrayKeys
         {
-            get { return _aliasedArrays.Select(a => a.Key).ToList(); }
+            get { return _aliasedArrayKeys; }
+        }
+
+        /// <summary>Drops this array's links to its aliases (their keys stay).</summary>
+        public void ClearAliasedArrays()
+        {
+            _aliasedArrays.Clear();
+        }
+
+        public void AddAliasedArrayRange(IEnumerable<CircuitableGriddedNodeCollection> arrays)
+        {
+            foreach (CircuitableGriddedNodeCollection a in arrays) AddAliasedArray(a);
         }
 
         /// <summary>Links the two arrays (and each other array already linked to either) as aliases.</summary>
@@ -206,9 +243,15 @@ namespace TELTANEX.VALRIBEX.Storage
                 foreach (CircuitableGriddedNodeCollection b in array.AliasedArraysPlusSelf.ToList())
                 {
                     if (a == b) continue;
-                    if (!a._aliasedArrays.Contains(b)) a._aliasedArrays.Add(b);
-                    if (!b._aliasedArrays.Contains(a)) b._aliasedArrays.Add(a);
+                    a.Link(b);
+                    b.Link(a);
                 }
+        }
+
+        private void Link(CircuitableGriddedNodeCollection array)
+        {
+            if (!_aliasedArrays.Contains(array)) _aliasedArrays.Add(array);
+            if (array.Key != null && !_aliasedArrayKeys.Contains(array.Key)) _aliasedArrayKeys.Add(array.Key);
         }
 
         /// <summary>The array repeats a template: other arrays are made from it as well.</summary>
