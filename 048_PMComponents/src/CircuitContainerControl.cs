@@ -10,6 +10,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Components;
 using Components.ViewModels;
+using DiscreteItem = Components.ViewModels.DiscreteItem;
 using Components.Views;
 using Foundation;
 using Foundation.Enumerations;

@@ -5,6 +5,7 @@ using Ninject.Modules;
 using PMComponents.SystemGroupFormat;
 using Foundation.Interfaces;
 using Foundation.Interfaces.PMComponents;
+using ISynchronizeEQViewModel = PMComponents.Interfaces.ISynchronizeEQViewModel;
 
 namespace PMComponents
 {

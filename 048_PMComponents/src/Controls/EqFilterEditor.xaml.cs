@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Components;
 using Components.ViewModels;
+using DiscreteItem = Components.ViewModels.DiscreteItem;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;

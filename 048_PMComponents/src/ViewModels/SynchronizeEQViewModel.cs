@@ -1,5 +1,6 @@
 using Foundation.Interfaces;
 using Foundation.Interfaces.PMComponents;
+using ISynchronizeEQViewModel = PMComponents.Interfaces.ISynchronizeEQViewModel;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
