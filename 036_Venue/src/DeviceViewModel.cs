@@ -271,10 +271,10 @@ namespace Venue
             set { TryReaddressDeviceAddress(value); }
         }
 
-        /// <summary>Takes the device image from its product.</summary>
+        /// <summary>Takes the device image from the model.</summary>
         public virtual void SetupImage()
         {
-            System.Drawing.Image itemImage = _model.ProductInfo == null ? null : _model.ProductInfo.ToolBoxImage;
+            System.Drawing.Image itemImage = _model.ItemImage;
             _image = itemImage == null ? null : ImageHelpers.ImageSourceFromGdiImage(itemImage);
             NotifyOfPropertyChange(() => Image);
             NotifyOfPropertyChange(() => RectangleBounds);

@@ -15,6 +15,9 @@ namespace Foundation.Interfaces
 
         DeviceContainerType ContainerType { get; }
 
+        /// <summary>The only speaker container the product may go in (None: any).</summary>
+        SpeakerContainers PMSpeakerContainerConstraint { get; }
+
         bool IsGenericSpeakerConflict(IDeviceInfo info);
     }
 }

@@ -14,6 +14,12 @@ namespace Foundation.Interfaces
 
         bool ConvertQtoBandwidth { get; set; }
 
+        bool ShowHiQnetAppWarning { get; set; }
+
+        bool ShowWarnings { get; set; }
+
+        bool LoadVenueFileOnStartup { get; set; }
+
         bool DeleteFirmwareUpdatesDirectory { get; }
 
         bool DisplayUtilitiesMenu { get; }

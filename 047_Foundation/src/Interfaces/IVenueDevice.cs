@@ -9,6 +9,9 @@ namespace Foundation.Interfaces
 
         IProductInfo ProductInfo { get; }
 
+        /// <summary>The image the device's tile shows.</summary>
+        System.Drawing.Image ItemImage { get; }
+
         void ToXml(System.Xml.XmlTextWriter w);
     }
 }
