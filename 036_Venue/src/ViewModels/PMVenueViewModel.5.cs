@@ -266,7 +266,7 @@ namespace Venue.ViewModels
             {
                 if (!message.ModesEntering.Contains(PMPreShowWorkflow.On))
                 {
-                    _synchronizeEQViewModel.SynchronizeEQ(syncOnExitingLook: true);
+                    _synchronizeEQViewModel.SynchronizeEQ(true);
                 }
             }
         }

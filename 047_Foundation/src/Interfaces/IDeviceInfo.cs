@@ -18,6 +18,9 @@ namespace Foundation.Interfaces
         /// <summary>The only speaker container the product may go in (None: any).</summary>
         SpeakerContainers PMSpeakerContainerConstraint { get; }
 
+        /// <summary>The CS (cardioid sub) variant of its model.</summary>
+        bool IsSpeakerCS { get; }
+
         bool IsGenericSpeakerConflict(IDeviceInfo info);
     }
 }

@@ -14,6 +14,11 @@ namespace Foundation.Interfaces
 
         new string Name { get; set; }
 
+        /// <summary>The collection's drawn size on the venue.</summary>
+        double ItemWidth { get; }
+
+        double ItemHeight { get; }
+
         IVenueItem GetByElementKey(IVenueElementKey key);
 
         /// <summary>Reads the collection from its venue-file element.</summary>
