@@ -6,12 +6,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Caliburn.Micro;
-using Foundation;
 using Foundation.Events;
 using Foundation.Interfaces;
+using Utilities;
 using Utilities.Canvases;
 
-namespace Utilities
+namespace Foundation
 {
     /// <summary>
     /// A zoomable, scrollable surface of venue objects (Items) shown on a ZoomDragCanvas: adding
@@ -19,7 +19,9 @@ namespace Utilities
     /// paste. Subclasses decide which models they accept and how view models are made from
     /// models (MakeViewModel, CreateSurfaceObject).
     /// </summary>
-    public abstract class Surface<T> : Screen, ISurface, IHandle<SelectionEvent>, IHandle<ModelSupportMessage>,
+    /// <remarks>In 037 rather than 047 because it shows a ZoomDragCanvas; in namespace Foundation,
+    /// which every file of PMVenueViewModel and 044's reader imports.</remarks>
+    public abstract class Surface<T> : Screen, ISurface, IDisposable, IHandle<SelectionEvent>, IHandle<ModelSupportMessage>,
         IHandleModeChanged<IModeChangedMessage>
         where T : class, IVenueObject
     {
@@ -527,6 +529,16 @@ namespace Utilities
         {
             RemoveAllElements();
             ResetOffsetAndOverrideZoom();
+        }
+
+        /// <summary>Stops listening to messages and empties the surface.</summary>
+        public virtual void Dispose()
+        {
+            if (_events != null)
+            {
+                _events.Unsubscribe(this);
+            }
+            RemoveAllElements();
         }
 
         void ISurface.NotifyOfPropertyChange(string propertyName)
