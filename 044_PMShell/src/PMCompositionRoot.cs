@@ -10,7 +10,6 @@ using Ninject;
 using Ninject.Parameters;
 using PMAccessControl;
 using PMComponents;
-using PMShell.Extensions;
 using PMShell.Modules;
 using PMShell.Services;
 using Utilities;
