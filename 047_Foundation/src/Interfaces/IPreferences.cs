@@ -12,7 +12,13 @@ namespace Foundation.Interfaces
 
         Guid AppGuid { set; }
 
-        bool ConvertQtoBandwidth { get; }
+        bool ConvertQtoBandwidth { get; set; }
+
+        bool ShowHiQnetAppWarning { get; set; }
+
+        bool ShowWarnings { get; set; }
+
+        bool LoadVenueFileOnStartup { get; set; }
 
         bool DeleteFirmwareUpdatesDirectory { get; }
 
