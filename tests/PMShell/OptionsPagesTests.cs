@@ -1,4 +1,5 @@
 using Foundation;
+using Foundation.Events;
 using Foundation.Interfaces;
 using Moq;
 using PMShell.Options;
@@ -120,6 +121,31 @@ namespace Tests.PMShell
             prefs.DefaultRack = "RackNoLongerMade";
             loaded.Invoke(page, new object[] { null });
             Assert.Equal("<Let PM decide>", prefs.DefaultRack);
+        }
+
+        class VenueListener : Caliburn.Micro.IHandle<VenueDisplayOptionsMessage>
+        {
+            public readonly System.Collections.Generic.List<VenueDisplayOptionsMessage> Heard = new System.Collections.Generic.List<VenueDisplayOptionsMessage>();
+            public void Handle(VenueDisplayOptionsMessage message) { Heard.Add(message); }
+        }
+
+        [Fact]
+        public void GeneralPageStoresTheNameOptionsAndTellsTheVenueBothWhenPreferencesAreApplied()
+        {
+            var prefs = new PMPreferences();
+            var events = new Caliburn.Micro.EventAggregator();
+            var page = new GeneralSettingsViewModel(Container(prefs).Object, new Mock<global::PMShell.Interfaces.ICrashReporterOption>().Object, events);
+            var venue = new VenueListener();
+            events.Subscribe(venue);
+
+            page.ShowContainerNames = true;
+            page.DisplayBandwidthInOctaves = true;
+            Assert.True(prefs.ShowContainerNames && prefs.ConvertQtoBandwidth);
+
+            page.Handle(new ApplicationPreferencesEvent());
+            Assert.Equal(new[] { VenueDisplayOptionsMessage.DISPLAY_OPTION_CHANGED.DisplayDeviceName, VenueDisplayOptionsMessage.DISPLAY_OPTION_CHANGED.ContainerName },
+                venue.Heard.ConvertAll(m => m.OptionChanged).ToArray());
+            Assert.All(venue.Heard, m => Assert.True(m.IsShowingContainerNames && !m.IsShowingDeviceNames));
         }
     }
 }

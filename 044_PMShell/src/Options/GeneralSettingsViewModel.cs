@@ -8,7 +8,7 @@ using PMShell.Interfaces;
 using System;
 using System.Linq.Expressions;
 using System.Windows;
-using Categories = Foundation.HLogger.Categories;
+using Categories = Foundation.PMLogCategory;
 
 namespace PMShell.Options {
 	/// <summary>
