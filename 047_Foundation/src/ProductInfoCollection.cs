@@ -10,9 +10,10 @@ namespace Foundation.Interfaces
     {
         private readonly Dictionary<string, IProductInfo> _collection = new Dictionary<string, IProductInfo>();
 
-        public Dictionary<string, IProductInfo> Collection
+        /// <summary>The products.</summary>
+        public IEnumerable<IProductInfo> Collection
         {
-            get { return _collection; }
+            get { return _collection.Values; }
         }
 
         public IEnumerable<string> Keys
