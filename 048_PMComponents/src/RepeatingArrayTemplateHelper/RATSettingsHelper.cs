@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Utilities;
+using LACUtilities;
 
 namespace PMComponents.RepeatingArrayTemplateHelper
 {

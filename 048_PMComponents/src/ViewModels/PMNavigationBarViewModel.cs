@@ -10,6 +10,7 @@ using Foundation.Interfaces.Controls;
 using PMAccessControl;
 using PMComponents.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
+using Utilities;
 using Utilities.Canvases;
 using Caliburn.Micro;
 using Infragistics.Windows.DockManager;
