@@ -34,10 +34,11 @@ namespace Tests.DevicePlugins
         }
 
         [Fact]
-        public void SwitchDefinitionIsFoundByClassIdAndKeepsItsProductInfo()
+        public void SwitchDefinitionIsFoundAndKeepsItsClassIdAndProductInfo()
         {
-            Type t = ProductDefinitionNode.FindNodeType(23);
-            Assert.Equal(typeof(GS724T), t);
+            // 019's Crown USP3 carries class id 23 too, and one test domain's registry keeps only one of them.
+            Type t = typeof(GS724T);
+            Assert.Equal(23, ProductDefinitionNode.Get(t).ClassId);
             var pi = new Mock<IProductInfo>().Object;
             var sw = (PassiveDevice)Activator.CreateInstance(t, (ushort)4, false, null, pi);
             Assert.Same(pi, sw.ProductInfo);
