@@ -10,7 +10,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection whose devices sit on a grid (columns of stacked boxes) and are wired
     /// into circuits: the base of line arrays and stacks.
     /// </summary>
-    public class CircuitableGriddedNodeCollection : GriddedNodeCollection
+    public class CircuitableGriddedNodeCollection : GriddedNodeCollection, IHaveICircuits
     {
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
@@ -78,6 +78,20 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool HasUnassociatedBandpass
         {
             get { return _circuits.Any(c => c.HasUnassociatedBandpass); }
+        }
+
+        /// <summary>
+        /// The circuit of each cell of the grid, cell by cell in the order of GetKeysSortedByPosition
+        /// (column by column, each from its first row); null for a cell whose box is on no circuit.
+        /// </summary>
+        public IReadOnlyList<ICircuit> Circuits
+        {
+            get
+            {
+                return GetKeysSortedByPosition()
+                    .Select(k => k == null ? null : _circuits.FirstOrDefault(c => c.Bandpasses.Any(b => b.ParentContainer != null && k.Equals(b.ParentContainer.Key))))
+                    .ToList();
+            }
         }
 
         public bool HasUnassociatedBandpasses()
