@@ -33,6 +33,9 @@ namespace EQGraphControl
 		protected bool _interactionDisabled;          // True when curves may not be dragged.
 		#endregion
 
+		/// <summary>The currently selected curve, or null.</summary>
+		public EQCurve SelectedCurve { get { return _selectedCurve; } }
+
         #region Appearance
 
         #region Constructors

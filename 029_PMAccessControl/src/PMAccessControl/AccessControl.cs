@@ -122,6 +122,8 @@ namespace PMAccessControl
         EQTuning,
         [System.ComponentModel.Description("Set Solo Mode")]
         SetSoloMode,
+        [System.ComponentModel.Description("Limited Access")]
+        AccessLackLimited,
         // The application menu's spellings: aliases carrying their member's attributes, so a
         // value's description is the same whichever name it prints as.
         [System.ComponentModel.Description("New")]
@@ -163,7 +165,39 @@ namespace PMAccessControl
         [System.ComponentModel.Description("Device Access")]
         PMDeviceAccess = DeviceAccess,
         [System.ComponentModel.Description("Align & Space")]
-        AlignElements = AlignAndSpace
+        AlignElements = AlignAndSpace,
+        [System.ComponentModel.Description("Disconnect Channels")]
+        Menu_Disconnect = DisconnectChannels,
+        [System.ComponentModel.Description("Options")]
+        Menu_NetworkAdapter = Options,
+        [System.ComponentModel.Description("Offline Modes")]
+        ImportDesignFileAccess = OfflineModes,
+        [System.ComponentModel.Description("Add Array Templates")]
+        ConfigOfflineDesign = AddArrayTemplates,
+        [System.ComponentModel.Description("Amplify Selection")]
+        AmplifySelectionAccess = AmplifySelection,
+        [System.ComponentModel.Description("Set Speaker Presets")]
+        SpkrTuningsAccess = SetSpeakerTunings,
+        [System.ComponentModel.Description("Readdress HiQnet")]
+        NetSetterAccess = ReaddressHiQnet,
+        [System.ComponentModel.Description("Connect"), DescriptionText("Connect,Go Online")]
+        NodeSetterAccess = GoOnline,
+        [System.ComponentModel.Description("Edit Groups")]
+        EditGroupsAccess = EditGroups,
+        [System.ComponentModel.Description("Inputs"), DescriptionText("Inputs,Select Input Sources")]
+        SelectSourcesAccess = SelectInputSources,
+        [System.ComponentModel.Description("Test"), DescriptionText("Test,Test System")]
+        DeviceTestAccess = TestSystem,
+        [System.ComponentModel.Description("Input Meters")]
+        MeterAccess = InputMeters,
+        [System.ComponentModel.Description("Mute Matrix")]
+        MatrixMuteAccess = MuteMatrix,
+        [System.ComponentModel.Description("Delay")]
+        DelayModeAccess = Delay,
+        [System.ComponentModel.Description("Measurement")]
+        MeasurementModeAccess = Measurement,
+        [System.ComponentModel.Description("Show"), DescriptionText("Show,Run Show Modes")]
+        RunShowControlAccess = RunShowModes
     }
 
     /// <summary>
