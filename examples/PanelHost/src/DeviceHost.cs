@@ -32,9 +32,11 @@ namespace PanelHost
         /// <summary>Sets up the venue and the panel display once.</summary>
         public static void Start(IDisplayPanel displayPanel)
         {
-            if (NodeCollectionManager.Instance == null)
+            bool newVenue = NodeCollectionManager.Instance == null;
+            if (newVenue)
                 NodeCollectionManager.CreateInstance();
-            if (ControlLinkManager.Instance == null)
+            // Panels find their nodes through the link manager, so it follows a new venue.
+            if (newVenue || ControlLinkManager.Instance == null)
                 ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
             TeltaNexApplication.IDisplayPanel = displayPanel;
         }
@@ -52,7 +54,11 @@ namespace PanelHost
             else
                 node = ProductDefinitionNode.CreateNode(classId, address, false, null, false);
             if (node != null)
+            {
+                // A node placed in the venue has venue data, as discovery gives a device.
+                node.VenueData = new VenueData();
                 NodeCollectionManager.Instance.Add(node);
+            }
             return node;
         }
 
