@@ -429,12 +429,14 @@ namespace BriteRa
             this.btnCHSelector1.Location = new System.Drawing.Point(4, 4);
             this.btnCHSelector1.Size = new System.Drawing.Size(32, 20);
             this.btnCHSelector1.Text = "1";
+            this.btnCHSelector1.ChannelNumber = 1;
             this.ChannelSelector.Controls.Add(this.btnCHSelector1);
             this.btnCHSelector2 = new TeltaNexSelectorButton();
             this.btnCHSelector2.Name = "btnCHSelector2";
             this.btnCHSelector2.Location = new System.Drawing.Point(40, 4);
             this.btnCHSelector2.Size = new System.Drawing.Size(32, 20);
             this.btnCHSelector2.Text = "2";
+            this.btnCHSelector2.ChannelNumber = 2;
             this.ChannelSelector.Controls.Add(this.btnCHSelector2);
             this.WidgetPanel = new TeltaNexWidgetPanel();
             this.WidgetPanel.Name = "WidgetPanel";

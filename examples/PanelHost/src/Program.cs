@@ -7,8 +7,9 @@ using Utilities;
 namespace PanelHost
 {
     /// <summary>
-    /// PanelHost CLASSID [MODEL]: opens the product panel of an offline device of that class id
-    /// (decimal or 0x hex); MODEL picks among products sharing the class id.
+    /// PanelHost CLASSID [MODEL [WINDOW]]: opens the product panel of an offline device of that class id
+    /// (decimal or 0x hex); MODEL picks among products sharing the class id ("" for none); WINDOW
+    /// (a form address of the device) opens that window of it as well.
     /// </summary>
     static class Program
     {
@@ -19,7 +20,7 @@ namespace PanelHost
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: PanelHost CLASSID [MODEL]");
+                Console.Error.WriteLine("usage: PanelHost CLASSID [MODEL [WINDOW]]");
                 return 2;
             }
             string id = args[0];
@@ -31,7 +32,7 @@ namespace PanelHost
             WinFormsDisplayPanel display = new WinFormsDisplayPanel();
             DeviceHost.LoadPlugins(Plugins);
             DeviceHost.Start(display);
-            Node node = DeviceHost.CreateOfflineNode(classId, args.Length > 1 ? args[1] : null, 1);
+            Node node = DeviceHost.CreateOfflineNode(classId, args.Length > 1 && args[1] != "" ? args[1] : null, 1);
             if (node == null)
             {
                 Console.Error.WriteLine("no device class for class id {0}", classId);
@@ -43,7 +44,10 @@ namespace PanelHost
                 Console.Error.WriteLine("{0} has no product panel", node.ClassName);
                 return 1;
             }
-            Console.WriteLine("{0}: {1}", node.ClassName, display.Shown[0].Text);
+            if (args.Length > 2)
+                display.DisplayPanel(node.FormFactory(new FormId(node.Address, 0, uint.Parse(args[2])), Foundation.FormTypes.Control));
+            foreach (Form shown in display.Shown)
+                Console.WriteLine("{0}: {1}", node.ClassName, shown.Text);
             Application.Run(display.Shown[0]);
             return 0;
         }

@@ -23,6 +23,9 @@ namespace TELTANEX.VALRIBEX.Controls
         public ushort ClassID { get; private set; }
         public string ClassName { get; private set; }
 
+        /// <summary>The channels of the node the panel shows (none for a panel over whole nodes).</summary>
+        public System.Collections.Generic.List<TELTANEX.VALRIBEX.Storage.Channel> Channels { get; protected set; } = new System.Collections.Generic.List<TELTANEX.VALRIBEX.Storage.Channel>();
+
         /// <summary>The venue's node at this address, or null when it is gone.</summary>
         public TELTANEX.VALRIBEX.Storage.Node GetNode()
         {

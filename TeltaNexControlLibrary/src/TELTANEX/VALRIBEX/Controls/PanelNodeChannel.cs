@@ -11,7 +11,5 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             Channels = new List<Channel>(channels);
         }
-
-        public List<Channel> Channels { get; private set; }
     }
 }

@@ -7,5 +7,14 @@ namespace TELTANEX.VALRIBEX.Controls
 
         /// <summary>The graph curve the button stands for.</summary>
         public TELTANEX.VALRIBEX.Graphs.TeltaNexEQCurve Curve { get; set; }
+
+        /// <summary>A press selects the button's channel in its selector panel.</summary>
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            TeltaNexSelectorPanel panel = Parent as TeltaNexSelectorPanel;
+            if (panel != null && e.Button == System.Windows.Forms.MouseButtons.Left)
+                panel.SelectedChannel = ChannelNumber;
+        }
     }
 }

@@ -13,6 +13,9 @@ namespace TELTANEX.VALRIBEX.Controls
         /// <summary>Name of the graph whose channel this panel selects.</summary>
         public string GraphName { get; set; }
 
+        /// <summary>The channel number of the button that is on.</summary>
+        public int SelectedChannelNumber { get { return _selected; } }
+
         public int SelectedChannel
         {
             get { return _selected; }

@@ -95,6 +95,8 @@ namespace TELTANEX.VALRIBEX.Graphs
         public override void Drag(int X, int Y)
         {
             base.Drag(X, Y);
+            TeltaNexEQGraph g = _parentGraph as TeltaNexEQGraph;
+            if (g != null && g.DragDelta > 0) GainDB = Math.Round(GainDB / g.DragDelta) * g.DragDelta;
             UpdateShadowSVs(false);
         }
 

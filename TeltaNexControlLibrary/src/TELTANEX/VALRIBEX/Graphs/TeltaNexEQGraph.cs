@@ -23,7 +23,14 @@ namespace TELTANEX.VALRIBEX.Graphs
         public bool IsHitTestVisible { get; set; } = true;
         public int FrequecnyBlockDragRestrictInPixels { get; set; }
         public string SelectorPanelName { get; set; }
+
+        /// <summary>Gain step in dB a nub drag snaps to (0: no snapping).</summary>
+        public float DragDelta { get; set; }
+
+        /// <summary>Nub outline thickness the panels set (049's curves draw their nubs with fixed pens).</summary>
+        public float NubThickness { get; set; } = 1f;
         public string WidgetPanelName { get; set; }
+        public string ChannelSelectorName { get; set; }
 
         public TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
 
@@ -117,6 +124,16 @@ namespace TELTANEX.VALRIBEX.Graphs
         public void ClearAllParameters()
         {
             foreach (TeltaNexEQCurve c in BoundCurves) c.Parameters = null;
+        }
+
+        /// <summary>
+        /// For a graph shown in a WPF WindowsFormsHost: it paints as a hosted control, and repaints
+        /// when the host gives it its parent.
+        /// </summary>
+        public void FixParentChangedForWPF()
+        {
+            IsContainedInFormsHost = true;
+            ParentChanged += (s, e) => InvalidateEx();
         }
 
         public void InvalidateEx()

@@ -78,6 +78,19 @@ namespace TELTANEX.VALRIBEX.Graphs
             }
         }
 
+        /// <summary>
+        /// Puts the band back to its spaced start: flat at its default frequency and off, written to
+        /// its variables. A low or high pass band is left as it is unless includeLPFHPF.
+        /// </summary>
+        public void ResetSpacedCurve(bool includeLPFHPF)
+        {
+            string type = base.Filter.ToString();
+            if (!includeLPFHPF && (type.StartsWith("LOWPASS") || type.StartsWith("HIGHPASS"))) return;
+            GainDB = 0;
+            CenterFreq = DefaultFreq;
+            Active = false;
+        }
+
         protected void Write(StateVariableItem item, double unitValue)
         {
             if (item == null || item.SV == null) return;
