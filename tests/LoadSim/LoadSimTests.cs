@@ -1,0 +1,222 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Xml;
+using EventLog;
+using Foundation;
+using Foundation.Interfaces;
+using LoadSimApp;
+using Moq;
+using PMShell;
+using TELTANEX.VALRIBEX.Networking;
+using TELTANEX.VALRIBEX.Storage;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
+using TELTANEX.VALRIBEX.Storage.Products;
+using Utilities;
+using Xunit;
+using Object = TELTANEX.VALRIBEX.Storage.Object;
+
+namespace Tests.LoadSim
+{
+    /// <summary>A product a venue file holds: gain SV 20 and the DPDA encoder SVs 14-17 on object 0x10100.</summary>
+    [ProductDefinitionNode(0x7F21, "LoadSim Test Speaker", "Test", "LS-1", "", "", "", "")]
+    public class LoadSimTestSpeaker : Node
+    {
+        public LoadSimTestSpeaker(ushort address, bool online, IQMessaging msg, XmlTextReader r)
+            : base(address, online, msg, r)
+        {
+            VirtualDevices.Add(VirtualDeviceFactory(0));
+            VirtualDevices.Add(VirtualDeviceFactory(1));
+            if (r != null) FromXml(r);
+        }
+
+        public override VirtualDevice VirtualDeviceFactory(byte vdIndex)
+        {
+            VirtualDevice vd = base.VirtualDeviceFactory(vdIndex);
+            if (vdIndex == 1)
+            {
+                Object obj = ObjectFactory(10, 0x010100, vdIndex);
+                obj.Parent = vd;
+                foreach (ushort id in new ushort[] { 14, 15, 16, 17, 20 })
+                {
+                    StateVariable sv = StateVariableFactory(0, id, obj);
+                    sv.DataType = id == 20 ? eSvValueTypes.F32 : eSvValueTypes.U8;
+                    sv.Min = id == 20 ? -80f : 0f;
+                    sv.Max = id == 20 ? 10f : 255f;
+                    sv.Value = 0;
+                    obj.StateVariables.Add(sv);
+                }
+                vd.Objects.Add(obj);
+            }
+            return vd;
+        }
+    }
+
+    [Collection("Networking")]
+    public class LoadSimTests : IDisposable
+    {
+        /// <summary>The event log runs as LoadSimApp starts it.</summary>
+        public LoadSimTests()
+        {
+            TeltaNexLog.LogDirectory = Path.Combine(Path.GetTempPath(), "LoadSimLog" + Guid.NewGuid().ToString("N"));
+            Assert.True(TeltaNexLog.Start("LoadSimulatorLog", "1.0", null));
+            TeltaNexLog.StartDBReaders();
+        }
+
+        public void Dispose()
+        {
+            TeltaNexLog.StopDBReaders();
+            TeltaNexLog.Stop();
+            Directory.Delete(TeltaNexLog.LogDirectory, true);
+        }
+
+        /// <summary>A venue file of two speakers at addresses 5 and 6 (gain -12 on 5), written as PM saves one.</summary>
+        private static string WriteVenue()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "loadsim" + Guid.NewGuid().ToString("N") + ".venue");
+            var a = new LoadSimTestSpeaker(5, false, null, null) { Name = "Left", VenueData = new VenueData() };
+            a.FindObjectByAddress(new IQNetAddress(5, 0x01010100)).StateVariables[(ushort)20].Value = -12f;
+            var b = new LoadSimTestSpeaker(6, false, null, null) { Name = "Right", VenueData = new VenueData() };
+            var writer = new PMVenueFileWriter(path, 2, Mock.Of<IVenuePresetRecall>(), Mock.Of<ISupportSchedulerIO>(), Mock.Of<INodeAggregator>(),
+                Mock.Of<IVenueModel>(), Mock.Of<IExplorer>(), Mock.Of<IGenericSpeakerManager>());
+            writer.WriteDevices(new IVenueDevice[] { a, b });
+            Assert.True(writer.Close());
+            return path;
+        }
+
+        private static ProductInfoCollection Products()
+        {
+            var products = new ProductInfoCollection();
+            products.Add(new ProductInfo("LoadSim Test Speaker", ProductDefinitionNode.Get(typeof(LoadSimTestSpeaker))));
+            return products;
+        }
+
+        /// <summary>The venue's devices become bots of a LoadSim (made first, as the form does, so the nodes use its messaging).</summary>
+        private static LoadSimApp.LoadSim Load(out Node[] nodes)
+        {
+            NodeCollectionManager.CreateInstance();
+            var sim = new LoadSimApp.LoadSim(null, 50);
+            string path = WriteVenue();
+            try
+            {
+                DeviceDataForLoading[] read = PMVenueFileReader.LoadVenueFileNodes(path, null, null, Products());
+                nodes = read.Select(d => (Node)d.Device).ToArray();
+                Assert.True(sim.VenueFileLoaded(nodes, read, null, null));
+                return sim;
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void VenueDevicesBecomeBotsThatAnswerOnLoopbackUntilNetworkingStops()
+        {
+            Node[] nodes;
+            LoadSimApp.LoadSim sim = Load(out nodes);
+            Assert.Equal(new[] { "Left", "Right" }, nodes.Select(n => n.Name).ToArray());
+            Assert.Equal(new ushort[] { 5, 6 }, nodes.Select(n => n.Address).ToArray());
+
+            var app = new Router(null);
+            var proto = new DeviceProtocol();
+            var ci = (ConnectionItem)app._Connections[app.OpenConnection()];
+            ci._Protocol = proto;
+            ci.NodeCostItemList.Add(new Router.NodeCostItem(77, 0, new byte[16]));
+            var pm = new IQMessaging(null, proto.CreateGUIConnection(ci.NodeCostItemList));
+            pm.Start(0);
+            var got = new BlockingCollection<string>();
+            pm.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("sv " + src.node + " " + svs[0].ID + "=" + svs[0].Value);
+            pm.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("hello error " + src.node);
+            pm.ReceiveGoodbye += (dest, src, flags) => got.Add("goodbye " + src.node);
+            try
+            {
+                Assert.True(sim.StartNetworking(new[] { "127.0.0.1" }, false, false));
+                app.OpenTCPConnection("127.0.0.1", HiQnetListener.SockConst.HIQNET_PORT, 2000);
+                // A hello makes the app one of the bot's listeners; sessions are refused.
+                Assert.True(pm.SendHello(new IQNetAddress(5), 9));
+                Assert.Equal("hello error 5", Take(got, "hello"));
+                Assert.True(pm.SendMultiSvGet(new ushort[] { 20 }, new IQNetAddress(5, 0x01010100)));
+                Assert.Equal("sv 5 20=-12", Take(got, "sv"));
+
+                Assert.True(sim.StopNetworking());
+                Assert.False(sim.NetworkingStarted);
+                Assert.Equal("goodbye 5", Take(got, "goodbye"));
+            }
+            finally
+            {
+                pm.Stop();
+                app.CloseAllConnections();
+                sim.UnloadVenue();
+                sim.Dispose();
+                NodeCollectionManager.AltMessaging = null;
+            }
+        }
+
+        [Fact]
+        public void ClipAndLocateSetTheBotsStateDPDASettingsReachItsEncodersAndUnknownBotsAreLogged()
+        {
+            Node[] nodes;
+            LoadSimApp.LoadSim sim = Load(out nodes);
+            TeltaNexApplication.DPDAClassIDs.Add(0x7F21);
+            var logged = new ConcurrentQueue<string>();
+            Action<LogEntry> view = e => logged.Enqueue(e.Source + ": " + e.Message);
+            TeltaNexLog.EntryWritten += view;
+            try
+            {
+                uint state = nodes[0].NodeManager.DeviceState;
+                sim.ClippingOn(5);
+                sim.LocateOn(5);
+                Assert.Equal(state | (uint)CustomDeviceStateControl.ClippingTRS | (uint)NodeManager.DeviceStateEnum.LocateActive, nodes[0].NodeManager.DeviceState);
+                Assert.Equal(state, nodes[1].NodeManager.DeviceState);
+                sim.ClippingOff(5);
+                sim.LocateOff(5);
+                Assert.Equal(state, nodes[0].NodeManager.DeviceState);
+
+                // A settings line "node,enc1,enc2,enc3,enc4,position" sets that bot's encoders and
+                // is saved back the same; a line for a missing bot changes nothing.
+                sim.UpdateDPDAInfo(new LoadSimApp.LoadSim.DPDAInfo("6,11,12,13,14,2"));
+                sim.UpdateDPDAInfo(new LoadSimApp.LoadSim.DPDAInfo("9,1,1,1,1,1"));
+                Assert.Equal(new[] { "5,0,0,0,0,0", "6,11,12,13,14,2" }, sim.GetAllDPDAInfos().Select(i => i.ToString()).OrderBy(s => s).ToArray());
+                Assert.Equal(12, Convert.ToInt32(nodes[1].FindObjectByAddress(new IQNetAddress(6, 0x01010100)).StateVariables[(ushort)15].Value));
+
+                sim.ClippingOn(99);
+                Assert.Contains("ClippingOn: NodeBot 99 not found.", logged);
+            }
+            finally
+            {
+                TeltaNexLog.EntryWritten -= view;
+                TeltaNexApplication.DPDAClassIDs.Remove(0x7F21);
+                sim.UnloadVenue();
+                sim.Dispose();
+                NodeCollectionManager.AltMessaging = null;
+            }
+        }
+
+        [Fact]
+        public void LoadSimAppOpensUnderTheDisplay()
+        {
+            string exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(LoadSimTests).Assembly.Location), "../../../../015_LoadSimApp/bin/Debug/net48/LoadSimApp.exe"));
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardError = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(start))
+            {
+                bool exited = p.WaitForExit(8000);
+                if (!exited) p.Kill();
+                Assert.False(exited, exited ? p.StandardError.ReadToEnd() : "");
+            }
+        }
+
+        private static string Take(BlockingCollection<string> got, string kind)
+        {
+            string s;
+            do Assert.True(got.TryTake(out s, 5000), "no " + kind + " arrived");
+            while (!s.StartsWith(kind));
+            return s;
+        }
+    }
+}
