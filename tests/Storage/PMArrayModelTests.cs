@@ -12,6 +12,7 @@ namespace Tests.Storage
         [Fact]
         public void ArrayGoesToXmlAndBackAndKeepsAtLeastOneSlotAColumn()
         {
+            NodeCollectionManager.DestroyInstance(); // a venue of its own, without other tests' devices
             NodeCollectionManager.CreateInstance();
             try
             {

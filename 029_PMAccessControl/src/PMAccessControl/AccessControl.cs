@@ -197,7 +197,11 @@ namespace PMAccessControl
         [System.ComponentModel.Description("Measurement")]
         MeasurementModeAccess = Measurement,
         [System.ComponentModel.Description("Show"), DescriptionText("Show,Run Show Modes")]
-        RunShowControlAccess = RunShowModes
+        RunShowControlAccess = RunShowModes,
+        [System.ComponentModel.Description("Readdress HiQnet")]
+        Readdress = ReaddressHiQnet,
+        [System.ComponentModel.Description("Align & Space")]
+        AlignSpacingObjects = AlignAndSpace
     }
 
     /// <summary>
@@ -219,6 +223,8 @@ namespace PMAccessControl
         /// reads as SystemEngineer, not None.
         /// </summary>
         [System.ComponentModel.Description("None")]
-        None
+        None,
+        [System.ComponentModel.Description("Venue (System Engineer)")]
+        TechnicalEngineer = SystemEngineer
     }
 }
