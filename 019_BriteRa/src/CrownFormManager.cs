@@ -123,6 +123,10 @@ namespace BriteRa
                         break;
                     case CrownForms.OutputProcess1:
                     case CrownForms.OutputProcess2:
+                        // The master speaker processing window over this node's output 1 or 2.
+                        int output = (ushort)anAddr - (ushort)CrownForms.OutputProcess1 + 1;
+                        ControlForms[(int)(uint)anAddr] = new PIPMasterSpkrProcForm(new System.Collections.Generic.List<TELTANEX.VALRIBEX.Controls.PanelNodeChannel> { new TELTANEX.VALRIBEX.Controls.PanelNodeChannel(node, new[] { new Channel("Output" + output, output, eChannelType.Output) }) });
+                        break;
                     case CrownForms.XOverProcess:
                     case CrownForms.ItechFEQ1:
                     case CrownForms.ItechFEQ2:

@@ -24,6 +24,11 @@ namespace CyriTix
         /// <param name="numChans">The number of EQ channels for the Graph control</param>
         /// <param name="numEQCurves">The number of EQ curves for the graph's channels</param>
         /// <param name="numBPCurves">The number of Band Pass curves for the graph's channels</param>
+        public static void SetupTeltaNexFilterGraph(TeltaNexEQGraph graph, byte numChans, byte numEQCurves)
+        {
+            SetupTeltaNexFilterGraph(graph, numChans, numEQCurves, 0);
+        }
+
         public static void SetupTeltaNexFilterGraph(TeltaNexEQGraph graph, byte numChans, byte numEQCurves, byte numBPCurves)
         {
             // Replaces any existing channels on the graph; curves are also added to

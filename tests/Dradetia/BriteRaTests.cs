@@ -89,5 +89,22 @@ namespace Tests.Dradetia
             a.NodeManager.StateVariables[501].FireChangeNotification(null, eSvChangeType.SVCT_Written);
             Assert.Equal((byte)0, b.NodeManager.StateVariables[501].Value);
         }
+
+        [Fact]
+        public void SpeakerProcessingMasterWindowOpensAndItsGraphFollowsTheOutputsEQ()
+        {
+            Node node = Create(23, 127);
+            FormProxy proxy = node.FormFactory(new FormId(127, 0, (uint)CrownForms.OutputProcess2), FormTypes.Control);
+            var form = Assert.IsType<PIPMasterSpkrProcForm>(proxy.Form);
+            TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+            var graph = (TELTANEX.VALRIBEX.Graphs.TeltaNexEQGraph)form.Controls.Find("teltaNexFiltersGraph", true)[0];
+            var band = (TELTANEX.VALRIBEX.Graphs.TeltaNexParametricEQCurve)graph.Channels[0].Curves[0];
+            StateVariable gain = node.NodeManager.StateVariables[5483]; // output 2, EQ 1 gain
+            gain.SetValue(null, gain.UnitValueToValue(6));
+            Assert.Equal(6, band.GainDB, 3);
+            node.NodeManager.StateVariables[5203].SetValue(null, node.NodeManager.StateVariables[5203].UnitValueToValue(-4)); // output 1's
+            Assert.Equal(6, band.GainDB, 3);
+            form.Close();
+        }
     }
 }

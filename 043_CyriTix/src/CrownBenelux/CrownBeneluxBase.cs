@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using CyriTix;
 using TELTANEX.VALRIBEX.Networking;
+using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Object = TELTANEX.VALRIBEX.Storage.Object;
 
@@ -42,9 +44,91 @@ namespace CrownBenelux
         /// <summary>The input router objects of the channels (index 0 is channel 1).</summary>
         public Object[] ObjInputRouter { get { return ChannelObjects(InputRouterObjectClass); } }
 
-        /// <summary>Object class ids of the input EQ and router objects; a device without them has 0.</summary>
+        /// <summary>Object class ids of the input EQ, router and output EQ objects; a device without them has 0.</summary>
         protected virtual byte InputEQObjectClass { get { return 0; } }
         protected virtual byte InputRouterObjectClass { get { return 0; } }
+        protected virtual byte OutputEQObjectClass { get { return 0; } }
+
+        /// <summary>Ids of the bypass variables of the input EQ's filters 1-8 and 9-16 and of the output EQ.</summary>
+        public virtual ushort InputEqFiltersBypass1Thru8SVID { get { return 0; } }
+        public virtual ushort InputEqFiltersBypass9Thru16SVID { get { return 0; } }
+        public virtual ushort OutputEqFiltersBypassSVID { get { return 0; } }
+
+        /// <summary>Address of the amp-global object on the node manager.</summary>
+        protected virtual uint AmpGlobalAddress { get { return 0; } }
+
+        /// <summary>The amp-global object (model, global settings and readings), or null.</summary>
+        public Object ObjAmpGlobal
+        {
+            get { return NodeManager != null ? NodeManager.Objects[AmpGlobalAddress] : null; }
+        }
+
+        /// <summary>The 1-based channel's input EQ object, or null.</summary>
+        public Object GetInputEQObject(int channel)
+        {
+            return ChannelObject(InputEQObjectClass, channel);
+        }
+
+        /// <summary>The 1-based channel's output EQ object, or null.</summary>
+        public Object GetOutputEQObject(int channel)
+        {
+            return ChannelObject(OutputEQObjectClass, channel);
+        }
+
+        Object ChannelObject(byte objectClass, int channel)
+        {
+            Object[] objects = ChannelObjects(objectClass);
+            return channel >= 1 && channel <= objects.Length ? objects[channel - 1] : null;
+        }
+
+        /// <summary>
+        /// Fills graph with one channel of the 1-based channel's EQ filters, each bound to its
+        /// variables: the input EQ's filters but a bank of eight whose bypass is set, then the
+        /// output EQ's filters unless it is bypassed. With sumCurves the graph draws their combined
+        /// response.
+        /// </summary>
+        public void CreateCompositeEQ(bool sumCurves, byte channel, TeltaNexEQGraph graph)
+        {
+            if (graph.Channels != null)
+                foreach (EQChannel old in graph.Channels.Where(c => c != null))
+                    foreach (TeltaNexEQCurve curve in old.Curves.OfType<TeltaNexEQCurve>())
+                    {
+                        curve.Detach();
+                        graph.Controls.Remove(curve);
+                    }
+            var filters = new List<KeyValuePair<Object, int>>();
+            Object input = GetInputEQObject(channel);
+            for (int f = 0; f < FilterCount(input); f++)
+                if (!IsSet(input, f < 8 ? InputEqFiltersBypass1Thru8SVID : InputEqFiltersBypass9Thru16SVID))
+                    filters.Add(new KeyValuePair<Object, int>(input, f));
+            Object output = GetOutputEQObject(channel);
+            if (!IsSet(output, OutputEqFiltersBypassSVID))
+                for (int f = 0; f < FilterCount(output); f++)
+                    filters.Add(new KeyValuePair<Object, int>(output, f));
+            BraveRiaGraphs.SetupTeltaNexFilterGraph(graph, 1, (byte)filters.Count);
+            for (int i = 0; i < filters.Count; i++)
+                BraveRiaGraphs.SetupTeltaNexParametricEQCurve_BLX(filters[i].Key, (TeltaNexParametricEQCurve)graph.Channels[0].Curves[i], filters[i].Value, WelteNex.GetCurveColor((byte)(channel - 1)));
+            graph.ShowSumCurves = sumCurves;
+        }
+
+        /// <summary>Filters of an EQ object: the six-wide blocks whose first variable is "Enable N".</summary>
+        static int FilterCount(Object eq)
+        {
+            int n = 0;
+            while (eq != null && (IsNamed(eq, (ushort)(n * 6), "Enable " + (n + 1)) || IsNamed(eq, (ushort)(n * 6 + 1), "Enable " + (n + 1))))
+                n++;
+            return n;
+        }
+
+        static bool IsNamed(Object o, ushort id, string name)
+        {
+            return o.StateVariables.Contains(id) && o.StateVariables[id].Name == name;
+        }
+
+        static bool IsSet(Object o, ushort id)
+        {
+            return o != null && o.StateVariables.Contains(id) && o.StateVariables[id].UnitValue != 0;
+        }
 
         /// <summary>The node manager's objects of a class for channel 1, 2 … as far as they go.</summary>
         Object[] ChannelObjects(byte objectClass)

@@ -1,7 +1,6 @@
 using System.Xml;
 using CyriTix;
 using TELTANEX.VALRIBEX.Networking;
-using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace CrownBenelux
 {
@@ -16,15 +15,6 @@ namespace CrownBenelux
         public CrownITechHD(ushort address, bool online, IQMessaging msg, XmlTextReader r)
             : base(address, online, msg, r)
         {
-        }
-
-        /// <summary>Address of the amp-global object on the node manager.</summary>
-        protected virtual uint AmpGlobalAddress { get { return 0; } }
-
-        /// <summary>The amp-global object (model, global settings and readings), or null.</summary>
-        public Object ObjAmpGlobal
-        {
-            get { return NodeManager != null ? NodeManager.Objects[AmpGlobalAddress] : null; }
         }
     }
 }

@@ -39,5 +39,40 @@ namespace TELTANEX.VALRIBEX.Controls
             Node n = Node(address.node);
             return n != null ? n.FindObjectByAddress(address) : null;
         }
+
+        /// <summary>After devices' objects were rebuilt: the open panels' controls take the objects now at their addresses.</summary>
+        public void UpdateLinks()
+        {
+            UpdateLinks(null);
+        }
+
+        /// <summary>After a node's objects were rebuilt: the open panels' controls into that node (all nodes for null) take the objects now at their addresses.</summary>
+        public void UpdateLinks(Node node)
+        {
+            foreach (System.Windows.Forms.Form f in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                UpdateLinks(f, node);
+        }
+
+        private void UpdateLinks(System.Windows.Forms.Control control, Node node)
+        {
+            TeltaNexSVControl svControl = control as TeltaNexSVControl;
+            if (svControl != null)
+            {
+                foreach (StateVariableItem i in svControl.StateVariableItems)
+                {
+                    IQNetAddress address = i.OBJ != null ? i.OBJ.IQAddress : i.iAddr;
+                    if (node != null && address.node != node.Address)
+                        continue;
+                    TELTANEX.VALRIBEX.Storage.Object o = Object(address);
+                    if (o == null || o == i.OBJ || !o.StateVariables.Contains(i.ParamID))
+                        continue;
+                    i.OBJ = o;
+                    i.SV = o.StateVariables[i.ParamID];
+                }
+                svControl.Invalidate();
+            }
+            foreach (System.Windows.Forms.Control c in control.Controls)
+                UpdateLinks(c, node);
+        }
     }
 }

@@ -21,6 +21,9 @@ namespace TELTANEX.VALRIBEX.Controls
         /// <summary>The band is free for a new filter: its enable variable is off.</summary>
         public bool IsAvailable { get { return !Parameters.IsActiveFromStateVariables; } }
         public bool IsArraySizeComp { get; set; }
+
+        /// <summary>An array-size compensation band: kept out of the bands given to new filters.</summary>
+        public bool IsReserved { get { return IsArraySizeComp; } }
         public bool ASCforDPDA { get; set; }
         public StateVariable GainParameter { get; private set; }
         public StateVariable FilterTypeParameter { get; private set; }

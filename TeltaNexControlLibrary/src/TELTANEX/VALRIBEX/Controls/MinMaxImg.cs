@@ -16,6 +16,12 @@ namespace TELTANEX.VALRIBEX.Controls
             Image = image;
         }
 
+        /// <summary>The image first, then the top and the bottom of its range.</summary>
+        public MinMaxImg(Image image, string maxString, string minString)
+            : this(minString, maxString, image)
+        {
+        }
+
         public string MinString { get; set; }
         public string MaxString { get; set; }
         public Image Image { get; set; }

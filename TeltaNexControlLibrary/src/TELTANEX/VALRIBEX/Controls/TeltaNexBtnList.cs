@@ -16,10 +16,22 @@ namespace TELTANEX.VALRIBEX.Controls
         public bool StateValuesMirrored { get; set; }
         public Point TextOffset { get; set; }
 
-        /// <summary>Index of the lit button, or -1.</summary>
+        private int _selectedIndex = -1;
+
+        /// <summary>
+        /// Index of the lit button, or -1. Setting it writes that button's StateName to the bound
+        /// variable; with none bound it lights that button.
+        /// </summary>
         public int SelectedIndex
         {
-            get { return SV == null ? -1 : Array.FindIndex(StateIndicationItems, s => s.StateName == SV.StringValue); }
+            get { return SV == null ? _selectedIndex : Array.FindIndex(StateIndicationItems, s => s.StateName == SV.StringValue); }
+            set
+            {
+                if (SV != null && value >= 0 && value < StateIndicationItems.Length)
+                    SetValue(StateIndicationItems[value].StateName);
+                _selectedIndex = value;
+                Invalidate();
+            }
         }
 
         private Rectangle Cell(int i)
@@ -33,7 +45,7 @@ namespace TELTANEX.VALRIBEX.Controls
             base.OnMouseDown(e);
             if (!Enabled) return;
             for (int i = 0; i < StateIndicationItems.Length; i++)
-                if (Cell(i).Contains(e.Location)) SetValue(StateIndicationItems[i].StateName);
+                if (Cell(i).Contains(e.Location)) SelectedIndex = i;
         }
 
         public override void Draw(Graphics gr)

@@ -3,7 +3,10 @@ using System.Globalization;
 
 namespace TELTANEX.VALRIBEX.Controls
 {
-    /// <summary>Shows the image of the MinMaxArray entry whose range holds the bound variable's unit value.</summary>
+    /// <summary>
+    /// Shows the image of the MinMaxArray entry whose range holds the bound variable's unit value;
+    /// an entry whose bounds are not numbers stands for the variable's unit string equal to its MinString.
+    /// </summary>
     public class TeltaNexImgList : TeltaNexSVControl
     {
         public MinMaxImg[] MinMaxArray { get; set; } = new MinMaxImg[0];
@@ -18,8 +21,12 @@ namespace TELTANEX.VALRIBEX.Controls
                 {
                     double min, max;
                     if (double.TryParse(m.MinString, NumberStyles.Float, CultureInfo.InvariantCulture, out min)
-                        && double.TryParse(m.MaxString, NumberStyles.Float, CultureInfo.InvariantCulture, out max)
-                        && v >= min && v <= max)
+                        && double.TryParse(m.MaxString, NumberStyles.Float, CultureInfo.InvariantCulture, out max))
+                    {
+                        if (v >= min && v <= max)
+                            return m;
+                    }
+                    else if (m.MinString == SV.GetUnitString())
                         return m;
                 }
                 return null;

@@ -17,6 +17,14 @@ namespace TELTANEX.VALRIBEX.Graphs
         public bool LiveControl { get; set; } = true;
         public StateVariableItem[] StateVariableItems { get; set; } = new StateVariableItem[0];
 
+        /// <summary>Unhooks the channel from its graph and from the variables its items watch.</summary>
+        public void Detach()
+        {
+            foreach (StateVariableItem i in StateVariableItems)
+                if (i != null) i.Detach();
+            ParentGraph = null;
+        }
+
         /// <summary>The channel's curves as the TeltaNex curves they are (a plain 049 curve shows as null).</summary>
         public new TeltaNexEQCurve[] Curves
         {

@@ -15,6 +15,7 @@ namespace TELTANEX.VALRIBEX.Graphs
         public StateVariableItem _FilterTypeSVI;
 
         public StateVariableItem ActiveSVI { get { return _ActiveSVI; } }
+        public StateVariableItem GainSVI { get { return _GainSVI; } }
 
         /// <summary>The band's enable variable is non-zero; a band without one counts as active.</summary>
         public bool IsActiveFromStateVariables

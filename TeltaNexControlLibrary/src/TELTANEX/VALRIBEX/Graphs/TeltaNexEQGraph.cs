@@ -32,7 +32,7 @@ namespace TELTANEX.VALRIBEX.Graphs
         public string WidgetPanelName { get; set; }
         public string ChannelSelectorName { get; set; }
 
-        public TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
+        public new TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
 
         /// <summary>Index of the selected curve in its channel, or -1.</summary>
         public int SelectedCurveIndex { get { return _selectedCurve != null ? _selectedCurve.CurveIndex : -1; } }
@@ -105,6 +105,12 @@ namespace TELTANEX.VALRIBEX.Graphs
         {
             get { return _vertTicksPerPow; }
             set { _vertTicksPerPow = value; Invalidate(); }
+        }
+
+        /// <summary>Selects a band of the selected channel.</summary>
+        public void SetSelectedCurve(int bandNumber)
+        {
+            SetSelectedCurve(bandNumber, SelectedChannelNumber, null);
         }
 
         /// <summary>Drops the last count channels of the graph (all of them when count is the channel count).</summary>
