@@ -21,7 +21,7 @@ namespace GarlaRa4
     [ProductDefinitionNode(140, "Crown I-Tech 4 HD", "Crown", "I-Tech 4x3500HD", "", "", "", "")]
     public class GarlaRa4 : CrownBeneluxMCH
     {
-        public const uint AmpGlobalAddress = 0x211800;
+        public const uint AmpGlobalObjAddress = 0x211800;
         public const uint SignalGeneratorAddress = 0x211900;
         public const ushort ModelSVID = 0;
         public const ushort GlobalThermalSVID = 10;
@@ -38,9 +38,11 @@ namespace GarlaRa4
         {
         }
 
+        protected override uint AmpGlobalAddress { get { return AmpGlobalObjAddress; } }
+
         public override void InitializeNodeManager(bool online)
         {
-            CrownBaseObj global = AddModelObject(NodeManager, 0x18, AmpGlobalAddress);
+            CrownBaseObj global = AddModelObject(NodeManager, 0x18, AmpGlobalObjAddress);
             AddModelSV(global, ModelSVID, "Model", eSvValueTypes.SvtString, null, null, "I-Tech 4x3500HD");
             AddModelSV(global, GlobalThermalSVID, "Global Thermal", eSvValueTypes.SvtFloat, 0f, 100f, 0f);
             CrownBaseObj sigGen = AddModelObject(NodeManager, 0x19, SignalGeneratorAddress);

@@ -8,7 +8,7 @@ namespace GarlaRa4
     public class VR4AmpInfo : CrownBLXAmpInfoPanel
     {
         public VR4AmpInfo(List<PanelNode> nodes)
-            : base(nodes, GarlaRa4.AmpGlobalAddress, GarlaRa4.ModelSVID, GarlaRa4.GlobalThermalSVID)
+            : base(nodes, GarlaRa4.AmpGlobalObjAddress, GarlaRa4.ModelSVID, GarlaRa4.GlobalThermalSVID)
         {
         }
     }

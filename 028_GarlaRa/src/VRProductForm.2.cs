@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using TELTANEX.VALRIBEX.Graphs;
+using ChannelVisibility = EQGraphControl.ChannelVisibility;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using CrownBenelux;

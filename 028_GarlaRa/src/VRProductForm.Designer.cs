@@ -8,10 +8,10 @@ using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
-using Storage = TELTANEX.VALRIBEX.Storage;
 
 namespace GarlaRa
 {
+    using Storage = TELTANEX.VALRIBEX.Storage;
 	public partial class VRProductForm : CrownRecallSupportMasterProductForm
 	{
 		protected void DetachBypassSVHandlers()

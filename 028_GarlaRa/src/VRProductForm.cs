@@ -9,6 +9,7 @@ using Foundation;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Controls.SystemControlFunctions;
 using TELTANEX.VALRIBEX.Graphs;
+using QBandwidthConversion = EQGraphControl.QBandwidthConversion;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 

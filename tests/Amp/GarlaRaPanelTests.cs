@@ -32,5 +32,24 @@ namespace Tests.Amp
                 Assert.Equal((byte)1, on.Value);
             }
         }
+
+        [Fact]
+        public void ProductPanelOpensOfflineAndTheSecondaryInputChoiceRoutesBothInputs()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            var node = (GarlaRa.GarlaRa)DeviceHost.CreateOfflineNode(76, null, 49);
+            node.VenueData = new VenueData { ContainerName = "Rack 1" };
+            using (var form = Assert.IsType<VRProductForm>(node.FormFactory(new FormId(node.Address, 0, 0), FormTypes.Normal).Form))
+            {
+                CyriTix.BraveRia.AttachControls(form);
+                var combo = (ComboBox)form.Controls.Find("cbSecondaryInput", true).Single().Controls[0];
+                combo.SelectedIndex = 9;
+                Assert.Equal(9.0, node.ObjAmpGlobal.StateVariables[GarlaRa.GarlaRa.SecondaryInputSVID].UnitValue);
+                Assert.Equal(new[] { 4.0, 5.0 }, node.ObjInputRouter.Select(r => r.StateVariables[GarlaRa.GarlaRa.RouterSecondarySVID].UnitValue));
+                node.ObjAmpGlobal.StateVariables[GarlaRa.GarlaRa.SecondaryInputSVID].SetValue(null, 2);
+                Assert.Equal(2, combo.SelectedIndex);
+            }
+        }
     }
 }
