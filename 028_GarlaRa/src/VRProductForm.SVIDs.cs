@@ -59,7 +59,7 @@ namespace GarlaRa
 
         /// <summary>
         /// Binds the rack-wide controls to every unit: the input setup selections (amp-global SVs
-        /// 33, 34, 35), the fader link (SV 4), the three filter graphs on the units' input EQs, the
+        /// 33, 34, 35), the fader link (SV 4), each unit's input routing, the three filter graphs on the units' input EQs, the
         /// input delays (one spinner per unit and channel, in seconds, feet and metres) and the
         /// compressor of the channel picked below.
         /// </summary>
@@ -75,6 +75,18 @@ namespace GarlaRa
             cbPrimaryInput.ValueArray = Choices(cNode.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID]);
             cbSecondaryInput.ValueArray = Choices(cNode.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID]);
             cbOutputConfig.ValueArray = Choices(cNode.ObjAmpGlobal.StateVariables[GarlaRa.OutputConfigSVID]);
+
+            // Each unit's own routing, per channel: changing one makes the rack's selection Custom.
+            TeltaNexComboBox[][] primary = { new[] { cbPrimaryA1C1, cbPrimaryA1C2 }, new[] { cbPrimaryA2C1, cbPrimaryA2C2 }, new[] { cbPrimaryA3C1, cbPrimaryA3C2 } };
+            TeltaNexComboBox[][] secondary = { new[] { cbSecondaryA1C1, cbSecondaryA1C2 }, new[] { cbSecondaryA2C1, cbSecondaryA2C2 }, new[] { cbSecondaryA3C1, cbSecondaryA3C2 } };
+            for (int slot = 0; slot < 3; slot++)
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    var router = new[] { ChannelObject(Unit(slot), GarlaRa.InputRouterClass, ch + 1) };
+                    primary[slot][ch].StateVariableItems = Items(router, GarlaRa.RouterPrimarySVID);
+                    secondary[slot][ch].StateVariableItems = Items(router, GarlaRa.RouterSecondarySVID);
+                    primary[slot][ch].ValueArray = secondary[slot][ch].ValueArray = Enumerable.Range(0, 7).Select(v => new DiscreteItem { Label = v.ToString(), Value = v.ToString() }).ToArray();
+                }
 
             InitializeGraphSetup();
             InitGraph();

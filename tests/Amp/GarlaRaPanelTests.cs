@@ -34,7 +34,7 @@ namespace Tests.Amp
         }
 
         [Fact]
-        public void ProductPanelOpensOfflineAndTheSecondaryInputChoiceRoutesBothInputs()
+        public void ProductPanelOpensOfflineAndItsInputSelectionsRouteTheUnits()
         {
             DeviceHost.Start(new WinFormsDisplayPanel());
             ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
@@ -49,6 +49,12 @@ namespace Tests.Amp
                 Assert.Equal(new[] { 4.0, 5.0 }, node.ObjInputRouter.Select(r => r.StateVariables[GarlaRa.GarlaRa.RouterSecondarySVID].UnitValue));
                 node.ObjAmpGlobal.StateVariables[GarlaRa.GarlaRa.SecondaryInputSVID].SetValue(null, 2);
                 Assert.Equal(2, combo.SelectedIndex);
+
+                // Routing one channel by hand makes the rack's primary selection Custom (15).
+                node.ObjAmpGlobal.StateVariables[GarlaRa.GarlaRa.PrimaryInputSVID].SetValue(null, 0);
+                ((ComboBox)form.Controls.Find("cbPrimaryA1C2", true).Single().Controls[0]).SelectedIndex = 3;
+                Assert.Equal(3.0, node.ObjInputRouter[1].StateVariables[GarlaRa.GarlaRa.RouterPrimarySVID].UnitValue);
+                Assert.Equal(15.0, node.ObjAmpGlobal.StateVariables[GarlaRa.GarlaRa.PrimaryInputSVID].UnitValue);
             }
         }
     }
