@@ -16,6 +16,17 @@ namespace Utilities
             PropertyChangedEventHandler handler = PropertyChanged;
             if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>
+        /// Raises PropertyChanged for the member a lambda names, written inside the class as
+        /// p => SomeProperty (the parameter is not used).
+        /// </summary>
+        public void OnPropertyChanged(Expression<Func<NotificationBase, object>> property)
+        {
+            Expression body = property.Body;
+            if (body is UnaryExpression) body = ((UnaryExpression)body).Operand;
+            OnPropertyChanged(((MemberExpression)body).Member.Name);
+        }
     }
 
     public static class NotificationBaseExtensions

@@ -325,6 +325,12 @@ namespace Storage.Models
                 }
         }
 
+        /// <summary>A device of the rack has the key.</summary>
+        public bool Contains(IVenueElementKey key)
+        {
+            return AllNodes.Any(n => n.Key != null && n.Key.Equals(key));
+        }
+
         private void AddChannels(Node device)
         {
             // Skipped during import/export and loading. In that case circuits come from FromXml,

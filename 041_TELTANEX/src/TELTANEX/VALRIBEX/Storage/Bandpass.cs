@@ -379,6 +379,11 @@ namespace TELTANEX.VALRIBEX.Storage
             return PMAmplifierSVTableBasic.GetMonitorParameter(amp, channelData.ChannelNumber, PMMonitorParameterType.OutputMute);
         }
 
+        public void ClearBandpassAssociation()
+        {
+            BandpassHelper.ClearBandpassAssociation(this);
+        }
+
         public void ChangeBandpassChannel(BandpassChannelTypes newType)
         {
             Type = newType;

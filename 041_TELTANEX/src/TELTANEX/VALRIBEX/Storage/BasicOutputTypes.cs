@@ -25,7 +25,11 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Custom")]
 		Custom,
 		[Description("Mono")]
-		Mono
+		Mono,
+		[Description("Stereo")]
+		Stereo,
+		[Description("High/Low")]
+		HighLow
 	}
 
 	/// <summary>
@@ -122,7 +126,9 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Normal")]
 		NORMAL,
 		[Description("Inside out")]
-		INSIDE_OUT
+		INSIDE_OUT,
+		None = NORMAL,
+		Mirror = INSIDE_OUT
 	}
 
 	/// <summary>
@@ -140,7 +146,7 @@ namespace TELTANEX.VALRIBEX.Storage
 		C3,
 		Rear,
 		Side,
-		Forward = None
+		Forward
 	}
 
 	/// <summary>

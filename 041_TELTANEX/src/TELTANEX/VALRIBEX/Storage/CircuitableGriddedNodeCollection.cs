@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Foundation;
 using Foundation.Interfaces;
+using Storage.Band;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -10,7 +11,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection whose devices sit on a grid (columns of stacked boxes) and are wired
     /// into circuits: the base of line arrays and stacks.
     /// </summary>
-    public class CircuitableGriddedNodeCollection : GriddedNodeCollection, IHaveICircuits
+    public class CircuitableGriddedNodeCollection : GriddedNodeCollection, IHaveICircuits, ISendSpeakerTuning
     {
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
@@ -275,9 +276,9 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The arrays linked to this one (its aliases), with or without itself.</summary>
-        public IEnumerable<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
+        public List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
         {
-            return includeSelf ? AliasedArraysPlusSelf : AliasedArrays;
+            return (includeSelf ? AliasedArraysPlusSelf : AliasedArrays).ToList();
         }
 
         /// <summary>The column of the aliased arrays that matches a column of this one (mirrored arrays count from the other end).</summary>
@@ -308,6 +309,157 @@ namespace TELTANEX.VALRIBEX.Storage
         public void RemoveRearFiringItem(IVenueItem item)
         {
             _rearFiringItems.Remove(item);
+        }
+
+        public bool HasRearFiringSpeakers
+        {
+            get { return _rearFiringItems.Count > 0; }
+        }
+
+        /// <summary>The speakers are floor monitors.</summary>
+        public bool IsMonitor { get; set; }
+
+        /// <summary>The boxes of the array that are of the model.</summary>
+        public int SpeakerCount(SpeakerModel target)
+        {
+            return AllNodes.Count(n => new SpeakerModel(n.ProductName).Equals(target));
+        }
+
+        public Cardioid Cardioid
+        {
+            get { return TuningData.Cardioid; }
+        }
+
+        private ArrayDataHelper _lacData;
+
+        /// <summary>The line array calculator data of the array (EQ, delay, gain, polarity of each circuit) as it is to go to the amplifiers.</summary>
+        private ArrayDataHelper LacData
+        {
+            get { return _lacData ?? (_lacData = new ArrayDataHelper(TuningData)); }
+        }
+
+        /// <summary>The LAC data the array was imported or designed with.</summary>
+        public ArrayDataHelper OriginalLacDataHelper { get; set; }
+
+        /// <summary>Takes the amplifiers' present data of every circuit into the LAC data.</summary>
+        public void CacheData(bool byPassInputFromArray)
+        {
+            LacData.CacheData(GetCircuits(), byPassInputFromArray);
+        }
+
+        public void ClearCacheData()
+        {
+            LacData.Clear();
+        }
+
+        /// <summary>
+        /// Fills the LAC data: from the original LAC data while the tuning has not been sent, else
+        /// (or without original data) from what the amplifiers hold now.
+        /// </summary>
+        public void PopulateLacData(bool wasSent = false)
+        {
+            if (OriginalLacDataHelper != null && !wasSent)
+                LacData.FillImportDataHelperFrom(OriginalLacDataHelper);
+            else
+                LacData.CacheData(GetCircuits(), false);
+        }
+
+        /// <summary>Sends the LAC data of each circuit to the amplifier channels linked to it.</summary>
+        public void PushAllLACDataToAmps()
+        {
+            foreach (ICircuit circuit in GetCircuits())
+                LacData.PushAssociatedImportDataToArray(circuit);
+        }
+
+        /// <summary>Loads the generic speaker's preset of each band into the amplifier channel linked to it; nothing for other speakers.</summary>
+        public void SendGenericSpeakerSettings()
+        {
+            IGenericSpeaker speaker = SpeakerArrayHelpers.GetGenericSpeaker(this);
+            if (speaker == null) return;
+            foreach (IBandpass bandpass in AllBandpasses)
+            {
+                IChannelData amp = bandpass.AssociatedBandpass as IChannelData;
+                if (amp != null) GenericSpeakerHelpers.LoadPreset(bandpass, amp.DeviceKey, amp.ChannelNumber, speaker);
+            }
+        }
+
+        public List<ICircuit> CircuitsWithLacEQs()
+        {
+            return LacData.CircuitsWithEQData(this);
+        }
+
+        public bool HasDelayOrGainSettings()
+        {
+            return LacData.HasDelayOrGain;
+        }
+
+        /// <summary>The delays the amplifiers hold can be kept through a change (the LAC data against the original).</summary>
+        public bool CanPreserveDelayData()
+        {
+            return LacData.CanPreserveDelayData(OriginalLacDataHelper);
+        }
+
+        /// <summary>The amplifier channel each LAC band group came from.</summary>
+        public IReadOnlyDictionary<BandGroupIndex, BandGroupIndex> DeviceChannelMapping
+        {
+            get { return LacData.DeviceChannelMapping; }
+        }
+
+        /// <summary>The racks to add to amplify the array (see SpeakerArrayHelpers.GetNewRackTemplates).</summary>
+        public List<IRackTemplate> GetNewRackTemplates(bool reinitializeAmps)
+        {
+            return SpeakerArrayHelpers.GetNewRackTemplates(this, null, reinitializeAmps);
+        }
+
+        /// <summary>The array has small format boxes (VRX or VTX M20).</summary>
+        public bool HasSmallSizedSpeakers
+        {
+            get { return SpeakerArrayHelpers.HasVRXSmallboxes(this) || SpeakerArrayHelpers.HasVTX_M20Smallboxes(this); }
+        }
+
+        /// <summary>The speaker models of the array's circuits, each once.</summary>
+        public List<SpeakerModel> GetAllModels()
+        {
+            return SpeakerArrayHelpers.GetAllModels(this);
+        }
+
+        private ICircuit CircuitOf(IVenueItem item)
+        {
+            return _circuits.FirstOrDefault(c => c.Bandpasses.Any(b => b.ParentContainer == item));
+        }
+
+        private IEnumerable<IVenueItem> ColumnItems(int column)
+        {
+            return Enumerable.Range(0, GetRowCount(column)).Select(r => GetItemAtPosition(column, r)).Where(i => i != null);
+        }
+
+        /// <summary>The boxes of the column (the box itself among them) on the circuit of the box at the position; 0 when it is on none.</summary>
+        public int NumSpeakersOnSameCircuitInColumn(int column, int row)
+        {
+            IVenueItem item = GetItemAtPosition(column, row);
+            ICircuit circuit = item == null ? null : CircuitOf(item);
+            return circuit == null ? 0 : ColumnItems(column).Count(i => CircuitOf(i) == circuit);
+        }
+
+        /// <summary>The other boxes of the column of the same model as the box at the position.</summary>
+        public int NumSameSpeakerModel(int column, int row)
+        {
+            Node box = GetItemAtPosition(column, row) as Node;
+            return box == null ? 0 : ColumnItems(column).OfType<Node>().Count(n => n != box && n.ProductName == box.ProductName);
+        }
+
+        /// <summary>The other boxes of the column of the same model as the box at the position that fire to the rear or not, as asked.</summary>
+        public int NumSameSpeakerModelAndOrientation(int column, int row, bool isRearFiring)
+        {
+            Node box = GetItemAtPosition(column, row) as Node;
+            return box == null ? 0 : ColumnItems(column).OfType<Node>().Count(n => n != box && n.ProductName == box.ProductName && _rearFiringItems.Contains(n) == isRearFiring);
+        }
+
+        /// <summary>Puts the LAC data back to the original LAC data.</summary>
+        public void RestoreLACData()
+        {
+            LacData.Clear();
+            LacData.FillImportDataHelperFrom(OriginalLacDataHelper);
         }
 
         /// <summary>A circuit is rear firing when a box of its channels is.</summary>

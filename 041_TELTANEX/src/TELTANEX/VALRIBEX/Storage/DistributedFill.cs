@@ -24,16 +24,5 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return ProductName.IsGenericSpeaker(); }
         }
 
-        public bool IsSideBySide { get; set; }
-
-        public bool IsRotatated { get; set; }
-
-        public bool IsMonitor { get; set; }
-
-        /// <summary>The fill's devices, as a list.</summary>
-        public new List<IVenueDevice> AllVenueDevices
-        {
-            get { return base.AllVenueDevices.ToList(); }
-        }
     }
 }

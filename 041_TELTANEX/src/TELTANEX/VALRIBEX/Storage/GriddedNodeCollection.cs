@@ -48,7 +48,7 @@ namespace TELTANEX.VALRIBEX.Storage
             return node != null && System.Enum.TryParse(node.Model, out model) ? new SpeakerModel(model) : null;
         }
 
-        public IEnumerable<Node> AllNodes { get { return _columns.SelectMany(c => c).OfType<Node>(); } }
+        public List<Node> AllNodes { get { return _columns.SelectMany(c => c).OfType<Node>().ToList(); } }
 
         public int GetRowCount(int column)
         {

@@ -140,6 +140,9 @@ namespace TELTANEX.VALRIBEX.Storage
         /// </summary>
         /// <param name="newType"></param>
         void ChangeBandpassChannel(BandpassChannelTypes newType);
+
+        /// <summary>Unlinks the bandpass and, if it links back, its partner.</summary>
+        void ClearBandpassAssociation();
         /// <summary>
         /// Stores information used to recall this objects values 
         /// </summary>

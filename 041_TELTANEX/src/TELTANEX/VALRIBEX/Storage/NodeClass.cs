@@ -432,6 +432,7 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             w.WriteStartElement("Node");
             w.WriteAttributeString("ClassID", ClassID.ToString());
+            if (ClassName != null) w.WriteAttributeString("ClassName", ClassName);
             w.WriteAttributeString("Address", _address.ToString());
             if (_name != null) w.WriteAttributeString("Name", _name);
             foreach (VirtualDevice vd in VirtualDevices) vd.ToXml(w);

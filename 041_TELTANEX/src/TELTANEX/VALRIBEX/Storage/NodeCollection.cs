@@ -67,18 +67,37 @@ namespace TELTANEX.VALRIBEX.Storage
         public INodeCollection Parent { get; set; }
 
         /// <summary>The devices of this collection and of the collections in it.</summary>
-        public IEnumerable<IVenueDevice> AllVenueDevices
+        public List<IVenueDevice> AllVenueDevices
         {
             get
             {
+                List<IVenueDevice> devices = new List<IVenueDevice>();
                 foreach (IVenueItem item in _collection)
                 {
-                    if (item is IVenueDevice) yield return (IVenueDevice)item;
+                    if (item is IVenueDevice) devices.Add((IVenueDevice)item);
                     INodeCollection sub = item as INodeCollection;
-                    if (sub != null)
-                        foreach (IVenueDevice d in sub.AllVenueDevices) yield return d;
+                    if (sub != null) devices.AddRange(sub.AllVenueDevices);
                 }
+                return devices;
             }
+        }
+
+        /// <summary>The items below this collection in the order they are deleted: each collection after the items in it.</summary>
+        public List<IVenueItem> GetChildrenInDeletionOrder()
+        {
+            List<IVenueItem> order = new List<IVenueItem>();
+            foreach (IVenueItem item in _collection)
+            {
+                NodeCollection sub = item as NodeCollection;
+                if (sub != null) order.AddRange(sub.GetChildrenInDeletionOrder());
+                order.Add(item);
+            }
+            return order;
+        }
+
+        IEnumerable<IVenueDevice> INodeCollection.AllVenueDevices
+        {
+            get { return AllVenueDevices; }
         }
 
         /// <summary>The item with this key here or in a collection below, or null.</summary>

@@ -56,7 +56,8 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public event NodeEventDelegate NodeAdded;
         public event NodeEventDelegate NodeRemoved;
-        public event NodeEventDelegate NodeAddressChanged;
+        /// <summary>Raised with the key of a device whose address changed.</summary>
+        public event Action<IVenueElementKey> NodeAddressChanged;
 
         public ProductInfoCollection Products { get { return ProductSet; } }
 
@@ -302,7 +303,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private void OnNodeAddressChanged(Node node)
         {
-            if (NodeAddressChanged != null) NodeAddressChanged(node);
+            if (NodeAddressChanged != null) NodeAddressChanged(node.Key);
         }
 
         /// <summary>Readdresses a device (and, for a venue device, its venue node) through the undoable command.</summary>
@@ -347,6 +348,18 @@ namespace TELTANEX.VALRIBEX.Storage
         public IEnumerable<IVenueDevice> GetAllVenueDevices()
         {
             return _nodes.Cast<IVenueDevice>();
+        }
+
+        /// <summary>The venue's devices of a kind.</summary>
+        public IEnumerable<T> GetAllVenueDevices<T>()
+        {
+            return _nodes.OfType<T>();
+        }
+
+        /// <summary>The number of devices in the venue.</summary>
+        public int VenueNodeCount
+        {
+            get { return _nodes.Count; }
         }
 
         public bool DoesAddressConflictExist(ushort address)

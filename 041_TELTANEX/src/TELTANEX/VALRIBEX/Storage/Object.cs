@@ -13,7 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// the top byte, object below), child objects and state variables. Its parent is the owning
     /// object, virtual device or node.
     /// </summary>
-    public class Object : IHiQnetObject, IDisposable, IQueryFromXmlReason, ISVParent
+    public class Object : StateVariableObject, IHiQnetObject, IDisposable, IQueryFromXmlReason, ISVParent
     {
         private string _name;
 
@@ -56,10 +56,6 @@ namespace TELTANEX.VALRIBEX.Storage
         public IVenueElementKey Key { get; set; }
 
         public ObjectCollection Objects { get; private set; }
-
-        public StateVariableCollection StateVariables { get; private set; }
-
-        public SVFLAGS SVFlags { get; set; }
 
         public bool IsDisposed { get; private set; }
 
@@ -236,6 +232,12 @@ namespace TELTANEX.VALRIBEX.Storage
         public void FireAppNotification(object sender, ulong notification)
         {
             if (ObjectChanged != null) ObjectChanged(sender, this, notification);
+        }
+
+        /// <summary>Tells of a change of the object itself, made by sender.</summary>
+        public void FireChangeNotification(object sender, ulong type)
+        {
+            FireAppNotification(sender, type);
         }
 
         protected void FireObjectChanged(ulong type)

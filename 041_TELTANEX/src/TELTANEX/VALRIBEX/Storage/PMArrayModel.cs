@@ -19,6 +19,13 @@ namespace TELTANEX.VALRIBEX.Storage
 		public string XmlLabel => XML_LABEL;
 
 		/// <summary>
+		/// An array stacked on the end of a line array is drawn turned a quarter turn; any other
+		/// array is drawn as it is.
+		/// </summary>
+		public System.Windows.Media.Transform StackedOnEndTransform =>
+			IsStackedOnEnd ? (System.Windows.Media.Transform)new System.Windows.Media.RotateTransform(90) : System.Windows.Media.Transform.Identity;
+
+		/// <summary>
 		/// This is always a PM Array
 		/// </summary>
 		public override DeviceContainerType ContainerType => DeviceContainerType.PMArray;

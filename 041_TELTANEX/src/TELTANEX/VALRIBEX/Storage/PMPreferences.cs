@@ -57,6 +57,12 @@ namespace TELTANEX.VALRIBEX.Storage
 				// source's instance.
 				this.ApplicationLogs.Copy(tempPrefs.ApplicationLogs);
 			}
+			PMPreferences pm = pref as PMPreferences;
+			if (pm != null)
+			{
+				this.LastOpenedVenueFile = pm.LastOpenedVenueFile;
+				this.DockPanels = pm.DockPanels;
+			}
 		}
 		
 		public PMApplicationLogPreferences ApplicationLogs
@@ -165,6 +171,12 @@ namespace TELTANEX.VALRIBEX.Storage
 		}
 
 		public String LastVersionCheckedString { get; set; }
+
+		/// <summary>The venue file opened last.</summary>
+		public string LastOpenedVenueFile { get; set; }
+
+		/// <summary>The panels are docked in the main window.</summary>
+		public bool DockPanels { get; set; }
 
 		public SubwooferModes DefaultAmpModeS25
 		{

@@ -57,6 +57,12 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Open the last venue file when the application starts.</summary>
         public bool LoadVenueFileOnStartup { get; set; }
 
+        /// <summary>The general setting OpenNetworkAdapter, stored with the other preferences.</summary>
+        public bool OpenNetworkAdapter { get; set; }
+
+        /// <summary>Show the bandpasses of powered speakers that are offline (otherwise they are hidden until the speaker is online).</summary>
+        public static bool ShowOfflineBandpasses { get; set; } = true;
+
         /// <summary>A new set of the same kind holding these values (through Copy).</summary>
         public virtual object Clone()
         {
@@ -88,6 +94,7 @@ namespace TELTANEX.VALRIBEX.Storage
                 ShowHiQnetAppWarning = p.ShowHiQnetAppWarning;
                 ShowWarnings = p.ShowWarnings;
                 LoadVenueFileOnStartup = p.LoadVenueFileOnStartup;
+                OpenNetworkAdapter = p.OpenNetworkAdapter;
             }
             IGeneralSettingsPreferences general = prefs as IGeneralSettingsPreferences;
             if (general != null) AllowCrashReporting = general.AllowCrashReporting;

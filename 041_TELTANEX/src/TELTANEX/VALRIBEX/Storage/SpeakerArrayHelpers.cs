@@ -1,4 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
+using Caliburn.Micro;
+using Foundation;
+using Foundation.Events;
+using Foundation.Interfaces;
+using Utilities;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -37,6 +43,200 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             template = newTemplate;
             array.NotifyOfPropertyChange("RackTemplate");
+        }
+
+        /// <summary>A product of the table that is a generic (user-made) speaker.</summary>
+        public static bool IsGenericSpeaker(string productName)
+        {
+            return PassiveDeviceLoader.IsGenericSpeaker(productName);
+        }
+
+        /// <summary>The generic speaker the array is made of; null when its product is not one.</summary>
+        public static IGenericSpeaker GetGenericSpeaker(CircuitableGriddedNodeCollection array)
+        {
+            return GenericSpeakerOf(ProductOf(array));
+        }
+
+        /// <summary>The speaker models of the container's circuits, each once.</summary>
+        public static List<SpeakerModel> GetAllModels(IHaveICircuits container)
+        {
+            return container.GetCircuits().OfType<ISpeakerCircuit>().Select(c => c.SpeakerModel).Where(m => m != null).Distinct().ToList();
+        }
+
+        /// <summary>Links a speaker channel and an amplifier channel both ways (a null rack channel unlinks the speaker channel).</summary>
+        public static void AssociateBandpasses(SpeakerBandpass speakerBandpass, IBandpass rackBandpass)
+        {
+            if (speakerBandpass == null) return;
+            if (rackBandpass == null)
+            {
+                BandpassHelper.ClearBandpassAssociation(speakerBandpass);
+                return;
+            }
+            speakerBandpass.AssociatedBandpass = rackBandpass;
+            rackBandpass.AssociatedBandpass = speakerBandpass;
+        }
+
+        /// <summary>Tells the venue the devices were amplified (one event for all of them); nothing when there are none.</summary>
+        public static void PublishAmplifyEvent(IEnumerable<IVenueElementKey> deviceKeys)
+        {
+            PublishAmplifyEvent(ServiceLocator.Instance.GetService<IEventAggregator>(), deviceKeys);
+        }
+
+        private static void PublishAmplifyEvent(IEventAggregator events, IEnumerable<IVenueElementKey> deviceKeys)
+        {
+            Dictionary<IVenueElementKey, bool> status = deviceKeys.Where(k => k != null).Distinct().ToDictionary(k => k, k => true);
+            if (status.Count == 0 || events == null) return;
+            events.Publish(new PMAmplifyEvent { State = AmplificationState.Completed, DeviceStatus = status }, null);
+        }
+
+        /// <summary>
+        /// An amplifier may drive a speaker container when the speaker is not a generic one, or
+        /// when each band of the generic speaker has a preset for the amplifier's model.
+        /// </summary>
+        public static bool GenericSpeakerConditionsSatisfied(IVenueItem speakerContainer, IVenueElementKey deviceKey)
+        {
+            return GenericSpeakerConditionsSatisfied(speakerContainer, NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node);
+        }
+
+        public static bool GenericSpeakerConditionsSatisfied(IVenueItem speakerContainer, Node device)
+        {
+            IGenericSpeaker speaker = GenericSpeakerOf(ProductOf(speakerContainer));
+            if (speaker == null) return true;
+            return device != null && speaker.Bands.All(b => b.PresetDataDictionary.ContainsKey(device.ProductName));
+        }
+
+        /// <summary>
+        /// A speaker channel and an amplifier channel (either way round) may be linked when the
+        /// speaker is not a generic one, or when the generic speaker's band of that channel type
+        /// has a preset for the amplifier's model.
+        /// </summary>
+        public static bool GenericSpeakerConditionsSatisfied(IBandpass first, IBandpass second)
+        {
+            IChannelData amp = first as RackBandpass ?? second as RackBandpass;
+            IBandpass speakerBandpass = first is RackBandpass ? second : first;
+            if (amp == null || speakerBandpass == null) return true;
+            IGenericSpeaker speaker = GenericSpeakerOf(ProductOf(speakerBandpass.ParentContainer));
+            if (speaker == null) return true;
+            Node device = NodeCollectionManager.Instance.GetNodeByKey(amp.DeviceKey) as Node;
+            IGenericSpeakerBand band = speaker.Bands.FirstOrDefault(b => b.Type == speakerBandpass.OrigType());
+            return device != null && band != null && band.PresetDataDictionary.ContainsKey(device.ProductName);
+        }
+
+        /// <summary>A rack none of whose channels drives a speaker yet may be turned to another side of the house.</summary>
+        public static bool SafeToChangeOrientation(global::Storage.Models.PMRackModel rack)
+        {
+            return !rack.HasAssociatedBandpass;
+        }
+
+        /// <summary>The rack stands on the side of the house the array's racks are on.</summary>
+        public static bool StageOrientationMatches(CircuitableGriddedNodeCollection array, global::Storage.Models.PMRackModel rack)
+        {
+            return rack.AssociationOrientation == array.AssociatedRackOrientation;
+        }
+
+        /// <summary>The rack stands on the side of the house the array takes spare channels from.</summary>
+        public static bool SpareChannelOrientationMatchesRackOrientation(CircuitableGriddedNodeCollection array, global::Storage.Models.PMRackModel rack)
+        {
+            return rack.AssociationOrientation == array.SpareChannelRackOrientation;
+        }
+
+        /// <summary>
+        /// The racks (copies of the array's rack template) to add so that every channel of the array
+        /// that is to be amplified gets an amplifier channel: all of them when the amplifiers are
+        /// made again, else the unlinked ones less the free channels of the venue's racks on the
+        /// array's side (or on its spare channel side when it uses spare channels). Those racks
+        /// are added to existingRacks, when given, to be used first.
+        /// </summary>
+        public static List<IRackTemplate> GetNewRackTemplates(CircuitableGriddedNodeCollection array, List<global::Storage.Models.PMRackModel> existingRacks, bool reinitializeAmps)
+        {
+            List<IRackTemplate> templates = new List<IRackTemplate>();
+            int needed = array.AllBandpasses.Count(b => reinitializeAmps || !b.IsAssociated);
+            if (!reinitializeAmps && NodeCollectionManager.Instance != null)
+            {
+                foreach (global::Storage.Models.PMRackModel rack in NodeCollectionManager.Instance.GetNodeCollectionList().OfType<global::Storage.Models.PMRackModel>())
+                {
+                    if (!rack.HasUnassociatedBandpass || !(StageOrientationMatches(array, rack)
+                        || (array.UseSpareChannels && SpareChannelOrientationMatchesRackOrientation(array, rack)))) continue;
+                    if (existingRacks != null) existingRacks.Add(rack);
+                    needed -= rack.GetCircuits().SelectMany(c => c.Bandpasses).Count(b => !b.IsAssociated);
+                }
+            }
+            int channelsPerRack = array.RackTemplate == null ? 0 : array.RackTemplate.BandpassLabels.Count;
+            for (; channelsPerRack > 0 && needed > 0; needed -= channelsPerRack)
+                templates.Add(array.RackTemplate);
+            return templates;
+        }
+
+        /// <summary>
+        /// Makes the links a drop asked for (speaker channel to amplifier channel): the amplifier
+        /// channel first takes the speaker channel's type, the racks whose channel types changed
+        /// get a custom wiring, and the venue is told the amplifiers were used.
+        /// </summary>
+        public static void DoAssociateBandpass(List<IChangeWiringModeToCustom> changedRacks, Dictionary<IBandpass, BandpassChannelTypes> oldRackChannelTypes,
+            Dictionary<IBandpass, IBandpass> associations, List<ICircuit> circuits, IEventAggregator events)
+        {
+            foreach (KeyValuePair<IBandpass, IBandpass> link in associations)
+            {
+                link.Value.AssociatedBandpass = link.Key;
+                link.Key.AssociatedBandpass = link.Value;
+            }
+            foreach (IChangeWiringModeToCustom rack in changedRacks.Distinct())
+                rack.ChangeOutputWiringModeToCustom();
+            PublishAmplifyEvent(events, associations.Values.OfType<IChannelData>().Select(c => c.DeviceKey));
+        }
+
+        private static IEnumerable<SpeakerModel> Boxes(CircuitableGriddedNodeCollection array)
+        {
+            return array.AllNodes.Select(n => new SpeakerModel(n.ProductName));
+        }
+
+        /// <summary>The array has VRX line array boxes (its small format boxes; the VRX subs are not).</summary>
+        public static bool HasVRXSmallboxes(CircuitableGriddedNodeCollection array)
+        {
+            return Boxes(array).Any(m => m.IsVRXSeries && !m.IsSub);
+        }
+
+        /// <summary>The array has VTX M20 boxes (small format).</summary>
+        public static bool HasVTX_M20Smallboxes(CircuitableGriddedNodeCollection array)
+        {
+            return Boxes(array).Any(m => m.Model == Model.VTX_M20);
+        }
+
+        /// <summary>The array has VTX V20 boxes (of any version).</summary>
+        public static bool HasVTX_V20(CircuitableGriddedNodeCollection array)
+        {
+            return Boxes(array).Any(m => m.Model == Model.VTX_V20 || m.Model == Model.VTX_V20_II || m.Model == Model.VTX_V20_II_CS);
+        }
+
+        /// <summary>The array takes spare channels and a rack on its spare channel side still has a free channel.</summary>
+        public static bool CanUseSpareAmplifierChannels(CircuitableGriddedNodeCollection array, bool reinitializeAmps)
+        {
+            return array.UseSpareChannels && NodeCollectionManager.Instance != null
+                && NodeCollectionManager.Instance.GetNodeCollectionList().OfType<global::Storage.Models.PMRackModel>()
+                    .Any(r => r.HasUnassociatedBandpass && SpareChannelOrientationMatchesRackOrientation(array, r));
+        }
+
+        private static BandpassChannelTypes OrigType(this IBandpass bandpass)
+        {
+            Bandpass b = bandpass as Bandpass;
+            return b != null ? b.OrigType : bandpass.Type;
+        }
+
+        private static string ProductOf(IVenueItem container)
+        {
+            DistributedFill fill = container as DistributedFill;
+            if (fill != null) return fill.ProductName;
+            CircuitableGriddedNodeCollection array = container as CircuitableGriddedNodeCollection;
+            if (array != null) return array.ProductName;
+            Node node = container as Node;
+            return node != null ? node.ProductName : null;
+        }
+
+        private static IGenericSpeaker GenericSpeakerOf(string productName)
+        {
+            if (!IsGenericSpeaker(productName)) return null;
+            IDeviceInfo info = NodeCollectionManager.ProductSet[productName].DeviceInfo;
+            return info != null ? info.GenericSpeaker : null;
         }
     }
 }

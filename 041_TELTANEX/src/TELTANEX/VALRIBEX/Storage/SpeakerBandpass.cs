@@ -21,5 +21,11 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             get { return (ParentContainer != null ? ParentContainer.Name + " " : string.Empty) + Type; }
         }
+
+        /// <summary>Follows the polarity of the amplifier channel that drives this speaker channel.</summary>
+        public void SubscribeStateVariableEvents(IChannelData c)
+        {
+            PolaritySv = GetPolaritySv(c);
+        }
     }
 }

@@ -14,6 +14,14 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The model a product name names (NONE for any other name).</summary>
+        /// <summary>The product is a speaker model.</summary>
+        public static bool IsSpeaker(string productName)
+        {
+            return ParseModel(productName) != Model.NONE;
+        }
+
+        public bool IsAE_CompactSeries { get { return NameStartsWith("AE2S_Compact"); } }
+
         public SpeakerModel(string productName)
             : this(ParseModel(productName))
         {

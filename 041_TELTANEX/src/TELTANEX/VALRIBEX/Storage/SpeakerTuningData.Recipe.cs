@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
 using Foundation;
 
 namespace TELTANEX.VALRIBEX.Storage
@@ -35,6 +38,7 @@ namespace TELTANEX.VALRIBEX.Storage
             DPDAVersion = other.DPDAVersion;
             Dirty = other.Dirty;
             SendFlag = other.SendFlag;
+            GenericStatus = other.GenericStatus;
         }
 
         public SpeakerModel TopBox { get; private set; }
@@ -51,6 +55,42 @@ namespace TELTANEX.VALRIBEX.Storage
         public byte DPDAVersion { get; set; }
         public TuningDataStatus Dirty { get; set; }
         public TuningDataStatus SendFlag { get; set; }
+
+        /// <summary>A generic speaker's settings have been through one tuning session (they are sent from the next on).</summary>
+        public bool GenericStatus { get; set; }
+
+        /// <summary>The boxes are passive ones on rack amplifiers, tuned by presets of the amplifiers' own (not DrivePack) tables.</summary>
+        public bool NeedsBlur
+        {
+            get { return !TopBox.IsPowered && !Sub.IsPowered; }
+        }
+
+        /// <summary>
+        /// Takes the top box and sub from the speaker models of the circuits (unless the user chose
+        /// them) and the cardioid setting from the array.
+        /// </summary>
+        public void UpdateSpeakerInfo(ISendSpeakerTuning array, IHaveICircuits circuits)
+        {
+            List<SpeakerModel> models = circuits.GetCircuits().OfType<ISpeakerCircuit>().Select(c => c.SpeakerModel).Where(m => m != null).ToList();
+            if (!TopBoxUserOverride) SetTopBox(models.FirstOrDefault(m => !m.IsSub) ?? SpeakerModels.Empty);
+            if (!SubUserOverride) SetSub(models.FirstOrDefault(m => m.IsSub) ?? SpeakerModels.Empty);
+            Cardioid = array.Cardioid;
+        }
+
+        /// <summary>Puts the settings (not the boxes) back to those of a new tuning and marks it to be sent.</summary>
+        public void ResetToDefault()
+        {
+            Crossover = default(Crossover);
+            SubCrossover = default(Crossover);
+            V20Crossover = default(Crossover);
+            Throw = Throw.NA;
+            Cardioid = default(Cardioid);
+            Downfill = default(Downfill);
+            SmallboxMode = default(SmallboxModes);
+            TopBoxUserOverride = false;
+            SubUserOverride = false;
+            Dirty = TuningDataStatus.SettingChanged;
+        }
 
         public void SetTopBox(SpeakerModel model)
         {

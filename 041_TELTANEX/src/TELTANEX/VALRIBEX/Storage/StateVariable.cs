@@ -79,9 +79,9 @@ namespace TELTANEX.VALRIBEX.Storage
         public eSvUnits UnitsSet { get; set; }
         public double[] UnitValues { get; set; }
         public string[] UnitStrings { get; set; }
-        public string[] UnitLabels { set { UnitStrings = value; } }
+        /// <summary>The values a control's scale is labelled at.</summary>
+        public double[] UnitLabels { get; set; }
         public string UnitStringFormat { get; set; }
-        public string FilterType { get; set; }
 
         /// <summary>Flags of a state variable beyond Foundation.SVFLAGS, tested against Flags.</summary>
         [Flags]
@@ -300,6 +300,12 @@ namespace TELTANEX.VALRIBEX.Storage
             return UnitStringToUnitValueAttributed(sVal, unit);
         }
 
+        /// <summary>The value a text of the variable's own unit stands for.</summary>
+        public double DeprecatedUnitStringToValue(string sVal)
+        {
+            return DeprecatedUnitStringToValueAttributed(sVal, UnitType);
+        }
+
         /// <summary>
         /// The choices of a list-valued state variable: each value (from Min up) with the text
         /// shown for it. Empty when the variable has no unit strings.
@@ -434,6 +440,19 @@ namespace TELTANEX.VALRIBEX.Storage
         public static byte[] ReadBase64Large(string text)
         {
             return Convert.FromBase64String(text);
+        }
+
+        /// <summary>Reads the base64 content of the element the reader is on, in chunks (the block may be large).</summary>
+        public static byte[] ReadBase64Large(XmlTextReader r)
+        {
+            using (System.IO.MemoryStream data = new System.IO.MemoryStream())
+            {
+                byte[] chunk = new byte[4096];
+                int n;
+                while ((n = r.ReadElementContentAsBase64(chunk, 0, chunk.Length)) > 0)
+                    data.Write(chunk, 0, n);
+                return data.ToArray();
+            }
         }
 
         public void DoLastDitchEffort_LegacyLoad_SetKey()

@@ -79,16 +79,19 @@ namespace TELTANEX.VALRIBEX.Storage
         VTX_F15R,
         VTX_V20_II,
         VTX_V20_II_CS,
-        VT4880BH,
-        VT4880BH_CS,
-        VT4880H,
-        VT4880H_CS,
-        VT4880M,
-        VT4880M_CS,
+        VTX_VT4880BH,
+        VTX_VT4880BH_CS,
+        VTX_VT4880H,
+        VTX_VT4880H_CS,
+        VTX_VT4880M,
+        VTX_VT4880M_CS,
         AE2S_Compact,
         AE2S_Compact_NC_EU,
         AE2S_Compact_NC_UK,
         AE2S_Compact_US,
+        VPL153,
+        VPL154,
+        W218N_V2,
     }
 
     /// <summary>
@@ -315,6 +318,8 @@ namespace TELTANEX.VALRIBEX.Storage
         Scene = 2,
         Snapshot = 3,
         Preset = 4,
+        /// <summary>The HiQnet recall of a preset by its absolute number: the Preset action.</summary>
+        Action_RecallAbsPresetNum = Preset,
     }
 
     public enum eChannelSvType : byte

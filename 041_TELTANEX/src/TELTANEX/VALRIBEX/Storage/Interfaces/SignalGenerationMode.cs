@@ -8,6 +8,10 @@ namespace TELTANEX.VALRIBEX.Storage.Interfaces
     {
         White = 0,
         Pink = 1,
-        Sine = 2
+        Sine = 2,
+        /// <summary>No test signal.</summary>
+        Off = 3,
+        /// <summary>The signal goes to the channels of the assigned (selected) bandpasses.</summary>
+        BandpassAssigned = 4
     }
 }
