@@ -455,6 +455,18 @@ namespace TELTANEX.VALRIBEX.Storage
             return box == null ? 0 : ColumnItems(column).OfType<Node>().Count(n => n != box && n.ProductName == box.ProductName && _rearFiringItems.Contains(n) == isRearFiring);
         }
 
+        /// <summary>The column has at least two rear firing boxes of one model (they may share a circuit).</summary>
+        public bool HasGangableRearFiringBoxesInColumn(int column)
+        {
+            return ColumnItems(column).OfType<Node>().Where(n => _rearFiringItems.Contains(n)).GroupBy(n => n.ProductName).Any(g => g.Count() > 1);
+        }
+
+        /// <summary>Tells the views the circuits changed (they draw them again).</summary>
+        public void RefreshCircuit()
+        {
+            NotifyOfPropertyChange("Circuits");
+        }
+
         /// <summary>Puts the LAC data back to the original LAC data.</summary>
         public void RestoreLACData()
         {

@@ -8,6 +8,14 @@ using DrawingPoint = System.Drawing.Point;
 
 namespace TELTANEX.VALRIBEX.Storage
 {
+    /// <summary>An item was placed at, or left, a grid cell (column, row).</summary>
+    public delegate void ItemAddedDelegate(IVenueItem item, int column, int row);
+    public delegate void ItemRemovedDelegate(IVenueItem item, int column, int row);
+    /// <summary>An item already on the grid was placed at another cell (its new column and row).</summary>
+    public delegate void ItemMovedDelegate(IVenueItem item, int column, int row);
+    /// <summary>A column was made to hold a number of rows.</summary>
+    public delegate void ColumnResizedDelegate(int column, int rows);
+
     /// <summary>
     /// A venue collection whose items sit on a grid: columns (stacks) of rows (slots), the first
     /// row at the bottom. An item asks for its place through its LocationHint (X column, Y row).
@@ -21,6 +29,11 @@ namespace TELTANEX.VALRIBEX.Storage
             : base(name, key)
         {
         }
+
+        public event ItemAddedDelegate ItemAdded;
+        public event ItemRemovedDelegate ItemRemoved;
+        public event ItemMovedDelegate ItemMoved;
+        public event ColumnResizedDelegate ColumnResized;
 
         /// <summary>The collection's number in the venue.</summary>
         public ushort ID { get; set; }
@@ -123,9 +136,26 @@ namespace TELTANEX.VALRIBEX.Storage
             OnAddPlaceNewItem(item, new DrawingPoint((int)item.LocationHint.X, (int)item.LocationHint.Y));
         }
 
+        /// <summary>Places the item at the cell; an item already on the grid moves there.</summary>
         public virtual void Insert(IVenueItem item, DrawingPoint position)
         {
-            Place(item, position);
+            int column, row;
+            if (!TryGetItemPosition(item, out column, out row))
+            {
+                Place(item, position);
+                return;
+            }
+            _columns[column].RemoveAt(row);
+            List<IVenueItem> c = Column(position.X);
+            int to = position.Y < 0 || position.Y > c.Count ? c.Count : position.Y;
+            c.Insert(to, item);
+            if (ItemMoved != null) ItemMoved(item, position.X, to);
+        }
+
+        private List<IVenueItem> Column(int column)
+        {
+            while (_columns.Count <= column) _columns.Add(new List<IVenueItem>());
+            return _columns[column];
         }
 
         protected virtual void OnAddPlaceNewItem(IVenueItem item, DrawingPoint? location = null)
@@ -136,24 +166,27 @@ namespace TELTANEX.VALRIBEX.Storage
         private void Place(IVenueItem item, DrawingPoint position)
         {
             int column = position.X, row = position.Y;
-            while (_columns.Count <= column) _columns.Add(new List<IVenueItem>());
-            List<IVenueItem> c = _columns[column];
-            c.Insert(row < 0 || row > c.Count ? c.Count : row, item);
+            List<IVenueItem> c = Column(column);
+            row = row < 0 || row > c.Count ? c.Count : row;
+            c.Insert(row, item);
             Collection.Add(item);
             Node node = item as Node;
             if (node != null) node.Parent = this;
+            if (ItemAdded != null) ItemAdded(item, column, row);
         }
 
         /// <summary>Makes the column hold rows slots: items past the last one leave the collection.</summary>
         public virtual void ResizeColumn(int index, int rows)
         {
-            while (_columns.Count <= index) _columns.Add(new List<IVenueItem>());
-            List<IVenueItem> c = _columns[index];
+            List<IVenueItem> c = Column(index);
             while (c.Count > rows)
             {
-                Collection.Remove(c[c.Count - 1]);
+                IVenueItem item = c[c.Count - 1];
+                Collection.Remove(item);
                 c.RemoveAt(c.Count - 1);
+                if (ItemRemoved != null) ItemRemoved(item, index, c.Count);
             }
+            if (ColumnResized != null) ColumnResized(index, rows);
         }
 
         public virtual void Remove(IVenueItem item)
@@ -168,6 +201,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (item == null || !Equals(item.Key, key)) return;
             _columns[column].RemoveAt(row);
             Collection.Remove(item);
+            if (ItemRemoved != null) ItemRemoved(item, column, row);
         }
 
         public virtual void Dispose()
