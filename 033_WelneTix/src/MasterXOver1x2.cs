@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Graphs;
+using ChannelVisibility = EQGraphControl.ChannelVisibility;
 using CrownCommon;
 using CyriTix;
 

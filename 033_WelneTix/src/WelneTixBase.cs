@@ -84,6 +84,10 @@ namespace WelneTix
             ObjPilotToneDetector = AddPerChannel(++n, 16);
             ObjIirCrossoverFilters = AddPerChannel(++n, 12);
             ObjFirFilter = AddPerChannel(++n, 10);
+            foreach (CrownBaseObj iir in ObjIirCrossoverFilters)
+                Frequencies(iir, 1, 6);            // high-pass and low-pass edges
+            foreach (CrownBaseObj fir in ObjFirFilter)
+                Frequencies(fir, (ushort)FirFilterSV.Frequency);
             ObjProcessingOutput = AddPerChannel(++n, 17);
             ObjLimiterSuite = AddPerChannel(++n, 8);
             ObjPeakLimiter = AddPerChannel(++n, 8);
@@ -111,6 +115,20 @@ namespace WelneTix
                 AddNewSV(obj, id, 0, "Parameter " + id, eSvValueTypes.SvtByte, SVFLAGS.DefaultFlag, (byte)0, (byte)255, (byte)0);
             NodeManager.Objects.Add(obj);
             return obj;
+        }
+
+        /// <summary>Makes parameters of an object frequencies in Hz, up to the 120 kHz the crossover panels write.</summary>
+        void Frequencies(CrownBaseObj obj, params ushort[] ids)
+        {
+            foreach (ushort id in ids)
+            {
+                StateVariable sv = obj.StateVariables[id];
+                sv.DataType = eSvValueTypes.SvtUInt32;
+                sv.Min = 0u;
+                sv.Max = 120000u;
+                sv.DefaultValue = 0u;
+                sv.SetValue(null, 0u);
+            }
         }
 
         /// <summary>Makes parameters of an object levels in dB over a range.</summary>

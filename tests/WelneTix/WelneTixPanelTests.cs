@@ -29,6 +29,30 @@ namespace Tests.WelneTix
         }
 
         [Fact]
+        public void CrossoverQuickSetWritesTheFiltersOfBothOutputsInTheDuplicateTab()
+        {
+            NodeCollectionManager.CreateInstance();
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            var node = new WelneTixBase(64, false, null, false);
+            NodeCollectionManager.Instance.Add(node);
+            node.ObjIirCrossoverFilters[0].StateVariables[6].SetValue(null, (byte)90);
+            using (var form = new MasterXOver1x2(new System.Collections.Generic.List<PanelNode> { new PanelNode(node) }))
+            {
+                var tabs = Find<TabControl>(form, "tabControl");
+                System.IntPtr handle = tabs.Handle;
+                tabs.SelectedIndex = 1;
+                var quickSet = Find<Button>(form, "btnQuickSet2");
+                Assert.Equal("Lows", quickSet.Text);
+                // (Not shown, the button cannot be clicked: its click is raised directly.)
+                typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quickSet, new object[] { System.EventArgs.Empty });
+            }
+            Assert.Equal(2, System.Convert.ToInt32(node.ObjProcessingOutput[0].StateVariables[15].Value));
+            Assert.Equal(120, System.Convert.ToInt32(node.ObjFirFilter[0].StateVariables[1].Value));
+            Assert.Equal(9, System.Convert.ToInt32(node.ObjFirFilter[1].StateVariables[8].Value));
+            Assert.Equal(90, System.Convert.ToInt32(node.ObjIirCrossoverFilters[1].StateVariables[6].Value));
+        }
+
+        [Fact]
         public void EachPanelOpensOverTheNode()
         {
             NodeCollectionManager.CreateInstance();
