@@ -7,5 +7,6 @@ namespace PMComponents
     {
         HD2_HD4,
         DPDA,
+        Vi12,
     }
 }

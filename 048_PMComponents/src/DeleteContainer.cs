@@ -17,6 +17,8 @@ namespace PMComponents
     using System.Drawing;
     using EventLog;
     using PMComponents.Interfaces;
+    using Foundation.Interfaces.PMComponents;
+    using ContainerViewModel = ControlPanels.ContainerPanelViewModel;
 
     public class DeleteContainer : IDeleteContainer
     {

@@ -1,3 +1,4 @@
+using Foundation;
 using TELTANEX;
 using TELTANEX.VALRIBEX.Storage;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using Foundation.Interfaces;
+using PMComponents.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

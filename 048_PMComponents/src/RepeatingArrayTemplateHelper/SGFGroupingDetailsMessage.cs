@@ -14,6 +14,7 @@ namespace PMComponents.RepeatingArrayTemplateHelper
     internal enum DSWCountChangedOption
     {
         IgnoreSymmetry = 0,
+        NoSymmetry = IgnoreSymmetry,
         ConsiderSymmetry,
         ConfiguringSymmetry
     }

@@ -6,6 +6,7 @@ namespace PMComponents.SystemGroupFormat
         /// None is 0 and means the message carries neither an error nor a warning.
         /// </summary>
         None,
+        Success = None,
         Error,
         Warning
     }

@@ -8,6 +8,7 @@ using Foundation;
 using Foundation.Enumerations;
 using Foundation.Events;
 using Foundation.Interfaces;
+using Foundation.Interfaces.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 using PMComponents.Interfaces;

@@ -23,6 +23,7 @@ using PMComponents.Views;
 using Storage.Band;
 using Utilities;
 using DockingPrecedence = Foundation.Interfaces.DocumentOrderOptions;
+using DiscreteItem = Components.ViewModels.DiscreteItem;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;

@@ -24,7 +24,7 @@ namespace PMComponents.ViewModels
     /// In custom circuit mode the user links a box to the next one of its stack, on the front
     /// (main) or the rear (alternate) side; those links are kept here per stack and slot.
     /// </summary>
-    public partial class SpeakerCollectionBaseViewModel : ContainerPanelViewModel, ICollectionViewModel, ISelectable,
+    public partial class SpeakerCollectionBaseViewModel : ContainerPanelViewModel, ICollectionViewModel, ISelectable, IIsRotated,
                                                           IHandle<CollectionNameChangedEvent>
     {
         protected readonly CircuitableGriddedNodeCollection _model;

@@ -61,6 +61,32 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       return (IEnumerable<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>>) result;
     }
 
+    /// <summary>
+    /// Queues each array of the template with the imported array that carries its identity; an
+    /// array whose box count differs from the imported one adds or removes boxes. The error
+    /// message entry is always appended, ErrorMessage.None included.
+    /// </summary>
+    public void ValidateUpdateFlow(SGFUpdateCollection collection, IPMVenueViewModel venueViewModel)
+    {
+      SGFWrapper.ErrorMessage errorMessage = SGFWrapper.ErrorMessage.None;
+      try
+      {
+        foreach (Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel> pair in ValidateArrays(venueViewModel, collection.Model, collection.Template, out errorMessage))
+        {
+          bool added = pair.Item2.CircuitGridModel.AllVenueDevices.Count() != pair.Item1.Speakers.Count;
+          collection.Add(pair.Item1, pair.Item2, added, false);
+        }
+      }
+      catch
+      {
+        errorMessage = SGFWrapper.ErrorMessage.Data;
+      }
+      finally
+      {
+        collection.Add(_errorMessages[errorMessage]);
+      }
+    }
+
     public bool AttachSGFIdentity(List<ContainerPanelViewModel> viewModels, SGFPMGroupModel sgfModel)
     {
       // Identities are paired by index, so the view model order must match the order of the
