@@ -17,7 +17,7 @@ namespace PMComponents
         /// </summary>
         public static void SetupDefaultCurve(TeltaNexParametricEQCurve curve)
         {
-            curve.CenterFreq = CurveStatics.CurveStartFreq[CurveStatics.CurveAbbrev.IndexOf(curve.CurveLabel)];
+            curve.CenterFreq = CurveStatics.CurveStartFreq[Array.IndexOf(CurveStatics.CurveAbbrev, curve.CurveLabel)];
             // Shadow values are updated with 2 before Active is set and with 1 after; keep this
             // order around the activation.
             curve.UpdateShadowSVs(2);

@@ -187,7 +187,7 @@ namespace PMComponents
 			ISGFWrapper wrapper;
 			if (CanUpdate(template, out collection, out wrapper))
 			{
-				ISGFUpdateOptions options = _sgfUpdateMessages.ShowConfirmationMessage(allowUpdateArray: true);
+				ISGFUpdateOptions options = _sgfUpdateMessages.ShowConfirmationMessage(true);
 				UpdateArrays(collection, wrapper, options, true);
 			}
 			else

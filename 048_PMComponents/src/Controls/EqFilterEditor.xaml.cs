@@ -14,6 +14,7 @@ using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Controls.Graphs;
 using TELTANEX.VALRIBEX.Graphs;
 using EQGraphControl;
+using FilterType = EQGraphControl.FilterType;
 using Utilities;
 
 namespace PMComponents.Controls
@@ -393,9 +394,9 @@ namespace PMComponents.Controls
 
         private void EqGraph_OnSelectionChanged(object sender, CurveSelectionEventArgs e)
         {
-            if (e._curve != null)
+            if (e._curve is TeltaNexEQCurve curve)
             {
-                this.AttachFilterControls(e._curve);
+                this.AttachFilterControls(curve);
             }
         }
 
