@@ -19,6 +19,7 @@ namespace PMComponents
     using PMComponents.Interfaces;
     using Foundation.Interfaces.PMComponents;
     using ContainerViewModel = ControlPanels.ContainerPanelViewModel;
+    using Rack = global::Storage.Models.PMRackModel;
 
     public class DeleteContainer : IDeleteContainer
     {

@@ -6,6 +6,7 @@ using Utilities;
 using TELTANEX.VALRIBEX.Storage;
 using System.Windows;
 using LACModel;
+using Rack = Storage.Models.PMRackModel;
 
 namespace PMComponents.ViewModels
 {

@@ -260,9 +260,16 @@ namespace PMComponents.ViewModels
             return _model.GetCircuits();
         }
 
-        public List<IBandpass> GetBandpasses()
+        public IBandpassCollection GetBandpasses()
         {
-            return _model.AllBandpasses;
+            return new BandpassList(_model.AllBandpasses);
+        }
+
+        private class BandpassList : List<IBandpass>, IBandpassCollection
+        {
+            public BandpassList(IEnumerable<IBandpass> bandpasses) : base(bandpasses)
+            {
+            }
         }
 
         /// <summary>The circuit of the box at a place of the grid; null for an empty place or a box on no circuit.</summary>
