@@ -17,6 +17,9 @@ namespace PMComponents
     using System.Drawing;
     using EventLog;
     using PMComponents.Interfaces;
+    using Foundation.Interfaces.PMComponents;
+    using ContainerViewModel = ControlPanels.ContainerPanelViewModel;
+    using Rack = global::Storage.Models.PMRackModel;
 
     public class DeleteContainer : IDeleteContainer
     {

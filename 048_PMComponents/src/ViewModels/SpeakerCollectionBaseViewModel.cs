@@ -24,7 +24,7 @@ namespace PMComponents.ViewModels
     /// In custom circuit mode the user links a box to the next one of its stack, on the front
     /// (main) or the rear (alternate) side; those links are kept here per stack and slot.
     /// </summary>
-    public partial class SpeakerCollectionBaseViewModel : ContainerPanelViewModel, ICollectionViewModel, ISelectable,
+    public partial class SpeakerCollectionBaseViewModel : ContainerPanelViewModel, ICollectionViewModel, ISelectable, IIsRotated,
                                                           IHandle<CollectionNameChangedEvent>
     {
         protected readonly CircuitableGriddedNodeCollection _model;
@@ -260,9 +260,16 @@ namespace PMComponents.ViewModels
             return _model.GetCircuits();
         }
 
-        public List<IBandpass> GetBandpasses()
+        public IBandpassCollection GetBandpasses()
         {
-            return _model.AllBandpasses;
+            return new BandpassList(_model.AllBandpasses);
+        }
+
+        private class BandpassList : List<IBandpass>, IBandpassCollection
+        {
+            public BandpassList(IEnumerable<IBandpass> bandpasses) : base(bandpasses)
+            {
+            }
         }
 
         /// <summary>The circuit of the box at a place of the grid; null for an empty place or a box on no circuit.</summary>
