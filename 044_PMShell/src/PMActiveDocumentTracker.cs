@@ -2,12 +2,8 @@ using Caliburn.Micro;
 using System;
 using System.Linq.Expressions;
 using TELTANEX.VALRIBEX.Controls;
-using TELTANEX.VALRIBEX.Drawing.Interfaces;
-using TELTANEX.VALRIBEX.Drawing.DrawingTools;
-using TELTANEX.VALRIBEX.Drawing.Implementations;
 using Foundation.Interfaces;
 using System.Windows.Automation.Peers;
-using TELTANEX.VALRIBEX.Drawing;
 
 namespace PMShell
 {

@@ -1,21 +1,10 @@
 using System.ComponentModel;
 using System.Drawing.Configuration;
 using System.Runtime.Versioning;
-using Com.Talvitra.Hipm.Controller.Interfaces;
 using Controls;
 using Foundation;
 using Foundation.Interfaces;
-using PMComponents.TeltaNexCommunication;
 using PMComponents.ViewModels;
-using Venue.CommandService.DeviceConnections;
-using Venue.Contracts;
-using Venue.Devices;
-using Venue.Interfaces;
-using Venue.Interfaces.ConnectionManager;
-using Venue.Interfaces.DataModel;
-using Venue.Interfaces.RemoteExecutors;
-using Venue.Interfaces.Services;
-using Venue.Utilities;
 
 namespace PMShell.ViewModels
 {
