@@ -23,6 +23,12 @@ namespace AccessControl
 
         public string UserName { get; private set; }
 
+        /// <summary>The session's user.</summary>
+        public AccessControlUser CurrentUser
+        {
+            get { return new AccessControlUser(UserName); }
+        }
+
         public bool IsAllowedGuiFunction(GuiFunctionIndexes function)
         {
             return !IsAccessControlEnabled || _allowed.Contains(function);
