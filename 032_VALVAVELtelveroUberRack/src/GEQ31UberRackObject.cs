@@ -6,6 +6,7 @@ using TELTANEX.VALRIBEX.Storage;
 
 using VALVAVEL.telvero.UberRack.Editors;
 using Foundation;
+using dbxObjectIconPanel = VALVAVEL.telvero.UberRack.telveroObjectIconPanel;
 
 namespace VALVAVEL.telvero.UberRack
 {

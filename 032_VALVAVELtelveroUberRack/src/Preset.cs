@@ -3,6 +3,7 @@ using System.Collections;
 using System.Xml;
 using VALVAVEL.telvero.Common;
 using TELTANEX.VALRIBEX.Storage;
+using Foundation;
 using Foundation.Interfaces;
 using Utilities;
 

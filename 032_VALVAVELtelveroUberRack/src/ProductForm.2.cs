@@ -14,6 +14,7 @@ using Foundation;
 using AccessControl;
 using System.Diagnostics;
 using System.Security.Cryptography;
+using VALVAVEL.telvero.UberRack.Editors;
 using PropId = telveroCommon.VALVAVEL.Pro.PropId;
 
 namespace VALVAVEL.telvero.UberRack

@@ -12,6 +12,7 @@ using VALVAVEL.telvero.Common;
 using VALVAVEL.telvero.UberRack;
 using Microsoft.Win32.SafeHandles;
 using VALVAVEL.telvero.Private.UberRack;
+using StateVariable = TELTANEX.VALRIBEX.Storage.StateVariable;
 
 namespace VALVAVEL.telvero.UberRack
 {

@@ -1300,6 +1300,13 @@ namespace VALVAVEL.telvero.UberRack
             }
         }
 
+        /// <summary>The node manager (virtual device 0) as this product's, which holds the venue table.</summary>
+        [Browsable(false)]
+        public new UberRackNodeManager NodeManager
+        {
+            get { return (UberRackNodeManager)base.NodeManager; }
+        }
+
         [Browsable(false)]
         public PresetCollection Presets
         {

@@ -5,6 +5,7 @@ using TELTANEX.VALRIBEX.Networking;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation.Interfaces;
 using System.Xml;
+using Utilities;
 
 namespace VALVAVEL.telvero.UberRack
 {
@@ -89,6 +90,7 @@ namespace VALVAVEL.telvero.UberRack
 		//*******************************************************************
 		private ChannelCollection _ChannelTable = new ChannelCollection();
 		private ActionCollection _PossibleVenueActions = new ActionCollection();
+		private VenueTable _VenueTable = new VenueTable();
 		/// <summary>
 		/// Firmware below this version is treated as lacking preset locking and mod delay, and
 		/// SoftwareVersion uses it to gate user access.
@@ -344,7 +346,7 @@ namespace VALVAVEL.telvero.UberRack
 			_ChannelTable.SetChannelSV(8, eChannelType.ChannelType_Receive, eChannelSvType.ChannelSvType_SVModDelay, new ChannelSV(sv.Name, sv, eLinkMode.LinkMode_Output));
 		}
 
-		public override ActionCollection PossibleVenueActions
+		public virtual ActionCollection PossibleVenueActions
 		{
 			get
 			{
@@ -355,6 +357,31 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				_PossibleVenueActions = value;
 			}
+		}
+
+		/// <summary>The venue recalls the device last reported (SendGetVenuTable asks for them).</summary>
+		public VenueTable VenueTable
+		{
+			get { return _VenueTable; }
+		}
+
+		/// <summary>
+		/// Asks the device for its venue table; its answer replaces VenueTable, each mapping
+		/// recalling its preset in module 1. False when the node is not online.
+		/// </summary>
+		public bool SendGetVenuTable()
+		{
+			IQMessaging messaging = Messaging;
+			if (messaging == null) return false;
+			messaging.ReceiveGetVenueTableInfo -= ReceiveGetVenueTableInfo;
+			messaging.ReceiveGetVenueTableInfo += ReceiveGetVenueTableInfo;
+			return messaging.SendFrame(IQMessaging.CreateFrame(METHODS.IQMSG_GETVENUETABLE, IQAddress, messaging.MyAddress, 0), null);
+		}
+
+		private void ReceiveGetVenueTableInfo(VenueMapping[] Mappings, bool LocalRecallDataTypeIsString, IQNetAddress Dest, IQNetAddress Src, ushort Flags)
+		{
+			if (Src.node == base.Node.Address)
+				_VenueTable.Load(Mappings, (Byte)1, eAction.Action_RecallAbsPresetNum);
 		}
 
 		/// <summary>

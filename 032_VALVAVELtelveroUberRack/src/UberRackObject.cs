@@ -726,7 +726,7 @@ namespace VALVAVEL.telvero.UberRack
                System.Collections.ArrayList hiddenProps = new System.Collections.ArrayList();
                // The Locked property is hidden from the property grid when the node does not allow
                // lock editing.
-               if (this.UberRackNode.LockEditable == false)
+               if (UberRackNode.LockEditable == false)
                   hiddenProps.Add("Locked");
             
                return hiddenProps; 

@@ -82,6 +82,7 @@ namespace VALVAVEL.telvero.UberRack
             ObjClassIINotchStereo = 63,
             ObjClassIINotchTri = 64,
             ObjClassIOMeter4x8 = 245,
+            ObjClassDeviceSettings4800 = 246,
             ObjClassInputMixer = 65,
             ObjClassInputRouter = 66,
             ObjClassMidMixerMono = 154,

@@ -441,10 +441,10 @@ namespace VALVAVEL.telvero.UberRack
 		{
 			StringData[] stringables = new StringData[this.UnitValues.Length];
 
-			// The preset list is reached through the node three parents up; GetList indexes
+			// The preset list is reached through the node of the owning object; GetList indexes
 			// Presets for every one of the 50 unit values, so the node must hold at least that
 			// many presets.
-			UberRackNode be = this.Parent.Parent.Parent as UberRackNode;
+			UberRackNode be = ((UberRackObject)this.Parent).Node as UberRackNode;
 			for (int i = 0; i < stringables.Length; i++)
 			{
 				// The stored value is the zero-based index and the shown text is one-based, e.g.

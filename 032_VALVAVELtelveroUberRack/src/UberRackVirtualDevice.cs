@@ -47,6 +47,17 @@ namespace VALVAVEL.telvero.UberRack
 			return null;
 		}
 
+		/// <summary>The first module in a column (the node's own modules each take a column of their own), or null.</summary>
+		public UberRackObject FindObject(UInt16 column)
+		{
+			foreach (TELTANEX.VALRIBEX.Storage.Object o in Objects.Collection)
+			{
+				if (UberRackObject.GetColumn(o.Address) == column)
+					return o as UberRackObject;
+			}
+			return null;
+		}
+
 		/// <summary>As FindObject with a one-based row: the module one row before it.</summary>
 		public UberRackObject FindPrevObject(UInt16 column, int row)
 		{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic; //needed for the List<> collection type
 using System.Linq;
 
+using Foundation;
 using TELTANEX.VALRIBEX.Storage;
 
 

@@ -167,7 +167,7 @@ namespace VALVAVEL.telvero.UberRack
 					Enabled = false;
 					foreach ( TELTANEX.VALRIBEX.Storage.StateVariable sv in _Object.StateVariables.Collection )
 					{
-						if ( sv.IsReadable && ( sv.Flags & TELTANEX.VALRIBEX.Foundation.StateVariableFlags.Resource ) == 0 )
+						if ( sv.IsReadable && ( sv.Flags & Foundation.StateVariableFlags.Resource ) == 0 )
 						{
 							Enabled = true;
 							break;

@@ -172,7 +172,7 @@ namespace VALVAVEL.telvero.UberRack
 
 			switch ( _FormType )
 			{
-				case TELTANEX.VALRIBEX.Foundation.FormTypes.Tablet :
+				case Foundation.FormTypes.Tablet :
 					_RowOffsets = new int[] { 0, 60, 120, 180, 240, 300, 360, 420 };
 					// Columns 5 and 6 are far apart (265 to 398 on tablet), which leaves a gap in
 					// the middle of the grid; no arrows are drawn after column 5.
@@ -236,7 +236,7 @@ namespace VALVAVEL.telvero.UberRack
 				icon.Left = _ColumnOffsets[col];
 				icon.TabIndex = i;
 
-				icon.BackImages = FormType == TELTANEX.VALRIBEX.Foundation.FormTypes.Tablet ? _TabletBackImages : _BackImages;
+				icon.BackImages = FormType == Foundation.FormTypes.Tablet ? _TabletBackImages : _BackImages;
 				icon.IconImages = _IconImages;
 				icon.Object = o;
 				icon.ContextMenu = IconMenu;
@@ -249,7 +249,7 @@ namespace VALVAVEL.telvero.UberRack
 				// gives 23, and so on.
 				icon.IconIndex = (int)(o.Type == UberRackObject.ObjectType.Output ? (UberRackObject.ObjectType)( 21 + o.ClassID - 217 + 1 ) : o.Type);
 
-				icon.IconImageOffset = _FormType == TELTANEX.VALRIBEX.Foundation.FormTypes.Tablet ? 60 : 50;
+				icon.IconImageOffset = _FormType == Foundation.FormTypes.Tablet ? 60 : 50;
 				
 				Tooltips.SetToolTip( icon, o.Name );
 
@@ -275,7 +275,7 @@ namespace VALVAVEL.telvero.UberRack
 		{
 			Point[] points = new Point[3];
 			Rectangle r;
-			if ( FormType == TELTANEX.VALRIBEX.Foundation.FormTypes.Tablet )
+			if ( FormType == Foundation.FormTypes.Tablet )
 				r = new Rectangle( x + 44, y + 14, 7, 14 );
 			else
 				r = new Rectangle( x + 38, y + 11, 6, 13 );
@@ -486,8 +486,8 @@ namespace VALVAVEL.telvero.UberRack
 					{
 						// A reset notification is sent before the change notification, for each
 						// state variable.
-						sv.FireChangeNotification( this, TELTANEX.VALRIBEX.Foundation.eSvChangeType.sChangedReset );
-						sv.FireChangeNotification( this, TELTANEX.VALRIBEX.Foundation.eSvChangeType.sChanged );
+						sv.FireChangeNotification( this, Foundation.eSvChangeType.sChangedReset );
+						sv.FireChangeNotification( this, Foundation.eSvChangeType.sChanged );
 					}
 				}
 

@@ -1,0 +1,24 @@
+using System;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace VALVAVEL.telvero.UberRack
+{
+	/// <summary>The cut depth of a feedback filter in dB.</summary>
+	[Serializable]
+	public class AFSGainSV : UberRackSV
+	{
+		public AFSGainSV(TELTANEX.VALRIBEX.Storage.Object parent, UberRackTables.eSvTypes classID, UInt16 svID, Foundation.eSvValueTypes type, String name, object min, object max, object defaultVal, Byte flags)
+			: base(parent, classID, svID, type, name, min, max, defaultVal, flags)
+		{
+			this.ControlLaw = Foundation.eSvControlLaw.SLOPE;
+			this.UnitType = Foundation.eSvUnits.dB;
+		}
+
+		public AFSGainSV(AFSGainSV sv)
+			: base(sv)
+		{
+			this.ControlLaw = sv.ControlLaw;
+			this.UnitType = sv.UnitType;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace VALVAVEL.telvero.UberRack
+{
+	/// <summary>The width of the de-esser's band in octaves.</summary>
+	[Serializable]
+	public class DSQSV : UberRackSV
+	{
+		public DSQSV(TELTANEX.VALRIBEX.Storage.Object parent, UberRackTables.eSvTypes classID, UInt16 svID, Foundation.eSvValueTypes type, String name, object min, object max, object defaultVal, Byte flags)
+			: base(parent, classID, svID, type, name, min, max, defaultVal, flags)
+		{
+			this.ControlLaw = Foundation.eSvControlLaw.SVC_SNAP2LOG;
+			this.UnitType = Foundation.eSvUnits.SVU_OCTAVES;
+		}
+
+		public DSQSV(DSQSV sv)
+			: base(sv)
+		{
+			this.ControlLaw = sv.ControlLaw;
+			this.UnitType = sv.UnitType;
+		}
+	}
+}

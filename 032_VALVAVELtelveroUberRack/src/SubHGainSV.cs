@@ -1,0 +1,24 @@
+using System;
+using TELTANEX.VALRIBEX.Storage;
+
+namespace VALVAVEL.telvero.UberRack
+{
+	/// <summary>A sub-harmonic synth level (master or one of its two bands), in dB.</summary>
+	[Serializable]
+	public class SubHGainSV : UberRackSV
+	{
+		public SubHGainSV(TELTANEX.VALRIBEX.Storage.Object parent, UberRackTables.eSvTypes classID, UInt16 svID, Foundation.eSvValueTypes type, String name, object min, object max, object defaultVal, Byte flags)
+			: base(parent, classID, svID, type, name, min, max, defaultVal, flags)
+		{
+			this.ControlLaw = Foundation.eSvControlLaw.SLOPE;
+			this.UnitType = Foundation.eSvUnits.dB;
+		}
+
+		public SubHGainSV(SubHGainSV sv)
+			: base(sv)
+		{
+			this.ControlLaw = sv.ControlLaw;
+			this.UnitType = sv.UnitType;
+		}
+	}
+}

@@ -1,0 +1,109 @@
+using System.IO;
+using System.Text;
+using System.Xml;
+using Caliburn.Micro;
+using TELTANEX.VALRIBEX.Storage;
+using VALVAVEL.telvero.Common;
+using VALVAVEL.telvero.UberRack;
+using Xunit;
+
+namespace Tests.UberRack
+{
+    public class UberRackTests
+    {
+        static DriveRack4800Node NewNode(ushort address)
+        {
+            Assert.NotNull(typeof(DriveRack4800Node)); // loads the plug-in for the registry
+            var old = IoC.GetInstance;
+            IoC.GetInstance = (t, k) => null; // no workflow state machine: the node follows none
+            try
+            {
+                return Assert.IsType<DriveRack4800Node>(ProductDefinitionNode.CreateNode((ushort)ClassID.UberRack4800, address, false, null, false));
+            }
+            finally
+            {
+                IoC.GetInstance = old;
+            }
+        }
+
+        [Fact]
+        public void DriveRackIsFoundByClassIdAndBuildsItsProgramUtilityAndPresets()
+        {
+            DriveRack4800Node node = NewNode(7);
+            Assert.IsType<UberRackNodeManager>(node.VirtualDevices[0]);
+            UberRackVirtualDevice program = (UberRackVirtualDevice)node.VirtualDevices[1];
+            Assert.Equal("Program 1", program.Name);
+            Assert.IsType<XOverUberRackObject>(program.FindObject(10, 7));
+            Assert.IsType<OutputUberRackObject>(program.FindPrevObject(14, 8));
+            Assert.Equal(50, node.Presets.Count);
+            Assert.Equal("Program 10", node.Presets[9].Name);
+            Assert.Equal("Empty", node.Presets[10].Name);
+
+            // Offline, a venue recall of preset 3 (one-based) loads it into the program.
+            Assert.True(node.NodeManager.SendRecall(4, 3, 1));
+            Assert.Equal(2, node.LastSelectedPreset);
+            Assert.Equal("Program 3", program.Name);
+            Assert.False(node.NodeManager.SendRecall(4, 51, 1)); // past the recall range (0..49)
+        }
+
+        [Fact]
+        public void UtilityPresetFromTheFactoryTableHoldsTheRecallRange()
+        {
+            DriveRack4800Node node = NewNode(8);
+            byte[] table = FactoryTable.FACTORY_UTILITY_PROGRAM;
+            BufferedPacket packet = new BufferedPacket(table.Length, 0);
+            packet.AddToBack(table.Length);
+            packet.WriteByteArray(0, table);
+            Preset utility = Preset.CreatePresetFromTable(packet);
+            Assert.Equal("Utility", utility.Name);
+            UberRackVirtualDevice vd = utility.CreateVirtualDevice(2, node);
+            UberRackObject recall = vd.FindObject(2, 1);
+            Assert.IsType<PresetUberRackObject>(recall);
+            Assert.Equal(0.0, ((PresetSV)recall.StateVariables[0]).UnitValue);
+            Assert.Equal(49.0, ((PresetSV)recall.StateVariables[1]).UnitValue);
+        }
+
+        [Fact]
+        public void PresetRoundTripsThroughAFileAndTheDeviceXml()
+        {
+            DriveRack4800Node node = NewNode(9);
+            UberRackVirtualDevice program = (UberRackVirtualDevice)node.VirtualDevices[1];
+            StateVariable delay = program.FindObject(13, 2).StateVariables[1];
+            delay.UnitValue = 0.005; // 480 samples at 96 kHz
+            program.Name = "Stage Left";
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(file, new Preset(program).Data);
+                Preset loaded = new Preset(File.ReadAllBytes(file));
+                Assert.Equal("Stage Left", loaded.Name);
+                Assert.Equal(delay.Value, loaded.CreateVirtualDevice(1, node).FindObject(13, 2).StateVariables[1].Value);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            node.Presets.RemoveAt(4);
+            node.Presets.Insert(4, new Preset(program));
+            StringBuilder xml = new StringBuilder();
+            using (XmlTextWriter w = new XmlTextWriter(new StringWriter(xml)))
+            {
+                w.WriteStartElement("Devices"); // as in a venue file, the node among others
+                node.ToXml(w);
+                w.WriteEndElement();
+            }
+            DriveRack4800Node copy = NewNode(10);
+            using (XmlTextReader r = new XmlTextReader(new StringReader(xml.ToString())))
+            {
+                r.MoveToContent();
+                r.Read();
+                copy.FromXml(r);
+            }
+            Assert.Equal(50, copy.Presets.Count);
+            Assert.Equal("Stage Left", copy.Presets[4].Name);
+            Assert.Equal(node.Presets[4].Data, copy.Presets[4].Data);
+        }
+    }
+}
