@@ -23,9 +23,16 @@ namespace TELTANEX.VALRIBEX.Graphs
         public bool IsHitTestVisible { get; set; } = true;
         public int FrequecnyBlockDragRestrictInPixels { get; set; }
         public string SelectorPanelName { get; set; }
-        public string WidgetPanelName { get; set; }
 
-        public TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
+        /// <summary>Gain step in dB a nub drag snaps to (0: no snapping).</summary>
+        public float DragDelta { get; set; }
+
+        /// <summary>Nub outline thickness the panels set (049's curves draw their nubs with fixed pens).</summary>
+        public float NubThickness { get; set; } = 1f;
+        public string WidgetPanelName { get; set; }
+        public string ChannelSelectorName { get; set; }
+
+        public new TeltaNexEQCurve SelectedCurve { get { return _selectedCurve as TeltaNexEQCurve; } }
 
         /// <summary>Index of the selected curve in its channel, or -1.</summary>
         public int SelectedCurveIndex { get { return _selectedCurve != null ? _selectedCurve.CurveIndex : -1; } }
@@ -100,6 +107,12 @@ namespace TELTANEX.VALRIBEX.Graphs
             set { _vertTicksPerPow = value; Invalidate(); }
         }
 
+        /// <summary>Selects a band of the selected channel.</summary>
+        public void SetSelectedCurve(int bandNumber)
+        {
+            SetSelectedCurve(bandNumber, SelectedChannelNumber, null);
+        }
+
         /// <summary>Drops the last count channels of the graph (all of them when count is the channel count).</summary>
         public void RemoveChannels(int count)
         {
@@ -117,6 +130,16 @@ namespace TELTANEX.VALRIBEX.Graphs
         public void ClearAllParameters()
         {
             foreach (TeltaNexEQCurve c in BoundCurves) c.Parameters = null;
+        }
+
+        /// <summary>
+        /// For a graph shown in a WPF WindowsFormsHost: it paints as a hosted control, and repaints
+        /// when the host gives it its parent.
+        /// </summary>
+        public void FixParentChangedForWPF()
+        {
+            IsContainedInFormsHost = true;
+            ParentChanged += (s, e) => InvalidateEx();
         }
 
         public void InvalidateEx()
