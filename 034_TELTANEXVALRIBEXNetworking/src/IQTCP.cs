@@ -163,13 +163,37 @@ namespace TELTANEX.VALRIBEX.Networking {
 
 		private void Send(Peer peer, IQFRAME frame) {
 			try {
-				byte[] bytes = frame.ToByteArray();
+				byte[] bytes = WithNetworkInfo(frame).ToByteArray();
 				peer.Stream.Send(bytes, bytes.Length, IO_TIMEOUT);
 				CountSent();
 			}
 			catch (Exception e) {
 				EventLog.TeltaNexLog.Trace(1, e, "IQTCP send on " + adapterIPAddress);
 			}
+		}
+
+		/// <summary>
+		/// A TCP/IP disco that has no network info after its disco block (receivers drop such a
+		/// disco) goes out with this adapter's network info appended; other frames go as they are.
+		/// </summary>
+		private IQFRAME WithNetworkInfo(IQFRAME frame) {
+			if (frame.Header.Method != (ushort)METHODS.IQMSG_DISCO || frame.Payload == null)
+				return frame;
+			M_IQDATA_DISCO disco = new M_IQDATA_DISCO();
+			int discoSize = disco.SizeOf();
+			if (frame.Payload.Length < discoSize)
+				return frame;
+			disco.FromByteArray(frame.Payload);
+			if (disco.NetworkID != (byte)NETWORK_TYPE.IQNET_TCPIP || frame.Payload.Length >= discoSize + TCPIPNetworkInfo.Size)
+				return frame;
+			byte[] payload = new byte[discoSize + TCPIPNetworkInfo.Size];
+			Buffer.BlockCopy(frame.Payload, 0, payload, 0, discoSize);
+			int c = discoSize;
+			((TCPIPNetworkInfo)GetNetInfo(disco.Node)).ToByteArray(payload, ref c);
+			IQFRAME withInfo = new IQFRAME();
+			withInfo.Header = frame.Header;
+			withInfo.Payload = payload;
+			return withInfo;
 		}
 
 		internal override void Close() {

@@ -192,9 +192,9 @@ namespace Venue
             get { return 0; }
         }
 
-        public Thickness VenuePlacementMargin
+        public Size VenuePlacementMargin
         {
-            get { return new Thickness(IconPadding); }
+            get { return new Size(ImageWidth + 2 * IconPadding, ImageHeight + 2 * IconPadding); }
         }
 
         public Rect RectangleBounds

@@ -1359,7 +1359,7 @@ namespace Venue
 
         private void TryReadressOfflineNode(UInt16 onlineNodeAddress)
         {
-            Node node = _nodeAggregator.Root.FindByAddress(onlineNodeAddress) as Node;
+            Node node = (_nodeAggregator.Root as NodeCollection)?.FindByAddress(onlineNodeAddress);
             if ( node != null )
             {
                 // Moves the venue node that holds the online address to a new free address, so the

@@ -21,7 +21,8 @@ namespace Foundation
         HasMinMax = 0x200,
         Momentary = 0x400,
         Sensor = 0x800,
-        ATTACHABLE = 0x1000
+        ATTACHABLE = 0x1000,
+        Resource = 0x2000
     }
 
     /// <summary>
@@ -33,5 +34,14 @@ namespace Foundation
         public const SVFLAGS Momentary = SVFLAGS.Momentary;
         public const SVFLAGS Sensor = SVFLAGS.Sensor;
         public const SVFLAGS ATTACHABLE = SVFLAGS.ATTACHABLE;
+    }
+
+    /// <summary>
+    /// SVFLAGS bits under the name the module panels test them by: Resource marks a state
+    /// variable that is a device resource rather than a setting (not shown or edited in a panel).
+    /// </summary>
+    public static class StateVariableFlags
+    {
+        public const SVFLAGS Resource = SVFLAGS.Resource;
     }
 }

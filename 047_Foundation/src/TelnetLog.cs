@@ -46,5 +46,11 @@ namespace Foundation
         {
             HLogger.Error("Failure: " + message, Component);
         }
+
+        /// <summary>The two-part form (as Debug.Fail): the failure and its detail are both logged.</summary>
+        public static void Fail(string message, string detailMessage)
+        {
+            HLogger.Error("Failure: " + message + System.Environment.NewLine + detailMessage, Component);
+        }
     }
 }

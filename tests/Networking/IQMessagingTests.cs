@@ -83,6 +83,34 @@ namespace Tests.Networking
             }
         }
 
+        [Fact]
+        public void ATcpDiscoWithoutNetworkInfoArrivesWithTheSendingAdaptersInfo()
+        {
+            // A node bot's disco (015 NodeBot.BroadcastDisco) names TCP/IP but carries no network
+            // info, and a receiver drops such a disco: the adapter sending it adds its own.
+            var device = new Router(null);
+            var app = new Router(null);
+            IQMessaging b = Node(device, 2);
+            IQMessaging a = Node(app, 1);
+            var got = new BlockingCollection<string>();
+            b.ReceiveDiscoInfo += (node, cost, guid, max, net, dest, src, flags, info) => got.Add("disco " + node + " " + (info is TCPIPNetworkInfo));
+            try
+            {
+                Assert.True(device.OpenHiQnetAppConnection(new Hashtable(), IPAddress.Loopback, true, null, false, false));
+                app.OpenTCPConnection("127.0.0.1", HiQnetListener.SockConst.HIQNET_PORT, 2000);
+                IQFRAME disco = IQMessaging.CreateFrame(METHODS.DISCO, new IQNetAddress(2), a.MyAddress, (ushort)FLAGS.IQMSGFLAG_INFORMATION);
+                Assert.True(a.SendFrame(disco, new M_IQDATA_DISCO { Node = 1, NetworkID = (byte)NETWORK_TYPE.IQNET_TCPIP }));
+                Assert.Equal("disco 1 True", Next(got));
+            }
+            finally
+            {
+                a.Stop();
+                b.Stop();
+                app.CloseAllConnections();
+                device.CloseAllConnections();
+            }
+        }
+
         private static string Next(BlockingCollection<string> got)
         {
             string s;

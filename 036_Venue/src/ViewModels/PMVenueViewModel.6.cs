@@ -16,6 +16,7 @@ using Foundation.Constants;
 using Foundation.Enumerations;
 
 using Foundation.Extensions;
+using LACUtilities;
 using Foundation.Events;
 using Foundation.Interfaces;
 

@@ -121,7 +121,7 @@ namespace Venue.ViewModels
             ushort userEnteredAddress = 0;
             // Takes the container type from the existing target; None means there is no container
             // yet and one has to be chosen below.
-            _collectionFactory.SpeakerContainers = this.GetModelContainer(NodeCollectionManager.Instance.GetByElementKey(containerKey) as INodeCollection);
+            _collectionFactory.SpeakerContainers = GetModelContainer(NodeCollectionManager.Instance.GetByElementKey(containerKey) as INodeCollection);
             bool useSpeakerContainersArray = false;
             string arrayName = null;
 

@@ -16,6 +16,7 @@ using Foundation.Interfaces.PMComponents;
 using Foundation.Interfaces.Venue;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
+using PMComponents;
 using PMComponents.Interfaces;
 using PMComponents.ViewModels;
 using Utilities;

@@ -176,10 +176,12 @@ namespace Foundation
             get { return 10; }
         }
 
-        /// <summary>The entries of the surface's context menu (none here).</summary>
-        public virtual IEnumerable<object> ContextMenuItems
+        private readonly BindableCollection<object> _contextMenuItems = new BindableCollection<object>();
+
+        /// <summary>The entries of the surface's context menu (subclasses add theirs).</summary>
+        public virtual BindableCollection<object> ContextMenuItems
         {
-            get { return Enumerable.Empty<object>(); }
+            get { return _contextMenuItems; }
         }
 
         /// <summary>The model types the surface makes view models for when they are pasted or dropped.</summary>
@@ -210,6 +212,13 @@ namespace Foundation
             }
         }
 
+        /// <summary>Adds each item where it stands.</summary>
+        public void Add(IEnumerable<T> items)
+        {
+            foreach (T item in items.ToList())
+                Add(item);
+        }
+
         /// <summary>Adds the item at the given place.</summary>
         public void Add(T item, Point location)
         {
@@ -221,7 +230,7 @@ namespace Foundation
         /// Adds the items around the drop point: Circular puts them on a circle around it, one
         /// spacing apart, kept inside rect when it is not empty.
         /// </summary>
-        public void Add(IEnumerable<T> items, Point dropPoint, PlacementStrategy strategy, Point spacingSize, Rect rect)
+        public void Add(IEnumerable<T> items, Point dropPoint, PlacementStrategy strategy, Vector spacingSize, Rect rect)
         {
             List<T> list = items.ToList();
             double spacing = Math.Max(spacingSize.X, spacingSize.Y);

@@ -5,7 +5,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// The view model of one device on the venue surface.
     /// </summary>
-    public interface IDeviceViewModel : IVenueObject
+    public interface IDeviceViewModel : IVenueObject, IHaveDataModel<IVenueDevice>
     {
         IVenueDisplayOptions DisplayOptionsProxy { get; set; }
 
@@ -25,7 +25,11 @@ namespace Foundation.Interfaces
 
         Rect RectangleBounds { get; }
 
-        Thickness VenuePlacementMargin { get; }
+        /// <summary>The room the tile takes on the surface, so placed copies do not overlap.</summary>
+        Size VenuePlacementMargin { get; }
+
+        /// <summary>The device this tile shows.</summary>
+        new IVenueDevice Model { get; }
 
         void RaiseIsMatchedChanged();
 

@@ -23,5 +23,8 @@ namespace Foundation.Interfaces
 
         /// <summary>Reads the collection from its venue-file element.</summary>
         void FromXml(System.Xml.Linq.XElement element);
+
+        /// <summary>Tells the collection's watchers that the property changed.</summary>
+        void NotifyOfPropertyChange(string propertyName);
     }
 }

@@ -5,5 +5,6 @@ namespace Foundation.Interfaces
     /// </summary>
     public interface IReceiveDeviceCountUpdates
     {
+        void DeviceCountChanged(DeviceState state, int count);
     }
 }

@@ -145,5 +145,16 @@ namespace Utilities.Canvases
         /// nothing is being dragged.
         /// </summary>
         public DragAdorner GetTopMostDragAdorner() => _adornerHelper.GetTopMostDragAdorner();
+
+        /// <summary>Deselects the item on the canvas whose view model has that key.</summary>
+        public void DeselectItemByKey(IVenueElementKey key)
+        {
+            foreach (FrameworkElement child in Children.OfType<FrameworkElement>())
+            {
+                IVenueObject item = child.DataContext as IVenueObject;
+                if (item != null && Equals(item.Key, key))
+                    item.IsSelected = false;
+            }
+        }
     }
 }
