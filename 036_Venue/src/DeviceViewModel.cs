@@ -173,16 +173,6 @@ namespace Venue
             get { return _image == null ? 0 : (int)Math.Round(_image.Width); }
         }
 
-        double IDeviceViewModel.ImageHeight
-        {
-            get { return ImageHeight; }
-        }
-
-        double IDeviceViewModel.ImageWidth
-        {
-            get { return ImageWidth; }
-        }
-
         public bool HasRotatedImage { get; set; }
 
         public bool IsMonitor { get; set; }

@@ -123,6 +123,7 @@ namespace Venue.ViewModels
 		readonly IProductFactory _productFactory;
 		protected readonly IVenueElementKeyFactory _keyFactory;
 		protected readonly IVenueFile _venueFile;
+		private bool _isKioskModeActive;
 		protected readonly IPMApplicationMenuViewModel _applicationVM;
 		protected readonly ILayerConductor _layerConductor;
 		protected readonly IWindowRemote _remote;

@@ -22,15 +22,5 @@ namespace Foundation.Interfaces
         Rect RectangleBounds { get; }
 
         bool CanAdd(IProductInfo productInfo);
-
-        /// <summary>True when the item (a device tile) may be put into the collection.</summary>
-        bool CanAdd(IVenueObject item);
-
-        /// <summary>
-        /// Adds the toolbox item's products to the collection at the location in it, taking the
-        /// devices from parallelCreateDevices when they were created beforehand. False when they
-        /// could not be added.
-        /// </summary>
-        bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null);
     }
 }

@@ -13,9 +13,9 @@ namespace Foundation.Interfaces
 
         double IconPadding { get; }
 
-        double ImageHeight { get; }
+        int ImageHeight { get; }
 
-        double ImageWidth { get; }
+        int ImageWidth { get; }
 
         bool IsInContainer { get; }
 

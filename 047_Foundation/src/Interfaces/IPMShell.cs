@@ -15,5 +15,7 @@ namespace Foundation.Interfaces
                                     IHandle<PMThemeChangeEvent>, IReceiveDeviceCountUpdates
     {
         bool CanShowGroupEQ { get; } 
+
+        void NotifyOfPropertyChange(string propertyName);
     }
 }

@@ -23,6 +23,9 @@ namespace Foundation.Interfaces
         IEnumerable<IVenueObject> AllVenueItems { get; }
         bool IsRubberbanding { get; }
 
+        /// <summary>One member for ISurface's and IWindowViewModel's (the same change notification).</summary>
+        new void NotifyOfPropertyChange(string propertyName = null);
+
         BindableCollection<IVenueObject> Items { get; }
 
         ProductInfoCollection ProdInfo { get; }

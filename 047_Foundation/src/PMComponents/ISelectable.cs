@@ -7,7 +7,7 @@ namespace PMComponents
 	/// </summary>
 	public interface ISelectable : ISimpleSelectable
 	{
-		bool IsSelected { get; }
+		bool IsSelected { get; set; }
 		bool IsElementAtOffsetSelected(Point pointOffset);
 		UIElement GetDesiredSelection(Point point);
 	}

@@ -1,0 +1,10 @@
+namespace Foundation.Interfaces
+{
+    /// <summary>
+    /// The kind of container a device panel is launched for.
+    /// </summary>
+    public enum PanelContainerType
+    {
+        RackNode
+    }
+}
