@@ -10,6 +10,9 @@ namespace Foundation.Interfaces
     {
         Rect Bounds { get; }
 
+        /// <summary>The zoom the surface is shown at (1 is full size).</summary>
+        double Scale { get; set; }
+
         Vector OffsetFromOrigin { get; }
 
         IEnumerable<IVenueObject> SurfaceObjects { get; }

@@ -10,5 +10,11 @@ namespace Foundation.Interfaces.Factories
         Window CreateWindow(Tools type);
 
         System.Windows.Forms.Form Create(Tools type);
+
+        /// <summary>The addresser for the devices at these addresses.</summary>
+        Foundation.Interfaces.Device.IDeviceAddresser Create(System.Collections.Generic.List<ushort> address);
+
+        /// <summary>The addresser with no device.</summary>
+        Foundation.Interfaces.Device.ISingleAddresser Create();
     }
 }
