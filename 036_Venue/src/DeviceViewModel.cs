@@ -173,16 +173,6 @@ namespace Venue
             get { return _image == null ? 0 : (int)Math.Round(_image.Width); }
         }
 
-        double IDeviceViewModel.ImageHeight
-        {
-            get { return ImageHeight; }
-        }
-
-        double IDeviceViewModel.ImageWidth
-        {
-            get { return ImageWidth; }
-        }
-
         public bool HasRotatedImage { get; set; }
 
         public bool IsMonitor { get; set; }
@@ -192,9 +182,9 @@ namespace Venue
             get { return 0; }
         }
 
-        public Thickness VenuePlacementMargin
+        public Size VenuePlacementMargin
         {
-            get { return new Thickness(IconPadding); }
+            get { return new Size(ImageWidth + 2 * IconPadding, ImageHeight + 2 * IconPadding); }
         }
 
         public Rect RectangleBounds

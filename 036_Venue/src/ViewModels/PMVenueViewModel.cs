@@ -16,6 +16,7 @@ using Foundation.Interfaces.PMComponents;
 using Foundation.Interfaces.Venue;
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
+using PMComponents;
 using PMComponents.Interfaces;
 using PMComponents.ViewModels;
 using Utilities;
@@ -122,6 +123,7 @@ namespace Venue.ViewModels
 		readonly IProductFactory _productFactory;
 		protected readonly IVenueElementKeyFactory _keyFactory;
 		protected readonly IVenueFile _venueFile;
+		private bool _isKioskModeActive;
 		protected readonly IPMApplicationMenuViewModel _applicationVM;
 		protected readonly ILayerConductor _layerConductor;
 		protected readonly IWindowRemote _remote;
