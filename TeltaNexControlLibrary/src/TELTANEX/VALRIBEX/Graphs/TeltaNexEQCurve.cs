@@ -92,6 +92,11 @@ namespace TELTANEX.VALRIBEX.Graphs
         {
         }
 
+        /// <summary>Writes one of the curve's values to its variable: the parameter of that number (the items' NubID).</summary>
+        public virtual void UpdateShadowSVs(int parameter)
+        {
+        }
+
         public override void Drag(int X, int Y)
         {
             base.Drag(X, Y);

@@ -110,6 +110,28 @@ namespace TELTANEX.VALRIBEX.Graphs
             if (p._ActiveSVI?.SV != null) base.Active = p._ActiveSVI.SV.UnitValue != 0;
         }
 
+        /// <summary>
+        /// Writes the value of one parameter, numbered as the band's items are (their NubID): 1
+        /// enable, 2 frequency, 3 gain, 4 Q, 5 slope. The filter type (6) is the variable's own
+        /// setting, and other numbers have nothing to write.
+        /// </summary>
+        public override void UpdateShadowSVs(int parameter)
+        {
+            PEQ_Params p = Peq;
+            if (p == null) return;
+            bool f = ForceUpdates;
+            ForceUpdates = true;
+            switch (parameter)
+            {
+                case 1: Write(p._ActiveSVI, base.Active ? 1 : 0); break;
+                case 2: Write(p._FrequencySVI, base.CenterFreq); break;
+                case 3: Write(p._GainSVI, base.GainDB); break;
+                case 4: Write(p._QSVI, base.Q); break;
+                case 5: Write(p._SlopeSVI, base.Slope); break;
+            }
+            ForceUpdates = f;
+        }
+
         public override void UpdateShadowSVs(bool force)
         {
             bool f = ForceUpdates;
