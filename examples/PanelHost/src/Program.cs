@@ -13,7 +13,7 @@ namespace PanelHost
     /// </summary>
     static class Program
     {
-        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack", "PrinoMex" };
+        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack", "PrinoMex", "VALVAVELtelveroUberRack" };
 
         [STAThread]
         static int Main(string[] args)
@@ -30,6 +30,8 @@ namespace PanelHost
 
             Application.EnableVisualStyles();
             WinFormsDisplayPanel display = new WinFormsDisplayPanel();
+            // No composition root here: a node asking for a service (the workflow state machine) gets none.
+            Caliburn.Micro.IoC.GetInstance = (t, k) => null;
             DeviceHost.LoadPlugins(Plugins);
             DeviceHost.Start(display);
             Node node = DeviceHost.CreateOfflineNode(classId, args.Length > 1 && args[1] != "" ? args[1] : null, 1);

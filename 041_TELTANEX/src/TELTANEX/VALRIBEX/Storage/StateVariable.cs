@@ -276,7 +276,8 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             if (UnitStrings != null && UnitStrings.Length > 0)
             {
-                int i = ValueToIndex(UnitValueToValue(dVal));
+                // Without unit values the strings are counted from Min.
+                int i = UnitValues != null ? ValueToIndex(UnitValueToValue(dVal)) : (int)dVal - (int)ValueToUnitValue(Min);
                 if (i >= 0 && i < UnitStrings.Length) return UnitStrings[i];
             }
             string s = dVal.ToString(string.IsNullOrEmpty(format) ? "0.##" : format, CultureInfo.InvariantCulture);
