@@ -16,7 +16,7 @@ namespace Tests.Amp
         {
             DeviceHost.Start(new WinFormsDisplayPanel());
             ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
-            Node node = DeviceHost.CreateOfflineNode(0xFF17, null, 49);
+            Node node = DeviceHost.CreateOfflineNode(0xFF17, null, 50);
             Assert.False(node.Online);
             StateVariable level2 = node.NodeManager.StateVariables[DSi2.SVID(2, DSi2.ChannelSV.Level)];
             StateVariable mute3 = node.NodeManager.StateVariables[DSi2.SVID(3, DSi2.ChannelSV.Mute)];
