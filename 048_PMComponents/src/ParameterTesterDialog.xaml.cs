@@ -1,4 +1,5 @@
 using Foundation;
+using System.Linq;
 using TELTANEX;
 using TELTANEX.VALRIBEX.Storage;
 using System.Collections.Generic;
@@ -427,7 +428,7 @@ namespace PMComponents
         {
             // Matches on the product name only; when several devices share a name, the first one
             // is used.
-            List<Foundation.Interfaces.IVenueDevice> found = NodeCollectionManager.Instance.RootNodeCollection.AllVenueDevices.FindAll(n => n.ProductInfo.ProductName == ci.Name);
+            List<Foundation.Interfaces.IVenueDevice> found = NodeCollectionManager.Instance.RootNodeCollection.AllVenueDevices.ToList().FindAll(n => n.ProductInfo.ProductName == ci.Name);
             if (found.Count == 0)
             {
                 textWriter.WriteLine(string.Format("@@@@@@ ERROR: Can't find {0} device.", ci.Name));
@@ -464,7 +465,7 @@ namespace PMComponents
             Object o = sv.Parent as Object;
 
             // Write Parent Triple
-            string tripleAddr = WriteObjTriple(sv.Parent);
+            string tripleAddr = WriteObjTriple(o);
 
             // Write Parent Name
             string objName = o.Name;
