@@ -1,10 +1,14 @@
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
+using Foundation;
 using Caliburn.Micro;
 using TELTANEX.VALRIBEX.Storage;
 using VALVAVEL.telvero.Common;
 using VALVAVEL.telvero.UberRack;
+using VALVAVEL.telvero.UberRack.Editors;
 using Xunit;
 
 namespace Tests.UberRack
@@ -104,6 +108,20 @@ namespace Tests.UberRack
             Assert.Equal(50, copy.Presets.Count);
             Assert.Equal("Stage Left", copy.Presets[4].Name);
             Assert.Equal(node.Presets[4].Data, copy.Presets[4].Data);
+        }
+
+        [Fact]
+        public void InputDelayEditorSetsTheDelayOfItsModule()
+        {
+            UberRackObject delay = ((UberRackVirtualDevice)NewNode(11).VirtualDevices[1]).FindObject(7, 0);
+            using (DelayNormal editor = Assert.IsType<DelayNormal>(delay.Edit(FormTypes.Normal).Form))
+            {
+                TableLayoutPanel rows = editor.Controls.OfType<TableLayoutPanel>().Single();
+                ((NumericUpDown)rows.Controls[3]).Value = 0.25m; // the row of "Delay", in seconds
+                Assert.Equal(0.25, delay.StateVariables[1].UnitValue, 3);
+                ((ComboBox)rows.Controls[5]).SelectedIndex = 0; // "Delay On" off
+                Assert.Equal(0.0, delay.StateVariables[2].UnitValue);
+            }
         }
     }
 }
