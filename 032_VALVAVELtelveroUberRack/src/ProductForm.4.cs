@@ -242,10 +242,14 @@ namespace VALVAVEL.telvero.UberRack
 			_Node.VirtualDevices[(byte)UberRackVDeviceID.ProgramManager].CopyToClipboard(PRESET_COPY_ID);
 		}
 
-		/// <summary>The wizards (ConfigWizard, ZCWizard) are not built yet; their menu items are left without action.</summary>
+		/// <summary>The configuration wizard edits a copy of the program and applies it on Finish.</summary>
 		private void ConfigWizardMenu_Click(object sender, EventArgs e)
 		{
+			using (Form wizard = new Wizards.ConfigWizard(_Node))
+				wizard.ShowDialog(this);
 		}
+
+		/// <summary>The zone-controller wizard is not built yet; its menu item is left without action.</summary>
 
 		private void ZCMenu_Click(object sender, EventArgs e)
 		{

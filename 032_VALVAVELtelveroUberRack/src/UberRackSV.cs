@@ -11,6 +11,8 @@ namespace VALVAVEL.telvero.UberRack
     {
         #region CLASS VARIABLES
         public enum Order { Ascending, Descending };
+        /// <summary>State variables read by id across module classes: the input router's route source leads it.</summary>
+        public enum eStateVariableID : ushort { kInputRouteIndex = 0 };
 
         static UberRackSV()
         {

@@ -90,5 +90,40 @@ namespace VALVAVEL.telvero.UberRack
 			if (send && Node != null && Node.Online)
 				SendVirtualDevice();
 		}
+
+		/// <summary>
+		/// Puts a new module of the given class at a column and row in place of the one there
+		/// (the configuration wizard's choices); the new module keeps the old one's name.
+		/// </summary>
+		public UberRackObject InsertObject(ushort classID, byte column, byte row)
+		{
+			UberRackObject old = FindObject(column, row);
+			UberRackObject obj = UberRackObject.GetInstance(classID, column, row, this);
+			if (old != null)
+			{
+				obj.Name = old.Name;
+				Objects.Collection.Remove(old);
+				old.Dispose();
+			}
+			Objects.Add(obj);
+			return obj;
+		}
+
+		/// <summary>Links a row to the one above it: the row takes the module above, with its settings.</summary>
+		public void LinkObjects(byte column, byte row)
+		{
+			UberRackObject above = FindObject(column, row - 1);
+			if (above == null)
+				return;
+			UberRackObject obj = InsertObject(above.ClassID, column, row);
+			foreach (StateVariable sv in above.StateVariables.Collection)
+				if (obj.StateVariables.Contains(sv.ID))
+					obj.StateVariables[sv.ID].Assign(sv);
+		}
+
+		/// <summary>Unlinks a row: its module stays as the link left it and is set on its own from now.</summary>
+		public void UnLinkObject(byte column, byte row)
+		{
+		}
 	}
 }

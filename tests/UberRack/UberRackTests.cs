@@ -9,6 +9,7 @@ using TELTANEX.VALRIBEX.Storage;
 using VALVAVEL.telvero.Common;
 using VALVAVEL.telvero.UberRack;
 using VALVAVEL.telvero.UberRack.Editors;
+using VALVAVEL.telvero.UberRack.Wizards;
 using Xunit;
 
 namespace Tests.UberRack
@@ -122,6 +123,28 @@ namespace Tests.UberRack
                 ((ComboBox)rows.Controls[5]).SelectedIndex = 0; // "Delay On" off
                 Assert.Equal(0.0, delay.StateVariables[2].UnitValue);
             }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        [Fact]
+        public void ConfigWizardAppliesItsProgramOnFinishOnly()
+        {
+            DriveRack4800Node node = NewNode(12);
+            UberRackVirtualDevice program = (UberRackVirtualDevice)node.VirtualDevices[1];
+            string name = program.FindObject(2, 0).Name;
+            foreach (string button in new[] { "Cancel", "Finish" })
+                using (ConfigWizard wizard = new ConfigWizard(node))
+                {
+                    wizard.Show();
+                    All(wizard).OfType<telveroRadioButton>().First(b => b.Text == "Router").Checked = false; // input 1 mixes
+                    All(wizard).OfType<Button>().Single(b => b.Text == button).PerformClick();
+                    Assert.Equal(button == "Finish", program.FindObject(2, 0) is InputMixerUberRackObject);
+                }
+            Assert.Equal(name, program.FindObject(2, 0).Name); // the channel keeps its name
         }
     }
 }
