@@ -1,10 +1,15 @@
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
+using Foundation;
 using Caliburn.Micro;
 using TELTANEX.VALRIBEX.Storage;
 using VALVAVEL.telvero.Common;
 using VALVAVEL.telvero.UberRack;
+using VALVAVEL.telvero.UberRack.Editors;
+using VALVAVEL.telvero.UberRack.Wizards;
 using Xunit;
 
 namespace Tests.UberRack
@@ -104,6 +109,42 @@ namespace Tests.UberRack
             Assert.Equal(50, copy.Presets.Count);
             Assert.Equal("Stage Left", copy.Presets[4].Name);
             Assert.Equal(node.Presets[4].Data, copy.Presets[4].Data);
+        }
+
+        [Fact]
+        public void InputDelayEditorSetsTheDelayOfItsModule()
+        {
+            UberRackObject delay = ((UberRackVirtualDevice)NewNode(11).VirtualDevices[1]).FindObject(7, 0);
+            using (DelayNormal editor = Assert.IsType<DelayNormal>(delay.Edit(FormTypes.Normal).Form))
+            {
+                TableLayoutPanel rows = editor.Controls.OfType<TableLayoutPanel>().Single();
+                ((NumericUpDown)rows.Controls[3]).Value = 0.25m; // the row of "Delay", in seconds
+                Assert.Equal(0.25, delay.StateVariables[1].UnitValue, 3);
+                ((ComboBox)rows.Controls[5]).SelectedIndex = 0; // "Delay On" off
+                Assert.Equal(0.0, delay.StateVariables[2].UnitValue);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        [Fact]
+        public void ConfigWizardAppliesItsProgramOnFinishOnly()
+        {
+            DriveRack4800Node node = NewNode(12);
+            UberRackVirtualDevice program = (UberRackVirtualDevice)node.VirtualDevices[1];
+            string name = program.FindObject(2, 0).Name;
+            foreach (string button in new[] { "Cancel", "Finish" })
+                using (ConfigWizard wizard = new ConfigWizard(node))
+                {
+                    wizard.Show();
+                    All(wizard).OfType<telveroRadioButton>().First(b => b.Text == "Router").Checked = false; // input 1 mixes
+                    All(wizard).OfType<Button>().Single(b => b.Text == button).PerformClick();
+                    Assert.Equal(button == "Finish", program.FindObject(2, 0) is InputMixerUberRackObject);
+                }
+            Assert.Equal(name, program.FindObject(2, 0).Name); // the channel keeps its name
         }
     }
 }
