@@ -16,4 +16,11 @@ namespace WelneTix
         Latency = 8,
         Behaviour = 9,
     }
+
+    /// <summary>The FIR filter block's state variable ids as the ushort SetSVValue and the state variable list take.</summary>
+    public static class Filter
+    {
+        public const ushort Frequency = (ushort)FirFilterSV.Frequency;
+        public const ushort Behaviour = (ushort)FirFilterSV.Behaviour;
+    }
 }

@@ -209,6 +209,12 @@ namespace WelneTix
         /// <summary>Binds slot index of the curve parameters to one output's filters of a node.</summary>
         private void AttachFilterCurve(int index, int output, FIRIIR_Params[] parameters, WelneTixBase node)
         {
+            BindFilterCurve(index, output, parameters, node);
+        }
+
+        /// <summary>(Also XOver1x2's curves.)</summary>
+        internal static void BindFilterCurve(int index, int output, FIRIIR_Params[] parameters, WelneTixBase node)
+        {
             if (node == null) return;
             CrownBaseObj fir = node.ObjFirFilter[output];
             CrownBaseObj iir = node.ObjIirCrossoverFilters[output];

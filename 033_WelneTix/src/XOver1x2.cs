@@ -1,6 +1,7 @@
 using System;
 using CrownBenelux;
 using CrownCommon;
+using Foundation;
 using TELTANEX.VALRIBEX;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
@@ -32,8 +33,8 @@ namespace WelneTix
                 ithdNode.SetSVValue(ithdNode.ObjProcessingOutput[1], Processing_Out.MixGainA, (Byte)MixGainBehaviours.OnMix);
                 ithdNode.SetSVValue(ithdNode.ObjProcessingOutput[1], Processing_Out.MixGainB, (Byte)MixGainBehaviours.OnSum);
 
-                ithdNode.SetSVValue(ithdNode.ObjFirFilter[0], Filter.Behaviour, (Byte)FirBehaviouyr.HighPass);
-                ithdNode.SetSVValue(ithdNode.ObjFirFilter[1], Filter.Behaviour, (Byte)FirBehaviouyr.HighPass);
+                ithdNode.SetSVValue(ithdNode.ObjFirFilter[0], Filter.Behaviour, (Byte)FirBehaviour.HighPass);
+                ithdNode.SetSVValue(ithdNode.ObjFirFilter[1], Filter.Behaviour, (Byte)FirBehaviour.HighPass);
                 // The latency is set from the same frequency that filter 0 receives next, here
                 // 500.
                 ithdNode.SetMinimumLatencyForFrequency(FirTypes.XOver2x1617, 500);
@@ -49,8 +50,8 @@ namespace WelneTix
                 ithdNode.SetSVValue(ithdNode.ObjProcessingOutput[0], Processing_Out.MixGainA, (Byte)MixGainBehaviours.OnMix);
                 ithdNode.SetSVValue(ithdNode.ObjProcessingOutput[0], Processing_Out.MixGainB, (Byte)MixGainBehaviours.OnMix);
 
-                ithdNode.SetSVValue(ithdNode.ObjFirFilter[0], Filter.Behaviour, (Byte)FirBehaviouyr.HighPass);
-                ithdNode.SetSVValue(ithdNode.ObjFirFilter[1], Filter.Behaviour, (Byte)FirBehaviouyr.HighPass);
+                ithdNode.SetSVValue(ithdNode.ObjFirFilter[0], Filter.Behaviour, (Byte)FirBehaviour.HighPass);
+                ithdNode.SetSVValue(ithdNode.ObjFirFilter[1], Filter.Behaviour, (Byte)FirBehaviour.HighPass);
                 // The latency is set from the same frequency that filter 0 receives next, here
                 // 1200.
                 ithdNode.SetMinimumLatencyForFrequency(FirTypes.XOver2x1617, 1200);

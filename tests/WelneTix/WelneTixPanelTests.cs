@@ -53,6 +53,27 @@ namespace Tests.WelneTix
         }
 
         [Fact]
+        public void NodeCrossoverQuickSetWritesTheTwoWaySplit()
+        {
+            NodeCollectionManager.CreateInstance();
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            var node = new WelneTixBase(65, false, null, false);
+            NodeCollectionManager.Instance.Add(node);
+            using (var form = new XOver1x2(node))
+            {
+                form.CreateControl();
+                var quickSet = Find<Button>(form, "btnQuickSet4");
+                typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(quickSet, new object[] { System.EventArgs.Empty });
+                Assert.Equal(2, Find<TELTANEX.VALRIBEX.Graphs.TeltaNexEQGraph>(form, "eqGraph").Channels.Length);
+            }
+            Assert.Equal(500, System.Convert.ToInt32(node.ObjFirFilter[0].StateVariables[1].Value));
+            Assert.Equal(1200, System.Convert.ToInt32(node.ObjFirFilter[1].StateVariables[1].Value));
+            Assert.Equal((int)MixGainBehaviours.OnSum, System.Convert.ToInt32(node.ObjProcessingOutput[1].StateVariables[Processing_Out.MixGainB].Value));
+            Assert.Equal(16000, System.Convert.ToInt32(node.ObjIirCrossoverFilters[1].StateVariables[6].Value));
+            Assert.False(node.DelayCoefficientUpdate);
+        }
+
+        [Fact]
         public void EachPanelOpensOverTheNode()
         {
             NodeCollectionManager.CreateInstance();
