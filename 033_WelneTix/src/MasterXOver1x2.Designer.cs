@@ -212,7 +212,7 @@ namespace WelneTix
             BindFilterCurve(index, output, parameters, node);
         }
 
-        /// <summary>(Also XOver1x2's curves.)</summary>
+        /// <summary>The binding itself, shared with XOver1x2, whose graph shows one node.</summary>
         internal static void BindFilterCurve(int index, int output, FIRIIR_Params[] parameters, WelneTixBase node)
         {
             if (node == null) return;
