@@ -32,12 +32,10 @@ namespace PanelHost
         /// <summary>Sets up the venue and the panel display once.</summary>
         public static void Start(IDisplayPanel displayPanel)
         {
-            bool newVenue = NodeCollectionManager.Instance == null;
-            if (newVenue)
+            if (NodeCollectionManager.Instance == null)
                 NodeCollectionManager.CreateInstance();
-            // Panels find their nodes through the link manager, so it follows a new venue.
-            if (newVenue || ControlLinkManager.Instance == null)
-                ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+            // Panels find their nodes through the link manager, so it serves the venue now in use.
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
             TeltaNexApplication.IDisplayPanel = displayPanel;
         }
 
