@@ -96,7 +96,64 @@ namespace TELTANEX.VALRIBEX.Storage
 		StandardDS_RearFill,
 		SubLowerDF,
 		SubUpperDF,
-		FullRange = NONE
+		// DriveRack crossover modes (CrossoverModes.CROSSOVER_*), one each
+		Parallel,
+		Stereo,
+		SubVT,
+		SubFRSLR,
+		SubFRSBu,
+		SubFRSBe,
+		Custom,
+		UserVT,
+		UserFRSLR,
+		UserFRSBe,
+		UserFRSBu,
+		UserStereo,
+		UserCustom,
+		MID_FRSBu,
+		MID_FRSBe,
+		MID_FRSBesd,
+		UserMidFRSBu,
+		UserMidFRSBe,
+		UserMidFRSBesd,
+		FullRange = NONE,
+		// preset CSV spellings
+		[Description("X")]
+		X = CX,
+		[Description("60")]
+		_60_Stereo = C60,
+		[Description("80")]
+		_80_Stereo = C80,
+		[Description("LT")]
+		_2WayBiAmp = C2WX,
+		[Description("ST")]
+		_2WayPassive = C2W,
+		[Description("Fullrange")]
+		_2Way_BiAmp = C2W_BA,
+		[Description("3WX")]
+		_3WayBiAmp = C3WX,
+		[Description("3W60")]
+		_3Way_60_PasBi = C3W60,
+		[Description("3W80")]
+		_3Way_80_PasBi = C3W80,
+		[Description("3W120")]
+		_3Way_120_PasBi = C3W120,
+		[Description("DF")]
+		ThreeWay = CDF,
+		[Description("100")]
+		_100Mono = C100,
+		[Description("120")]
+		_120Mono = C120,
+		[Description("160")]
+		_160Mono = C160,
+		[Description("300")]
+		_300Mono = C300,
+		[Description("60-120")]
+		_60_120_Mono_BiAmp = C60_120,
+		[Description("60-160")]
+		_60_160_Mono_BiAmp = C60_160,
+		[Description("60-300")]
+		_60_300_Mono_BiAmp = C60_300
 	}
 
     /// <summary>

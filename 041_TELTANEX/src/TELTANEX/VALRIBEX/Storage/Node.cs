@@ -40,6 +40,9 @@ namespace TELTANEX.VALRIBEX.Storage
         ItechHD4 = ITech4x3500HD,
         Hd = ITechHD,
         Itech8k = 0x3,
+        ITech8k = Itech8k,
+        [global::System.ComponentModel.Description("ITech 4x3500HD")]
+        I_Tech_4x3500HD = ITech4x3500HD,
     }
 
     /// <summary>
@@ -132,7 +135,47 @@ namespace TELTANEX.VALRIBEX.Storage
         [global::System.ComponentModel.Description("Specified W100")]
         Specified_W100,
         [global::System.ComponentModel.Description("Subcompact")]
-        Subcompact
+        Subcompact,
+        [global::System.ComponentModel.Description("ST")]
+        ShortNominal = ST,
+        [global::System.ComponentModel.Description("LT")]
+        LongNominal = LT,
+        [global::System.ComponentModel.Description("XLT")]
+        XLongNominal = XLT,
+        [global::System.ComponentModel.Description("ST 1x")]
+        Short1X = ST1x,
+        [global::System.ComponentModel.Description("ST 2x")]
+        Short2X = ST2x,
+        [global::System.ComponentModel.Description("ST 3x")]
+        Short3X = ST3x,
+        [global::System.ComponentModel.Description("LT 1x")]
+        Long1X = LT1x,
+        [global::System.ComponentModel.Description("LT 2x")]
+        Long2X = LT2x,
+        [global::System.ComponentModel.Description("LT 3x")]
+        Long3X = LT3x,
+        [global::System.ComponentModel.Description("NF")]
+        NearField = NF,
+        [global::System.ComponentModel.Description("Fill")]
+        Fill = FILL,
+        [global::System.ComponentModel.Description("Main")]
+        MainSystem = MAIN,
+        [global::System.ComponentModel.Description("Monitor")]
+        Monitor = MONITOR,
+        [global::System.ComponentModel.Description("Speech")]
+        Speech = SPEECH,
+        [global::System.ComponentModel.Description("Small Array")]
+        SmallArray = SMALLARRAY,
+        [global::System.ComponentModel.Description("Array")]
+        Array = ARRAY,
+        [global::System.ComponentModel.Browsable(false)]
+        NotApplicable = NA,
+        [global::System.ComponentModel.Description("ST")]
+        ShortThrow = ST,
+        [global::System.ComponentModel.Description("LT")]
+        LongThrow = LT,
+        [global::System.ComponentModel.Description("XLT")]
+        UltraLongThrow = XLT
 
     }
 
@@ -157,6 +200,14 @@ namespace TELTANEX.VALRIBEX.Storage
         Downfill,
         High = HF,
         Low = LF,
+        HiFlatten = HF,
+        MidFlatten = MF,
+        LoFlatten = LF,
+        SubFlatten = SUB,
+        MidHf = MH,
+        LoMh = LO,
+        [global::System.ComponentModel.Description("L M H")]
+        LoMidHi = LOMH,
     }
 
     /// <summary>
@@ -177,6 +228,11 @@ namespace TELTANEX.VALRIBEX.Storage
         Null = NA,
         Forward = CX_FRONT,
         RearFire = CX_REAR,
+        CxFront = CX_FRONT,
+        C1Rear = C1_REAR,
+        C2Rear = C2_REAR,
+        C3Rear = C3_REAR,
+        CxRear = CX_REAR,
     }
 
     public delegate void NodeEventDelegate(Node n);
