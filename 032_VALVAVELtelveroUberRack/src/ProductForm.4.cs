@@ -249,10 +249,11 @@ namespace VALVAVEL.telvero.UberRack
 				wizard.ShowDialog(this);
 		}
 
-		/// <summary>The zone-controller wizard is not built yet; its menu item is left without action.</summary>
-
+		/// <summary>The zone-controller wizard sets up the controllers and their links; Finish commits them.</summary>
 		private void ZCMenu_Click(object sender, EventArgs e)
 		{
+			using (Form wizard = new Wizards.ZCWizard(_Node))
+				wizard.ShowDialog(this);
 		}
 
 		/// <summary>The device's access-control form (which control groups give rights).</summary>

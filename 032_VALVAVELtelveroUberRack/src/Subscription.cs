@@ -15,6 +15,15 @@ namespace VALVAVEL.telvero.UberRack
 		public UInt32 SubscribeeObject;
 		public UInt16 SubscribeeSVID;
 
+		/// <summary>The subscriber's virtual device: links run from the program's mixers.</summary>
+		public UInt16 SubscriberVD = (UInt16)UberRackTables.eVD.VDProg;
+
+		/// <summary>Grid column and row of each end, from the object addresses.</summary>
+		public byte SubscriberCol { get { return UberRackObject.GetColumn(SubscriberObject); } }
+		public byte SubscriberRow { get { return UberRackObject.GetRow(SubscriberObject); } }
+		public byte SubscribeeCol { get { return UberRackObject.GetColumn(SubscribeeObject); } }
+		public byte SubscribeeRow { get { return UberRackObject.GetRow(SubscribeeObject); } }
+
 		public Subscription()
 		{
 		}

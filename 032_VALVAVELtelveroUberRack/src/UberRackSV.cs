@@ -231,6 +231,8 @@ namespace VALVAVEL.telvero.UberRack
                 // pink noise level
                 case UberRackTables.eSvTypes.SVClassPinkNoiseLevel:
                     return new PinkNoiseLevelSV(parent, type, svID, dataType, name, min, max, def, flags);
+                case UberRackTables.eSvTypes.SVClassZCLevel:
+                    return new ZCLevelSV(parent, type, svID, dataType, name, min, max, def, flags);
                 // notch settings
                 case UberRackTables.eSvTypes.SVClassNotchLevel:
                     return new NotchGainSV(parent, type, svID, dataType, name, min, max, def, flags);
@@ -477,6 +479,8 @@ namespace VALVAVEL.telvero.UberRack
                 // pink noise level
                 case UberRackTables.eSvTypes.SVClassPinkNoiseLevel:
                     return new PinkNoiseLevelSV((PinkNoiseLevelSV)sv);
+                case UberRackTables.eSvTypes.SVClassZCLevel:
+                    return new ZCLevelSV((ZCLevelSV)sv);
                 // notch settings
                 case UberRackTables.eSvTypes.SVClassNotchLevel:
                     return new NotchGainSV((NotchGainSV)sv);

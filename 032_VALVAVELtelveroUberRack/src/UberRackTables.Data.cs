@@ -390,13 +390,22 @@ namespace VALVAVEL.telvero.UberRack
 				S(eSvTypes.SVClassClockSource, "Clock Source"), Meter(eSvTypes.SVClassCurrentClockSource, "Current Clock Source"),
 				Meter(eSvTypes.SVClassCurrentSampleRate, "Sample Rate"), Meter(eSvTypes.SVClassCurrentSrcState, "Sync") }, None);
 
-			Sv[] zcLevel = { S(eSvTypes.SVClassGain, "Level", 0), S(eSvTypes.SVClassOnOff, "Mute") };
-			Sv[] zcSource = { S(eSvTypes.SVClassInputSelect, "Source"), S(eSvTypes.SVClassPresetMin, "Scene") };
-			foreach (eObjTypes t in new[] { eObjTypes.ObjClassZC1, eObjTypes.ObjClassZC2, eObjTypes.ObjClassZC6, eObjTypes.ObjClassZC8 })
+			// Zone controllers: level ones start with their level, source ones with their source and
+			// scene; the per-button presets or sources follow (ZC-8's after its level, mute and route).
+			List(eSvTypes.SVClassZCLevel, 81);
+			Range(eSvTypes.SVClassZCSource, -1f, 4f);
+			Range(eSvTypes.SVClassZCPreset, -1f, 49f);
+			Sv[] zcLevel = { S(eSvTypes.SVClassZCLevel, "Level", 80), S(eSvTypes.SVClassOnOff, "Mute") };
+			foreach (eObjTypes t in new[] { eObjTypes.ObjClassZC1, eObjTypes.ObjClassZC2, eObjTypes.ObjClassZC6 })
 				Obj(t, t.ToString().Substring("ObjClass".Length), 1, zcLevel, None);
-			foreach (eObjTypes t in new[] { eObjTypes.ObjClassZC3SceneControl, eObjTypes.ObjClassZC3SourceControl, eObjTypes.ObjClassZC4SceneControl,
-				eObjTypes.ObjClassZC4SourceControl, eObjTypes.ObjClassZC5SceneControl, eObjTypes.ObjClassZC9SourceControl })
-				Obj(t, t.ToString().Substring("ObjClass".Length), 1, zcSource, None);
+			ZC(eObjTypes.ObjClassZC8, new[] { zcLevel[0], zcLevel[1], S(eSvTypes.SVClassZCSource, "Route", 0) }, eSvTypes.SVClassZCSource, 4);
+			Sv[] zcSource = { S(eSvTypes.SVClassInputSelect, "Source"), S(eSvTypes.SVClassPresetMin, "Scene") };
+			ZC(eObjTypes.ObjClassZC3SceneControl, zcSource, eSvTypes.SVClassZCPreset, 6);
+			ZC(eObjTypes.ObjClassZC3SourceControl, zcSource, eSvTypes.SVClassZCSource, 6);
+			ZC(eObjTypes.ObjClassZC4SceneControl, zcSource, eSvTypes.SVClassZCPreset, 4);
+			ZC(eObjTypes.ObjClassZC4SourceControl, zcSource, eSvTypes.SVClassZCSource, 4);
+			ZC(eObjTypes.ObjClassZC5SceneControl, new[] { zcSource[0], zcSource[1], S(eSvTypes.SVClassOnOff, "Relay") }, eSvTypes.SVClassZCPreset, 0);
+			ZC(eObjTypes.ObjClassZC9SourceControl, zcSource, eSvTypes.SVClassZCSource, 4);
 
 			SvTypes = _SvTypes.ToArray();
 			SvDataTypes = _SvDataTypes.ToArray();
@@ -407,6 +416,15 @@ namespace VALVAVEL.telvero.UberRack
 			ObjSvNames = _ObjSvNames.ToArray();
 			ObjSvVals = _ObjSvVals.ToArray();
 			ObjSvFlags = _ObjSvFlags.ToArray();
+		}
+
+		/// <summary>A zone controller: its own variables, then one preset or source per button ("Do Nothing", -1, by default).</summary>
+		private static void ZC(eObjTypes type, Sv[] own, eSvTypes button, int buttons)
+		{
+			List<Sv> svs = new List<Sv>(own);
+			for (int i = 1; i <= buttons; i++)
+				svs.Add(S(button, "Button " + i, -1));
+			Obj(type, type.ToString().Substring("ObjClass".Length), 1, svs.ToArray(), None);
 		}
 
 		private static Sv[] Numbered(eSvTypes type, string name, int count, Sv[] after)

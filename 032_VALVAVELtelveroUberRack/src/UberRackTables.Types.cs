@@ -282,6 +282,31 @@ namespace VALVAVEL.telvero.UberRack
             SVClassXoverHPSlope = 96,
             SVClassXoverLPFreq = 97,
             SVClassXoverLPSlope = 98,
+            SVClassZCLevel = 99,
+            SVClassZCSource = 100,
+            SVClassZCPreset = 101,
         }
-    }
+    
+        /// <summary>The grid columns the zone-controller wizard links: the input mixers of the program (preset column) and the outputs, where the utility device keeps its zone controllers.</summary>
+        public enum eObjCols : ushort { ColPreset = 2, ColDest = 14 }
+
+        /// <summary>The virtual devices of a DriveRack.</summary>
+        public enum eVD : ushort { VDNodeManager = 0, VDProg = 1, VDUtility = 2 }
+
+        /// <summary>A destination link on this state variable id is a source link.</summary>
+        public enum eColDest : ushort { SpecialSV = 0 }
+
+        /// <summary>Mixer properties a zone controller links to (input set, and the RTR4 output set).</summary>
+        public enum eProp_Input : ushort { Input_Level = 1, Input_Level_State = 2, Input_Attenuation_Pan_Access = 3 }
+        public enum eProp_Output : ushort { Output_Level = 1, Output_Attenuation_Pan = 2 }
+
+        /// <summary>Zone-controller state variables: level controllers start with their level, source controllers with their source; the per-button presets or sources follow.</summary>
+        public enum eProp_ZC1 : ushort { StateInVol = 0 }
+        public enum eProp_ZC2 : ushort { StateInVol = 0 }
+        public enum eProp_ZC3 : ushort { Src_Ctl = 0 }
+        public enum eProp_ZC4 : ushort { Src_Ctl = 0 }
+        public enum eProp_ZC6 : ushort { Out_Level = 0 }
+        public enum eProp_ZC8 : ushort { LevelIn = 0, OutRoute = 2 }
+        public enum eProp_ZC9 : ushort { Src_Ctl = 0 }
+}
 }

@@ -95,10 +95,10 @@ namespace VALVAVEL.telvero.UberRack
 		/// Puts a new module of the given class at a column and row in place of the one there
 		/// (the configuration wizard's choices); the new module keeps the old one's name.
 		/// </summary>
-		public UberRackObject InsertObject(ushort classID, byte column, byte row)
+		public UberRackObject InsertObject(ushort classID, ushort column, byte row)
 		{
 			UberRackObject old = FindObject(column, row);
-			UberRackObject obj = UberRackObject.GetInstance(classID, column, row, this);
+			UberRackObject obj = UberRackObject.GetInstance(classID, (byte)column, row, this);
 			if (old != null)
 			{
 				obj.Name = old.Name;
@@ -107,6 +107,16 @@ namespace VALVAVEL.telvero.UberRack
 			}
 			Objects.Add(obj);
 			return obj;
+		}
+
+		/// <summary>Takes the module at a column and row out (the zone-controller wizard's "None").</summary>
+		public void RemoveObject(ushort column, byte row)
+		{
+			UberRackObject old = FindObject(column, row);
+			if (old == null)
+				return;
+			Objects.Collection.Remove(old);
+			old.Dispose();
 		}
 
 		/// <summary>Links a row to the one above it: the row takes the module above, with its settings.</summary>

@@ -27,6 +27,23 @@ namespace VALVAVEL.telvero.UberRack
 			return new ZCLevelUberRackObject(classID, col, row, vd);
 		}
 
+		/// <summary>The controller's level (its first state variable); its range is the span of steps the controller may set.</summary>
+		public StateVariable levelVariable
+		{
+			get { return StateVariables[0]; }
+		}
+
+		/// <summary>The lowest and highest level the controller may set, as unit strings.</summary>
+		public string minStringUnitValue
+		{
+			get { return levelVariable.UnitValueToUnitStringAttributed(levelVariable.UnitValues[Convert.ToInt32(levelVariable.Min)], levelVariable.UnitType, levelVariable.UnitStringFormat, true); }
+		}
+
+		public string maxStringUnitValue
+		{
+			get { return levelVariable.UnitValueToUnitStringAttributed(levelVariable.UnitValues[Convert.ToInt32(levelVariable.Max)], levelVariable.UnitType, levelVariable.UnitStringFormat, true); }
+		}
+
 		public override bool isSameClass(ushort classID)
 		{
 			return classID == ClassID;

@@ -146,5 +146,25 @@ namespace Tests.UberRack
                 }
             Assert.Equal(name, program.FindObject(2, 0).Name); // the channel keeps its name
         }
+
+        [Fact]
+        public void ZCWizardAddsItsControllerAndLinkOnFinishOnly()
+        {
+            DriveRack4800Node node = NewNode(13);
+            UberRackVirtualDevice utility = (UberRackVirtualDevice)node.VirtualDevices[2];
+            foreach (string button in new[] { "Cancel", "Finish" })
+                using (ZCWizard wizard = new ZCWizard(node))
+                {
+                    wizard.Show();
+                    All(wizard).OfType<telveroComboBox>().First(c => c.col == 0 && c.row == 0).SelectedIndex = 1; // a ZC-1 at address 11
+                    All(wizard).OfType<telveroComboBox>().First(c => c.col == 2 && c.row == 0).SelectedIndex = 1;  // input 1 follows it
+                    All(wizard).OfType<Button>().Single(b => b.Text == button).PerformClick();
+                    Assert.Equal(button == "Finish", utility.FindObject(14, 0) is ZCLevelUberRackObject);
+                    Assert.Equal(button == "Finish" ? 1 : 0, utility.Subscriptions.Count);
+                }
+            Subscription link = utility.Subscriptions[0];
+            Assert.Equal(((UberRackVirtualDevice)node.VirtualDevices[1]).FindObject(2, 0).IQAddress.obj, link.SubscriberObject);
+            Assert.Equal(utility.FindObject(14, 0).IQAddress.obj, link.SubscribeeObject);
+        }
     }
 }
