@@ -273,7 +273,8 @@ namespace EQGraphControl
 
         // The spellings the panels use: filled down to the base line, and the plain (dotted) curve.
         FILL_CURVE_AND_BASE = BASE_FILL,
-        Dot = ZERO_FILL
+        Dot = ZERO_FILL,
+        FillArea = ZERO_FILL
     }
 
     // determines whether a filter is a lowpass or highpass filter
@@ -311,6 +312,7 @@ namespace EQGraphControl
         // The spellings the panels use.
         WhenSelected = SELECTED,
         Always = ALWAYS,
+        NubDrawAlways = ALWAYS,
         NovCCP = NEVER
     }
 
