@@ -10,6 +10,7 @@ namespace TELTANEX.VALRIBEX.Storage
 		/// </summary>
 		None = 0,
 		Ascending,
-		Descending
+		Descending,
+		INCREASING = Ascending
 	}
 }

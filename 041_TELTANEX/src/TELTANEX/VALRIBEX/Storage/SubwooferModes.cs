@@ -13,6 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// Browsable(false) hides Normal from property grids; it stays a valid value.
         /// </summary>
         [Browsable(false)]
-        Normal
+        Normal,
+        ActiveExternal
     };
 }
