@@ -16,5 +16,8 @@ namespace Foundation.Interfaces
         string ObjectAddrStr { get; }
 
         IQNetAddress iAddr { get; }
+
+        /// <summary>The network address of the node holding the variable.</summary>
+        ushort NodeAddr { get; }
     }
 }

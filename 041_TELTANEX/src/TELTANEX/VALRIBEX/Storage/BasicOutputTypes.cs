@@ -29,7 +29,25 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Stereo")]
 		Stereo,
 		[Description("High/Low")]
-		HighLow
+		HighLow,
+		// Spellings 048 uses for modes this list lacked, appended: GetMode's no-match value, the
+		// subwoofer circuiting choices, LAC circuit modes, SGF symmetric/single-circuit modes.
+		Invalid,
+		OnePerDriver,
+		PerDriverArray,
+		PerDriverType,
+		Basic,
+		Triamp,
+		Quad,
+		FourWay,
+		LeftAndRightSymmetricalSpeakers,
+		LeftAndRightAsymmetricalSpeakers,
+		SingleCircuit,
+		NoCircuit,
+		CircuitHierarchy,
+		CombinedMulti,
+		TopBoxCircuitmode_Strip,
+		ZoneMixerOutput
 	}
 
 	/// <summary>
@@ -116,6 +134,10 @@ namespace TELTANEX.VALRIBEX.Storage
 		UserMidFRSBu,
 		UserMidFRSBe,
 		UserMidFRSBesd,
+		// tuning-panel choices that always open as a pop-up (048 SpeakerTuningControl)
+		active,
+		LR12,
+		LR24,
 		FullRange = NONE,
 		// preset CSV spellings
 		[Description("X")]
@@ -185,7 +207,9 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Inside out")]
 		INSIDE_OUT,
 		None = NORMAL,
-		Mirror = INSIDE_OUT
+		Mirror = INSIDE_OUT,
+		// mirrored on both sides (048 SGFDFWrapper: system-group fills are always left and right)
+		L_AND_R
 	}
 
 	/// <summary>

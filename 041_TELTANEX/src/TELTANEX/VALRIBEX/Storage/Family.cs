@@ -80,5 +80,20 @@ namespace TELTANEX.VALRIBEX.Storage
 		[Description("Any")]
 		None,
 		HorizandalBottomRight,
+		// Orientations 048/036 name beyond the plain sides, appended so stored names stay as they are.
+		Ambiguous,
+		Undefined,
+		FrontOfHouse,
+		CenterFoH,
+		Outdoor,
+		LeftSide,
+		North,
+		South,
+		East,
+		West,
+		Top,
+		Middle,
+		Bottom,
+		Default,
 	}
 }

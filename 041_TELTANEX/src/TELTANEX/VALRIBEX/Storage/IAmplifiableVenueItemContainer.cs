@@ -79,7 +79,10 @@ namespace TELTANEX.VALRIBEX.Storage
 	public enum LowFrequencyModes
 	{
 		Discrete,
-		Parallel
+		Parallel,
+		// 048 ArrayConfigurationViewModel: racks with an "L1L2" bandpass drive high and low LF drivers
+		HighLowFreqDrivers,
+		SingleLowFreqDriver
 	}
 
     /// <summary>

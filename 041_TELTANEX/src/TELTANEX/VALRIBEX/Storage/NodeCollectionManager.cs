@@ -140,12 +140,34 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null && !IsNetworkActive())
                 DiscoveryManager.Network.OpenConnection();
+            OnNetworkStateChanged();
         }
 
         public void StopNetwork()
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null)
                 DiscoveryManager.Network.CloseAllConnections();
+            OnNetworkStateChanged();
+        }
+
+        /// <summary>Raised with IsNetworkActive() after the network is started or stopped.</summary>
+        public event Action<bool> NetworkStateChanged;
+
+        private void OnNetworkStateChanged()
+        {
+            if (NetworkStateChanged != null) NetworkStateChanged(IsNetworkActive());
+        }
+
+        /// <summary>The network is active, so the online control modes can be entered.</summary>
+        public bool OnlineMode
+        {
+            get { return IsNetworkActive(); }
+        }
+
+        /// <summary>Online modes may run unless venue devices are being matched to the devices online.</summary>
+        public bool CanExecuteOnlineModes
+        {
+            get { return !MatchingDevices; }
         }
 
         /// <summary>Set while venue devices are being matched to the devices online.</summary>
@@ -360,6 +382,62 @@ namespace TELTANEX.VALRIBEX.Storage
         public int VenueNodeCount
         {
             get { return _nodes.Count; }
+        }
+
+        /// <summary>Turns locate off on every venue node that has it on.</summary>
+        public void LocateOff()
+        {
+            foreach (Node n in _nodes.Where(n => n.IsLocateOn)) n.Locate(false);
+        }
+
+        /// <summary>Marks the venue node at a network address matched (or no longer matched) to the device online.</summary>
+        public void MatchDevice(ushort address, bool isMatched)
+        {
+            Node n = GetNodeByAddress(address);
+            if (n == null) return;
+            n.IsMatched = isMatched;
+            if (isMatched) n.WasMatched = true;
+        }
+
+        /// <summary>
+        /// The collection, at or below collection (the venue root when null), whose own items hold
+        /// the device; null when none does.
+        /// </summary>
+        public NodeCollection FindParentCollection(IVenueItem device, NodeCollection collection)
+        {
+            collection = collection ?? _root;
+            if (collection.Collection.Contains(device)) return collection;
+            foreach (NodeCollection child in collection.Collection.OfType<NodeCollection>())
+            {
+                NodeCollection found = FindParentCollection(device, child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Moves start to the first address, from start on in the direction given, at which count
+        /// addresses step apart are all free of venue nodes (HiQnet node addresses run 1 to 0xFFFE);
+        /// false when none is left. No caller passes the first flag set and the tree gives it no
+        /// rule, so it changes nothing.
+        /// </summary>
+        public bool GetNewNodeAddrBlock(bool unused, ref ushort start, ushort count, int step, AddressDirection direction)
+        {
+            int dir = direction == AddressDirection.Descending ? -1 : 1;
+            HashSet<int> taken = new HashSet<int>(_nodes.Select(n => (int)n.Address));
+            for (int first = Math.Max((int)start, 1); first >= 1 && first <= 0xFFFE; first += dir)
+            {
+                int last = first + dir * step * (Math.Max((int)count, 1) - 1);
+                if (last < 1 || last > 0xFFFE) break;
+                bool free = true;
+                for (int i = 0; i < count && free; i++) free = !taken.Contains(first + dir * step * i);
+                if (free)
+                {
+                    start = (ushort)first;
+                    return true;
+                }
+            }
+            return false;
         }
 
         public bool DoesAddressConflictExist(ushort address)

@@ -138,12 +138,52 @@ namespace TELTANEX.VALRIBEX.Storage
                 switch (Model)
                 {
                     case Model.VTX_G28: case Model.VTX_S25: case Model.VTX_S28: case Model.VTX_F18S:
-                    case Model.VTX_B15: case Model.VTX_B18: case Model.VTX_B28: case Model.VTX_B35:
+                    case Model.VTX_B15: case Model.VTX_B15P: case Model.VTX_B18: case Model.VTX_B28: case Model.VTX_B35:
                     case Model.VRX915S: case Model.VRX918S: case Model.SRX818SP: case Model.SRX828SP:
                         return true;
                     default:
                         return false;
                 }
+            }
+        }
+
+        /// <summary>How a polarity change on one sub bandpass of a circuit carries to its sibling sub bandpasses.</summary>
+        public enum SubPolarityCoupling
+        {
+            None,
+            Forward,
+            InversePair
+        }
+
+        /// <summary>
+        /// A sub whose cardioid element is built into the box, so it is never turned to fire rearward:
+        /// the VTX-B15P, whose presets take the cardioid from its LowChannel5 element (048 SendPresetsUtility).
+        /// </summary>
+        public bool IsCardioidFixedSub
+        {
+            get { return Model == Model.VTX_B15P; }
+        }
+
+        /// <summary>A cardioid fixed sub's elements follow one another (Forward); other models are not coupled.</summary>
+        public SubPolarityCoupling PolarityCoupling
+        {
+            get { return IsCardioidFixedSub ? SubPolarityCoupling.Forward : SubPolarityCoupling.None; }
+        }
+
+        /// <summary>
+        /// The sub can be turned round to fire rearward: the models whose presets are chosen by the
+        /// rear-firing flag (VTX-F15 family, VTX-B15/B18/B28, 048 SendPresetsUtility). The container
+        /// does not change it.
+        /// </summary>
+        public static bool IsReversibleSubModel(string modelName, CircuitableGriddedNodeCollection container)
+        {
+            switch (ParseModel(modelName))
+            {
+                case Model.VTX_F15: case Model.VTX_F15C: case Model.VTX_F15R: case Model.VTX_F15P:
+                case Model.VTX_B15: case Model.VTX_B18: case Model.VTX_B28:
+                    return true;
+                default:
+                    return false;
             }
         }
 

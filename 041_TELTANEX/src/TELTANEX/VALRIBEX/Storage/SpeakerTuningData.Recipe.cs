@@ -92,6 +92,49 @@ namespace TELTANEX.VALRIBEX.Storage
             Dirty = TuningDataStatus.SettingChanged;
         }
 
+        /// <summary>
+        /// Takes an aliased array's recipe (boxes and settings, not the send status) and marks it
+        /// to be sent, so aliases tune alike.
+        /// </summary>
+        public void CopyAliasData(SpeakerTuningData other)
+        {
+            SetTopBox(other.TopBox);
+            SetSub(other.Sub);
+            TopBoxUserOverride = other.TopBoxUserOverride;
+            SubUserOverride = other.SubUserOverride;
+            Crossover = other.Crossover;
+            SubCrossover = other.SubCrossover;
+            V20Crossover = other.V20Crossover;
+            Throw = other.Throw;
+            Cardioid = other.Cardioid;
+            Downfill = other.Downfill;
+            SmallboxMode = other.SmallboxMode;
+            PoweredInput = other.PoweredInput;
+            DPDAVersion = other.DPDAVersion;
+            if (Dirty != TuningDataStatus.BoxesChanged) Dirty = TuningDataStatus.SettingChanged;
+        }
+
+        /// <summary>
+        /// The crossovers the top box offers. Placeholder rule resting on the model notes of the
+        /// Crossover members: powered boxes filter in their own DSP (active, LR12, LR24); VTX-V25
+        /// has the V25 modes besides the VTX-V ones; VTX-F adds DF; any other box is full range.
+        /// </summary>
+        public List<Crossover> CrossoverChoices
+        {
+            get
+            {
+                if (TopBox.IsPowered) return new List<Crossover> { Crossover.active, Crossover.LR12, Crossover.LR24 };
+                var choices = new List<Crossover> { Crossover.NONE };
+                if (TopBox.IsVTX_VSeries || TopBox.IsVTX_FSeries)
+                    choices.AddRange(new[] { Crossover.C60, Crossover.C80, Crossover.C3WX, Crossover.C2W, Crossover.C2WX });
+                if (TopBox.IsVTX_FSeries) { choices.Remove(Crossover.C60); choices.Add(Crossover.CDF); }
+                if (TopBox.Model.ToString().StartsWith("VTX_V25", StringComparison.Ordinal))
+                    choices.AddRange(new[] { Crossover.C100, Crossover.C120, Crossover.C160, Crossover.C300, Crossover.C60_120,
+                        Crossover.C60_160, Crossover.C60_300, Crossover.C3W60, Crossover.C3W80, Crossover.C2W_BA, Crossover.C3W120 });
+                return choices;
+            }
+        }
+
         public void SetTopBox(SpeakerModel model)
         {
             if (Equals(TopBox, model)) return;

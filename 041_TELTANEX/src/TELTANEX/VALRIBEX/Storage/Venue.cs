@@ -92,6 +92,11 @@ namespace TELTANEX.VALRIBEX.Storage
         VPL153,
         VPL154,
         W218N_V2,
+        MD6_Sub,
+        MD8_Sub,
+        MSHEX,
+        L3Heatsink,
+        V22,
     }
 
     /// <summary>
