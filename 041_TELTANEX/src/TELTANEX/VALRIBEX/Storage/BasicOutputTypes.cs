@@ -30,12 +30,9 @@ namespace TELTANEX.VALRIBEX.Storage
 		Stereo,
 		[Description("High/Low")]
 		HighLow,
-		// Spellings 048 uses for modes this list lacked, appended: GetMode's no-match value, the
-		// subwoofer circuiting choices, LAC circuit modes, SGF symmetric/single-circuit modes.
+		// Spellings 048 uses for modes this list lacked, appended: GetMode's no-match value, LAC
+		// circuit modes, SGF symmetric/single-circuit modes.
 		Invalid,
-		OnePerDriver,
-		PerDriverArray,
-		PerDriverType,
 		Basic,
 		Triamp,
 		Quad,
@@ -47,7 +44,11 @@ namespace TELTANEX.VALRIBEX.Storage
 		CircuitHierarchy,
 		CombinedMulti,
 		TopBoxCircuitmode_Strip,
-		ZoneMixerOutput
+		ZoneMixerOutput,
+		// subwoofer circuiting choices: circuits spanning one, two or three boxes (048 GetMode)
+		OnePerDriver = OneBox,
+		PerDriverArray = TwoBox,
+		PerDriverType = ThreeBox
 	}
 
 	/// <summary>

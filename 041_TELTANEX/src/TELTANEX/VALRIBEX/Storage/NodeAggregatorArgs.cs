@@ -13,6 +13,8 @@ namespace TELTANEX.VALRIBEX.Storage
         public ProductInfoCollection products;
         public ISynchronizeInvoke synchronizeInvoke;
         public IPreferences networkPrefs;
+        /// <summary>The synchronization preferences (the PM preferences serve both).</summary>
+        public IPreferences syncPrefs;
         public string installDir;
         public IRALRAREXFirmwareHelper BLUFirmwareHelper;
         public IFirmwareUpdateBundle FirmwareBundleHelper;

@@ -92,6 +92,9 @@ namespace TELTANEX.VALRIBEX.Storage
         public System.Drawing.Image ItemImage { get { return ProductInfo != null ? ProductInfo.ToolBoxImage : null; } }
         public DeviceCategory Category { get { return ProductInfo != null ? ProductInfo.Category : default(DeviceCategory); } }
         public Point LocationHint { get; set; }
+        /// <summary>The drawn size of the device on the venue surface (as NodeCollection's).</summary>
+        public double ItemWidth { get; set; }
+        public double ItemHeight { get; set; }
         public enDeviceState CurrentDeviceState { get; set; }
         public bool IsMatched { get; set; }
         public bool WasMatched { get; set; }

@@ -14,7 +14,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// The single manager of the nodes of the venue and of the network, found by address, key or
     /// class id. Nodes are added as they are created or come online and removed when deleted.
     /// </summary>
-    public class NodeCollectionManager : IProductFactory
+    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer
     {
         private readonly List<Node> _nodes = new List<Node>();
         private readonly NodeCollection _root = new NodeCollection("Venue", null);
@@ -306,6 +306,7 @@ namespace TELTANEX.VALRIBEX.Storage
             _nodes.Add(node);
             node.NodeAddressChanged += OnNodeAddressChanged;
             if (NodeAdded != null) NodeAdded(node);
+            if (ElementAdded != null) ElementAdded(node);
         }
 
         /// <summary>Empties the venue: every node and collection goes.</summary>
@@ -320,6 +321,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (!_nodes.Remove(node)) return false;
             node.NodeAddressChanged -= OnNodeAddressChanged;
             if (NodeRemoved != null) NodeRemoved(node);
+            if (ElementRemoved != null) ElementRemoved(node);
             return true;
         }
 
@@ -338,7 +340,9 @@ namespace TELTANEX.VALRIBEX.Storage
         public void PMUpdateVenueNodeAddress(ushort addressOld, ushort addressNew)
         {
             Node n = GetNodeByAddress(addressOld);
-            if (n != null) n.Address = addressNew;
+            if (n == null) return;
+            n.Address = addressNew;
+            if (LegacyNodeAddressChanged != null) LegacyNodeAddressChanged(addressOld, addressNew);
         }
 
         public bool IsEquivalentClassName(string className1, string className2)
@@ -397,7 +401,57 @@ namespace TELTANEX.VALRIBEX.Storage
             if (n == null) return;
             n.IsMatched = isMatched;
             if (isMatched) n.WasMatched = true;
+            if (IsMatchedChanged != null) IsMatchedChanged(n);
         }
+
+        /// <summary>
+        /// Matches the discovered device at address to the planned node; a venue node already
+        /// holding the address is moved to a free one first, when promptToReassign agrees.
+        /// </summary>
+        public void AddMatchedDevice(ushort address, IAddressableDevice offlineNode, Func<string, bool> promptToReassign)
+        {
+            Node holder = GetNodeByAddress(address);
+            if (holder != null && !ReferenceEquals(holder, offlineNode))
+            {
+                if (!promptToReassign(string.Format("Node address {0} is already used by {1}. Move {1} to a new address?", address, holder.Name))) return;
+                PMUpdateVenueNodeAddress(address, GetNewNodeAddress());
+            }
+            if (offlineNode.Address != address) PMUpdateVenueNodeAddress(offlineNode.Address, address);
+            MatchDevice(address, true);
+        }
+
+        /// <summary>The lowest node address no venue node uses.</summary>
+        public ushort GetNewNodeAddress()
+        {
+            ushort address = 1;
+            GetNewNodeAddrBlock(false, ref address, 1, 1, AddressDirection.Ascending);
+            return address;
+        }
+
+        /// <summary>The first venue node whose firmware is not up to date, with its address (UpToDate and 0 when none).</summary>
+        public FirmwareStatus CheckFirmware(out ushort nodeAddress)
+        {
+            foreach (Node n in _nodes)
+            {
+                FirmwareStatus status = CheckFirmwareVersion(n.Address);
+                if (status == FirmwareStatus.UpToDate) continue;
+                nodeAddress = n.Address;
+                return status;
+            }
+            nodeAddress = 0;
+            return FirmwareStatus.UpToDate;
+        }
+
+        IEnumerable<INode> INodeAggregator.VenueNodes { get { return _nodes; } }
+
+        public event DeviceStateChangedHandler DeviceStateChanged;
+        public event IsMatchedChangedHandler IsMatchedChanged;
+        public event LegacyNodeAddressChangedHandler LegacyNodeAddressChanged;
+        public event Action<IVenueItem> ElementAdded;
+        public event Action<IVenueItem> ElementRemoved;
+        public event Action<IVenueElementKey> NodeCollectionKeyAdded;
+        public event Action<IVenueElementKey> NodeCollectionKeyRemoved;
+        public event Action<IVenueItem, IVenueElementKey, IVenueElementKey, System.Drawing.Point> ElementMoved;
 
         /// <summary>
         /// The collection, at or below collection (the venue root when null), whose own items hold
@@ -443,6 +497,12 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool DoesAddressConflictExist(ushort address)
         {
             return _nodes.Count(n => n.Address == address) > 1;
+        }
+
+        /// <summary>True when any of the addresses is already a venue device's address.</summary>
+        public bool DoesAddressConflictExist(List<ushort> addresses)
+        {
+            return _nodes.Any(n => addresses.Contains(n.Address));
         }
     }
 }

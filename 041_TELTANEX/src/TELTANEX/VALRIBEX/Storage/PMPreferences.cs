@@ -17,6 +17,9 @@ namespace TELTANEX.VALRIBEX.Storage
 	/// </summary>
 	public class PMPreferences : Preferences, IPMPreferences
 	{
+		/// <summary>The preferences the node manager synchronizes by: these same PM preferences.</summary>
+		public IPreferences SyncPrefs { get { return this; } }
+
 		/// <summary>
 		/// The base values are copied first. PM-specific values are copied only when the source
 		/// also implements IPMPreferences; otherwise the assert fires and only the base values are

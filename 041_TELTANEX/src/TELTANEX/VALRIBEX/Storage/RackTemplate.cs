@@ -25,6 +25,22 @@ namespace TELTANEX.VALRIBEX.Storage
             ProductQuantity = 1;
         }
 
+        /// <summary>
+        /// The template the user built in the rack builder: its name, each slot's product and
+        /// amplifier model, and the bandpass type names of every slot's channels in slot order (as
+        /// the rack builder reads them back).
+        /// </summary>
+        public RackTemplate(IRackBuilder builder)
+            : this(builder.TemplateName)
+        {
+            foreach (IRackBuilderSlot slot in builder.RackSlots)
+            {
+                ProductNames.Add(slot.ProductName);
+                AmplifierModels.Add(slot.AmplifierModel);
+                BandpassLabels.AddRange(slot.Bandpasses.Select(b => b.Type.ToString()));
+            }
+        }
+
         public string Name { get; set; }
         public int NumberOfDevices { get { return ProductNames.Count; } }
         public string ProductName { get { return ProductNames.FirstOrDefault() ?? string.Empty; } }
