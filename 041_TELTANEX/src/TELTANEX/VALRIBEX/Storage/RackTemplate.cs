@@ -33,6 +33,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public RackTemplate(IRackBuilder builder)
             : this(builder.TemplateName)
         {
+            _rackImage = builder.RackImage;
             foreach (IRackBuilderSlot slot in builder.RackSlots)
             {
                 ProductNames.Add(slot.ProductName);
@@ -47,7 +48,10 @@ namespace TELTANEX.VALRIBEX.Storage
         public List<string> ProductNames { get; private set; }
         public List<string> AmplifierModels { get; private set; }
         public List<string> BandpassLabels { get; private set; }
-        public System.Windows.Media.ImageSource RackImage { get { return null; } }
+        private readonly System.Windows.Media.ImageSource _rackImage;
+
+        /// <summary>The rack builder's rendering of the rack (none for a template read from a file).</summary>
+        public System.Windows.Media.ImageSource RackImage { get { return _rackImage; } }
         public int ProductQuantity { get; set; }
         public int MaxQuantity { get { return 1; } }
 

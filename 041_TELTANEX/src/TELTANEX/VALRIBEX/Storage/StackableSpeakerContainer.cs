@@ -16,7 +16,6 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>The Type a venue file gives these arrays (the reader maps it to Stackable).</summary>
         public const string XML_LABEL = "StackableSpeakerContainer";
 
-        private readonly List<StackableSpeakerContainer> _aliasedArrays = new List<StackableSpeakerContainer>();
         private bool _circuitingChanged;
 
         public StackableSpeakerContainer(string name, IVenueElementKey key, bool invertYAxis, bool isStackedOnEnd)
@@ -30,10 +29,6 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             get { return DeviceContainerType.Stackable; }
         }
-
-        public bool InvertYAxis { get; private set; }
-
-        public DroppedArrayType DroppedArrayType { get; set; }
 
         public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
 
@@ -59,23 +54,6 @@ namespace TELTANEX.VALRIBEX.Storage
         public virtual IEnumerable<CircuitableGriddedNodeCollection> GetGroupedArrays()
         {
             return new CircuitableGriddedNodeCollection[] { this };
-        }
-
-        public List<IVenueElementKey> AliasedArrayKeys { get; } = new List<IVenueElementKey>();
-
-        public IEnumerable<StackableSpeakerContainer> AliasedArraysPlusSelf
-        {
-            get { return new[] { this }.Concat(_aliasedArrays); }
-        }
-
-        public void AddAliasedArray(StackableSpeakerContainer array)
-        {
-            if (!_aliasedArrays.Contains(array)) _aliasedArrays.Add(array);
-        }
-
-        public void ClearAliasedArrays()
-        {
-            _aliasedArrays.Clear();
         }
 
         public bool CircuitingChanged { get { return _circuitingChanged; } }
