@@ -22,6 +22,11 @@ namespace Storage
         Med = 2,
         High = 1,
         Primary = 0,
-        None = -1
+        None = -1,
+        // input-priority states the 044 run-show ribbon shows (appended with values of their own)
+        UnknownOrOffline = 5,
+        Secondary = 6,
+        Tertiary = 7,
+        Error = 8
     }
 }

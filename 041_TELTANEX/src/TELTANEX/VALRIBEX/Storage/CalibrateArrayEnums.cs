@@ -13,6 +13,13 @@ namespace TELTANEX.VALRIBEX.Storage
         TDCFilter,
         PEQ1Filter,
         PEQ2Filter,
+        // subwoofer calibration curves 044 resets (PMVenueFileIO ResetCalibrateFilters); no
+        // amplifier table registers them yet
+        SubLow,
+        SubBothMid,
+        SubBothHigh,
+        HPF1,
+        HPF2,
 	};
 
 	/// <summary>

@@ -260,6 +260,12 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public int CollectionCount { get { return GetNodeCollectionList().Count; } }
 
+        /// <summary>No rack of the venue has that id.</summary>
+        public bool IsRackIdAvailable(ushort id)
+        {
+            return !GetNodeCollectionList().OfType<RackModel>().Any(r => r.ID == id);
+        }
+
         /// <summary>Every collection of the venue, the root's children first.</summary>
         public List<NodeCollection> GetNodeCollectionList()
         {

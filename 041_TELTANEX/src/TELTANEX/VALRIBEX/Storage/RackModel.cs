@@ -17,5 +17,11 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             get { return DeviceContainerType.Rack; }
         }
+
+        /// <summary>The item is one of the rack's own.</summary>
+        public bool Contains(IVenueItem item)
+        {
+            return Collection.Contains(item);
+        }
     }
 }
