@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using Foundation;
 using Foundation.Interfaces;
@@ -11,7 +12,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection whose devices sit on a grid (columns of stacked boxes) and are wired
     /// into circuits: the base of line arrays and stacks.
     /// </summary>
-    public class CircuitableGriddedNodeCollection : GriddedNodeCollection, IHaveICircuits, ISendSpeakerTuning
+    public class CircuitableGriddedNodeCollection : GriddedNodeCollection, IHaveICircuits, ISendSpeakerTuning, ILACSpeaker, PMComponents.ICompositable, IInitializeCircuitAssociations
     {
         public CircuitableGriddedNodeCollection(string name, IVenueElementKey key)
             : base(name, key)
@@ -333,7 +334,7 @@ namespace TELTANEX.VALRIBEX.Storage
         private ArrayDataHelper _lacData;
 
         /// <summary>The line array calculator data of the array (EQ, delay, gain, polarity of each circuit) as it is to go to the amplifiers.</summary>
-        private ArrayDataHelper LacData
+        internal ArrayDataHelper LacData
         {
             get { return _lacData ?? (_lacData = new ArrayDataHelper(TuningData)); }
         }
@@ -479,6 +480,229 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             ICircuit circuit = GetCircuitById(circuitId);
             return circuit != null && circuit.Bandpasses.Any(b => _rearFiringItems.Contains(b.ParentContainer));
+        }
+    
+
+        /// <summary>The boxes of the array that are not powered speakers.</summary>
+        public bool ContainsPassiveDevices
+        {
+            get { return AllNodes.Any(n => !new SpeakerModel(n.ProductName).IsPowered); }
+        }
+
+        /// <summary>The array may be turned, unless it is stacked on the end of another (placeholder: it hangs from that one).</summary>
+        public virtual bool CanRotate
+        {
+            get { return !IsStackedOnEnd; }
+        }
+
+        /// <summary>Mirrored circuiting is for a center stack only: an inverted array stacked on the end of a line array (048 LACWrapper.CheckArrayMirrored).</summary>
+        public bool IsMirroringPossible
+        {
+            get { return IsStackedOnEnd && InvertYAxis; }
+        }
+
+        /// <summary>A mirroring the array cannot take is set back to none; false then.</summary>
+        public bool IsMirroringSelectedValid()
+        {
+            if (MirroringSelected != Mirroring.Mirror || IsMirroringPossible) return true;
+            MirroringSelected = Mirroring.None;
+            return false;
+        }
+
+        public void SetCircuitModes(BasicCircuitModes topBoxCircuitMode, BasicCircuitModes subwooferCircuitMode)
+        {
+            TopBoxCircuitMode = topBoxCircuitMode;
+            SubwooferCircuitMode = subwooferCircuitMode;
+        }
+
+        /// <summary>No generic speaker, or every band of it has a preset for each amplifier model of the rack template.</summary>
+        public bool CanBeGenericAmplified
+        {
+            get
+            {
+                IGenericSpeaker speaker = SpeakerArrayHelpers.GetGenericSpeaker(this);
+                return speaker == null || (RackTemplate != null && speaker.Bands.All(b => RackTemplate.AmplifierModels.All(m => b.PresetDataDictionary.ContainsKey(m))));
+            }
+        }
+
+        public void UpdateArrayName(string name)
+        {
+            Name = name;
+        }
+
+        /// <summary>Takes the master delay and gain of another array's LAC data.</summary>
+        public void UpdateMasterControl(CircuitableGriddedNodeCollection source)
+        {
+            LacData.SetMasterControlValues(source.LacData);
+        }
+
+        public IEnumerable<object> GetAliasedItemsOrSelf()
+        {
+            return AliasedArraysPlusSelf;
+        }
+
+        private readonly Dictionary<int, LACColumnHelper> _columnHelpers = new Dictionary<int, LACColumnHelper>();
+
+        /// <summary>The LAC view of a column (one per column, kept).</summary>
+        public IConfigByLAC GetLacColumnHelper(int column = 0)
+        {
+            LACColumnHelper helper;
+            if (!_columnHelpers.TryGetValue(column, out helper)) _columnHelpers[column] = helper = new LACColumnHelper(this, column);
+            return helper;
+        }
+
+        /// <summary>The column whose circuits were last brought up to date.</summary>
+        public int CurrentColumn { get; private set; }
+
+        public void SetCurrentCircuit(int column)
+        {
+            CurrentColumn = column;
+        }
+
+        /// <summary>Clears the LAC file data of the column and the array's LAC data.</summary>
+        public void ClearLACData(int column)
+        {
+            GetLacColumnHelper(column).LACData.Clear();
+            LacData.Clear();
+        }
+
+        /// <summary>The places (column, row) of the column's boxes on the circuit, from the first row.</summary>
+        public List<Point> GetPositionsInCircuit(int column, int circuitId)
+        {
+            ICircuit circuit = GetCircuitById(circuitId);
+            if (circuit == null) return new List<Point>();
+            return Enumerable.Range(0, GetRowCount(column)).Where(r => circuit.Bandpasses.Any(b => b.ParentContainer != null && b.ParentContainer == GetItemAtPosition(column, r)))
+                .Select(r => new Point(column, r)).ToList();
+        }
+
+        internal bool IsOnCircuit(IVenueItem item)
+        {
+            return CircuitOf(item) != null;
+        }
+
+        internal bool IsRearFiring(IVenueItem item)
+        {
+            return _rearFiringItems.Contains(item);
+        }
+
+        internal int NextCircuitId()
+        {
+            return _circuits.Count == 0 ? 1 : _circuits.Max(c => c.Id) + 1;
+        }
+
+        /// <summary>Unlinks the circuits' channels from the amplifiers and drops the circuits.</summary>
+        internal void RemoveCircuits(IEnumerable<ICircuit> circuits)
+        {
+            foreach (ICircuit circuit in circuits.ToList())
+            {
+                foreach (IBandpass b in circuit.Bandpasses) BandpassHelper.ClearBandpassAssociation(b);
+                _circuits.Remove(circuit);
+                circuit.Dispose();
+            }
+        }
+
+        /// <summary>A box of the column is on a circuit made for another speaker model.</summary>
+        public bool CheckDiffTypes(int column)
+        {
+            return ColumnItems(column).OfType<Node>().Any(n =>
+            {
+                ISpeakerCircuit circuit = CircuitOf(n) as ISpeakerCircuit;
+                return circuit != null && !new SpeakerModel(n.ProductName).Equals(circuit.SpeakerModel);
+            });
+        }
+
+        /// <summary>Boxes that left the grid leave their circuits (a circuit left without channels goes); the column's boxes on none get circuits.</summary>
+        public void ResizeCircuiting(int column)
+        {
+            int c, r;
+            foreach (ICircuit circuit in _circuits.ToList())
+            {
+                foreach (IBandpass b in circuit.Bandpasses.Where(b => b.ParentContainer != null && !TryGetItemPosition(b.ParentContainer, out c, out r)).ToList())
+                {
+                    BandpassHelper.ClearBandpassAssociation(b);
+                    circuit.Bandpasses.Remove(b);
+                }
+                if (circuit.Bandpasses.Count == 0) RemoveCircuits(new[] { circuit });
+            }
+            GetLacColumnHelper(column).SetupCircuits();
+        }
+
+        private int _batchDepth;
+        private bool _reInitializePending;
+
+        /// <summary>Holds re-circuiting back until EndBatchCircuitUpdates, so a change of several settings circuits once.</summary>
+        public void BeginBatchCircuitUpdates()
+        {
+            _batchDepth++;
+        }
+
+        public void EndBatchCircuitUpdates()
+        {
+            if (_batchDepth > 0) _batchDepth--;
+            if (_batchDepth > 0 || !_reInitializePending) return;
+            _reInitializePending = false;
+            ReInitializeCircuiting();
+        }
+
+        /// <summary>Circuits every column again by its modes; the channels keep the amplifier channels they had.</summary>
+        public void ReInitializeCircuiting()
+        {
+            if (_batchDepth > 0)
+            {
+                _reInitializePending = true;
+                return;
+            }
+            RememberAssociations(_circuits);
+            RemoveCircuits(_circuits);
+            for (int column = 0; column < ColumnCount; column++) GetLacColumnHelper(column).SetupAllCircuits();
+            ReInitializeBandpassAssociations();
+        }
+
+        public void ReInitializeCircuiting(int column)
+        {
+            RememberAssociations(GetCircuitsInColumn(column));
+            GetLacColumnHelper(column).SetupAllCircuits();
+            ReInitializeBandpassAssociations();
+        }
+
+        private readonly Dictionary<string, IBandpass> _associationsToRestore = new Dictionary<string, IBandpass>();
+
+        /// <summary>A speaker channel by its box, type and turn among the box's channels of that type in its circuit.</summary>
+        private static string ChannelKey(ICircuit circuit, IBandpass bandpass)
+        {
+            int turn = circuit.Bandpasses.TakeWhile(b => b != bandpass).Count(b => b.ParentContainer == bandpass.ParentContainer && OwnType(b) == OwnType(bandpass));
+            return bandpass.ParentContainer.Key + "|" + OwnType(bandpass) + "|" + turn;
+        }
+
+        /// <summary>The type a channel was made with (a linked one shows its partner's).</summary>
+        private static BandpassChannelTypes OwnType(IBandpass bandpass)
+        {
+            Bandpass b = bandpass as Bandpass;
+            return b != null ? b.OrigType : bandpass.Type;
+        }
+
+        private void RememberAssociations(IEnumerable<ICircuit> circuits)
+        {
+            foreach (ICircuit circuit in circuits)
+                foreach (IBandpass b in circuit.Bandpasses.Where(b => b.IsAssociated && b.ParentContainer != null))
+                    _associationsToRestore[ChannelKey(circuit, b)] = b.AssociatedBandpass;
+        }
+
+        /// <summary>Links each speaker channel again to the amplifier channel its box's channel had before re-circuiting, when that one is still free.</summary>
+        public void ReInitializeBandpassAssociations()
+        {
+            foreach (ICircuit circuit in _circuits)
+                foreach (IBandpass b in circuit.Bandpasses.Where(b => !b.IsAssociated && b.ParentContainer != null))
+                {
+                    IBandpass amp;
+                    if (_associationsToRestore.TryGetValue(ChannelKey(circuit, b), out amp) && !amp.IsAssociated)
+                    {
+                        b.AssociatedBandpass = amp;
+                        amp.AssociatedBandpass = b;
+                    }
+                }
+            _associationsToRestore.Clear();
+            RefreshCircuit();
         }
     }
 }
