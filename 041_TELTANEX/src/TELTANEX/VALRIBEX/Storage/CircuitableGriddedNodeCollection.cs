@@ -19,6 +19,13 @@ namespace TELTANEX.VALRIBEX.Storage
         {
         }
 
+        /// <summary>An array counted from the bottom up or not (048 LineArrayBuilder makes an inverted one to import LAC ground stacks into).</summary>
+        public CircuitableGriddedNodeCollection(string name, bool invertYAxis, IVenueElementKey key)
+            : this(name, key)
+        {
+            InvertYAxis = invertYAxis;
+        }
+
         private readonly List<ICircuit> _circuits = new List<ICircuit>();
         private readonly HashSet<IVenueItem> _rearFiringItems = new HashSet<IVenueItem>();
 
@@ -60,12 +67,12 @@ namespace TELTANEX.VALRIBEX.Storage
             _circuits.Add(circuit);
         }
 
-        public List<ICircuit> GetCircuits()
+        public override List<ICircuit> GetCircuits()
         {
             return _circuits.ToList();
         }
 
-        public ICircuit GetCircuitById(int circuitId)
+        public override ICircuit GetCircuitById(int circuitId)
         {
             return _circuits.FirstOrDefault(c => c.Id == circuitId);
         }
@@ -200,7 +207,16 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Where the array's rack is suggested, from the array: side, offset and size of the region.</summary>
         public OffsetOrientation SuggestedOffsetFrom { get; set; }
 
-        public System.Windows.Vector SuggestedRackOffset { get; set; }
+        private System.Windows.Vector _suggestedRackOffset;
+
+        public System.Windows.Vector SuggestedRackOffset
+        {
+            get { return _suggestedRackOffset; }
+            set { _suggestedRackOffset = value; HasSuggestedRackOffset = true; }
+        }
+
+        /// <summary>The array was given a rack offset (until then the views work one out).</summary>
+        protected bool HasSuggestedRackOffset { get; private set; }
 
         public System.Windows.Size SuggestedRackRegion { get; set; }
 

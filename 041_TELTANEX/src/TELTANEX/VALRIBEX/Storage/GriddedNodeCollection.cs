@@ -21,7 +21,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// row at the bottom. An item asks for its place through its LocationHint (X column, Y row).
     /// Written to XML as the collection's attributes and its devices by address and place.
     /// </summary>
-    public class GriddedNodeCollection : NodeCollection, IGriddedNodeCollection
+    public class GriddedNodeCollection : NodeCollection, IGriddedNodeCollection, TELTANEX.VALRIBEX.Storage.Interfaces.IHaveICircuits
     {
         private readonly List<List<IVenueItem>> _columns = new List<List<IVenueItem>>();
 
@@ -43,6 +43,17 @@ namespace TELTANEX.VALRIBEX.Storage
         protected string _name { get { return Name; } }
 
         public int ColumnCount { get { return _columns.Count; } }
+
+        /// <summary>The circuits the items are wired into: none on a plain grid.</summary>
+        public virtual List<ICircuit> GetCircuits()
+        {
+            return new List<ICircuit>();
+        }
+
+        public virtual ICircuit GetCircuitById(int circuitId)
+        {
+            return GetCircuits().FirstOrDefault(c => c.Id == circuitId);
+        }
 
         ushort IGriddedNodeCollection.ColumnCount { get { return (ushort)_columns.Count; } }
 

@@ -216,6 +216,36 @@ namespace TELTANEX.VALRIBEX.Storage
                     .Any(r => r.HasUnassociatedBandpass && SpareChannelOrientationMatchesRackOrientation(array, r));
         }
 
+        /// <summary>
+        /// The circuits can be amplified: nothing is to change and every channel already has an
+        /// amplifier channel, or each circuit's channels find their types among the labels of the
+        /// template that drives it (the sub template for sub circuits when there is one).
+        /// </summary>
+        public static bool CanBeAmplified(this List<ICircuit> circuits, IRackTemplate rack, IRackTemplate sub, CircuitableGriddedNodeCollection model, bool reinitializeAmpsNeeded)
+        {
+            if (!reinitializeAmpsNeeded && circuits.All(c => !c.HasUnassociatedBandpass)) return true;
+            IEnumDescConverterCache types = ServiceLocator.Instance.GetService<IEnumDescConverterCache>();
+            foreach (ICircuit circuit in circuits)
+            {
+                ISpeakerCircuit speakerCircuit = circuit as ISpeakerCircuit;
+                IRackTemplate template = sub != null && speakerCircuit != null && speakerCircuit.SpeakerModel != null && speakerCircuit.SpeakerModel.IsSub ? sub : rack;
+                if (template == null) return false;
+                List<BandpassChannelTypes> labels = template.BandpassLabels.Select(l => types.StringToEnum<BandpassChannelTypes>(l)).ToList();
+                if (!circuit.Bandpasses.All(b => labels.Any(l => BandpassTypesTests.IsCompatible(b.OrigType(), l)))) return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The most boxes one circuit may wire together: three, the most a circuit mode names
+        /// (ThreeBox); one for powered speakers, which drive themselves (placeholder limit).
+        /// </summary>
+        public static int GetMaximumNumberOfBoxesAllowed(ICircuit circuit)
+        {
+            ISpeakerCircuit speakerCircuit = circuit as ISpeakerCircuit;
+            return speakerCircuit != null && speakerCircuit.SpeakerModel != null && speakerCircuit.SpeakerModel.IsPowered ? 1 : 3;
+        }
+
         private static BandpassChannelTypes OrigType(this IBandpass bandpass)
         {
             Bandpass b = bandpass as Bandpass;
