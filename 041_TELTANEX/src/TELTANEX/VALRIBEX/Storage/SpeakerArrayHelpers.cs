@@ -208,6 +208,17 @@ namespace TELTANEX.VALRIBEX.Storage
             return Boxes(array).Any(m => m.Model == Model.VTX_V20 || m.Model == Model.VTX_V20_II || m.Model == Model.VTX_V20_II_CS);
         }
 
+        /// <summary>
+        /// The rack a new array starts with: a VRack whose amplifiers match the speakers
+        /// (auto-match wiring), of four-channel 3500 amplifiers for small format boxes (VRX,
+        /// VTX M20) and two-channel 12000 ones otherwise (placeholder: the tree names no default).
+        /// </summary>
+        public static IRackTemplate GetDefaultRackForSpeakerArray(CircuitableGriddedNodeCollection array)
+        {
+            if (HasVRXSmallboxes(array) || HasVTX_M20Smallboxes(array)) return new global::Storage.RackBuilder.VRack4ChannelTemplate();
+            return new global::Storage.RackBuilder.VRack2ChannelTemplate();
+        }
+
         /// <summary>The array takes spare channels and a rack on its spare channel side still has a free channel.</summary>
         public static bool CanUseSpareAmplifierChannels(CircuitableGriddedNodeCollection array, bool reinitializeAmps)
         {
