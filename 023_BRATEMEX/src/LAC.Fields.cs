@@ -111,7 +111,7 @@ namespace BRATEMEX
         private int ListPlaneG;
         private int ListPlaneR;
         private readonly int MAX_NUM_BOX = 24;
-        private float MasterDel;
+        public float MasterDel;
         private float[] MaxSPL = new float[24];
         private int Nmark;
         private int NumCurve;

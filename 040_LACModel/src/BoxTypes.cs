@@ -46,6 +46,20 @@ namespace LACModel
 		[Description("SRX928S - REAR")]	SRX928S_C,
 
 		[Description("COUNT")]
-		COUNT
+		COUNT,
+
+		// Box types of newer files, after COUNT so the values above stay: the "Det" (4CH - Active)
+		// versions and the LF subwoofers (048 LACWrapper maps them to PM products).
+		[Description("V20 Det")]	Det_VTX_V20,
+		[Description("G28 Det")]	Det_VTX_G28,
+		[Description("S28 Det")]	Det_VTX_S28,
+		[Description("S25 Det")]	Det_VTX_S25,
+		[Description("B18 Det")]	Det_VTX_B18,
+		[Description("B15 LF")]	VTX_B15_LF,
+		[Description("B15 LF DA")]	VTX_B15_LF_DA,
+		[Description("B15 LF Det")]	Det_VTX_B15_LF,
+		[Description("B15 LF DA Det")]	Det_VTX_B15_LF_DA,
+		[Description("B28 LF")]	VTX_B28_LF,
+		[Description("B28 LF Det")]	Det_VTX_B28_LF
 	}
 }

@@ -14,6 +14,10 @@ namespace LACModel
         [Description("3 x Boxes")]
         ThreeBox = 3,
         Custom = 4,
+        // Amplifier circuit modes a file's speaker settings may name instead of a box count (048 LACWrapper).
+        Basic = 5,
+        Triamp = 6,
+        Quad = 7,
 
     }
 }

@@ -42,5 +42,17 @@ namespace LACModel
         /// </summary>
         [Description("COUNT")]
         COUNT,
+
+        // The spellings PM's LAC import uses: a flown cluster maps to a plain (suspended) array and
+        // a ground stack to an inverted one (048 LACWrapper's array type map).
+        // Each alias carries its member's description, so a name lookup by value finds the same text.
+        [Description("Flown Array")]
+        Cluster = Flown,
+        [Description("Ground Stack")]
+        FlownCluster = GroundStack,
+        [Description("Flown Subs")]
+        FlownSub = FlownSubs,
+        [Description("Ground Stacked Subs")]
+        SubwooferGroundStack = GSoE,
     }
 }

@@ -17,7 +17,11 @@ namespace LACModel
         /// Defines the SRX_Series
         /// </summary>
         [Description("SRX Series")]
-        SRX_Series = 1
+        SRX_Series = 1,
+
+        /// <summary>A system type PM cannot import (048 LACWrapper refuses it).</summary>
+        [Description("Left210")]
+        Left210 = 2
 
     }
 }

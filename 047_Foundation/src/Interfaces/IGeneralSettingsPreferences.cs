@@ -6,5 +6,8 @@ namespace Foundation.Interfaces
     public interface IGeneralSettingsPreferences
     {
         bool AllowCrashReporting { get; set; }
+
+        /// <summary>The venue file opened last, reopened at start when the preferences ask for it.</summary>
+        string LastOpenedVenueFile { get; set; }
     }
 }

@@ -19,6 +19,9 @@ namespace Foundation.Interfaces
 
         double ItemHeight { get; }
 
+        /// <summary>The collection's items, nested collections' items first, each before its collection.</summary>
+        List<IVenueItem> GetChildrenInDeletionOrder();
+
         IVenueItem GetByElementKey(IVenueElementKey key);
 
         /// <summary>Reads the collection from its venue-file element.</summary>

@@ -14,6 +14,12 @@ namespace Foundation.Interfaces
     {
         PMApplicationLogPreferences ApplicationLogs { get; set; }
 
+        /// <summary>The one setting IPreferences and IPMMiscPrefs both carry.</summary>
+        new bool OpenNetworkAdapter { get; set; }
+
+        /// <summary>Whether device panels open docked in the shell.</summary>
+        bool DockPanels { get; set; }
+
         string ToJsonString();
         
     }

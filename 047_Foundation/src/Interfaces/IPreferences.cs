@@ -41,6 +41,9 @@ namespace Foundation.Interfaces
 
         bool RecycleDevicePanel { get; set; }
 
+        /// <summary>Set to open the options dialog on its network page.</summary>
+        bool OpenNetworkAdapter { get; set; }
+
         void Copy(IPreferences prefs);
     }
 }

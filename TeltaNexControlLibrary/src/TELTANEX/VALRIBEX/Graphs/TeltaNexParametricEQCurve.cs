@@ -10,9 +10,12 @@ namespace TELTANEX.VALRIBEX.Graphs
     /// </summary>
     public class TeltaNexParametricEQCurve : TeltaNexEQCurve
     {
-        public event EventHandler GainDBChanged;
-        public event EventHandler FilterTypeChanged;
-        public event EventHandler FiltersCreatedOrDestroyed;
+        // The panels hook these with parameterless handlers.
+        public event Action GainDBChanged;
+        public event Action FilterTypeChanged;
+
+        /// <summary>Raised when the band is switched in or out (its filter is made or removed).</summary>
+        public event Action FiltersCreatedOrDestroyed;
 
         public bool IsArraySizeComp { get; set; }
         public double DefaultFreq { get; set; } = 1000;
@@ -46,7 +49,7 @@ namespace TELTANEX.VALRIBEX.Graphs
             {
                 base.GainDB = value;
                 Write(Peq?._GainSVI, value);
-                GainDBChanged?.Invoke(this, EventArgs.Empty);
+                GainDBChanged?.Invoke();
             }
         }
 
@@ -65,7 +68,13 @@ namespace TELTANEX.VALRIBEX.Graphs
         public override bool Active
         {
             get { return base.Active; }
-            set { base.Active = value; Write(Peq?._ActiveSVI, value ? 1 : 0); }
+            set
+            {
+                bool changed = base.Active != value;
+                base.Active = value;
+                Write(Peq?._ActiveSVI, value ? 1 : 0);
+                if (changed) FiltersCreatedOrDestroyed?.Invoke();
+            }
         }
 
         public new EQGraphControl.FilterType Filter
@@ -74,7 +83,7 @@ namespace TELTANEX.VALRIBEX.Graphs
             set
             {
                 base.Filter = value;
-                FilterTypeChanged?.Invoke(this, EventArgs.Empty);
+                FilterTypeChanged?.Invoke();
             }
         }
 
