@@ -81,9 +81,9 @@ namespace PMComponents
 			_stateMachine = stateMachine;
 			BandpassContainer = new BandpassContainer();
 
-			// The default stays Undefined when no view model or model is supplied. In that case
+			// The default stays None when no view model or model is supplied. In that case
 			// _isGsoe stays false and no rotation or side-specific scale placement is applied.
-			_associatedRackOrientation = HouseOrientation.Undefined;
+			_associatedRackOrientation = HouseOrientation.None;
 			if (vm != null && vm.Model != null)
 			{
 				_associatedRackOrientation = vm.CircuitGridModel.AssociatedRackOrientation;
@@ -1169,7 +1169,7 @@ namespace PMComponents
 
 						var data = PMAmplifierSVTableBasic.GetInputStatusData(node, channelData.ChannelNumber);
 
-						priorityVM.AddSVData(data);
+						priorityVM.AddSVData((InputStatusData)data);
 
 						if (node != null)
 						{
@@ -1404,7 +1404,7 @@ namespace PMComponents
 			meterMap = CreateMapControlPanel(numberOfControls, availableHeight, availableWidth, meterMap, out StackPanel panel, out int colWidth, out QMeterMap meterMapView);
 			if (DiscoveryManager.TestDriverUseMeterMap)
 			{
-				if (MeterControlsCreationHelper.Instance.MeterType == MeterType.Output)
+				if (MeterControlsCreationHelper.Instance.MeterType == MeterTypes.Output)
 				{
 					for (int i = 0; i < numberOfControls; i++)
 					{
@@ -1526,8 +1526,9 @@ namespace PMComponents
 			{
 				// For groups stacked on end, both scales go on the same physical side of the rack.
 				// The placement mirrors when the rack is on the right.
-				leftMeterScalePlacement = (_associatedRackOrientation == HouseOrientation.Right) ? MeterScalePlacement.LeftSide : MeterScalePlacement.RightSide;
-				rightMeterScalePlacement = (_associatedRackOrientation == HouseOrientation.Right) ? MeterScalePlacement.LeftSideOpposite : MeterScalePlacement.RightSideOpposite;
+				// Stacked-on-end meters are rotated: the scale sides are the top corners, their opposites the bottom ones.
+				leftMeterScalePlacement = (_associatedRackOrientation == HouseOrientation.Right) ? MeterScalePlacement.TopLeft : MeterScalePlacement.TopRight;
+				rightMeterScalePlacement = (_associatedRackOrientation == HouseOrientation.Right) ? MeterScalePlacement.BottomLeft : MeterScalePlacement.BottomRight;
 			}
 			AddMeterScale(overlayContainer, bandpasses, leftMeterScalePlacement);
 			AddMeterScale(overlayContainer, bandpasses, rightMeterScalePlacement);

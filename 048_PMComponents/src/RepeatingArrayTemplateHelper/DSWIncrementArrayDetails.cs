@@ -1,5 +1,6 @@
 using Foundation.Interfaces;
 using PMComponents.Interfaces;
+using PMComponents.ViewModels;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

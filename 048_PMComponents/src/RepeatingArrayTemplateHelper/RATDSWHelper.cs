@@ -199,7 +199,7 @@ namespace PMComponents.RepeatingArrayTemplateHelper
                         {
                             if (newVM is IPMSpeakerRATArrayViewModel multiArrayModel)
                             {
-                                multiArrayModel.UpdateArrayName(oldVm.Name, fromAssociation: true);
+                                multiArrayModel.UpdateArrayName(oldVm.Name, true);
                             }
                         }
 
@@ -319,7 +319,7 @@ namespace PMComponents.RepeatingArrayTemplateHelper
 
             if (IsCenter(idx, total))
             {
-                orientation = HouseOrientation.Middle;
+                orientation = HouseOrientation.Center;
             }
             else if (IsLeft(idx, total))
             {

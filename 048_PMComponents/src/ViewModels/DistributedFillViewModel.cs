@@ -240,6 +240,20 @@ namespace PMComponents.ViewModels
         #endregion
 
         #region Resize Methods
+        /// <summary>A stack of the fill grew or shrank: the cells are laid out again.</summary>
+        private void _model_ColumnResized(int column, int rows)
+        {
+            RepopulateCellsAndUpdateBindings();
+            UpdateCellCircuiting();
+        }
+
+        /// <summary>A box moved inside the fill: the cells are laid out again from the model.</summary>
+        private void _model_ItemMoved(IVenueItem item, int column, int row)
+        {
+            RepopulateCellsAndUpdateBindings();
+            UpdateCellCircuiting();
+        }
+
         public void RepopulateCellsAndUpdateBindings()
         {
             PopulateCells();
@@ -554,7 +568,7 @@ namespace PMComponents.ViewModels
                             // Every moved device gets the same hint: column 0 and a row equal to
                             // the current stack count, which is one past the last stack. The Y
                             // increment below changes only the local copy.
-                            System.Drawing.Point position = new System.Drawing.Point(0, (int)StackCount);
+                            Point position = new Point(0, (int)StackCount);
                             deviceView.DeviceViewModel.Model.LocationHint = position;
                             devices.Add(deviceView.DeviceViewModel);
                             position.Y += 1;

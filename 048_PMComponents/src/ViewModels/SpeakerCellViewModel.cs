@@ -191,7 +191,7 @@ namespace PMComponents.ViewModels
 
                 // On a left-side rack the grid row is counted from the other end, for example slot
                 // 0 of 8 maps to row 7.
-                if (ContainerVM.CircuitGridModel.AssociatedRackOrientation == HouseOrientation.LeftSide)
+                if (ContainerVM.CircuitGridModel.AssociatedRackOrientation == HouseOrientation.Left)
                     point.Y = ContainerVM.GetSlotCount(Stack) - Slot - 1;
 
                 return point;
@@ -482,7 +482,7 @@ namespace PMComponents.ViewModels
 
             // The terminal slot that gets no bus is 0 for a DF container not on the left side,
             // otherwise the last slot, since the chain runs the other way.
-            int index = (IsDF && ContainerVM.AssociatedRackOrientation != HouseOrientation.LeftSide ? 0 : ContainerVM.GetSlotCount(Stack) - 1);
+            int index = (IsDF && ContainerVM.AssociatedRackOrientation != HouseOrientation.Left ? 0 : ContainerVM.GetSlotCount(Stack) - 1);
 
             if (Slot == index)
                 return false;

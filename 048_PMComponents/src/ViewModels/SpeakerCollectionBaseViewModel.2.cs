@@ -186,6 +186,18 @@ namespace PMComponents.ViewModels
             set { _fineDelays = value; }
         }
 
+        /// <summary>One column of the array as LAC sees it (the model's column helper).</summary>
+        public IConfigByLAC GetLacColumnHelper(int column = 0)
+        {
+            return _model.GetLacColumnHelper(column);
+        }
+
+        /// <summary>The same column of this array and of every array aliased to it.</summary>
+        public List<IConfigByLAC> GetAliasedColumns(int columnNumber)
+        {
+            return GetLacColumnHelper(columnNumber).GetAliasedItemsAndSelf();
+        }
+
         /// <summary>Opens the array configuration dialog, then lays the cells out again.</summary>
         public void ConfigureArray(Window owner, ISpeakerCollectionBaseViewModel collectionVM)
         {

@@ -1077,7 +1077,7 @@ namespace PMComponents.Views
             {
                 foreach (var stateVariableItem in meter.StateVariableItems)
                 {
-                    var foundNode = NodeCollectionManager.Instance.GetNodeByAddress(stateVariableItem.NodeAddr);
+                    var foundNode = NodeCollectionManager.Instance.GetNodeByAddress(stateVariableItem.iAddr.node);
                     if (foundNode != null && foundNode.Online)
                     {
                         onlineStatus = true;
@@ -1462,7 +1462,7 @@ namespace PMComponents.Views
                                 meter = control.CircuitDisplayMap.MeterMap.Map as PMQMeterBitmap;
                                 if (meter != null && stopMeter)
                                 {
-                                    meter.SetMeterState(MeterState.Stopped);
+                                    meter.SetMeterState(MeterState.Pause);
                                 }
                             }
                             if (control.CircuitDisplayMap.MeterMap.Meters != null)
@@ -2758,14 +2758,14 @@ namespace PMComponents.Views
                     _metersShown = true;
                 }
 
-                _meter.SetMeterState(MeterState.Started);
+                _meter.SetMeterState(MeterState.Start);
             }
 
             protected abstract void ShowMeters();
 
             public bool PauseMeters()
             {
-                _meter.SetMeterState(MeterState.Stopped);
+                _meter.SetMeterState(MeterState.Pause);
                 return true;
             }
 
@@ -2783,11 +2783,11 @@ namespace PMComponents.Views
             {
                 ushort? nodeAddress = null;
                 bool isOnline = false;
-                if (svi != null && svi.SV != null && svi.SV.Parent != null &&
-                    svi.SV.Parent.INode != null)
+                var node = svi != null && svi.SV != null ? svi.SV.Object?.Node : null;
+                if (node != null)
                 {
-                    nodeAddress = svi.SV.Parent.INode.Address;
-                    isOnline = svi.SV.Parent.INode.Online;
+                    nodeAddress = node.Address;
+                    isOnline = node.Online;
                 }
                 return new KeyValuePair<ushort?, bool>(nodeAddress, isOnline);
             }
@@ -3362,7 +3362,7 @@ namespace PMComponents.Views
                     if (ViewModel.TryGetItemPosition(cell.Model, ref stack, ref height, ref slot))
                     {
                         var uiControl = cell as IViewAware;
-                        var container = new ContainerCell(cell,
+                        var container = new ContainerCell(cell as IDeviceViewModel,
                                                           uiControl == null ? null : (uiControl.GetView(null) as FrameworkElement),
                                                           ViewModel.CircuitModel.GetCircuitAtPosition(stack, height), height, padding: totalPadding);
                         ViewMatrix[stack][height] = container;

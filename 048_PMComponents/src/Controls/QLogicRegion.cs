@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace PMComponents.Controls
+{
+	/// <summary>A cell showing the state colour of its QLogicViewModel (DataContext).</summary>
+	public class QLogicRegion : Border
+	{
+		public QLogicRegion()
+		{
+			SetBinding(BackgroundProperty, new Binding("Color"));
+		}
+	}
+}
