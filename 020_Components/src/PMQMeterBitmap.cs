@@ -227,6 +227,17 @@ namespace Components
         }
         
         /// <summary>
+        /// Starts the meters' refresh or pauses it.
+        /// </summary>
+        public void SetMeterState(MeterState state)
+        {
+            if (state == MeterState.Start)
+                TurnAutoRefreshOn();
+            else
+                TurnAutoRefreshOff();
+        }
+
+        /// <summary>
         /// Disposes the base on the worker thread and releases the meters
         /// </summary>
         public override void Dispose()

@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Components;
+using Components.Converters;
 using Components.ViewModels;
 using DiscreteItem = Components.ViewModels.DiscreteItem;
 using Components.Views;

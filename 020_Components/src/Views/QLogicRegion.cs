@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Data;
 
-namespace PMComponents.Controls
+namespace Components.Views
 {
 	/// <summary>A cell showing the state colour of its QLogicViewModel (DataContext).</summary>
 	public class QLogicRegion : Border

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
-namespace PMComponents.Controls
+namespace Components.Converters
 {
 	/// <summary>A colour (or a brush) as a brush; anything else gives no brush.</summary>
 	public class ColorToBrushConverter : IValueConverter

@@ -2,9 +2,8 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
-using Components;
 
-namespace PMComponents.Controls
+namespace Components.Converters
 {
 	/// <summary>
 	/// A thermal meter's position as a fill running from green (cold, the minimum) to red (the

@@ -1,8 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using Components.Converters;
 
-namespace PMComponents.Controls
+namespace Components.Views
 {
 	/// <summary>
 	/// The input source an amplifier channel plays (QInputPriorityStatusViewModel as DataContext):

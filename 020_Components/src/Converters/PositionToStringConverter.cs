@@ -1,9 +1,8 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Components;
 
-namespace PMComponents.Controls
+namespace Components.Converters
 {
 	/// <summary>
 	/// A meter's position as the value of its primary state variable, written with StringFormat

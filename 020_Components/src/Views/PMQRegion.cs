@@ -1,7 +1,8 @@
 using System.Windows.Controls;
 using System.Windows.Data;
+using Components.Converters;
 
-namespace PMComponents.Controls
+namespace Components.Views
 {
 	/// <summary>
 	/// A cell filled with the colour of its discrete view model's selected item (DataContext, e.g.

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using System.Windows.Data;
 
-namespace PMComponents.Controls
+namespace Components.Views
 {
 	/// <summary>The text of its QTextViewModel (DataContext) in the view model's font and colours.</summary>
 	public class PMQLabel : Label

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 
-namespace PMComponents.Controls
+namespace Components.Converters
 {
 	/// <summary>True hides (Collapsed), false shows.</summary>
 	public class InverseBoolToVisibilityConverter : IValueConverter
