@@ -374,7 +374,7 @@ namespace PMComponents.ViewModels
             _product.ContainerType = DeviceContainerType.Generic;
             // The quantity comes from this wrapper's GenericSpeaker, which FileNewEvent resets to
             // 1.
-            return new DeviceToolboxItem(Model, _product.Order, image, _product) { ProductQuantity = GenericSpeaker.ProductQuantity };
+            return new DeviceToolboxItem(Model, (ushort)_product.Order, image, _product) { ProductQuantity = GenericSpeaker.ProductQuantity };
         }
 
 

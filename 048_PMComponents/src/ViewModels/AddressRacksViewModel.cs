@@ -540,19 +540,19 @@ namespace PMComponents.ViewModels
                 if (!grid.HasUnassociatedBandpass)
                     continue;
 
-                if (grid.AssociatedRackOrientation == HouseOrientation.LEFT && _associatedAddressRacksInfo.HouseLeftAmplifiersCount > 0)
+                if (grid.AssociatedRackOrientation == HouseOrientation.Left && _associatedAddressRacksInfo.HouseLeftAmplifiersCount > 0)
                 {
                     IsLeftOrientation = true;
                 }
-                else if (grid.AssociatedRackOrientation == HouseOrientation.RIGHT && _associatedAddressRacksInfo.HouseRightAmplifiersCount > 0)
+                else if (grid.AssociatedRackOrientation == HouseOrientation.Right && _associatedAddressRacksInfo.HouseRightAmplifiersCount > 0)
                 {
                     IsRightOrientation = true;
                 }
-                else if (grid.AssociatedRackOrientation == HouseOrientation.CENTER && _associatedAddressRacksInfo.HouseCentreAmplifiersCount > 0)
+                else if (grid.AssociatedRackOrientation == HouseOrientation.Center && _associatedAddressRacksInfo.HouseCentreAmplifiersCount > 0)
                 {
                     IsCentreOrientation = true;
                 }
-                else if (grid.AssociatedRackOrientation == HouseOrientation.NONE && _associatedAddressRacksInfo.HouseNoneAmplifiersCount > 0)
+                else if (grid.AssociatedRackOrientation == HouseOrientation.None && _associatedAddressRacksInfo.HouseNoneAmplifiersCount > 0)
                 {
                     IsNoOrientation = true;
                 }

@@ -141,7 +141,7 @@ namespace PMComponents.ViewModels
                 if (product.IsTourManagerDevice && (!product.GroupName.ToUpper().Equals("GENERIC")))
                 {
                     System.Windows.Controls.Image Image = this.GetToolboxImage(product);
-                    DeviceToolboxItem device = new DeviceToolboxItem(product.ProductName, product.Order, Image, product);
+                    DeviceToolboxItem device = new DeviceToolboxItem(product.ProductName, (ushort)product.Order, Image, product);
 
                     // Crown products with no PMGroup go to CrownDevices. Crown products that do
                     // have a PMGroup of "CROWN" go to RackDevices instead. Any other product with
