@@ -143,7 +143,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
                         {
                             // Devices must exist before the modes, circuits and filters are
                             // applied to them.
-                            AddDevicesToArray(surface, viewModel.Location, isUpdating: true);
+                            AddDevicesToArray(surface, viewModel.Location, isCreate: true);
                             SetV20Mode();
                             SetCircuitMode();
                             SetCrossoversAndThrow();

@@ -380,7 +380,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       }
       // The flag is set only when one circuit has more than one speaker and some sub is
       // rear-firing. The two conditions need not refer to the same circuit.
-      return new SGFWrapper.CircuitInfoCollection((IEnumerable<Tuple<SpeakerModel, List<int>>>) Enumerable.ToList<Tuple<SpeakerModel, List<int>>>(Enumerable.Select<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>((IEnumerable<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>>) source, (Func<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>) (c => c.Value))), hasSharedCircuit & hasRearSub);
+      return new SGFWrapper.CircuitInfoCollection(Enumerable.ToList<Tuple<SpeakerModel, List<int>>>(Enumerable.Select<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>((IEnumerable<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>>) source, (Func<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>) (c => c.Value))), hasSharedCircuit & hasRearSub);
     }
 
     protected override void SetFilterDelayAndGain(

@@ -448,7 +448,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
                     IProductInfo productInfo = surface.ProdInfo.FindProductClassName(deviceQuantity.Key);
                     var productQuantity = new QuantityItem<IProductInfo>(productInfo) { Quantity = deviceQuantity.Value };
                     IDeviceCreationSettings settings = null;
-                    surface.AddDevices(productInfo, new List<IVenueObject>(), position, null, Config.Path, productQuantity, out settings, isPowerPmChanged, isCreate);
+                    surface.AddDevices(productInfo, new List<IVenueObject>(), position, null, Config.Path, productQuantity, ref settings, isPowerPmChanged, isCreate);
                 }
             }
         }
@@ -458,7 +458,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         /// </summary>
         protected void SetV20Mode()
         {
-            var speakerModel = Speakers.FirstOrDefault(s => s.Type.Model == Model.V20);
+            var speakerModel = Speakers.FirstOrDefault(s => s.Type.Model == Model.VTX_V20);
             if (speakerModel != null)
             {
                 Config.V20Mode =
@@ -514,11 +514,11 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
             }
 
             var f20Speakers =
-                distSpeakers.Where(s => s.Type.Model == Model.V22 || s.Type.Model == Model.V20);
+                distSpeakers.Where(s => s.Type.Model == Model.V22 || s.Type.Model == Model.VTX_V20);
             // A V20 crossover is set only when both a V22 model and a V20 model are present.
             if (setPreset && f20Speakers.Count() ==2 )
             {
-                var crossoverV20 = f20Speakers.First(s => s.Type.Model == Model.V20).Preset.CrossOver;
+                var crossoverV20 = f20Speakers.First(s => s.Type.Model == Model.VTX_V20).Preset.CrossOver;
 
                 Config.LACHelper.SetV20Crossover(crossoverV20);
             }
@@ -665,7 +665,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         /// <summary>
         /// Divides by 1000; for example, 2500 becomes 2.5.
         /// </summary>
-        protected double ConvertDelay(double value)
+        protected static double ConvertDelay(double value)
         {
             return value / 1000;
         }
