@@ -91,7 +91,7 @@ namespace PMComponents
 
                 SetRackTemplateDevicePowerModels(surface, rackViewModel.Model as PMRackModel);
 
-                var collection = rackViewModel as CollectionViewModel;
+                var collection = rackViewModel as ICollectionViewModel;
                 if (collection != null)
                 {
                     location = new Point(collection.Location.X + collection.ExtendedRectangleBounds.Width, collection.Location.Y);
@@ -203,7 +203,7 @@ namespace PMComponents
                     dropPoint);
                 // If no rack view model is created, null is returned and the caller stops adding
                 // further racks.
-                var rackViewModel = surface.CollectionViewModel(nodeCollectionKey, rackNodes, dropPoint) as CollectionViewModel;
+                var rackViewModel = surface.CollectionViewModel(nodeCollectionKey, rackNodes, dropPoint) as ICollectionViewModel;
 
                 if (rackViewModel == null)
                 {
@@ -270,7 +270,7 @@ namespace PMComponents
         /// <param name="endAddress">Last device address in the reaaddress iteration</param>
         private void ReaddressRack(INodeCollection rackNodes, ushort endAddress)
         {
-            var devices = rackNodes.AllVenueDevices;
+            var devices = rackNodes.AllVenueDevices.ToList();
             // adjust the bottom most device first
             for (var idx = (devices.Count - 1); idx >= 0; idx--)
             {

@@ -177,7 +177,7 @@ namespace PMComponents.ViewModels
             // Every quantity goes back to 1 so counts from the previous file do not carry over.
             RackDevices.ForEach(rackDevice => rackDevice.ProductQuantity = DefaultProcessorQuantity);
             RackTemplates.ForEach(rackTemplate => rackTemplate.ProductQuantity = DefaultProcessorQuantity);
-            DbxDevices.ForEach(device => device.ProductQuantity = DefaultProcessorQuantity);
+            TelveroDevices.ForEach(device => device.ProductQuantity = DefaultProcessorQuantity);
         }
 
         public void CreateNewRackTemplate()
