@@ -41,6 +41,7 @@ namespace PMComponents.Dialogs.SpeakerTuning { }
 namespace PMComponents.Helper { }
 namespace PMComponents.Host { }
 namespace PMComponents.PotentialDeviceLoss { }
+namespace PMComponents.Support { }
 namespace PMComponents.Undo { }
 namespace PMComponents.UndoRedo { }
 namespace PMComponents.ViewModels.SignalPath { }
@@ -87,6 +88,7 @@ namespace Venue.Dialogs { }
 namespace Venue.Enums { }
 namespace Venue.Messages { }
 namespace Venue.Properties { }
+namespace Venue.Support { }
 namespace Venue.ViewModels.Mixers.Clusters.Channels.Messages { }
 namespace Venue.ViewModels.Mixers.Clusters.Panners.Messages { }
 namespace Venue.Views { }

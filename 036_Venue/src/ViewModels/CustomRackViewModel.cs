@@ -152,7 +152,7 @@ namespace Venue.ViewModels
             IDeviceViewModel device = item as IDeviceViewModel;
             if (device == null)
                 return false;
-            if (!Model.CanAdd(device.Model))
+            if (!_model.CanAdd(device.Model)) // the rack model (INodeCollection has no CanAdd)
                 return false;
             if (!base.CanAdd(item))
                 return false;

@@ -111,7 +111,7 @@ namespace Venue.ViewModels
 
         public void ResetSpeakerTunings()
         {
-            _speakerTuningMediator.SetTuningDataOld();
+            _speakerTuningMediator.SetTuningDataOld(false);
         }
 
 
@@ -332,7 +332,7 @@ namespace Venue.ViewModels
                 var ivenobj = Items.SingleOrDefault(o => o.Key.Equals(key));
                 if (ivenobj is IContainerChild)
                 {
-                    Remove(ivenobj, doCircuitingAfterRemove: false);
+                    Remove(ivenobj, removeModel: false); // the model sent this removal: it no longer holds the item
                 }
 
                 return;
@@ -610,7 +610,7 @@ namespace Venue.ViewModels
                                 return null;
                             }
                             TelnetLog.Assert(venueObjects.Count > 0);
-                            dropPoint = GetNextAvailablePositionForVRack(venueObjects[venueObjects.Count - 1] as CollectionViewModel);
+                            dropPoint = GetNextAvailablePositionForVRack(venueObjects[venueObjects.Count - 1] as ICollectionViewModel); // no CollectionViewModel class: the interface has what is read
                         }
                     }
                     else

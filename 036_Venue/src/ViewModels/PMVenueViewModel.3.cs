@@ -38,9 +38,7 @@ using NetworkConstants.Interfaces;
 using Foundation.Network;
 using Cursor = System.Windows.Input.Cursor;
 using Cursors = System.Windows.Input.Cursors;
-using MouseActionType = PMComponents.Views.MouseAction.MouseActionType;
 using Venue.Dialogs;
-using MouseActionMessage = PMComponents.Views.MouseAction.ViewModels.MouseActionMessage;
 #endregion
 
 namespace Venue.ViewModels
@@ -107,7 +105,7 @@ namespace Venue.ViewModels
         {
             // Anything that is not a gridded circuitable collection, including null, reports the
             // default orientation.
-            var houseOrientation = HouseOrientation.Default;
+            var houseOrientation = HouseOrientation.None; // "Default": no particular side
 
             var modelGrid = item as CircuitableGriddedNodeCollection;
             if (modelGrid != null)

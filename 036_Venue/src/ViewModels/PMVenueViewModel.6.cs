@@ -568,7 +568,7 @@ namespace Venue.ViewModels
                 // The preference must allow the dialog, and the item must map to a powered speaker
                 // model.
                 if (supportOptions.Prefs is IPMPreferences && ((IPMPreferences)supportOptions.Prefs).ShowDPDAEducation &&
-                    node != null && SpeakerModel.IsPoweredSpeaker(node.Model))
+                    node != null && new SpeakerModel(node.Model).IsPoweredSpeaker)
                 {
                     this._windowGovernor.ShowDialog(_dpdaEducationDialog);
 
@@ -625,7 +625,7 @@ namespace Venue.ViewModels
                                         // off, and only if the name is non-empty and differs.
                                         if (Preferences.PMPrefs != null && !Preferences.PMPrefs.MatchDevicesUsesVenueRackNames)
                                         {
-                                            string Name = ((DetectedNode)onlineNode).VenueData.ContainerName;
+                                            string Name = ((OnlineNode)onlineNode).VenueData.ContainerName;
                                             if (!string.IsNullOrEmpty(Name) && Name != matchedOfflineDevice.Parent.Name)
                                             {
                                                 matchedOfflineDevice.Parent.Name = Name;

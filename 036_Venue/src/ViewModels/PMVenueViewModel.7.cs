@@ -169,7 +169,7 @@ namespace Venue.ViewModels
             // pmSupportPref is dereferenced without a null check here, unlike in
             // CreationofParallelDevices, so this path needs a non-null value.
             var pmPrefContainer = pmSupportPref.Prefs as IPMPreferences;
-            if (!suppressReAdrressing && SpeakerModel.IsPoweredSpeaker(productInfo.ProductName) && pmPrefContainer != null && pmPrefContainer.SpecifyHiQnetAddOnAutoAmp)
+            if (!suppressReAdrressing && new SpeakerModel(productInfo.ProductName).IsPoweredSpeaker && pmPrefContainer != null && pmPrefContainer.SpecifyHiQnetAddOnAutoAmp)
             {
                 int arrayCount = 1;
                 IVenueItem venueItem = NodeCollectionManager.Instance.GetByElementKey(containerKey);
@@ -372,11 +372,11 @@ namespace Venue.ViewModels
             {
                 return true;
             }
-            else if (suppressReAdrressing && collectionViewModel != null && collectionViewModel.Items.Count <= 0)
+            else if (suppressReAdrressing && collectionViewModel != null && collectionViewModel.Items.Count() <= 0)
             {
                 return false;
             }
-            else if (collectionViewModel != null && collectionViewModel.Items.Count <= 0)
+            else if (collectionViewModel != null && collectionViewModel.Items.Count() <= 0)
             {
                 return true;
             }
@@ -414,7 +414,7 @@ namespace Venue.ViewModels
             for (int i = 0; i < (quantity * (linkedArrayCount + 1)); i++)
             {
                 var obj = new DeviceToCreate();
-                if (pmPref != null && pmPref.SpecifyHiQnetAddOnAutoAmp && SpeakerModel.IsPoweredSpeaker(productInfo.ProductName))
+                if (pmPref != null && pmPref.SpecifyHiQnetAddOnAutoAmp && new SpeakerModel(productInfo.ProductName).IsPoweredSpeaker)
                 {
                     obj.id = (ushort)(actualItem.StartNodeAddress + i);
                 }
@@ -467,7 +467,7 @@ namespace Venue.ViewModels
                     this.AddDeviceToAliases(ph, collection, addressOfLastAdded, parallelCreateDevicesHelper);
                 }
 
-                if (SpeakerModel.IsPoweredSpeaker(productInfo.ProductName))
+                if (new SpeakerModel(productInfo.ProductName).IsPoweredSpeaker)
                 {
                     // After each pass the start address is dropped to 0 once it conflicts with an
                     // existing address.
