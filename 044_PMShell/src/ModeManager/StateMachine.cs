@@ -13,7 +13,7 @@ namespace MVVMFramework
     /// IHandleModeChanged of the subscribers of each of those modes (IHandleModeChanged of
     /// IModeChangedMessage gets all four).
     /// </summary>
-    public class StateMachine : IStateMachine
+    public class StateMachine : IStateMachine, IHaveDefaultState
     {
         private readonly Dictionary<Enum, Enum> _parents = new Dictionary<Enum, Enum>();
         private readonly Dictionary<Enum, Enum> _activeByRoot = new Dictionary<Enum, Enum>();
@@ -79,6 +79,14 @@ namespace MVVMFramework
             List<object> list;
             if (_subscribers.TryGetValue(mode, out list))
                 list.Remove(subscriber);
+        }
+
+        // The file is closed: no trees, no subscribers.
+        public void RevertToDefault()
+        {
+            _parents.Clear();
+            _activeByRoot.Clear();
+            _subscribers.Clear();
         }
 
         private Enum RootOf(Enum mode)

@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// The access-control grid screen of the shell.
+    /// </summary>
+    public interface IAccessControlGridViewModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// Makes processing objects (bound to an inert mock in Performance Manager).
+    /// </summary>
+    public interface IProcessingObjectFactory
+    {
+    }
+}

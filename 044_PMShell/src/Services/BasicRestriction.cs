@@ -1,0 +1,9 @@
+namespace PMShell.Services
+{
+    /// <summary>
+    /// The restriction of the basic user level (a new one per request).
+    /// </summary>
+    public class BasicRestriction
+    {
+    }
+}
