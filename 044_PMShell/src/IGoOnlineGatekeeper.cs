@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// Guards going online.
+    /// </summary>
+    public interface IGoOnlineGatekeeper
+    {
+    }
+}
