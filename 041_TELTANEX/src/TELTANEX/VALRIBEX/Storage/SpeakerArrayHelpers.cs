@@ -208,12 +208,53 @@ namespace TELTANEX.VALRIBEX.Storage
             return Boxes(array).Any(m => m.Model == Model.VTX_V20 || m.Model == Model.VTX_V20_II || m.Model == Model.VTX_V20_II_CS);
         }
 
+        /// <summary>
+        /// The rack a new array starts with: a VRack whose amplifiers match the speakers
+        /// (auto-match wiring), of four-channel 3500 amplifiers for small format boxes (VRX,
+        /// VTX M20) and two-channel 12000 ones otherwise (placeholder: the tree names no default).
+        /// </summary>
+        public static IRackTemplate GetDefaultRackForSpeakerArray(CircuitableGriddedNodeCollection array)
+        {
+            if (HasVRXSmallboxes(array) || HasVTX_M20Smallboxes(array)) return new global::Storage.RackBuilder.VRack4ChannelTemplate();
+            return new global::Storage.RackBuilder.VRack2ChannelTemplate();
+        }
+
         /// <summary>The array takes spare channels and a rack on its spare channel side still has a free channel.</summary>
         public static bool CanUseSpareAmplifierChannels(CircuitableGriddedNodeCollection array, bool reinitializeAmps)
         {
             return array.UseSpareChannels && NodeCollectionManager.Instance != null
                 && NodeCollectionManager.Instance.GetNodeCollectionList().OfType<global::Storage.Models.PMRackModel>()
                     .Any(r => r.HasUnassociatedBandpass && SpareChannelOrientationMatchesRackOrientation(array, r));
+        }
+
+        /// <summary>
+        /// The circuits can be amplified: nothing is to change and every channel already has an
+        /// amplifier channel, or each circuit's channels find their types among the labels of the
+        /// template that drives it (the sub template for sub circuits when there is one).
+        /// </summary>
+        public static bool CanBeAmplified(this List<ICircuit> circuits, IRackTemplate rack, IRackTemplate sub, CircuitableGriddedNodeCollection model, bool reinitializeAmpsNeeded)
+        {
+            if (!reinitializeAmpsNeeded && circuits.All(c => !c.HasUnassociatedBandpass)) return true;
+            IEnumDescConverterCache types = ServiceLocator.Instance.GetService<IEnumDescConverterCache>();
+            foreach (ICircuit circuit in circuits)
+            {
+                ISpeakerCircuit speakerCircuit = circuit as ISpeakerCircuit;
+                IRackTemplate template = sub != null && speakerCircuit != null && speakerCircuit.SpeakerModel != null && speakerCircuit.SpeakerModel.IsSub ? sub : rack;
+                if (template == null) return false;
+                List<BandpassChannelTypes> labels = template.BandpassLabels.Select(l => types.StringToEnum<BandpassChannelTypes>(l)).ToList();
+                if (!circuit.Bandpasses.All(b => labels.Any(l => BandpassTypesTests.IsCompatible(b.OrigType(), l)))) return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The most boxes one circuit may wire together: three, the most a circuit mode names
+        /// (ThreeBox); one for powered speakers, which drive themselves (placeholder limit).
+        /// </summary>
+        public static int GetMaximumNumberOfBoxesAllowed(ICircuit circuit)
+        {
+            ISpeakerCircuit speakerCircuit = circuit as ISpeakerCircuit;
+            return speakerCircuit != null && speakerCircuit.SpeakerModel != null && speakerCircuit.SpeakerModel.IsPowered ? 1 : 3;
         }
 
         private static BandpassChannelTypes OrigType(this IBandpass bandpass)
