@@ -256,9 +256,9 @@ namespace TELTANEX.VALRIBEX.Storage
         public int NumberOfChannels { get { return GetDeviceChannelNumbers().Count(); } }
 
         /// <summary>The channels of the node manager's channel table.</summary>
-        public IEnumerable<Channel> GetDeviceChannels()
+        public List<Channel> GetDeviceChannels()
         {
-            return NodeManager != null ? (IEnumerable<Channel>)NodeManager.ChannelTable : new Channel[0];
+            return NodeManager != null ? NodeManager.ChannelTable : new List<Channel>();
         }
 
         public IEnumerable<int> GetDeviceChannelNumbers()
