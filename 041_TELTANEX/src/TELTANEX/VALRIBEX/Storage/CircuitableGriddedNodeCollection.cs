@@ -361,7 +361,20 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Takes the amplifiers' present data of every circuit into the LAC data.</summary>
         public void CacheData(bool byPassInputFromArray)
         {
-            LacData.CacheData(GetCircuits(), byPassInputFromArray);
+            if (!IsPolarityBypassed)
+            {
+                LacData.CacheData(GetCircuits(), byPassInputFromArray);
+                return;
+            }
+            foreach (ICircuit circuit in GetCircuits()) LacData.PullAssociatedImportDataFromArray(circuit, byPassInputFromArray, true);
+        }
+
+        /// <summary>The amplifiers' polarity is left out of the LAC data taken from them (the array has rear firing copies).</summary>
+        public bool IsPolarityBypassed { get; private set; }
+
+        public void ByPassPolarity(bool byPass)
+        {
+            IsPolarityBypassed = byPass;
         }
 
         public void ClearCacheData()
@@ -625,6 +638,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 ISpeakerCircuit circuit = CircuitOf(n) as ISpeakerCircuit;
                 return circuit != null && !new SpeakerModel(n.ProductName).Equals(circuit.SpeakerModel);
             });
+        }
+
+        /// <summary>Brings the circuits of each column holding one of the (grid column, row) locations up to date (ResizeCircuiting).</summary>
+        public void SetCircuits(List<System.Windows.Point> locations)
+        {
+            foreach (int column in locations.Select(l => (int)l.X).Distinct().Where(c => c >= 0 && c < ColumnCount)) ResizeCircuiting(column);
         }
 
         /// <summary>Boxes that left the grid leave their circuits (a circuit left without channels goes); the column's boxes on none get circuits.</summary>
