@@ -227,7 +227,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public DroppedArrayType DroppedArrayType { get; set; }
 
         /// <summary>How the array repeats its template; null for an array that does not.</summary>
-        public RepeatingArrayOptions RepeatingArrayOptions { get; set; }
+        public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
 
         /// <summary>The speakers of a distributed fill stand side by side.</summary>
         public bool IsSideBySide { get; set; }
@@ -287,13 +287,13 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The array repeats a template: other arrays are made from it as well.</summary>
-        public bool IsRepeatingTemplate
+        public virtual bool IsRepeatingTemplate
         {
             get { return _aliasedArrays.Count > 0; }
         }
 
         /// <summary>The arrays linked to this one (its aliases), with or without itself.</summary>
-        public List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
+        public virtual List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = false)
         {
             return (includeSelf ? AliasedArraysPlusSelf : AliasedArrays).ToList();
         }
