@@ -13,7 +13,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// its boxes by row, the circuits they are wired into and the array's LAC data. Circuits are
     /// kept by the array; this column makes and drops its own.
     /// </summary>
-    public class LACColumnHelper : IConfigByLAC, IAliasable
+    public class LACColumnHelper : IConfigByLAC, IAliasable, ILacItem
     {
         public LACColumnHelper(CircuitableGriddedNodeCollection model, int column)
         {
