@@ -27,7 +27,12 @@ namespace Tests.Storage
         private static CircuitableGriddedNodeCollection Array(params string[] products)
         {
             var array = new CircuitableGriddedNodeCollection("Left", new Mock<IVenueElementKey>().Object);
-            for (int row = 0; row < products.Length; row++) array.Add(new Box((ushort)(0x40 + row), products[row], row));
+            for (int row = 0; row < products.Length; row++)
+            {
+                var box = new Box((ushort)(0x40 + row), products[row], row);
+                if (NodeCollectionManager.Instance != null) NodeCollectionManager.Instance.Add(box);
+                array.Add(box);
+            }
             return array;
         }
 
@@ -36,12 +41,15 @@ namespace Tests.Storage
         {
             var old = IoC.GetInstance;
             IoC.GetInstance = (t, k) => t == typeof(IEnumDescConverterCache) ? new global::Storage.EnumDescConverterCache() : null; // bandpasses read their types through it
+            NodeCollectionManager.DestroyInstance(); // a venue of its own: the boxes are found by address
+            NodeCollectionManager.CreateInstance();
             try
             {
                 Circuiting();
             }
             finally
             {
+                NodeCollectionManager.DestroyInstance();
                 IoC.GetInstance = old;
             }
         }
@@ -60,6 +68,13 @@ namespace Tests.Storage
             Assert.Equal(new[] { "S1", "S2" }, circuits[3].Bandpasses.Select(b => b.Type.ToString()));
             Assert.True(column.HasSubs && column.HasTopboxes);
             Assert.Same(array.GetItemAtPosition(0, 4), column.GetDeviceAtPosition(new DrawingPoint(3, 4)));
+
+            // The circuits go to XML with the grid and come back over the same boxes, channels keeping their guids.
+            var back = new CircuitableGriddedNodeCollection("x", null);
+            back.FromXml(array.ToXml());
+            Assert.Equal(BasicCircuitModes.TwoBox, back.TopBoxCircuitMode);
+            Assert.Equal(circuits.Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()), back.GetCircuits().Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()));
+            Assert.Equal(column.GetPositionsInCircuit(circuits[0].Id), back.GetPositionsInCircuit(0, circuits[0].Id));
 
             // LAC boxes count from 1, from the other end when the Y axis is inverted.
             array.InvertYAxis = true;

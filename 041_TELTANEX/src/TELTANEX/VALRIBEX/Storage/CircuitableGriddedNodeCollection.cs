@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Xml.Linq;
 using Foundation;
 using Foundation.Interfaces;
 using Storage.Band;
@@ -738,6 +739,61 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
             _associationsToRestore.Clear();
             RefreshCircuit();
+        }
+    
+
+        /// <summary>
+        /// Writes the grid, then the circuit modes and each speaker circuit: its model and, channel
+        /// by channel, the box's place, the type it was made with and its guid (the venue file's
+        /// bandpass associations name channels by guid).
+        /// </summary>
+        protected override void AddUniqueXmlData(XElement element)
+        {
+            base.AddUniqueXmlData(element);
+            element.SetAttributeValue("TopBoxCircuitMode", TopBoxCircuitMode);
+            element.SetAttributeValue("SubwooferCircuitMode", SubwooferCircuitMode);
+            foreach (ISpeakerCircuit circuit in _circuits.OfType<ISpeakerCircuit>())
+            {
+                XElement xc = new XElement("SpeakerCircuit", new XAttribute("Id", circuit.Id),
+                    new XAttribute("Model", circuit.SpeakerModel.Model), new XAttribute("PoweredInput", circuit.SpeakerModel.PoweredInput));
+                foreach (IBandpass b in circuit.Bandpasses)
+                {
+                    int column, row;
+                    if (b.ParentContainer == null || !TryGetItemPosition(b.ParentContainer, out column, out row)) continue;
+                    XElement xb = new XElement("Bandpass", new XAttribute("Column", column), new XAttribute("Row", row),
+                        new XAttribute("Type", OwnType(b)), new XAttribute("Guid", b.GuidId));
+                    IChannelData channel = b as IChannelData;
+                    if (channel != null) xb.SetAttributeValue("Channel", channel.ChannelNumber);
+                    xc.Add(xb);
+                }
+                element.Add(xc);
+            }
+        }
+
+        /// <summary>Reads the grid, then makes the written circuits again over its boxes (the channels keep their guids).</summary>
+        public override void FromXml(XElement element)
+        {
+            base.FromXml(element);
+            BasicCircuitModes mode;
+            if (System.Enum.TryParse((string)element.Attribute("TopBoxCircuitMode"), out mode)) TopBoxCircuitMode = mode;
+            if (System.Enum.TryParse((string)element.Attribute("SubwooferCircuitMode"), out mode)) SubwooferCircuitMode = mode;
+            foreach (XElement xc in element.Elements("SpeakerCircuit"))
+            {
+                Model model;
+                System.Enum.TryParse((string)xc.Attribute("Model"), out model);
+                SpeakerCircuit circuit = new SpeakerCircuit((int)xc.Attribute("Id"), new SpeakerModel(model, SpeakerModel.ParsePoweredInput((string)xc.Attribute("PoweredInput"))));
+                foreach (XElement xb in xc.Elements("Bandpass"))
+                {
+                    IVenueItem box = GetItemAtPosition((int)xb.Attribute("Column"), (int)xb.Attribute("Row"));
+                    if (box == null) continue;
+                    SpeakerBandpass b = xb.Attribute("Channel") != null
+                        ? new PoweredSpeakerBandpass(box, (string)xb.Attribute("Type"), box.Key, (int)xb.Attribute("Channel"), circuit.Id, circuit.Bandpasses.Count, null, null)
+                        : new SpeakerBandpass(box, (string)xb.Attribute("Type"), circuit.Id, circuit.Bandpasses.Count, null, null);
+                    b.GuidId = (System.Guid)xb.Attribute("Guid");
+                    circuit.Bandpasses.Add(b);
+                }
+                AddCircuit(circuit);
+            }
         }
     }
 }
