@@ -1,9 +1,10 @@
 namespace Foundation.Interfaces
 {
     /// <summary>
-    /// A device with a HiQnet node address that can be matched with a device on the network.
+    /// A venue device with a HiQnet node address that can be matched with a device on the network
+    /// (its key and parent collection are the venue device's).
     /// </summary>
-    public interface IAddressableDevice : IHaveKey<IVenueElementKey>
+    public interface IAddressableDevice : IVenueDevice
     {
         ushort Address { get; }
 
@@ -12,7 +13,5 @@ namespace Foundation.Interfaces
         bool IsLocateOn { get; }
 
         bool IsMatched { get; }
-
-        INodeCollection Parent { get; }
     }
 }

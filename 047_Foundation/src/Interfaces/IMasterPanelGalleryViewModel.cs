@@ -4,7 +4,7 @@ using Foundation.ControlPanels;
 namespace Foundation.Interfaces
 {
     /// <summary>The gallery of master control panels (each with its name as Text).</summary>
-    public interface IMasterPanelGalleryViewModel
+    public interface IMasterPanelGalleryViewModel : IHaveDefaultState
     {
         IList<IGalleryHandle> MasterPanelGallery { get; }
     }

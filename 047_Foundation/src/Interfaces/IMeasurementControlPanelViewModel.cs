@@ -9,7 +9,7 @@ namespace Foundation.Interfaces
     /// A closable docked screen that also owns resources, so Dispose must be called when the panel
     /// is torn down.
     /// </summary>
-    public interface IMeasurementControlPanelViewModel : IWindowViewModel, IHaveDockingPrecedence, IScreen, IHaveDisplayName, IActivate, IDeactivate, IGuardClose,
+    public interface IMeasurementControlPanelViewModel : IWindowViewModel, IHaveDockingPrecedence, IScreen, IViewAware, IHaveDisplayName, IActivate, IDeactivate, IGuardClose,
                                 IClose, INotifyPropertyChangedEx, IDisposable
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// Marks the helper that routes audio between devices.
     /// </summary>
-    public interface IRouteAudioDeviceHelper
+    public interface IRouteAudioDeviceHelper : IHaveDefaultState
     {
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 
@@ -7,9 +9,12 @@ namespace TELTANEX.VALRIBEX.Controls
     /// Links panels to the venue's nodes: finds objects by network address and tells panels when
     /// nodes come and go.
     /// </summary>
-    public class ControlLinkManager
+    public class ControlLinkManager : IControlLinkManager, IHaveDefaultState
     {
         private readonly NodeCollectionManager _nodes;
+
+        // The controls (view models of the PM shell) linked to each object address.
+        private readonly Dictionary<IQNetAddress, List<IHProControl>> _links = new Dictionary<IQNetAddress, List<IHProControl>>();
 
         private ControlLinkManager(NodeCollectionManager nodes)
         {
@@ -38,6 +43,29 @@ namespace TELTANEX.VALRIBEX.Controls
         {
             Node n = Node(address.node);
             return n != null ? n.FindObjectByAddress(address) : null;
+        }
+
+        /// <summary>Links a control to the object at the address; a control is linked once per address.</summary>
+        public void AddControl(IQNetAddress address, IHProControl control)
+        {
+            List<IHProControl> controls;
+            if (!_links.TryGetValue(address, out controls))
+                _links[address] = controls = new List<IHProControl>();
+            if (!controls.Contains(control))
+                controls.Add(control);
+        }
+
+        public void RemoveControl(IQNetAddress address, IHProControl control)
+        {
+            List<IHProControl> controls;
+            if (_links.TryGetValue(address, out controls) && controls.Remove(control) && controls.Count == 0)
+                _links.Remove(address);
+        }
+
+        /// <summary>A new venue: no control stays linked.</summary>
+        public void RevertToDefault()
+        {
+            _links.Clear();
         }
 
         /// <summary>After devices' objects were rebuilt: the open panels' controls take the objects now at their addresses.</summary>
