@@ -158,7 +158,9 @@ namespace Foundation
         //to ease backwards compatibility.
         [System.ComponentModel.Browsable(false)]
         Normal,
-        G
+        G,
+        /// <summary>The LAC-III amplification mode that is neither discrete nor parallel (048 LACWrapper).</summary>
+        ActiveExternal
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ namespace Tests.Measurement
             public bool IsInMode(Enum mode) { return false; }
             public void Subscribe(object subscriber, Enum mode) { }
             public void Unsubscribe(object subscriber, Enum mode) { }
+            public void RevertToDefault() { }
         }
 
         class Inbox : IHandle<MsrmtMsgReceived>, IHandle<PMSmaartAppDiscovered>

@@ -14,11 +14,6 @@ namespace Foundation.Interfaces
 
         new string Name { get; set; }
 
-        /// <summary>The collection's drawn size on the venue.</summary>
-        double ItemWidth { get; }
-
-        double ItemHeight { get; }
-
         /// <summary>The collection's items, nested collections' items first, each before its collection.</summary>
         List<IVenueItem> GetChildrenInDeletionOrder();
 

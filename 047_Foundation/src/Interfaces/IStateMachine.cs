@@ -6,7 +6,7 @@ namespace Foundation.Interfaces
     /// The application's mode trees. Modes are enum values; each tree has one active path, and
     /// subscribers are told when a mode they follow is entered or left.
     /// </summary>
-    public interface IStateMachine
+    public interface IStateMachine : IHaveDefaultState
     {
         void StartNewTree(Enum root);
 

@@ -12,5 +12,10 @@ namespace Foundation.Interfaces
         INodeCollection Parent { get; }
 
         IVenueElementKey Path { get; }
+
+        /// <summary>The item's drawn size on the venue.</summary>
+        double ItemWidth { get; }
+
+        double ItemHeight { get; }
     }
 }
