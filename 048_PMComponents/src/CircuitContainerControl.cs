@@ -1170,7 +1170,7 @@ namespace PMComponents
 
 						var data = PMAmplifierSVTableBasic.GetInputStatusData(node, channelData.ChannelNumber);
 
-						priorityVM.AddSVData((InputStatusData)data);
+						priorityVM.AddSVData(data);
 
 						if (node != null)
 						{

@@ -53,8 +53,9 @@ namespace Components.ViewModels
         private List<Tuple<StateVariableItem, StateVariableItem>> _mediumSVIs = new List<Tuple<StateVariableItem, StateVariableItem>>();
         private List<Tuple<StateVariableItem, StateVariableItem>> _lowSVIs = new List<Tuple<StateVariableItem, StateVariableItem>>();
 
-        public void AddSVData(InputStatusData svData)
+        public void AddSVData(BaseInputStatusData data)
         {
+            var svData = (InputStatusData)data;
             // MakeSVI can return null, and the null is still added so that the three lists stay
             // aligned by index.
             svData.HighGainMeterSVs.ForEach(sv => _highSVIs.Add(MakeSVI(sv)));

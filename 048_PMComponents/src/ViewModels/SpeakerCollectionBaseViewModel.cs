@@ -246,6 +246,35 @@ namespace PMComponents.ViewModels
         {
             return CanAdd(new QuantityItem<IProductInfo>(productInfo));
         }
+
+        /// <summary>A device view model may join when the collection holds its kind of device.</summary>
+        public virtual bool CanAdd(IVenueObject item)
+        {
+            var device = item as IDeviceViewModel;
+            return device != null && ContainerTypeAllowed(device);
+        }
+
+        /// <summary>
+        /// Adds the item's quantity of boxes of its product to the collection, the first at location
+        /// (column, row) and each next one a row further; the model's grid gives them their cells.
+        /// </summary>
+        public virtual bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null)
+        {
+            if (!CanAdd(item))
+            {
+                return false;
+            }
+            for (int i = 0; i < item.Quantity; i++)
+            {
+                var position = new System.Drawing.Point(location.X, location.Y + i);
+                if (_venueModel.CreateAndInsertDevice(item.Data, Model.Key, position, creationSettings: creationSettings, parallelCreateDevices: parallelCreateDevices) == null)
+                {
+                    return false;
+                }
+            }
+            CellCircuitingChanged();
+            return true;
+        }
         #endregion
 
         #region Circuits
