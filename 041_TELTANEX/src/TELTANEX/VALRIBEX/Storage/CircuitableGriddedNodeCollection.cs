@@ -227,7 +227,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public DroppedArrayType DroppedArrayType { get; set; }
 
         /// <summary>How the array repeats its template; null for an array that does not.</summary>
-        public RepeatingArrayOptions RepeatingArrayOptions { get; set; }
+        public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
 
         /// <summary>The speakers of a distributed fill stand side by side.</summary>
         public bool IsSideBySide { get; set; }
@@ -287,13 +287,13 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The array repeats a template: other arrays are made from it as well.</summary>
-        public bool IsRepeatingTemplate
+        public virtual bool IsRepeatingTemplate
         {
             get { return _aliasedArrays.Count > 0; }
         }
 
         /// <summary>The arrays linked to this one (its aliases), with or without itself.</summary>
-        public List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
+        public virtual List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = false)
         {
             return (includeSelf ? AliasedArraysPlusSelf : AliasedArrays).ToList();
         }
@@ -361,7 +361,20 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Takes the amplifiers' present data of every circuit into the LAC data.</summary>
         public void CacheData(bool byPassInputFromArray)
         {
-            LacData.CacheData(GetCircuits(), byPassInputFromArray);
+            if (!IsPolarityBypassed)
+            {
+                LacData.CacheData(GetCircuits(), byPassInputFromArray);
+                return;
+            }
+            foreach (ICircuit circuit in GetCircuits()) LacData.PullAssociatedImportDataFromArray(circuit, byPassInputFromArray, true);
+        }
+
+        /// <summary>The amplifiers' polarity is left out of the LAC data taken from them (the array has rear firing copies).</summary>
+        public bool IsPolarityBypassed { get; private set; }
+
+        public void ByPassPolarity(bool byPass)
+        {
+            IsPolarityBypassed = byPass;
         }
 
         public void ClearCacheData()
@@ -625,6 +638,12 @@ namespace TELTANEX.VALRIBEX.Storage
                 ISpeakerCircuit circuit = CircuitOf(n) as ISpeakerCircuit;
                 return circuit != null && !new SpeakerModel(n.ProductName).Equals(circuit.SpeakerModel);
             });
+        }
+
+        /// <summary>Brings the circuits of each column holding one of the (grid column, row) locations up to date (ResizeCircuiting).</summary>
+        public void SetCircuits(List<System.Windows.Point> locations)
+        {
+            foreach (int column in locations.Select(l => (int)l.X).Distinct().Where(c => c >= 0 && c < ColumnCount)) ResizeCircuiting(column);
         }
 
         /// <summary>Boxes that left the grid leave their circuits (a circuit left without channels goes); the column's boxes on none get circuits.</summary>
