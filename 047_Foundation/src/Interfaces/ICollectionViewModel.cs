@@ -22,5 +22,14 @@ namespace Foundation.Interfaces
         Rect RectangleBounds { get; }
 
         bool CanAdd(IProductInfo productInfo);
+
+        /// <summary>Whether the view model of a venue item (a device tile) may go into the collection.</summary>
+        bool CanAdd(IVenueObject item);
+
+        /// <summary>
+        /// Adds the item's products to the collection at the location (pre-created devices taken
+        /// from parallelCreateDevices when given); false when they could not be added.
+        /// </summary>
+        bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null);
     }
 }

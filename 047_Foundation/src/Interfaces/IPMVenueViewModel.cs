@@ -45,6 +45,9 @@ namespace Foundation.Interfaces
 
         INodeCollection CollectionModel(IVenueElementKey containerKey, DeviceContainerType containerType, IVenueElementKey key, string startname, Point dropPoint);
 
+        /// <summary>As the overload above, for a collection made for that purpose.</summary>
+        INodeCollection CollectionModel(NodeCollectionPurpose purpose, IVenueElementKey containerKey, DeviceContainerType containerType, IVenueElementKey key, string startname, Point dropPoint);
+
         ICollectionViewModel CollectionViewModel(IVenueElementKey containerKey, INodeCollection collectionModel, Point dropPoint);
 
         void AddDroppedItem(IDataObject dataObject, IVenueElementKey containerKey, Point dropAt);

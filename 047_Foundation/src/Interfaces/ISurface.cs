@@ -26,5 +26,13 @@ namespace Foundation.Interfaces
         void ResetOffsetAndOverrideZoom();
 
         void UnselectAll();
+
+        /// <summary>The view model on the surface with that key, or null.</summary>
+        IVenueObject Find(IVenueElementKey key);
+
+        /// <summary>A drag over an item on the surface, handed on to the surface.</summary>
+        void HandleDragOver(DragEventArgs e);
+
+        void HandleDrop(DragEventArgs e);
     }
 }
