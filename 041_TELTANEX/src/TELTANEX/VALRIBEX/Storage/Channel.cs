@@ -41,6 +41,12 @@ namespace TELTANEX.VALRIBEX.Storage
 
     public class ChannelCollection : System.Collections.Generic.List<Channel>
     {
+        /// <summary>The channel of that number and type; null when the table has none.</summary>
+        public Channel this[int number, eChannelType type]
+        {
+            get { return Find(x => x.Number == number && x.Type == type); }
+        }
+
         /// <summary>Gives the channel of that number and type a state variable in a role; false when the table has no such channel.</summary>
         public bool SetChannelSV(byte channel, eChannelType type, eChannelSvType svType, ChannelSV sv)
         {

@@ -11,6 +11,9 @@ namespace TELTANEX.VALRIBEX.Storage
     /// </summary>
     public class GenericSpeakerProductInfo : IProductInfo
     {
+        /// <summary>The product's native type code; the catalogue gives none, so DN_PRODTYP_NONE unless set.</summary>
+        public HousesOfTalvitra.VALRIBEX.AuxDLL.AUXNative.DN_Product m_ProductType { get; set; }
+
         public GenericSpeakerProductInfo(string productName, IDeviceInfo deviceInfo)
         {
             ProductName = productName;

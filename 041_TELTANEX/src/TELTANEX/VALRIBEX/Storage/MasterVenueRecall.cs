@@ -24,6 +24,25 @@ namespace TELTANEX.VALRIBEX.Storage
     /// </summary>
     public class MasterVenueRecallCollection : List<MasterVenueRecall>
     {
+        public MasterVenueRecallCollection()
+        {
+        }
+
+        /// <summary>A collection that keeps the factories and services its recalls are made with (044 binds it so).</summary>
+        public MasterVenueRecallCollection(TELTANEX.VALRIBEX.Storage.Interfaces.IFunctionStateVariableFactory fsvFactory, Foundation.Interfaces.ISVFunctionFactory svFunctionFactory,
+            Foundation.Interfaces.IControlLinkManager controlLinkManager, Caliburn.Micro.IEventAggregator events)
+        {
+            FunctionStateVariableFactory = fsvFactory;
+            SVFunctionFactory = svFunctionFactory;
+            ControlLinkManager = controlLinkManager;
+            Events = events;
+        }
+
+        public TELTANEX.VALRIBEX.Storage.Interfaces.IFunctionStateVariableFactory FunctionStateVariableFactory { get; private set; }
+        public Foundation.Interfaces.ISVFunctionFactory SVFunctionFactory { get; private set; }
+        public Foundation.Interfaces.IControlLinkManager ControlLinkManager { get; private set; }
+        public Caliburn.Micro.IEventAggregator Events { get; private set; }
+
         public void ToXml(XmlWriter writer)
         {
             writer.WriteStartElement("MasterVenueRecalls");

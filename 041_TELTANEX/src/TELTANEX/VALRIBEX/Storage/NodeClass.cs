@@ -92,6 +92,12 @@ namespace TELTANEX.VALRIBEX.Storage
         public System.Drawing.Image ItemImage { get { return ProductInfo != null ? ProductInfo.ToolBoxImage : null; } }
         public DeviceCategory Category { get { return ProductInfo != null ? ProductInfo.Category : default(DeviceCategory); } }
         public Point LocationHint { get; set; }
+        /// <summary>The device's front-panel lock: the node itself when its class has one, else null.</summary>
+        public TELTANEX.VALRIBEX.Storage.Interfaces.ILockFrontPanel LockFrontPanelInterface
+        {
+            get { return this as TELTANEX.VALRIBEX.Storage.Interfaces.ILockFrontPanel; }
+        }
+
         /// <summary>The drawn size of the device on the venue surface (as NodeCollection's).</summary>
         public double ItemWidth { get; set; }
         public double ItemHeight { get; set; }

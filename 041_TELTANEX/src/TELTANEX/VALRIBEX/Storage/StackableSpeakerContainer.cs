@@ -30,25 +30,13 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return DeviceContainerType.Stackable; }
         }
 
-        public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
-
         /// <summary>Makes the keys of the arrays this one refers to.</summary>
         public IVenueElementKeyFactory KeyFactory
         {
             get { return Utilities.ServiceLocator.Instance.GetService<IVenueElementKeyFactory>(); }
         }
 
-        public virtual bool CanRotate { get { return true; } }
-
-        public virtual bool IsRepeatingTemplate { get { return false; } }
-
         public virtual bool HasUniqueName { get { return true; } }
-
-        /// <summary>Arrays that copy this one (none for a plain array), with itself when asked.</summary>
-        public virtual List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = false)
-        {
-            return includeSelf ? new List<CircuitableGriddedNodeCollection> { this } : new List<CircuitableGriddedNodeCollection>();
-        }
 
         /// <summary>The arrays configured together with this one: just itself for a plain array.</summary>
         public virtual IEnumerable<CircuitableGriddedNodeCollection> GetGroupedArrays()
@@ -63,11 +51,6 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             _circuitingChanged = !_circuitingChanged;
             NotifyOfPropertyChange("CircuitingChanged");
-        }
-
-        protected void RefreshCircuit()
-        {
-            ToggleCircuitingChangedFlag(-1);
         }
 
         /// <summary>Adds the array's side, mirroring and drop type to the base data.</summary>

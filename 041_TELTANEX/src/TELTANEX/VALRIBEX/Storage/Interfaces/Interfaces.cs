@@ -104,7 +104,7 @@ namespace TELTANEX.VALRIBEX.Storage.Interfaces
     /// Describes one column of a speaker array configured through LAC data, with its circuits and
     /// device positions.
     /// </summary>
-    public interface IConfigByLAC : IHaveICircuits
+    public interface IConfigByLAC : IHaveICircuits, ILacItem
     {
         ArrayDataHelper LACHelper { get; }
         CircuitableGriddedNodeCollection Model { get; }

@@ -11,6 +11,9 @@ namespace TELTANEX.VALRIBEX.Storage.Products
     /// </summary>
     public class ProductInfo : IProductInfo
     {
+        /// <summary>The product's native type code; the catalogue gives none, so DN_PRODTYP_NONE unless set.</summary>
+        public HousesOfTalvitra.VALRIBEX.AuxDLL.AUXNative.DN_Product m_ProductType { get; set; }
+
         public ProductInfo(string productName, ProductDefinitionNode definition)
         {
             ProductName = productName;
