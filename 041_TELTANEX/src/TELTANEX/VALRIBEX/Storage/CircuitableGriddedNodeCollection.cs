@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Xml.Linq;
 using Foundation;
 using Foundation.Interfaces;
 using Storage.Band;
@@ -227,7 +228,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public DroppedArrayType DroppedArrayType { get; set; }
 
         /// <summary>How the array repeats its template; null for an array that does not.</summary>
-        public RepeatingArrayOptions RepeatingArrayOptions { get; set; }
+        public IRepeatingArrayOptions RepeatingArrayOptions { get; set; }
 
         /// <summary>The speakers of a distributed fill stand side by side.</summary>
         public bool IsSideBySide { get; set; }
@@ -287,13 +288,13 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The array repeats a template: other arrays are made from it as well.</summary>
-        public bool IsRepeatingTemplate
+        public virtual bool IsRepeatingTemplate
         {
             get { return _aliasedArrays.Count > 0; }
         }
 
         /// <summary>The arrays linked to this one (its aliases), with or without itself.</summary>
-        public List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = true)
+        public virtual List<CircuitableGriddedNodeCollection> GetLinkedArrays(bool includeSelf = false)
         {
             return (includeSelf ? AliasedArraysPlusSelf : AliasedArrays).ToList();
         }
@@ -361,7 +362,20 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>Takes the amplifiers' present data of every circuit into the LAC data.</summary>
         public void CacheData(bool byPassInputFromArray)
         {
-            LacData.CacheData(GetCircuits(), byPassInputFromArray);
+            if (!IsPolarityBypassed)
+            {
+                LacData.CacheData(GetCircuits(), byPassInputFromArray);
+                return;
+            }
+            foreach (ICircuit circuit in GetCircuits()) LacData.PullAssociatedImportDataFromArray(circuit, byPassInputFromArray, true);
+        }
+
+        /// <summary>The amplifiers' polarity is left out of the LAC data taken from them (the array has rear firing copies).</summary>
+        public bool IsPolarityBypassed { get; private set; }
+
+        public void ByPassPolarity(bool byPass)
+        {
+            IsPolarityBypassed = byPass;
         }
 
         public void ClearCacheData()
@@ -627,6 +641,12 @@ namespace TELTANEX.VALRIBEX.Storage
             });
         }
 
+        /// <summary>Brings the circuits of each column holding one of the (grid column, row) locations up to date (ResizeCircuiting).</summary>
+        public void SetCircuits(List<System.Windows.Point> locations)
+        {
+            foreach (int column in locations.Select(l => (int)l.X).Distinct().Where(c => c >= 0 && c < ColumnCount)) ResizeCircuiting(column);
+        }
+
         /// <summary>Boxes that left the grid leave their circuits (a circuit left without channels goes); the column's boxes on none get circuits.</summary>
         public void ResizeCircuiting(int column)
         {
@@ -719,6 +739,61 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
             _associationsToRestore.Clear();
             RefreshCircuit();
+        }
+    
+
+        /// <summary>
+        /// Writes the grid, then the circuit modes and each speaker circuit: its model and, channel
+        /// by channel, the box's place, the type it was made with and its guid (the venue file's
+        /// bandpass associations name channels by guid).
+        /// </summary>
+        protected override void AddUniqueXmlData(XElement element)
+        {
+            base.AddUniqueXmlData(element);
+            element.SetAttributeValue("TopBoxCircuitMode", TopBoxCircuitMode);
+            element.SetAttributeValue("SubwooferCircuitMode", SubwooferCircuitMode);
+            foreach (ISpeakerCircuit circuit in _circuits.OfType<ISpeakerCircuit>())
+            {
+                XElement xc = new XElement("SpeakerCircuit", new XAttribute("Id", circuit.Id),
+                    new XAttribute("Model", circuit.SpeakerModel.Model), new XAttribute("PoweredInput", circuit.SpeakerModel.PoweredInput));
+                foreach (IBandpass b in circuit.Bandpasses)
+                {
+                    int column, row;
+                    if (b.ParentContainer == null || !TryGetItemPosition(b.ParentContainer, out column, out row)) continue;
+                    XElement xb = new XElement("Bandpass", new XAttribute("Column", column), new XAttribute("Row", row),
+                        new XAttribute("Type", OwnType(b)), new XAttribute("Guid", b.GuidId));
+                    IChannelData channel = b as IChannelData;
+                    if (channel != null) xb.SetAttributeValue("Channel", channel.ChannelNumber);
+                    xc.Add(xb);
+                }
+                element.Add(xc);
+            }
+        }
+
+        /// <summary>Reads the grid, then makes the written circuits again over its boxes (the channels keep their guids).</summary>
+        public override void FromXml(XElement element)
+        {
+            base.FromXml(element);
+            BasicCircuitModes mode;
+            if (System.Enum.TryParse((string)element.Attribute("TopBoxCircuitMode"), out mode)) TopBoxCircuitMode = mode;
+            if (System.Enum.TryParse((string)element.Attribute("SubwooferCircuitMode"), out mode)) SubwooferCircuitMode = mode;
+            foreach (XElement xc in element.Elements("SpeakerCircuit"))
+            {
+                Model model;
+                System.Enum.TryParse((string)xc.Attribute("Model"), out model);
+                SpeakerCircuit circuit = new SpeakerCircuit((int)xc.Attribute("Id"), new SpeakerModel(model, SpeakerModel.ParsePoweredInput((string)xc.Attribute("PoweredInput"))));
+                foreach (XElement xb in xc.Elements("Bandpass"))
+                {
+                    IVenueItem box = GetItemAtPosition((int)xb.Attribute("Column"), (int)xb.Attribute("Row"));
+                    if (box == null) continue;
+                    SpeakerBandpass b = xb.Attribute("Channel") != null
+                        ? new PoweredSpeakerBandpass(box, (string)xb.Attribute("Type"), box.Key, (int)xb.Attribute("Channel"), circuit.Id, circuit.Bandpasses.Count, null, null)
+                        : new SpeakerBandpass(box, (string)xb.Attribute("Type"), circuit.Id, circuit.Bandpasses.Count, null, null);
+                    b.GuidId = (System.Guid)xb.Attribute("Guid");
+                    circuit.Bandpasses.Add(b);
+                }
+                AddCircuit(circuit);
+            }
         }
     }
 }
