@@ -10,6 +10,8 @@ using PMComponents.ViewModels;
 using Storage.Band;
 using Utilities;
 using Color = System.Drawing.Color;
+using CurveColorScheme = EQGraphControl.CurveColorScheme;
+using CurveFillStyle = EQGraphControl.CurveFillStyle;
 
 namespace PMComponents
 {

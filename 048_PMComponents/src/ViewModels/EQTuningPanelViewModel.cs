@@ -31,6 +31,8 @@ using System.Windows.Input;
 using ICommand = System.Windows.Input.ICommand;
 using System.Windows.Media;
 using System.Xml;
+using NubDrawWhen = EQGraphControl.NubDrawWhen;
+using QBandwidthConversion = EQGraphControl.QBandwidthConversion;
 
 namespace PMComponents.ViewModels
 {

@@ -22,6 +22,8 @@ using System.Linq;
 using System.Windows;
 using Utilities;
 using ViewModels = Utilities.ViewModels;
+using NubDrawWhen = EQGraphControl.NubDrawWhen;
+using QBandwidthConversion = EQGraphControl.QBandwidthConversion;
 #endregion
 
 namespace PMComponents.ViewModels
