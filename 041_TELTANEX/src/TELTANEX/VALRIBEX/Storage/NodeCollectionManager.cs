@@ -14,7 +14,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// The single manager of the nodes of the venue and of the network, found by address, key or
     /// class id. Nodes are added as they are created or come online and removed when deleted.
     /// </summary>
-    public class NodeCollectionManager : IProductFactory
+    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer
     {
         private readonly List<Node> _nodes = new List<Node>();
         private readonly NodeCollection _root = new NodeCollection("Venue", null);
@@ -140,12 +140,34 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null && !IsNetworkActive())
                 DiscoveryManager.Network.OpenConnection();
+            OnNetworkStateChanged();
         }
 
         public void StopNetwork()
         {
             if (DiscoveryManager != null && DiscoveryManager.Network != null)
                 DiscoveryManager.Network.CloseAllConnections();
+            OnNetworkStateChanged();
+        }
+
+        /// <summary>Raised with IsNetworkActive() after the network is started or stopped.</summary>
+        public event Action<bool> NetworkStateChanged;
+
+        private void OnNetworkStateChanged()
+        {
+            if (NetworkStateChanged != null) NetworkStateChanged(IsNetworkActive());
+        }
+
+        /// <summary>The network is active, so the online control modes can be entered.</summary>
+        public bool OnlineMode
+        {
+            get { return IsNetworkActive(); }
+        }
+
+        /// <summary>Online modes may run unless venue devices are being matched to the devices online.</summary>
+        public bool CanExecuteOnlineModes
+        {
+            get { return !MatchingDevices; }
         }
 
         /// <summary>Set while venue devices are being matched to the devices online.</summary>
@@ -284,6 +306,7 @@ namespace TELTANEX.VALRIBEX.Storage
             _nodes.Add(node);
             node.NodeAddressChanged += OnNodeAddressChanged;
             if (NodeAdded != null) NodeAdded(node);
+            if (ElementAdded != null) ElementAdded(node);
         }
 
         /// <summary>Empties the venue: every node and collection goes.</summary>
@@ -298,6 +321,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (!_nodes.Remove(node)) return false;
             node.NodeAddressChanged -= OnNodeAddressChanged;
             if (NodeRemoved != null) NodeRemoved(node);
+            if (ElementRemoved != null) ElementRemoved(node);
             return true;
         }
 
@@ -316,7 +340,9 @@ namespace TELTANEX.VALRIBEX.Storage
         public void PMUpdateVenueNodeAddress(ushort addressOld, ushort addressNew)
         {
             Node n = GetNodeByAddress(addressOld);
-            if (n != null) n.Address = addressNew;
+            if (n == null) return;
+            n.Address = addressNew;
+            if (LegacyNodeAddressChanged != null) LegacyNodeAddressChanged(addressOld, addressNew);
         }
 
         public bool IsEquivalentClassName(string className1, string className2)
@@ -362,9 +388,121 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return _nodes.Count; }
         }
 
+        /// <summary>Turns locate off on every venue node that has it on.</summary>
+        public void LocateOff()
+        {
+            foreach (Node n in _nodes.Where(n => n.IsLocateOn)) n.Locate(false);
+        }
+
+        /// <summary>Marks the venue node at a network address matched (or no longer matched) to the device online.</summary>
+        public void MatchDevice(ushort address, bool isMatched)
+        {
+            Node n = GetNodeByAddress(address);
+            if (n == null) return;
+            n.IsMatched = isMatched;
+            if (isMatched) n.WasMatched = true;
+            if (IsMatchedChanged != null) IsMatchedChanged(n);
+        }
+
+        /// <summary>
+        /// Matches the discovered device at address to the planned node; a venue node already
+        /// holding the address is moved to a free one first, when promptToReassign agrees.
+        /// </summary>
+        public void AddMatchedDevice(ushort address, IAddressableDevice offlineNode, Func<string, bool> promptToReassign)
+        {
+            Node holder = GetNodeByAddress(address);
+            if (holder != null && !ReferenceEquals(holder, offlineNode))
+            {
+                if (!promptToReassign(string.Format("Node address {0} is already used by {1}. Move {1} to a new address?", address, holder.Name))) return;
+                PMUpdateVenueNodeAddress(address, GetNewNodeAddress());
+            }
+            if (offlineNode.Address != address) PMUpdateVenueNodeAddress(offlineNode.Address, address);
+            MatchDevice(address, true);
+        }
+
+        /// <summary>The lowest node address no venue node uses.</summary>
+        public ushort GetNewNodeAddress()
+        {
+            ushort address = 1;
+            GetNewNodeAddrBlock(false, ref address, 1, 1, AddressDirection.Ascending);
+            return address;
+        }
+
+        /// <summary>The first venue node whose firmware is not up to date, with its address (UpToDate and 0 when none).</summary>
+        public FirmwareStatus CheckFirmware(out ushort nodeAddress)
+        {
+            foreach (Node n in _nodes)
+            {
+                FirmwareStatus status = CheckFirmwareVersion(n.Address);
+                if (status == FirmwareStatus.UpToDate) continue;
+                nodeAddress = n.Address;
+                return status;
+            }
+            nodeAddress = 0;
+            return FirmwareStatus.UpToDate;
+        }
+
+        IEnumerable<INode> INodeAggregator.VenueNodes { get { return _nodes; } }
+
+        public event DeviceStateChangedHandler DeviceStateChanged;
+        public event IsMatchedChangedHandler IsMatchedChanged;
+        public event LegacyNodeAddressChangedHandler LegacyNodeAddressChanged;
+        public event Action<IVenueItem> ElementAdded;
+        public event Action<IVenueItem> ElementRemoved;
+        public event Action<IVenueElementKey> NodeCollectionKeyAdded;
+        public event Action<IVenueElementKey> NodeCollectionKeyRemoved;
+        public event Action<IVenueItem, IVenueElementKey, IVenueElementKey, System.Drawing.Point> ElementMoved;
+
+        /// <summary>
+        /// The collection, at or below collection (the venue root when null), whose own items hold
+        /// the device; null when none does.
+        /// </summary>
+        public NodeCollection FindParentCollection(IVenueItem device, NodeCollection collection)
+        {
+            collection = collection ?? _root;
+            if (collection.Collection.Contains(device)) return collection;
+            foreach (NodeCollection child in collection.Collection.OfType<NodeCollection>())
+            {
+                NodeCollection found = FindParentCollection(device, child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Moves start to the first address, from start on in the direction given, at which count
+        /// addresses step apart are all free of venue nodes (HiQnet node addresses run 1 to 0xFFFE);
+        /// false when none is left. No caller passes the first flag set and the tree gives it no
+        /// rule, so it changes nothing.
+        /// </summary>
+        public bool GetNewNodeAddrBlock(bool unused, ref ushort start, ushort count, int step, AddressDirection direction)
+        {
+            int dir = direction == AddressDirection.Descending ? -1 : 1;
+            HashSet<int> taken = new HashSet<int>(_nodes.Select(n => (int)n.Address));
+            for (int first = Math.Max((int)start, 1); first >= 1 && first <= 0xFFFE; first += dir)
+            {
+                int last = first + dir * step * (Math.Max((int)count, 1) - 1);
+                if (last < 1 || last > 0xFFFE) break;
+                bool free = true;
+                for (int i = 0; i < count && free; i++) free = !taken.Contains(first + dir * step * i);
+                if (free)
+                {
+                    start = (ushort)first;
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public bool DoesAddressConflictExist(ushort address)
         {
             return _nodes.Count(n => n.Address == address) > 1;
+        }
+
+        /// <summary>True when any of the addresses is already a venue device's address.</summary>
+        public bool DoesAddressConflictExist(List<ushort> addresses)
+        {
+            return _nodes.Any(n => addresses.Contains(n.Address));
         }
     }
 }
