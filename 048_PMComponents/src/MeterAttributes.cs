@@ -9,6 +9,9 @@ namespace PMComponents
 
 		RMS,
 
-		GainReduction
+		GainReduction,
+
+		// the input level (036 ShowInputMeters)
+		In
 	}
 }

@@ -6,6 +6,8 @@ namespace PMComponents
 	public enum MeterTypes
 	{
 		Output,
-		Input
+		Input,
+		// the graphic meters the venue view shows (036 ShowInputMeters)
+		Graphic
 	}
 }

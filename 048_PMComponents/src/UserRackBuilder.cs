@@ -91,7 +91,7 @@ namespace PMComponents
 
                 SetRackTemplateDevicePowerModels(surface, rackViewModel.Model as PMRackModel);
 
-                var collection = rackViewModel as ICollectionViewModel;
+                var collection = rackViewModel as CollectionViewModel;
                 if (collection != null)
                 {
                     location = new Point(collection.Location.X + collection.ExtendedRectangleBounds.Width, collection.Location.Y);
@@ -203,7 +203,7 @@ namespace PMComponents
                     dropPoint);
                 // If no rack view model is created, null is returned and the caller stops adding
                 // further racks.
-                var rackViewModel = surface.CollectionViewModel(nodeCollectionKey, rackNodes, dropPoint) as ICollectionViewModel;
+                var rackViewModel = surface.CollectionViewModel(nodeCollectionKey, rackNodes, dropPoint) as CollectionViewModel;
 
                 if (rackViewModel == null)
                 {
