@@ -25,13 +25,33 @@ namespace TELTANEX.VALRIBEX.Storage
             ProductQuantity = 1;
         }
 
+        /// <summary>
+        /// The template the user built in the rack builder: its name, each slot's product and
+        /// amplifier model, and the bandpass type names of every slot's channels in slot order (as
+        /// the rack builder reads them back).
+        /// </summary>
+        public RackTemplate(IRackBuilder builder)
+            : this(builder.TemplateName)
+        {
+            _rackImage = builder.RackImage;
+            foreach (IRackBuilderSlot slot in builder.RackSlots)
+            {
+                ProductNames.Add(slot.ProductName);
+                AmplifierModels.Add(slot.AmplifierModel);
+                BandpassLabels.AddRange(slot.Bandpasses.Select(b => b.Type.ToString()));
+            }
+        }
+
         public string Name { get; set; }
         public int NumberOfDevices { get { return ProductNames.Count; } }
         public string ProductName { get { return ProductNames.FirstOrDefault() ?? string.Empty; } }
         public List<string> ProductNames { get; private set; }
         public List<string> AmplifierModels { get; private set; }
         public List<string> BandpassLabels { get; private set; }
-        public System.Windows.Media.ImageSource RackImage { get { return null; } }
+        private readonly System.Windows.Media.ImageSource _rackImage;
+
+        /// <summary>The rack builder's rendering of the rack (none for a template read from a file).</summary>
+        public System.Windows.Media.ImageSource RackImage { get { return _rackImage; } }
         public int ProductQuantity { get; set; }
         public int MaxQuantity { get { return 1; } }
 
