@@ -53,10 +53,10 @@ namespace PMComponents
             _supportedLACVersions.Add(LAC.VersionNumber);
             // Version 15 is accepted alongside the current LAC2 version number.
             _supportedLACVersions.Add(15);
-            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.GroundStack,      Foundation.SpeakerContainers.Cluster);
-            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.Flown, Foundation.SpeakerContainers.FlownCluster);
+            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.Cluster,      Foundation.SpeakerContainers.Cluster);
+            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.FlownCluster, Foundation.SpeakerContainers.FlownCluster);
             // Flown subs import only into a plain Cluster.
-            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.FlownSubs,     Foundation.SpeakerContainers.Cluster);
+            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.FlownSub,     Foundation.SpeakerContainers.Cluster);
         }
 
         public LACWrapper(IPMVenueViewModel surface)
@@ -74,7 +74,7 @@ namespace PMComponents
 
             LAC3FileIO.SetupIndependent();
             _supportedLACVersions.Add(LAC3FileIO.Version);
-            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.GSoE, Foundation.SpeakerContainers.Flown);
+            _arrayTypeCompatibilityMap.Add(LACModel.ClusterType.SubwooferGroundStack, Foundation.SpeakerContainers.Flown);
         }
 
         public void ImportFromLAC()
@@ -237,7 +237,7 @@ namespace PMComponents
             {
                 // Account for case where subwoofer groundstack is selected and imported cluster type is subwoofer groundstack
                 // and ONLY on startup verification
-                if (_importSubwooferGroundStack && importingArrayType == ClusterType.GSoE)
+                if (_importSubwooferGroundStack && importingArrayType == ClusterType.SubwooferGroundStack)
                 {
                     // A ground-stack file is accepted unconditionally only during a ground-stack
                     // import.
@@ -328,8 +328,8 @@ namespace PMComponents
                 {
                     switch (LAC3FileIO.ArrayMdl.ClusterType)
                     {
-                        case LACModel.ClusterType.GroundStack:
-                        case LACModel.ClusterType.FlownSubs:
+                        case LACModel.ClusterType.Cluster:
+                        case LACModel.ClusterType.FlownSub:
                             value = SpeakerContainers.Cluster;
                             break;
                     }
@@ -351,7 +351,7 @@ namespace PMComponents
             // The subwoofer ground stack horizontal effect/flown config is currently only used in center stack. In all other
             // cases, GetBoxFacing for subwoofer-class speakers always gives us the right orientation. For center stack, though,
             // we have to mirror the index so that it targets the correct vector, which is mirrored for pan direction.
-            if (_useLAC3 && IsSubwooferGroundStack && ArrayType == SpeakerContainers.Flown && CurrentArray.AssociatedRackOrientation == HouseOrientation.Center)
+            if (_useLAC3 && IsSubwooferGroundStack && ArrayType == SpeakerContainers.Flown && CurrentArray.AssociatedRackOrientation == HouseOrientation.CenterFoH)
             {
                 // NumBoxes must already be set for the current stack. UpdateArrayFromLAC3 sets it
                 // before any caller reaches this line.
@@ -714,7 +714,7 @@ namespace PMComponents
                             // Flown subs take their delay from a separate list when the file has
                             // one. That list is divided by 1000, while the older per-speaker
                             // FlownSubDelay field is used unscaled.
-                            if (LAC3FileIO.ClusterType == ClusterType.FlownSubs)
+                            if (LAC3FileIO.ClusterType == ClusterType.FlownSub)
                             {
                                 if(LAC3FileIO.FlownSubwooferDelays.Count > 0)
                                 {
