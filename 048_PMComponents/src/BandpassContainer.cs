@@ -745,7 +745,7 @@ namespace PMComponents
                     {
                         if (SelectedIndex + deviceNode.NumberOfChannels <= _bandpassControls.Count && SpeakerArrayHelpers.GenericSpeakerConditionsSatisfied(_circuits[0].Bandpasses[0].ParentContainer, deviceNode))
                         {
-                            var channelList = deviceNode.GetDeviceChannels();
+                            var channelList = deviceNode.GetDeviceChannels().ToList();
                             var rack = deviceNode.Parent as PMRackModel;
                             TelnetLog.Assert(rack != null);
 
@@ -1103,7 +1103,7 @@ namespace PMComponents
                         // dropped at index 2 fills controls 2 through 5. Drag-over only allows
                         // this when SelectedIndex + NumberOfChannels fits within the strip.
                         var draggedBandpass = _bandpassControls[SelectedIndex + position++].Bandpass;
-                        var outputChannel = new ChannelData(deviceNode.Key, channel);
+                        var outputChannel = new ChannelData(deviceNode.Key, channel.Number);
                         var node = NodeCollectionManager.Instance.GetNodeByKey(outputChannel.DeviceKey) as Node;
                         if (node != null)
                         {
