@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// Routes the ribbon's sub-item actions to their handlers.
+    /// </summary>
+    public interface IActionRouterFactory
+    {
+    }
+}

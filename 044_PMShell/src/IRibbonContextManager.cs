@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// Shows the ribbon's contextual tabs.
+    /// </summary>
+    public interface IRibbonContextManager
+    {
+    }
+}
