@@ -10,7 +10,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Caliburn.Micro;
 using Components;
-using Components.Controllers;
+using Enumerations = Foundation.Enumerations;
 using Components.ViewModels;
 using Foundation;
 using Foundation.Events;
@@ -633,7 +633,7 @@ namespace PMShell.ViewModels
         /// callers pass Value so the icon is recomputed, while other change types from SV events
         /// are ignored.
         /// </summary>
-        private void UpdateAESStatusState(Object Sender, StateVariable theSv, eSvChangeType type)
+        private void UpdateAESStatusState(object Sender, StateVariable theSv, eSvChangeType type)
         {   
             if (type != eSvChangeType.Value)
                 return;
