@@ -69,6 +69,13 @@ namespace PMComponents.ViewModels
             return productInfo.ContainerType == DeviceContainerType.Rack || productInfo.ContainerType == DeviceContainerType.VRack;
         }
 
+        /// <summary>A device tile may go in when its kind of device is a rack product.</summary>
+        public virtual bool CanAdd(IVenueObject item)
+        {
+            var device = item as IDeviceViewModel;
+            return device != null && (device.ContainerType == DeviceContainerType.Rack || device.ContainerType == DeviceContainerType.VRack);
+        }
+
         /// <summary>
         /// Adds item.Quantity devices of the product, one row below the other from location,
         /// taking devices already built in parallelCreateDevices when given. False when a device
