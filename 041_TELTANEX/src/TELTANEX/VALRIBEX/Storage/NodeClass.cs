@@ -82,6 +82,11 @@ namespace TELTANEX.VALRIBEX.Storage
         public IVenueElementKey Key { get; set; }
         public IVenueElementKey Path { get { return Key; } }
         public INodeCollection Parent { get; set; }
+        /// <summary>The key path of the collection holding the device as text (empty outside any).</summary>
+        public string ParentPath
+        {
+            get { return Parent != null && Parent.Path != null ? Parent.Path.ToString() : string.Empty; }
+        }
         public VenueData VenueData { get; set; }
         public bool IsDiscovered { get; set; }
         public IProductInfo ProductInfo { get; set; }
