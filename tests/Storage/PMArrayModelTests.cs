@@ -25,6 +25,8 @@ namespace Tests.Storage
                 // The name picks the rack side: "L" without "C" or "R" is the left.
                 var array = new PMArrayModel("Left Array") { ID = 3 };
                 array.Add(box);
+                // Flown arrays count boxes from the bottom, also for code holding the array as a CGNC.
+                Assert.True(((CircuitableGriddedNodeCollection)array).InvertYAxis);
 
                 XElement xml = array.ToXml();
                 Assert.Equal(StackableSpeakerContainer.XML_LABEL, (string)xml.Attribute("Type"));
