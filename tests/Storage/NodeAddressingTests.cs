@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Foundation;
 using TELTANEX.VALRIBEX.Storage;
 using Xunit;
 
@@ -27,6 +29,28 @@ namespace Tests.Storage
                 Assert.True(planned.IsMatched);
                 Assert.NotNull(ncm.GetNodeByAddress(3));
                 Assert.False(ncm.DoesAddressConflictExist(4));
+            }
+            finally
+            {
+                NodeCollectionManager.DestroyInstance();
+            }
+        }
+
+        [Fact]
+        public void AVenueNodesStateChangeReachesTheNodeManagersListenersOnce()
+        {
+            var ncm = NodeCollectionManager.CreateInstance();
+            try
+            {
+                var node = new TestAmpNode(9, false, null, true);
+                var told = new List<KeyValuePair<ushort, enDeviceState>>();
+                ncm.DeviceStateChanged += (a, s) => told.Add(new KeyValuePair<ushort, enDeviceState>(a, s));
+                ncm.Add(node);
+                node.CurrentDeviceState = enDeviceState.DeviceFault;
+                node.CurrentDeviceState = enDeviceState.DeviceFault;
+                ncm.Remove(node);
+                node.CurrentDeviceState = enDeviceState.NormalOperation;
+                Assert.Equal(new[] { new KeyValuePair<ushort, enDeviceState>(9, enDeviceState.DeviceFault) }, told);
             }
             finally
             {

@@ -106,7 +106,21 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>The drawn size of the device on the venue surface (as NodeCollection's).</summary>
         public double ItemWidth { get; set; }
         public double ItemHeight { get; set; }
-        public enDeviceState CurrentDeviceState { get; set; }
+        private enDeviceState _currentDeviceState;
+
+        /// <summary>The device's state; a change is told to NodeDeviceStateChanged listeners (the venue's node manager).</summary>
+        public enDeviceState CurrentDeviceState
+        {
+            get { return _currentDeviceState; }
+            set
+            {
+                if (_currentDeviceState == value) return;
+                _currentDeviceState = value;
+                if (NodeDeviceStateChanged != null) NodeDeviceStateChanged(Address, value);
+            }
+        }
+
+        public event DeviceStateChangedHandler NodeDeviceStateChanged;
         public bool IsMatched { get; set; }
         public bool WasMatched { get; set; }
         public int RackHeightUnits { get; protected set; }

@@ -311,6 +311,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (_nodes.Contains(node)) return;
             _nodes.Add(node);
             node.NodeAddressChanged += OnNodeAddressChanged;
+            node.NodeDeviceStateChanged += OnNodeDeviceStateChanged;
             if (NodeAdded != null) NodeAdded(node);
             if (ElementAdded != null) ElementAdded(node);
         }
@@ -326,9 +327,15 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             if (!_nodes.Remove(node)) return false;
             node.NodeAddressChanged -= OnNodeAddressChanged;
+            node.NodeDeviceStateChanged -= OnNodeDeviceStateChanged;
             if (NodeRemoved != null) NodeRemoved(node);
             if (ElementRemoved != null) ElementRemoved(node);
             return true;
+        }
+
+        private void OnNodeDeviceStateChanged(ushort nodeAddress, enDeviceState deviceState)
+        {
+            if (DeviceStateChanged != null) DeviceStateChanged(nodeAddress, deviceState);
         }
 
         private void OnNodeAddressChanged(Node node)
