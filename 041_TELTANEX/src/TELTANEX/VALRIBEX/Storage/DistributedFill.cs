@@ -16,9 +16,6 @@ namespace TELTANEX.VALRIBEX.Storage
             IsRotatated = true;
         }
 
-        /// <summary>The product the fill's speakers are.</summary>
-        public string ProductName { get; set; }
-
         public bool IsGeneric
         {
             get { return ProductName.IsGenericSpeaker(); }

@@ -265,8 +265,6 @@ namespace TELTANEX.VALRIBEX.Storage
 
         private static string ProductOf(IVenueItem container)
         {
-            DistributedFill fill = container as DistributedFill;
-            if (fill != null) return fill.ProductName;
             CircuitableGriddedNodeCollection array = container as CircuitableGriddedNodeCollection;
             if (array != null) return array.ProductName;
             Node node = container as Node;
