@@ -568,7 +568,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public IEnumerable<object> GetAliasedItemsOrSelf()
         {
-            return AliasedArraysPlusSelf;
+            return GetLinkedArrays(true);
         }
 
         private readonly Dictionary<int, LACColumnHelper> _columnHelpers = new Dictionary<int, LACColumnHelper>();

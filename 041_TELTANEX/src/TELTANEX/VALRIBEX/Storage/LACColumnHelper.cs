@@ -194,7 +194,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public List<IConfigByLAC> GetAliasedItemsAndSelf()
         {
             return new List<IConfigByLAC> { this }
-                .Concat(Model.AliasedArrays.Select(a => a.GetLacColumnHelper(Model.AliasedColumn(ColumnNumber)))).ToList();
+                .Concat(Model.GetLinkedArrays(false).Select(a => a.GetLacColumnHelper(Model.AliasedColumn(ColumnNumber)))).ToList();
         }
 
         /// <summary>
