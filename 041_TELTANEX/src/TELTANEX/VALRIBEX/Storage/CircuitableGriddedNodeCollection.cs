@@ -605,6 +605,22 @@ namespace TELTANEX.VALRIBEX.Storage
                 .Select(r => new Point(column, r)).ToList();
         }
 
+        /// <summary>The grid place (column, row) of the venue device with the key in its array; (-1, -1) when it sits on no grid.</summary>
+        public static Point PositionOf(IVenueElementKey key)
+        {
+            Node node = NodeCollectionManager.Instance.GetNodeByKey(key);
+            GriddedNodeCollection grid = node == null ? null : node.Parent as GriddedNodeCollection;
+            int column = -1, row = -1;
+            if (grid != null) grid.TryGetItemPosition(node, out column, out row);
+            return new Point(column, row);
+        }
+
+        /// <summary>The device at the grid place (column X, row Y); null where none is.</summary>
+        public IVenueDevice GetDeviceAtPosition(Point pt)
+        {
+            return GetItemAtPosition(pt.X, pt.Y) as IVenueDevice;
+        }
+
         internal bool IsOnCircuit(IVenueItem item)
         {
             return CircuitOf(item) != null;
