@@ -6,7 +6,7 @@ namespace Foundation.Interfaces
     /// Handles explorer discovery, removal, state and name messages so the match list tracks the
     /// network, and mode-left messages so it can react when a mode ends.
     /// </summary>
-    public interface IMatchDevicesToolboxViewModel : IWindowViewModel, IHaveDockingPrecedence, IScreen, IHaveDisplayName, IActivate, IDeactivate, IGuardClose,
+    public interface IMatchDevicesToolboxViewModel : IWindowViewModel, IHaveDockingPrecedence, IScreen, IViewAware, IHaveDisplayName, IActivate, IDeactivate, IGuardClose,
         IClose, INotifyPropertyChangedEx, IHandle<ExplorerItemDiscoveredMessage>, IHandle<ExplorerDiscoveredItemRemovedMessage>, IHandle<ExplorerItemDeviceStateChangedMessage>,
         IHandle<ExplorerDiscoveredItemNameChangedMessage>, IHandle<ExplorerDiscoveredItemRemovingMessage>, IHandleModeChanged<IModeLeftMessage>, IHandle<RefreshBindingOnTreeViewItemSelectionChange>
     {
