@@ -6,7 +6,7 @@ namespace Foundation.Interfaces
     /// It handles both the entering and the left mode messages, so it sees each mode change before
     /// and after it happens.
     /// </summary>
-    public interface IOnlineDevicesToolboxViewModel : IWindowViewModel, IHandleModeChanged<IModeEnteringMessage>, IHandleModeChanged<IModeLeftMessage>
+    public interface IOnlineDevicesToolboxViewModel : IWindowViewModel, Caliburn.Micro.IViewAware, IHandleModeChanged<IModeEnteringMessage>, IHandleModeChanged<IModeLeftMessage>
     {
         void ClearTreeSelection();
 
