@@ -36,5 +36,8 @@ namespace Foundation.Interfaces
         string ProductName { get; }
 
         Image ToolBoxImage { get; }
+
+        /// <summary>The product's code in the native AUX library (DN_PRODTYP_NONE when it has none).</summary>
+        HousesOfTalvitra.VALRIBEX.AuxDLL.AUXNative.DN_Product m_ProductType { get; }
     }
 }
