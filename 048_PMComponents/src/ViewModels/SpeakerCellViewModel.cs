@@ -1163,7 +1163,7 @@ namespace PMComponents.ViewModels
                     if (currentItem == null)
                         return default(Thickness);
 
-                    var width = currentItem.ItemWidth;
+                    var width = (int)currentItem.ItemWidth;
 
                     if (slot == Slot)
                         cellWidth = width;
