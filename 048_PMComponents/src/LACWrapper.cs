@@ -374,7 +374,7 @@ namespace PMComponents
                 NumBoxes           =  LAC3FileIO.nSubs;
                 if (CurrentArray.IsStackedOnEnd)
                 {
-                    CurrentArray.Model.MirroringSelected = Mirroring.Disabled;
+                    CurrentArray.Model.MirroringSelected = Mirroring.None;
                 }
             }
             else
@@ -564,15 +564,15 @@ namespace PMComponents
             // the 120 crossover, including an empty name.
             if (xover.EndsWith("60"))
             {
-                retval = Crossover.SixtyTwo;
+                retval = Crossover.C60;
             }
             else if (xover.EndsWith("80"))
             {
-                retval = Crossover.EightyTwo;
+                retval = Crossover.C80;
             }
             else
             {
-                retval = Crossover.HundredTwenty;
+                retval = Crossover.C120;
             }
 
             return retval;
@@ -770,7 +770,7 @@ namespace PMComponents
                 }
                 else
                 {
-                    LACInstance2.GetFiltersN(row, b, s, i, d, d2, d3, ref filterResult);
+                    LACInstance2.GetFiltersN(row, b, s, i, d, d2, d3, out filterResult);
                 }
 
                 for (int fil = 0; fil < 5; fil++)
