@@ -224,6 +224,21 @@ namespace Components.ViewModels
             }
         }
 
+        /// <summary>The input status shown now: High, Med, Low (DisplayIndex 0 to 2) or None.</summary>
+        public InputStatus CurrentInputStatus
+        {
+            get
+            {
+                switch (DisplayIndex)
+                {
+                    case 0: return InputStatus.High;
+                    case 1: return InputStatus.Med;
+                    case 2: return InputStatus.Low;
+                    default: return InputStatus.None;
+                }
+            }
+        }
+
         public event VoidFunctionDelegate DisplayUpdate;
     }
 
