@@ -57,6 +57,17 @@ namespace ControlPanels
 			_dm = dm;
 		}
 
+		/// <summary>The container's name: its model's.</summary>
+		public new virtual string Name
+		{
+			get { return Model.Name; }
+			set
+			{
+				Model.Name = value;
+				NotifyOfPropertyChange(() => Name);
+			}
+		}
+
 		/// <summary>The frame drawn around the container's contents (none here).</summary>
 		public virtual Size FrameSize
 		{

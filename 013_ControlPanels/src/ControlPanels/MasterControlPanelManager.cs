@@ -48,6 +48,22 @@ namespace ControlPanels
 		}
 
 		/// <summary>
+		/// Makes a panel of the type for the devices, named, and keeps it under formId (replacing
+		/// the panel kept there) or under a new id; the id back.
+		/// </summary>
+		public FormId AddMasterPanel(IMasterControlPanelType panelType, string name, List<PanelNode> nodes, FormId formId = null)
+		{
+			MasterControlPanel panel = ((MasterControlPanelType)panelType).CreatePanel(nodes);
+			panel.Text = name;
+			lock (_panels)
+			{
+				FormId id = formId ?? new FormId(0, 0, ++_lastId);
+				_panels[id.ToString()] = panel;
+				return id;
+			}
+		}
+
+		/// <summary>
 		/// The id of the panel with this name (its Text), or null.
 		/// </summary>
 		public FormId GetFormId(string panelName)

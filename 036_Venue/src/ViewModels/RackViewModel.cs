@@ -11,6 +11,7 @@ using PMComponents.ViewModels;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Utilities.ViewModels;
+using TELTANEX.VALRIBEX.Controls;
 using Session = AccessControl.Session;
 
 namespace Venue.ViewModels
@@ -78,16 +79,6 @@ namespace Venue.ViewModels
         IEnumerable<IVenueObject> ICollectionViewModel.Items
         {
             get { return Items; }
-        }
-
-        public new virtual string Name
-        {
-            get { return Model.Name; }
-            set
-            {
-                Model.Name = value;
-                NotifyOfPropertyChange(() => Name);
-            }
         }
 
         /// <summary>The devices' view models (the rack's children on the surface).</summary>
@@ -242,24 +233,23 @@ namespace Venue.ViewModels
             AddContainerPanel(containerName, masterControlPanelType, containerDevices.Select(d => d.Model as INode).ToList(), false, formId);
         }
 
-        /// <summary>Adds the panel (AddContainerPanel) and shows the master panels' window; the panel's name back.</summary>
+        /// <summary>Makes the panel of the nodes (AddContainerPanel) and shows it; its name back.</summary>
         protected string LaunchContainerPanel(string containerName, IMasterControlPanelType panelType, List<INode> nodes, bool autoNamed)
         {
             string name = AddContainerPanel(containerName, panelType, nodes, autoNamed);
-            if (_masterPanelPresenter.View != null) _masterPanelPresenter.View.Show();
+            _masterPanelPresenter.ActivatePanel(name);
             return name;
         }
 
         /// <summary>
-        /// Adds a master panel of the type to the panels' model and updates the menus; it is named
-        /// after the container ("[Auto]"-style through GetPartialAutoPanelName when autoNamed).
-        /// The panels' model keeps panels by type only, so the nodes and formId are not stored.
+        /// Makes the master panel of the nodes (kept under formId when given) without showing it,
+        /// named after the container ("[Auto]"-style through GetPartialAutoPanelName when
+        /// autoNamed); its name back.
         /// </summary>
         protected string AddContainerPanel(string containerName, IMasterControlPanelType panelType, List<INode> nodes, bool autoNamed, FormId formId = null)
         {
             string name = autoNamed ? GetPartialAutoPanelName(containerName) : containerName;
-            if (_masterPanelPresenter.Model != null && panelType != null) _masterPanelPresenter.Model.AddMasterPanel(panelType);
-            if (_masterPanelPresenter.Factory != null) _masterPanelPresenter.Factory.UpdateMenus();
+            _masterPanelPresenter.AddPanel(name, panelType, nodes.OfType<Node>().Select(n => new PanelNode(n)).ToList(), formId);
             return name;
         }
 

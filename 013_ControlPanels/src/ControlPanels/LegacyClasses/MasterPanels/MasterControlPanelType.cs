@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
 
@@ -11,6 +12,12 @@ namespace ControlPanels.LegacyClasses.MasterPanels
 		public MasterControlPanel CreatePanel()
 		{
 			return new MasterControlPanel();
+		}
+
+		/// <summary>A panel of these devices.</summary>
+		public MasterControlPanel CreatePanel(List<PanelNode> nodes)
+		{
+			return new MasterControlPanel(nodes);
 		}
 	}
 }
