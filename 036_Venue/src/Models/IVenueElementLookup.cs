@@ -1,0 +1,7 @@
+namespace Venue.Models
+{
+    /// <summary>Finding the venue's elements (bound to VenueElementCollection by 044 PMVenueModule).</summary>
+    public interface IVenueElementLookup
+    {
+    }
+}
