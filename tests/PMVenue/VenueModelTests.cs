@@ -47,12 +47,13 @@ namespace Tests.PMVenue
                 var text = new StringWriter();
                 using (var w = new XmlTextWriter(text)) ((IStreamXml)model).ToXml(w);
 
-                model.MoveToContainer(inRack.Key, null, new DrawingPoint(5, 5));
                 model.MoveToContainer(loose.Key, rack.Key, new DrawingPoint(0, 0));
+                NodeCollectionManager.Instance.RootNodeCollection.Collection.Add(inRack); // as the file reader leaves a grouped device
                 using (var r = new XmlTextReader(new StringReader(text.ToString()))) { r.MoveToContent(); model.FromXml(r); }
 
                 Assert.Same(rack, inRack.Parent);
                 Assert.Same(NodeCollectionManager.Instance.Root, loose.Parent);
+                Assert.Equal(new object[] { rack, loose }, NodeCollectionManager.Instance.RootNodeCollection.Collection);
                 Assert.Equal(new System.Windows.Point(30, 40), loose.LocationHint);
                 Assert.Equal(new[] { inRack }, ((GriddedNodeCollection)rack).AllNodes);
                 Assert.Equal(new ushort[] { 1, 2, 3 }, model.GetNewNodeAddresses("Test Amp", 3));

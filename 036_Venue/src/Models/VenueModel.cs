@@ -200,7 +200,7 @@ namespace Venue.Models
             FromXml(r);
         }
 
-        /// <summary>Puts each item the entry names (and the venue has) into its container at its place.</summary>
+        /// <summary>Puts each item the entry names (and the venue has) into its container at its place, and there only.</summary>
         public void FromXml(XmlReader reader)
         {
             XElement entry = XElement.Load(reader);
@@ -212,9 +212,13 @@ namespace Venue.Models
                 IVenueElementKey containerKey = container == null ? null : _keyFactory.MakeKeyFromString(container.Value, VenueElementKeyType.Node);
                 DrawingPoint place = new DrawingPoint((int)e.Attribute("X"), (int)e.Attribute("Y"));
                 INodeCollection target = Container(containerKey);
-                if (item.Parent == target && Place(item) == place) continue;
-                Detach(item);
-                Place(item, target, place);
+                if (item.Parent != target || Place(item) != place)
+                {
+                    Detach(item);
+                    Place(item, target, place);
+                }
+                // A device the file's reader put into the root before its group took it leaves the root.
+                if (target != Root) Root.Collection.Remove(item);
             }
         }
 
