@@ -610,7 +610,7 @@ namespace Venue.ViewModels
                                 return null;
                             }
                             TelnetLog.Assert(venueObjects.Count > 0);
-                            dropPoint = GetNextAvailablePositionForVRack(venueObjects[venueObjects.Count - 1] as ICollectionViewModel); // no CollectionViewModel class: the interface has what is read
+                            dropPoint = GetNextAvailablePositionForVRack(venueObjects[venueObjects.Count - 1] as CollectionViewModel);
                         }
                     }
                     else

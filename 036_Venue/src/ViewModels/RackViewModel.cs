@@ -21,7 +21,7 @@ namespace Venue.ViewModels
     /// row per device for the drawing, devices dropped on it (from the toolbox or the discovered
     /// devices) and the control panel of its devices.
     /// </summary>
-    public class RackViewModel : ContainerPanelViewModel, ICollectionViewModel
+    public class RackViewModel : CollectionViewModel
     {
         protected RackModel _model;
         protected readonly BindableCollection<object> _contextMenuItems = new BindableCollection<object>();
@@ -61,26 +61,6 @@ namespace Venue.ViewModels
         /// <summary>Whose display options (names, addresses) the rack's devices follow.</summary>
         public IVenueDisplayOptions DisplayOptionsProxy { get; set; }
 
-        public IVenueDisplayOptions DisplayOptions
-        {
-            get { return DisplayOptionsProxy; }
-        }
-
-        public DeviceContainerType ContainerType
-        {
-            get { return Model.ContainerType; }
-        }
-
-        IVenueItem IVenueObject.Model
-        {
-            get { return Model; }
-        }
-
-        IEnumerable<IVenueObject> ICollectionViewModel.Items
-        {
-            get { return Items; }
-        }
-
         /// <summary>The devices' view models (the rack's children on the surface).</summary>
         public IEnumerable<IVenueObject> Children
         {
@@ -104,36 +84,23 @@ namespace Venue.ViewModels
             get { return AccessControlManager.CurrentSession; }
         }
 
-        public bool IsVisible
+        /// <summary>A product the collection takes, while the rack has a space for it.</summary>
+        public override bool CanAdd(IProductInfo productInfo)
         {
-            get { return _isVisible; }
-            set
-            {
-                _isVisible = value;
-                NotifyOfPropertyChange(() => IsVisible);
-            }
-        }
-
-        public Rect ExtendedRectangleBounds
-        {
-            get { return RectangleBounds; }
-        }
-
-        public bool CanAdd(IProductInfo productInfo)
-        {
-            return productInfo != null && DoesContainerHaveSpace(1);
+            return productInfo != null && base.CanAdd(productInfo) && DoesContainerHaveSpace(1);
         }
 
         /// <summary>A device of an allowed container type, while the rack has a space for it.</summary>
-        public virtual bool CanAdd(IVenueObject item)
+        public override bool CanAdd(IVenueObject item)
         {
             IDeviceViewModel device = item as IDeviceViewModel;
             return device != null && ContainerTypeAllowed(device) && (Items.Contains(item) || DoesContainerHaveSpace(1));
         }
 
+        /// <summary>The collection's rule: rack products.</summary>
         protected virtual bool ContainerTypeAllowed(IDeviceViewModel device)
         {
-            return true;
+            return base.CanAdd(device);
         }
 
         public virtual bool DoesContainerHaveSpace(int numberOfDevicesBeingAdded)
@@ -157,18 +124,10 @@ namespace Venue.ViewModels
             return device;
         }
 
-        /// <summary>Adds item.Quantity devices of the product from the location down, a row each.</summary>
-        public virtual bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null)
+        /// <summary>The products go in (CollectionViewModel.AddProducts) when the rack has a space for each.</summary>
+        public override bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null)
         {
-            if (!DoesContainerHaveSpace(item.Quantity)) return false;
-            for (int i = 0; i < item.Quantity; i++)
-            {
-                System.Drawing.Point place = new System.Drawing.Point(location.X, location.Y + i);
-                IVenueDevice device = _venueModel.CreateAndInsertDevice(item.Data, Model.Key, place, creationSettings: creationSettings, parallelCreateDevices: parallelCreateDevices);
-                if (device == null) return false;
-                Insert(_viewModelFactory.Create(device, _parent), place.Y);
-            }
-            return true;
+            return DoesContainerHaveSpace(item.Quantity) && base.AddProducts(item, isCopy, ref creationSettings, location, parallelCreateDevices);
         }
 
         /// <summary>Drops of toolbox products go into the rack at the position (a row each), when they fit.</summary>
