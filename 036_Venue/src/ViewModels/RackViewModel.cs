@@ -130,15 +130,19 @@ namespace Venue.ViewModels
             return DoesContainerHaveSpace(item.Quantity) && base.AddProducts(item, isCopy, ref creationSettings, location, parallelCreateDevices);
         }
 
-        /// <summary>Drops of toolbox products go into the rack at the position (a row each), when they fit.</summary>
+        /// <summary>
+        /// Moved devices or toolbox products go into the rack from the row position.X on (a drop
+        /// position's X is its row: CustomRackViewModel.HandleDrop), a row each, when they fit.
+        /// </summary>
         protected void MoveOrInsertItems(DragEventArgs e, QuantityItem<IProductInfo> quantityItem, IEnumerable<IVenueObject> movedItems, System.Drawing.Point position)
         {
             if (movedItems != null)
             {
+                int row = position.X;
                 foreach (IVenueObject moved in movedItems.Where(CanAdd))
                 {
-                    _venueModel.MoveToContainer(moved.Key, Model.Key, position, true);
-                    Insert(moved, position.Y++);
+                    _venueModel.MoveToContainer(moved.Key, Model.Key, new System.Drawing.Point(0, row), true);
+                    Insert(moved, row++);
                 }
                 e.Handled = true;
                 return;
