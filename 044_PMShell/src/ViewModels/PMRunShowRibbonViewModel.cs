@@ -197,7 +197,7 @@ namespace PMShell.ViewModels
             {
                 _stateMachine.ChangeMode(PMRunShowMeterSubModeType.OutputCircuitMeters);
             }
-            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.OutputMeter;
+            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.Output;
             _events.Publish(new PMMeterTypeChangeEvent { NewType = PMMeterType.Output }); 
             // Re-applies the current Peak/RMS kind so the meter helper and listeners stay
             // consistent after a type switch.
@@ -217,7 +217,7 @@ namespace PMShell.ViewModels
             {
                 _stateMachine.ChangeMode(PMRunShowMeterSubModeType.InputCircuitMeters);
             }
-            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.InputMeter;
+            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.Input;
             _events.Publish(new PMMeterTypeChangeEvent { NewType = PMMeterType.Input });
             ShowApporpriateMeterKind();
         }
@@ -242,7 +242,7 @@ namespace PMShell.ViewModels
         public void ShowRMSMeters()
         {
             _stateMachine.ChangeMode(PMMeterKind.RMS);
-            MeterControlsCreationHelper.Instance.MeterAttribute = MeterAttributes.Normal;
+            MeterControlsCreationHelper.Instance.MeterAttribute = MeterAttributes.RMS;
             _events.Publish(new PMMeterKindChangeEvent { NewKind = PMMeterKind.RMS });
         }
         #endregion
@@ -303,7 +303,7 @@ namespace PMShell.ViewModels
                 _cachedMode.Clear();
                 foreach (var tempEnum in message.ModesLeft)
                 {
-                    _cachedMode.Add(tempEnum);
+                    _cachedMode.Add((Enum)tempEnum);
                 }
                 // ShowSystemMeters runs before the status setups so the meter mode and meter type
                 // are settled first.
@@ -509,7 +509,7 @@ namespace PMShell.ViewModels
                             continue;
 
                         // Setup the Input Priority Status Model
-                        BaseInputStatusData inputData = PMAmplifierSVTableBasic.GetInputStatusData(channelData.DeviceKey, channelData.ChannelNumber);
+                        Storage.BaseInputStatusData inputData = PMAmplifierSVTableBasic.GetInputStatusData(channelData.DeviceKey, channelData.ChannelNumber);
                         _inputPriorityStatusViewModel.AddSVData(inputData);
                     }
                 }

@@ -15,7 +15,7 @@ using Foundation.Interfaces.Factories;
 using Foundation.Interfaces.PMComponents;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
-using TELTANEX.VALRIBEX.Storage.Devices;
+using Foundation.Events;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 using Infragistics.Windows.Ribbon;
 using PMAccessControl;
