@@ -40,6 +40,17 @@ namespace PMShell
         {
         }
 
+        /// <summary>
+        /// A zoom control for the surface (one over no surface does nothing); the grim reaper
+        /// releases it with its presenter.
+        /// </summary>
+        public IZoomElement Create(IZoomSupport surface)
+        {
+            var zoomControl = new ZoomElement(surface);
+            _grimReaper.SubscribeForFuneralInvitation(zoomControl, ReleaseDoomedObject);
+            return zoomControl;
+        }
+
         #region IRelease methods
         /// <summary>
         /// Hands the zoom control straight to the composition root without going through the grim
