@@ -18,7 +18,7 @@ namespace Tests.Wireless
             public void Load() { Calls.Add("load"); }
         }
 
-        private class Grid : ViewAware, IPropertiesGrid { }
+        private class Grid : ViewAware, global::Foundation.Interfaces.IPropertiesGrid { public void RevertToDefault() { } }
 
         private class ScreenFactory : IAKG4ScreenFactory
         {
