@@ -270,7 +270,7 @@ namespace PMComponents
         /// <param name="endAddress">Last device address in the reaaddress iteration</param>
         private void ReaddressRack(INodeCollection rackNodes, ushort endAddress)
         {
-            var devices = rackNodes.AllVenueDevices;
+            var devices = rackNodes.AllVenueDevices.ToList();
             // adjust the bottom most device first
             for (var idx = (devices.Count - 1); idx >= 0; idx--)
             {
