@@ -647,14 +647,10 @@ namespace TELTANEX.VALRIBEX.Storage
             }
         }
 
-        /// <summary>A box of the column is on a circuit made for another speaker model.</summary>
+        /// <summary>The column holds boxes of different products (a change there may regroup its circuits, 048 DeleteContainer then circuits it anew).</summary>
         public bool CheckDiffTypes(int column)
         {
-            return ColumnItems(column).OfType<Node>().Any(n =>
-            {
-                ISpeakerCircuit circuit = CircuitOf(n) as ISpeakerCircuit;
-                return circuit != null && !new SpeakerModel(n.ProductName).Equals(circuit.SpeakerModel);
-            });
+            return ColumnItems(column).OfType<Node>().Select(n => n.ProductName).Distinct().Count() > 1;
         }
 
         /// <summary>Brings the circuits of each column holding one of the (grid column, row) locations up to date (ResizeCircuiting).</summary>
