@@ -94,8 +94,11 @@ namespace Tests.Storage
             Assert.Same(array.GetItemAtPosition(0, 2), box);
             m.AssociatedBandpass = amp;
             amp.AssociatedBandpass = m;
+            array.BeginBatchCircuitUpdates(); // re-circuiting waits for the end of the batch
             array.SetCircuitModes(BasicCircuitModes.OneBox, BasicCircuitModes.OneBox);
             array.ReInitializeCircuiting();
+            Assert.Equal(2, column.GetCircuits().Count);
+            array.EndBatchCircuitUpdates();
 
             circuits = column.GetCircuits();
             Assert.Equal(5, circuits.Count);
