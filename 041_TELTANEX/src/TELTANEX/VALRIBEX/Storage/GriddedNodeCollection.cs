@@ -21,7 +21,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// row at the bottom. An item asks for its place through its LocationHint (X column, Y row).
     /// Written to XML as the collection's attributes and its devices by address and place.
     /// </summary>
-    public class GriddedNodeCollection : NodeCollection, IGriddedNodeCollection, TELTANEX.VALRIBEX.Storage.Interfaces.IHaveICircuits
+    public class GriddedNodeCollection : NodeCollection, IGriddedNodeCollection, TELTANEX.VALRIBEX.Storage.Interfaces.IHaveICircuits, ILinqXml
     {
         private readonly List<List<IVenueItem>> _columns = new List<List<IVenueItem>>();
 
