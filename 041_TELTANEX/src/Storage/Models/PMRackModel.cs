@@ -455,7 +455,7 @@ namespace Storage.Models
             return null;
         }
 
-        public ICircuit GetCircuitById(int circuitId)
+        public override ICircuit GetCircuitById(int circuitId)
         {
             // The id is cast to ushort, so it wraps. For example, 65537 looks up address 1.
             return GetCircuitByAddress((ushort)circuitId);
@@ -491,7 +491,7 @@ namespace Storage.Models
         }
 
         // ICircuitModel Implementation
-        public List<ICircuit> GetCircuits()
+        public override List<ICircuit> GetCircuits()
         {
             var list = new List<ICircuit>();
 

@@ -15,7 +15,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// &lt;DataAccessControl Enabled="true" DefaultUser="name"&gt;&lt;GuiFunction Name="FileMenu_Open"/&gt;...
     /// (the GUI functions the default user may use).
     /// </summary>
-    public class AccessControlManager
+    public class AccessControlManager : Foundation.Interfaces.IHaveDefaultState
     {
         private AccessControlManager(IEventAggregator events, NodeCollectionManager nodeManager)
         {
@@ -64,6 +64,15 @@ namespace TELTANEX.VALRIBEX.Storage
                         _defaultUserFunctions.Add(function);
                 }
             }
+            CreateNewSession();
+        }
+
+        /// <summary>A new venue: the last venue's access control no longer holds, and a session without it starts.</summary>
+        public void RevertToDefault()
+        {
+            _enabled = false;
+            _defaultUser = null;
+            _defaultUserFunctions.Clear();
             CreateNewSession();
         }
 

@@ -82,18 +82,14 @@ namespace TELTANEX.VALRIBEX.Storage
 		HorizandalBottomRight,
 		// Orientations 048/036 name beyond the plain sides, appended so stored names stay as they are.
 		Ambiguous,
-		Undefined,
 		FrontOfHouse,
 		CenterFoH,
 		Outdoor,
-		LeftSide,
 		North,
 		South,
 		East,
 		West,
 		Top,
-		Middle,
 		Bottom,
-		Default,
 	}
 }

@@ -12,7 +12,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// A venue collection (rack, array, group): an ordered list of devices and further
     /// collections, found by element key; enumerating it gives its nodes at every depth.
     /// </summary>
-    public class NodeCollection : PropertyChangedBase, INodeCollection, IEnumerable
+    public class NodeCollection : PropertyChangedBase, INodeCollection, IEnumerable, ILinqXml
     {
         private readonly List<IVenueItem> _collection = new List<IVenueItem>();
         private string _name;
@@ -101,6 +101,16 @@ namespace TELTANEX.VALRIBEX.Storage
         }
 
         /// <summary>The item with this key here or in a collection below, or null.</summary>
+        /// <summary>
+        /// A device group element named by its container type, with the name FromXml reads back
+        /// (grids write their own, with their devices' places).
+        /// </summary>
+        System.Xml.Linq.XElement ILinqXml.ToXml()
+        {
+            return new System.Xml.Linq.XElement(ContainerType.ToString(), new System.Xml.Linq.XAttribute("Type", ContainerType),
+                new System.Xml.Linq.XAttribute("Name", Name ?? string.Empty), new System.Xml.Linq.XAttribute("ContainerType", ContainerType));
+        }
+
         /// <summary>Reads the collection's name from its venue file element.</summary>
         public virtual void FromXml(System.Xml.Linq.XElement element)
         {

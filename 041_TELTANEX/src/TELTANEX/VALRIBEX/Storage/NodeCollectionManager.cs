@@ -14,7 +14,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// The single manager of the nodes of the venue and of the network, found by address, key or
     /// class id. Nodes are added as they are created or come online and removed when deleted.
     /// </summary>
-    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer
+    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer, IHaveDefaultState
     {
         private readonly List<Node> _nodes = new List<Node>();
         private readonly NodeCollection _root = new NodeCollection("Venue", null);
@@ -314,6 +314,12 @@ namespace TELTANEX.VALRIBEX.Storage
             node.NodeDeviceStateChanged += OnNodeDeviceStateChanged;
             if (NodeAdded != null) NodeAdded(node);
             if (ElementAdded != null) ElementAdded(node);
+        }
+
+        /// <summary>A new venue: the last one's nodes and collections go.</summary>
+        public void RevertToDefault()
+        {
+            ClearRootNodeCollection();
         }
 
         /// <summary>Empties the venue: every node and collection goes.</summary>
