@@ -170,6 +170,12 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return !MatchingDevices; }
         }
 
+        /// <summary>
+        /// Set while a venue file's nodes load (044 PMVenueFileIO), so that node ids are not given
+        /// out meanwhile; the manager itself gives ids only when asked (GetNewNodeAddress).
+        /// </summary>
+        public bool LoadingXML { get; set; }
+
         /// <summary>Set while venue devices are being matched to the devices online.</summary>
         public bool MatchingDevices { get; set; }
 
