@@ -568,7 +568,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public IEnumerable<object> GetAliasedItemsOrSelf()
         {
-            return AliasedArraysPlusSelf;
+            return GetLinkedArrays(true);
         }
 
         private readonly Dictionary<int, LACColumnHelper> _columnHelpers = new Dictionary<int, LACColumnHelper>();
@@ -603,6 +603,22 @@ namespace TELTANEX.VALRIBEX.Storage
             if (circuit == null) return new List<Point>();
             return Enumerable.Range(0, GetRowCount(column)).Where(r => circuit.Bandpasses.Any(b => b.ParentContainer != null && b.ParentContainer == GetItemAtPosition(column, r)))
                 .Select(r => new Point(column, r)).ToList();
+        }
+
+        /// <summary>The grid place (column, row) of the venue device with the key in its array; (-1, -1) when it sits on no grid.</summary>
+        public static Point PositionOf(IVenueElementKey key)
+        {
+            Node node = NodeCollectionManager.Instance.GetNodeByKey(key);
+            GriddedNodeCollection grid = node == null ? null : node.Parent as GriddedNodeCollection;
+            int column = -1, row = -1;
+            if (grid != null) grid.TryGetItemPosition(node, out column, out row);
+            return new Point(column, row);
+        }
+
+        /// <summary>The device at the grid place (column X, row Y); null where none is.</summary>
+        public IVenueDevice GetDeviceAtPosition(Point pt)
+        {
+            return GetItemAtPosition(pt.X, pt.Y) as IVenueDevice;
         }
 
         internal bool IsOnCircuit(IVenueItem item)
