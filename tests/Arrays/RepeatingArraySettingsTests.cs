@@ -2,7 +2,10 @@ using System;
 using System.Linq;
 using Foundation;
 using Foundation.Interfaces;
+using Caliburn.Micro;
 using Moq;
+using PMComponents.ViewModels;
+using TELTANEX.VALRIBEX.Storage.Interfaces;
 using Xunit;
 
 namespace Tests.Arrays
@@ -65,6 +68,41 @@ namespace Tests.Arrays
 
             // an empty template changes without asking
             Assert.False((bool)Compare(Options(4), Options(2, insideOut: true), false, false, false)("ShowConfirmationDialog"));
+        }
+        // The group options dialog of a repeating array: a subwoofer group shows its orientation
+        // row (not the configuration one), and choosing an item writes it into the options.
+        [Fact]
+        public void SubwooferGroupDialogWritesTheChosenOrientation()
+        {
+            var old = IoC.GetInstance;
+            IoC.GetInstance = (t, k) => t == typeof(IEnumDescConverterCache) ? new global::Storage.EnumDescConverterCache() : null;
+            try
+            {
+                var options = new Mock<IRepeatingArrayOptions>();
+                options.SetupAllProperties();
+                options.SetupGet(o => o.ArrayType).Returns(DroppedArrayType.DistributedSubwoofer);
+                options.Object.DistributedSubwooferOrientation = DistributedSubwooferOrientation.Classic;
+                var dialog = new RepeatingArrayOptionsViewModel();
+                dialog.SetRepeatingArrayOptions(options.Object, true);
+
+                Assert.Equal("Subwoofer Group Options", dialog.DisplayName);
+                Assert.False(dialog.Options.OfType<RATOption<RepeatingArrayOrientation>>().Single().IsVisible);
+                var orientation = dialog.Options.OfType<RATOption<DistributedSubwooferOrientation>>().Single();
+                Assert.True(orientation.IsVisible && orientation.IsEnabled);
+                var classic = orientation.Items.Single(i => i.Value == DistributedSubwooferOrientation.Classic);
+                Assert.True(classic.IsChecked);
+
+                orientation.Items.Single(i => i.Value == DistributedSubwooferOrientation.Render).IsChecked = true;
+                Assert.Equal(DistributedSubwooferOrientation.Render, options.Object.DistributedSubwooferOrientation);
+                Assert.False(classic.IsChecked);
+
+                dialog.NumberOfArrays = 6;
+                Assert.Equal(6, options.Object.RepeatingArrayCount);
+            }
+            finally
+            {
+                IoC.GetInstance = old;
+            }
         }
     }
 }
