@@ -6,7 +6,7 @@ namespace PMComponents.ViewModels
 {
 	/// <summary>
 	/// A subranged control of the venue's AC display (one per circuit container); every instance
-	/// is listed in GlobalCollection so the venue can switch all of them at once.
+	/// is listed in GlobalCollection, until it is disposed, so the venue can switch all of them at once.
 	/// </summary>
 	public class GlobalQSubrangedViewModel : QSubrangedViewModel
 	{
@@ -23,5 +23,11 @@ namespace PMComponents.ViewModels
 		}
 
 		public TickPlacementEnhanced TickPlacement { get; set; }
+
+		public override void Dispose()
+		{
+			_globalCollection.Remove(this);
+			base.Dispose();
+		}
 	}
 }
