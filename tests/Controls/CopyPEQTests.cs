@@ -43,5 +43,20 @@ namespace Tests.Controls
             CopyPEQ.Copy(target, (ParametericEQCurveInfo)copied);
             Assert.Equal(3f, p._GainSVI.SV.Value);
         }
+
+        [Fact]
+        public void SwitchingABandInOrOutWritesItsEnableAndTellsTheFilterWatchersOncePerChange()
+        {
+            TeltaNexParametricEQCurve band = Band(0, 1000, 0, 1);
+            int changes = 0;
+            band.FiltersCreatedOrDestroyed += () => changes++;
+            band.Active = true;
+            band.Active = true;
+            Assert.Equal(1, changes);
+            Assert.Equal(1f, ((PEQ_Params)band.Parameters[0])._ActiveSVI.SV.Value);
+            band.Active = false;
+            Assert.Equal(2, changes);
+            Assert.Equal(0f, ((PEQ_Params)band.Parameters[0])._ActiveSVI.SV.Value);
+        }
     }
 }
