@@ -13,5 +13,8 @@ namespace Foundation.Interfaces
         System.Drawing.Image ItemImage { get; }
 
         void ToXml(System.Xml.XmlTextWriter w);
+
+        /// <summary>The key path of the collection the device sits in (empty when it has none).</summary>
+        string ParentPath { get; }
     }
 }
