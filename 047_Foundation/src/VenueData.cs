@@ -11,7 +11,7 @@ namespace Foundation
     /// Where a device sits in the venue (its container and position in it), as stored in the
     /// device itself: Serialize gives the bytes written to the device, Deserialize reads them back.
     /// </summary>
-    public class VenueData
+    public class VenueData : Foundation.Interfaces.IVenueData
     {
         public Guid ContainerGuid { get; set; }
 
