@@ -12,7 +12,7 @@ namespace ControlPanels
 	/// number as object); found by id or by name (the panel's Text). The one made by the container
 	/// (or first asked for) is the Instance. Going back to the default state drops them all.
 	/// </summary>
-	public class MasterControlPanelManager : ISupportPanelsModel, IHaveDefaultState
+	public class MasterControlPanelManager : ISupportPanelsModel, IMasterPanelNamesAndIDs, IHaveDefaultState
 	{
 		private static MasterControlPanelManager _instance;
 		private readonly Dictionary<string, MasterControlPanel> _panels = new Dictionary<string, MasterControlPanel>();
