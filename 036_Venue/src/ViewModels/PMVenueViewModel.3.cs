@@ -105,7 +105,7 @@ namespace Venue.ViewModels
         {
             // Anything that is not a gridded circuitable collection, including null, reports the
             // default orientation.
-            var houseOrientation = HouseOrientation.None; // "Default": no particular side
+            var houseOrientation = HouseOrientation.Default;
 
             var modelGrid = item as CircuitableGriddedNodeCollection;
             if (modelGrid != null)
