@@ -17,6 +17,10 @@ namespace Tests.PMComponents
         {
             var old = IoC.GetInstance;
             IoC.GetInstance = (t, k) => new Mock<IStateMachine>().Object;
+            // a venue of its own; the one other tests left is put back afterwards
+            var instance = typeof(NodeCollectionManager).GetProperty("Instance");
+            var venue = instance.GetValue(null);
+            instance.SetValue(null, null);
             NodeCollectionManager.CreateInstance();
             try
             {
@@ -49,6 +53,7 @@ namespace Tests.PMComponents
             finally
             {
                 NodeCollectionManager.DestroyInstance();
+                instance.SetValue(null, venue);
                 IoC.GetInstance = old;
             }
         }
