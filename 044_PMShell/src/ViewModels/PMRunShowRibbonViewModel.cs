@@ -10,7 +10,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Caliburn.Micro;
 using Components;
-using Components.Controllers;
+using Enumerations = Foundation.Enumerations;
 using Components.ViewModels;
 using Foundation;
 using Foundation.Events;
@@ -197,7 +197,7 @@ namespace PMShell.ViewModels
             {
                 _stateMachine.ChangeMode(PMRunShowMeterSubModeType.OutputCircuitMeters);
             }
-            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.OutputMeter;
+            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.Output;
             _events.Publish(new PMMeterTypeChangeEvent { NewType = PMMeterType.Output }); 
             // Re-applies the current Peak/RMS kind so the meter helper and listeners stay
             // consistent after a type switch.
@@ -217,7 +217,7 @@ namespace PMShell.ViewModels
             {
                 _stateMachine.ChangeMode(PMRunShowMeterSubModeType.InputCircuitMeters);
             }
-            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.InputMeter;
+            MeterControlsCreationHelper.Instance.MeterType = MeterTypes.Input;
             _events.Publish(new PMMeterTypeChangeEvent { NewType = PMMeterType.Input });
             ShowApporpriateMeterKind();
         }
@@ -242,7 +242,7 @@ namespace PMShell.ViewModels
         public void ShowRMSMeters()
         {
             _stateMachine.ChangeMode(PMMeterKind.RMS);
-            MeterControlsCreationHelper.Instance.MeterAttribute = MeterAttributes.Normal;
+            MeterControlsCreationHelper.Instance.MeterAttribute = MeterAttributes.RMS;
             _events.Publish(new PMMeterKindChangeEvent { NewKind = PMMeterKind.RMS });
         }
         #endregion
@@ -303,7 +303,7 @@ namespace PMShell.ViewModels
                 _cachedMode.Clear();
                 foreach (var tempEnum in message.ModesLeft)
                 {
-                    _cachedMode.Add(tempEnum);
+                    _cachedMode.Add((Enum)tempEnum);
                 }
                 // ShowSystemMeters runs before the status setups so the meter mode and meter type
                 // are settled first.
@@ -509,7 +509,7 @@ namespace PMShell.ViewModels
                             continue;
 
                         // Setup the Input Priority Status Model
-                        BaseInputStatusData inputData = PMAmplifierSVTableBasic.GetInputStatusData(channelData.DeviceKey, channelData.ChannelNumber);
+                        Storage.BaseInputStatusData inputData = PMAmplifierSVTableBasic.GetInputStatusData(channelData.DeviceKey, channelData.ChannelNumber);
                         _inputPriorityStatusViewModel.AddSVData(inputData);
                     }
                 }
@@ -633,7 +633,7 @@ namespace PMShell.ViewModels
         /// callers pass Value so the icon is recomputed, while other change types from SV events
         /// are ignored.
         /// </summary>
-        private void UpdateAESStatusState(Object Sender, StateVariable theSv, eSvChangeType type)
+        private void UpdateAESStatusState(object Sender, StateVariable theSv, eSvChangeType type)
         {   
             if (type != eSvChangeType.Value)
                 return;
