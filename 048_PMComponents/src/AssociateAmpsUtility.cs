@@ -9,7 +9,7 @@ using Caliburn.Micro;
 using Foundation;
 using Foundation.Events;
 using Foundation.Interfaces;
-
+using HousesOfTalvitra.VALRIBEX.AuxDLL;
 
 using TELTANEX.VALRIBEX.Storage;
 using TELTANEX.VALRIBEX.Storage.Interfaces;

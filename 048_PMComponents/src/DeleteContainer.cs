@@ -20,6 +20,7 @@ namespace PMComponents
     using Foundation.Interfaces.PMComponents;
     using ContainerViewModel = ControlPanels.ContainerPanelViewModel;
     using Rack = global::Storage.Models.PMRackModel;
+    using ContainerCollection = TELTANEX.VALRIBEX.Storage.CircuitableGriddedNodeCollection;
 
     public class DeleteContainer : IDeleteContainer
     {
@@ -432,7 +433,7 @@ namespace PMComponents
                         {
                             if (item1 != deviceViewModel.Model.Parent&& item1 is ContainerCollection)
                             {
-                                var venueObject = elements.Find(e => e == ((ContainerCollection)item1).GetDeviceAtPosition(pos));
+                                var venueObject = elements.Find(e => e.Model == ((ContainerCollection)item1).GetDeviceAtPosition(pos));
                                 if (venueObject != null)
                                 {
                                     temp.Remove(venueObject);

@@ -22,7 +22,7 @@ namespace PMComponents.ViewModels
     /// UserCreatedDevices, rebuilding the list after load, import, clear and the loaded message,
     /// and resets quantities and the selected group on FileNewEvent.
     /// </summary>
-    public sealed class AddSpeakersViewModel : AddProductsBaseViewModel, IHandle<FileNewEvent>, IHandle<PMGenericSpeakersLoaded>
+    public sealed class AddSpeakersViewModel : AddProductsBaseViewModel, IPMProducts, IHandle<FileNewEvent>, IHandle<PMGenericSpeakersLoaded>
     {
         #region Constructors and Destructor -----------------------------------
 
