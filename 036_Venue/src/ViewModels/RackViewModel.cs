@@ -11,6 +11,7 @@ using PMComponents.ViewModels;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Utilities.ViewModels;
+using TELTANEX.VALRIBEX.Controls;
 using Session = AccessControl.Session;
 
 namespace Venue.ViewModels
@@ -20,7 +21,7 @@ namespace Venue.ViewModels
     /// row per device for the drawing, devices dropped on it (from the toolbox or the discovered
     /// devices) and the control panel of its devices.
     /// </summary>
-    public class RackViewModel : ContainerPanelViewModel, ICollectionViewModel
+    public class RackViewModel : CollectionViewModel
     {
         protected RackModel _model;
         protected readonly BindableCollection<object> _contextMenuItems = new BindableCollection<object>();
@@ -60,36 +61,6 @@ namespace Venue.ViewModels
         /// <summary>Whose display options (names, addresses) the rack's devices follow.</summary>
         public IVenueDisplayOptions DisplayOptionsProxy { get; set; }
 
-        public IVenueDisplayOptions DisplayOptions
-        {
-            get { return DisplayOptionsProxy; }
-        }
-
-        public DeviceContainerType ContainerType
-        {
-            get { return Model.ContainerType; }
-        }
-
-        IVenueItem IVenueObject.Model
-        {
-            get { return Model; }
-        }
-
-        IEnumerable<IVenueObject> ICollectionViewModel.Items
-        {
-            get { return Items; }
-        }
-
-        public new virtual string Name
-        {
-            get { return Model.Name; }
-            set
-            {
-                Model.Name = value;
-                NotifyOfPropertyChange(() => Name);
-            }
-        }
-
         /// <summary>The devices' view models (the rack's children on the surface).</summary>
         public IEnumerable<IVenueObject> Children
         {
@@ -113,36 +84,23 @@ namespace Venue.ViewModels
             get { return AccessControlManager.CurrentSession; }
         }
 
-        public bool IsVisible
+        /// <summary>A product the collection takes, while the rack has a space for it.</summary>
+        public override bool CanAdd(IProductInfo productInfo)
         {
-            get { return _isVisible; }
-            set
-            {
-                _isVisible = value;
-                NotifyOfPropertyChange(() => IsVisible);
-            }
-        }
-
-        public Rect ExtendedRectangleBounds
-        {
-            get { return RectangleBounds; }
-        }
-
-        public bool CanAdd(IProductInfo productInfo)
-        {
-            return productInfo != null && DoesContainerHaveSpace(1);
+            return productInfo != null && base.CanAdd(productInfo) && DoesContainerHaveSpace(1);
         }
 
         /// <summary>A device of an allowed container type, while the rack has a space for it.</summary>
-        public virtual bool CanAdd(IVenueObject item)
+        public override bool CanAdd(IVenueObject item)
         {
             IDeviceViewModel device = item as IDeviceViewModel;
             return device != null && ContainerTypeAllowed(device) && (Items.Contains(item) || DoesContainerHaveSpace(1));
         }
 
+        /// <summary>The collection's rule: rack products.</summary>
         protected virtual bool ContainerTypeAllowed(IDeviceViewModel device)
         {
-            return true;
+            return base.CanAdd(device);
         }
 
         public virtual bool DoesContainerHaveSpace(int numberOfDevicesBeingAdded)
@@ -166,29 +124,25 @@ namespace Venue.ViewModels
             return device;
         }
 
-        /// <summary>Adds item.Quantity devices of the product from the location down, a row each.</summary>
-        public virtual bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null)
+        /// <summary>The products go in (CollectionViewModel.AddProducts) when the rack has a space for each.</summary>
+        public override bool AddProducts(QuantityItem<IProductInfo> item, bool isCopy, ref IDeviceCreationSettings creationSettings, System.Drawing.Point location, ParallelCreateDevices parallelCreateDevices = null)
         {
-            if (!DoesContainerHaveSpace(item.Quantity)) return false;
-            for (int i = 0; i < item.Quantity; i++)
-            {
-                System.Drawing.Point place = new System.Drawing.Point(location.X, location.Y + i);
-                IVenueDevice device = _venueModel.CreateAndInsertDevice(item.Data, Model.Key, place, creationSettings: creationSettings, parallelCreateDevices: parallelCreateDevices);
-                if (device == null) return false;
-                Insert(_viewModelFactory.Create(device, _parent), place.Y);
-            }
-            return true;
+            return DoesContainerHaveSpace(item.Quantity) && base.AddProducts(item, isCopy, ref creationSettings, location, parallelCreateDevices);
         }
 
-        /// <summary>Drops of toolbox products go into the rack at the position (a row each), when they fit.</summary>
+        /// <summary>
+        /// Moved devices or toolbox products go into the rack from the row position.X on (a drop
+        /// position's X is its row: CustomRackViewModel.HandleDrop), a row each, when they fit.
+        /// </summary>
         protected void MoveOrInsertItems(DragEventArgs e, QuantityItem<IProductInfo> quantityItem, IEnumerable<IVenueObject> movedItems, System.Drawing.Point position)
         {
             if (movedItems != null)
             {
+                int row = position.X;
                 foreach (IVenueObject moved in movedItems.Where(CanAdd))
                 {
-                    _venueModel.MoveToContainer(moved.Key, Model.Key, position, true);
-                    Insert(moved, position.Y++);
+                    _venueModel.MoveToContainer(moved.Key, Model.Key, new System.Drawing.Point(0, row), true);
+                    Insert(moved, row++);
                 }
                 e.Handled = true;
                 return;
@@ -242,24 +196,23 @@ namespace Venue.ViewModels
             AddContainerPanel(containerName, masterControlPanelType, containerDevices.Select(d => d.Model as INode).ToList(), false, formId);
         }
 
-        /// <summary>Adds the panel (AddContainerPanel) and shows the master panels' window; the panel's name back.</summary>
+        /// <summary>Makes the panel of the nodes (AddContainerPanel) and shows it; its name back.</summary>
         protected string LaunchContainerPanel(string containerName, IMasterControlPanelType panelType, List<INode> nodes, bool autoNamed)
         {
             string name = AddContainerPanel(containerName, panelType, nodes, autoNamed);
-            if (_masterPanelPresenter.View != null) _masterPanelPresenter.View.Show();
+            _masterPanelPresenter.ActivatePanel(name);
             return name;
         }
 
         /// <summary>
-        /// Adds a master panel of the type to the panels' model and updates the menus; it is named
-        /// after the container ("[Auto]"-style through GetPartialAutoPanelName when autoNamed).
-        /// The panels' model keeps panels by type only, so the nodes and formId are not stored.
+        /// Makes the master panel of the nodes (kept under formId when given) without showing it,
+        /// named after the container ("[Auto]"-style through GetPartialAutoPanelName when
+        /// autoNamed); its name back.
         /// </summary>
         protected string AddContainerPanel(string containerName, IMasterControlPanelType panelType, List<INode> nodes, bool autoNamed, FormId formId = null)
         {
             string name = autoNamed ? GetPartialAutoPanelName(containerName) : containerName;
-            if (_masterPanelPresenter.Model != null && panelType != null) _masterPanelPresenter.Model.AddMasterPanel(panelType);
-            if (_masterPanelPresenter.Factory != null) _masterPanelPresenter.Factory.UpdateMenus();
+            _masterPanelPresenter.AddPanel(name, panelType, nodes.OfType<Node>().Select(n => new PanelNode(n)).ToList(), formId);
             return name;
         }
 

@@ -82,6 +82,11 @@ namespace TELTANEX.VALRIBEX.Storage
         public IVenueElementKey Key { get; set; }
         public IVenueElementKey Path { get { return Key; } }
         public INodeCollection Parent { get; set; }
+        /// <summary>The key path of the collection holding the device as text (empty outside any).</summary>
+        public string ParentPath
+        {
+            get { return Parent != null && Parent.Path != null ? Parent.Path.ToString() : string.Empty; }
+        }
         public VenueData VenueData { get; set; }
         public bool IsDiscovered { get; set; }
         public IProductInfo ProductInfo { get; set; }
@@ -92,6 +97,12 @@ namespace TELTANEX.VALRIBEX.Storage
         public System.Drawing.Image ItemImage { get { return ProductInfo != null ? ProductInfo.ToolBoxImage : null; } }
         public DeviceCategory Category { get { return ProductInfo != null ? ProductInfo.Category : default(DeviceCategory); } }
         public Point LocationHint { get; set; }
+        /// <summary>The device's front-panel lock: the node itself when its class has one, else null.</summary>
+        public TELTANEX.VALRIBEX.Storage.Interfaces.ILockFrontPanel LockFrontPanelInterface
+        {
+            get { return this as TELTANEX.VALRIBEX.Storage.Interfaces.ILockFrontPanel; }
+        }
+
         /// <summary>The drawn size of the device on the venue surface (as NodeCollection's).</summary>
         public double ItemWidth { get; set; }
         public double ItemHeight { get; set; }
