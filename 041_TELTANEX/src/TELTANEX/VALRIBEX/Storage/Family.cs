@@ -91,5 +91,7 @@ namespace TELTANEX.VALRIBEX.Storage
 		West,
 		Top,
 		Bottom,
+		// 036 PMVenueViewModel: what anything that is not a circuitable array reports
+		Default,
 	}
 }
