@@ -36,6 +36,12 @@ namespace TELTANEX.VALRIBEX.Storage
         /// <summary>The session now in force; null until a session is created.</summary>
         public static Session CurrentSession { get; private set; }
 
+        /// <summary>The session now in force (null until one is created), read through the manager.</summary>
+        public Session CurrentSessionAccessor
+        {
+            get { return CurrentSession; }
+        }
+
         public static bool HasDefaultUser
         {
             get { return !string.IsNullOrEmpty(_defaultUser); }
