@@ -16,7 +16,7 @@ namespace Tests.PMVenue
     // device and collection sits, its venue file entry, and removing with the undo snapshot.
     public class VenueModelTests
     {
-        private static VenueModel NewModel()
+        internal static VenueModel NewModel()
         {
             var factory = new Mock<INodeCollectionFactory>();
             factory.Setup(f => f.Create(It.IsAny<DeviceContainerType>(), It.IsAny<string>(), It.IsAny<IVenueElementKey>(), It.IsAny<bool>()))
@@ -24,7 +24,7 @@ namespace Tests.PMVenue
             return new VenueModel(factory.Object, VenueElementKeyFactory.Instance);
         }
 
-        private static Node Amp(ushort address)
+        internal static Node Amp(ushort address)
         {
             return new TestAmpNode(address, false, null, true)
             {
