@@ -70,9 +70,13 @@ namespace Tests.Storage
             Assert.Same(array.GetItemAtPosition(0, 4), column.GetDeviceAtPosition(new DrawingPoint(3, 4)));
 
             // The circuits go to XML with the grid and come back over the same boxes, channels keeping their guids.
+            array.MirroringSelected = Mirroring.Mirror;
+            array.AmplificationOrder = 2;
             var back = new CircuitableGriddedNodeCollection("x", null);
             back.FromXml(array.ToXml());
             Assert.Equal(BasicCircuitModes.TwoBox, back.TopBoxCircuitMode);
+            Assert.Equal(Mirroring.Mirror, back.MirroringSelected);
+            Assert.Equal(2, back.AmplificationOrder);
             Assert.Equal(circuits.Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()), back.GetCircuits().Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()));
             Assert.Equal(column.GetPositionsInCircuit(circuits[0].Id), back.GetPositionsInCircuit(0, circuits[0].Id));
 

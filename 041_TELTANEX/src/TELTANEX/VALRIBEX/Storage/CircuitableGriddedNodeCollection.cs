@@ -764,6 +764,14 @@ namespace TELTANEX.VALRIBEX.Storage
             base.AddUniqueXmlData(element);
             element.SetAttributeValue("TopBoxCircuitMode", TopBoxCircuitMode);
             element.SetAttributeValue("SubwooferCircuitMode", SubwooferCircuitMode);
+            element.SetAttributeValue("SubMode", SubMode);
+            element.SetAttributeValue("LowFrequencyMode", LowFrequencyMode);
+            element.SetAttributeValue("SmallboxMode", SmallboxMode);
+            element.SetAttributeValue("VTX_V20Mode", VTX_V20Mode);
+            element.SetAttributeValue("MirroringSelected", MirroringSelected);
+            element.SetAttributeValue("UseSpareChannels", UseSpareChannels);
+            element.SetAttributeValue("SpareChannelRackOrientation", SpareChannelRackOrientation);
+            element.SetAttributeValue("AmplificationOrder", AmplificationOrder);
             foreach (ISpeakerCircuit circuit in _circuits.OfType<ISpeakerCircuit>())
             {
                 XElement xc = new XElement("SpeakerCircuit", new XAttribute("Id", circuit.Id),
@@ -786,9 +794,16 @@ namespace TELTANEX.VALRIBEX.Storage
         public override void FromXml(XElement element)
         {
             base.FromXml(element);
-            BasicCircuitModes mode;
-            if (System.Enum.TryParse((string)element.Attribute("TopBoxCircuitMode"), out mode)) TopBoxCircuitMode = mode;
-            if (System.Enum.TryParse((string)element.Attribute("SubwooferCircuitMode"), out mode)) SubwooferCircuitMode = mode;
+            TopBoxCircuitMode = Read(element, "TopBoxCircuitMode", TopBoxCircuitMode);
+            SubwooferCircuitMode = Read(element, "SubwooferCircuitMode", SubwooferCircuitMode);
+            SubMode = Read(element, "SubMode", SubMode);
+            LowFrequencyMode = Read(element, "LowFrequencyMode", LowFrequencyMode);
+            SmallboxMode = Read(element, "SmallboxMode", SmallboxMode);
+            VTX_V20Mode = Read(element, "VTX_V20Mode", VTX_V20Mode);
+            MirroringSelected = Read(element, "MirroringSelected", MirroringSelected);
+            SpareChannelRackOrientation = Read(element, "SpareChannelRackOrientation", SpareChannelRackOrientation);
+            UseSpareChannels = (bool?)element.Attribute("UseSpareChannels") ?? UseSpareChannels;
+            AmplificationOrder = (int?)element.Attribute("AmplificationOrder") ?? AmplificationOrder;
             foreach (XElement xc in element.Elements("SpeakerCircuit"))
             {
                 Model model;
@@ -806,6 +821,13 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
                 AddCircuit(circuit);
             }
+        }
+
+        /// <summary>The enum value an attribute names; the present one when it is missing or names none.</summary>
+        private static T Read<T>(XElement element, string name, T present) where T : struct
+        {
+            T value;
+            return System.Enum.TryParse((string)element.Attribute(name), out value) ? value : present;
         }
     }
 }
