@@ -72,11 +72,13 @@ namespace Tests.Storage
             // The circuits go to XML with the grid and come back over the same boxes, channels keeping their guids.
             array.MirroringSelected = Mirroring.Mirror;
             array.AmplificationOrder = 2;
+            column.LACHelper.AddImportFilterData(circuits[0], new List<FilterDataSet>(), Model.VTX_V25_II, -3.0, 1.5, false);
             var back = new CircuitableGriddedNodeCollection("x", null);
             back.FromXml(array.ToXml());
             Assert.Equal(BasicCircuitModes.TwoBox, back.TopBoxCircuitMode);
             Assert.Equal(Mirroring.Mirror, back.MirroringSelected);
             Assert.Equal(2, back.AmplificationOrder);
+            Assert.True(back.HasDelayOrGainSettings()); // the LAC data came along
             Assert.Equal(circuits.Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()), back.GetCircuits().Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()));
             Assert.Equal(column.GetPositionsInCircuit(circuits[0].Id), back.GetPositionsInCircuit(0, circuits[0].Id));
 

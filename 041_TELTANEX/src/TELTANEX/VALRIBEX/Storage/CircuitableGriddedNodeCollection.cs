@@ -788,6 +788,14 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
                 element.Add(xc);
             }
+            element.Add(new XElement("LacData", LacDataXml(LacData)));
+            if (OriginalLacDataHelper != null) element.Add(new XElement("OriginalLacData", LacDataXml(OriginalLacDataHelper)));
+        }
+
+        /// <summary>The LAC data of each circuit, as ArrayDataHelper.ReadData reads it back.</summary>
+        private XElement LacDataXml(ArrayDataHelper data)
+        {
+            return ArrayDataHelper.CreateCircuitDataElement(_circuits.Select(c => data.WriteData(c.Id)).ToList());
         }
 
         /// <summary>Reads the grid, then makes the written circuits again over its boxes (the channels keep their guids).</summary>
@@ -820,6 +828,12 @@ namespace TELTANEX.VALRIBEX.Storage
                     circuit.Bandpasses.Add(b);
                 }
                 AddCircuit(circuit);
+            }
+            if (element.Element("LacData") != null) LacData.ReadData(element.Element("LacData"));
+            if (element.Element("OriginalLacData") != null)
+            {
+                OriginalLacDataHelper = new ArrayDataHelper(TuningData);
+                OriginalLacDataHelper.ReadData(element.Element("OriginalLacData"));
             }
         }
 
