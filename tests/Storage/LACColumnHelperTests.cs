@@ -117,6 +117,29 @@ namespace Tests.Storage
         }
 
         [Fact]
+        public void UpdatingAnArraysCircuitingCircuitsEveryArrayOfItsTemplate()
+        {
+            var old = IoC.GetInstance;
+            var files = new Mock<global::PMComponents.IFileLoadNotifier>(); // no file loading: circuiting runs at once
+            IoC.GetInstance = (t, k) => t == typeof(IEnumDescConverterCache) ? new global::Storage.EnumDescConverterCache() : t == typeof(global::PMComponents.IFileLoadNotifier) ? (object)files.Object : null;
+            try
+            {
+                var left = Array("VTX_V25_II", "VTX_V25_II");
+                var right = Array("VTX_V25_II", "VTX_V25_II");
+                left.AddAliasedArray(right);
+
+                global::PMComponents.ViewModels.PMContainerPanelViewModelEx.UpdateCircuiting(left);
+
+                Assert.Equal(2, left.GetCircuits().Count);
+                Assert.Equal(2, right.GetCircuits().Count);
+            }
+            finally
+            {
+                IoC.GetInstance = old;
+            }
+        }
+
+        [Fact]
         public void MirroringOnlyForACentreStackAndAStackedOnEndArrayCannotRotate()
         {
             var array = Array("VTX_S28");
