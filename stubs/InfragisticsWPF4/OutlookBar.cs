@@ -8,7 +8,7 @@ using System.Windows.Controls;
 namespace Infragistics.Windows.OutlookBar
 {
     /// <summary>A group of the outlook bar; selecting it makes it the bar's selected group.</summary>
-    public class OutlookBarGroup : HeaderedContentControl
+    public class OutlookBarGroup : HeaderedContentControl, System.ComponentModel.INotifyPropertyChanged
     {
         public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register(
             "IsSelected", typeof(bool), typeof(OutlookBarGroup), new FrameworkPropertyMetadata(false, (d, e) =>
@@ -25,6 +25,15 @@ namespace Infragistics.Windows.OutlookBar
         }
 
         internal XamOutlookBar OutlookBar { get; set; }
+
+        /// <summary>Raised with the property's name whenever one of the group's dependency properties changes (Visibility among them).</summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(e.Property.Name));
+        }
     }
 
     /// <summary>Groups of which one is selected at a time.</summary>
