@@ -10,9 +10,10 @@ using Xunit;
 
 namespace Tests.EQ
 {
-    // Solo mode through the mute mediator: entering solo locks the per-band toggles; muting and
-    // unmuting a group's array reach only its associated bandpasses and the amplifier channels
-    // driving them, with one change event a step. (MuteAllBandpasses needs the WPF venue view model.)
+    // Solo mode through the mute mediator: entering solo locks the per-band toggles, leaving it
+    // unlocks them unless mute protection is still on; muting and unmuting a group's array reach
+    // only its associated bandpasses and the amplifier channels driving them, with one change event
+    // a step. (MuteAllBandpasses needs the WPF venue view model.)
     public class MuteSoloTests
     {
         static Mock<IBandpass> Bandpass(bool associated)
@@ -33,7 +34,8 @@ namespace Tests.EQ
             var spare = Bandpass(false);
             var other = Bandpass(true);
 
-            var mediator = new MuteMediator(new Mock<IEventAggregator>().Object, new Mock<IStateMachine>().Object);
+            var state = new Mock<IStateMachine>();
+            var mediator = new MuteMediator(new Mock<IEventAggregator>().Object, state.Object);
             var changes = 0;
             var raised = new List<string>();
             mediator.MutingChanged += (s, e) => changes++;
@@ -63,8 +65,14 @@ namespace Tests.EQ
             Assert.True(other.Object.IsMuted);
             Assert.Equal(2, changes);
 
-            mediator.RevertToDefault();
-            Assert.True(mediator.AreToggleButtonsEnabled);
+            // Leaving solo while mute protection is still on keeps the toggles locked.
+            state.Setup(s => s.IsInMode(PMMuteProtection.MuteProtectionOn)).Returns(true);
+            var leaving = new Mock<IModeLeavingMessage>();
+            leaving.Setup(m => m.CallingMode).Returns(PMSoloMode.SoloModeOn);
+            mediator.Handle(leaving.Object);
+            Assert.False(mediator.IsSoloSelection);
+            Assert.True(mediator.IsMuteProtectionEnabled);
+            Assert.False(mediator.AreToggleButtonsEnabled);
         }
     }
 }
