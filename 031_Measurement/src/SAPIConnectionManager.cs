@@ -183,8 +183,7 @@ namespace Measurement
                 return;
 
             var networkStream = tcpClient.GetStream();
-            // Fixed 25000-byte buffer: reads go on while DataAvailable is true, and each read
-            // writes from offset 0, so a reply longer than one read overwrites earlier bytes.
+            // Fixed 25000-byte buffer: reads go on while DataAvailable is true, each after the last.
             var BufferSize = 25000;
             var CompleteMessage = new byte[BufferSize];
             int bytesReadSoFar = 0;
@@ -193,10 +192,10 @@ namespace Measurement
             {
                 do
                 {
-                    var numberOfBytesRead = networkStream.Read(CompleteMessage, 0, CompleteMessage.Length);
+                    var numberOfBytesRead = networkStream.Read(CompleteMessage, bytesReadSoFar, CompleteMessage.Length - bytesReadSoFar);
                     bytesReadSoFar += numberOfBytesRead;
 
-                } while (networkStream.DataAvailable);
+                } while (networkStream.DataAvailable && bytesReadSoFar < BufferSize);
             }
 
             // 1. Broadcast ID check
