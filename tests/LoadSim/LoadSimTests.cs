@@ -151,8 +151,7 @@ namespace Tests.LoadSim
             {
                 pm.Stop();
                 app.CloseAllConnections();
-                sim.UnloadVenue();
-                sim.Dispose();
+                sim.UnloadVenue();  // not Dispose: it disposes every MultiDelegateTimer of the process (LoadSimApp does so at exit), which Crown nodes of other tests share
                 NodeCollectionManager.AltMessaging = null;
             }
         }
@@ -191,8 +190,7 @@ namespace Tests.LoadSim
             {
                 TeltaNexLog.EntryWritten -= view;
                 TeltaNexApplication.DPDAClassIDs.Remove(0x7F21);
-                sim.UnloadVenue();
-                sim.Dispose();
+                sim.UnloadVenue();  // not Dispose: it disposes every MultiDelegateTimer of the process (LoadSimApp does so at exit), which Crown nodes of other tests share
                 NodeCollectionManager.AltMessaging = null;
             }
         }
