@@ -134,6 +134,15 @@ namespace PMShell
         /// True if the file can be written: its folder exists and, if the file exists (told through
         /// fileExists), it is not read-only.
         /// </summary>
+        /// <summary>
+        /// Releases the open venue file for other programs when the venue is cleared. Nothing in
+        /// the tree holds a lock on it (the reader and writer close their streams), so there is
+        /// nothing to release.
+        /// </summary>
+        public static void UnlockVenueFile()
+        {
+        }
+
         public static bool CheckOutput(string fileName, ref bool fileExists)
         {
             fileExists = File.Exists(fileName);
