@@ -764,6 +764,14 @@ namespace TELTANEX.VALRIBEX.Storage
             base.AddUniqueXmlData(element);
             element.SetAttributeValue("TopBoxCircuitMode", TopBoxCircuitMode);
             element.SetAttributeValue("SubwooferCircuitMode", SubwooferCircuitMode);
+            element.SetAttributeValue("SubMode", SubMode);
+            element.SetAttributeValue("LowFrequencyMode", LowFrequencyMode);
+            element.SetAttributeValue("SmallboxMode", SmallboxMode);
+            element.SetAttributeValue("VTX_V20Mode", VTX_V20Mode);
+            element.SetAttributeValue("MirroringSelected", MirroringSelected);
+            element.SetAttributeValue("UseSpareChannels", UseSpareChannels);
+            element.SetAttributeValue("SpareChannelRackOrientation", SpareChannelRackOrientation);
+            element.SetAttributeValue("AmplificationOrder", AmplificationOrder);
             foreach (ISpeakerCircuit circuit in _circuits.OfType<ISpeakerCircuit>())
             {
                 XElement xc = new XElement("SpeakerCircuit", new XAttribute("Id", circuit.Id),
@@ -780,15 +788,30 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
                 element.Add(xc);
             }
+            element.Add(new XElement("LacData", LacDataXml(LacData)));
+            if (OriginalLacDataHelper != null) element.Add(new XElement("OriginalLacData", LacDataXml(OriginalLacDataHelper)));
+        }
+
+        /// <summary>The LAC data of each circuit, as ArrayDataHelper.ReadData reads it back.</summary>
+        private XElement LacDataXml(ArrayDataHelper data)
+        {
+            return ArrayDataHelper.CreateCircuitDataElement(_circuits.Select(c => data.WriteData(c.Id)).ToList());
         }
 
         /// <summary>Reads the grid, then makes the written circuits again over its boxes (the channels keep their guids).</summary>
         public override void FromXml(XElement element)
         {
             base.FromXml(element);
-            BasicCircuitModes mode;
-            if (System.Enum.TryParse((string)element.Attribute("TopBoxCircuitMode"), out mode)) TopBoxCircuitMode = mode;
-            if (System.Enum.TryParse((string)element.Attribute("SubwooferCircuitMode"), out mode)) SubwooferCircuitMode = mode;
+            TopBoxCircuitMode = Read(element, "TopBoxCircuitMode", TopBoxCircuitMode);
+            SubwooferCircuitMode = Read(element, "SubwooferCircuitMode", SubwooferCircuitMode);
+            SubMode = Read(element, "SubMode", SubMode);
+            LowFrequencyMode = Read(element, "LowFrequencyMode", LowFrequencyMode);
+            SmallboxMode = Read(element, "SmallboxMode", SmallboxMode);
+            VTX_V20Mode = Read(element, "VTX_V20Mode", VTX_V20Mode);
+            MirroringSelected = Read(element, "MirroringSelected", MirroringSelected);
+            SpareChannelRackOrientation = Read(element, "SpareChannelRackOrientation", SpareChannelRackOrientation);
+            UseSpareChannels = (bool?)element.Attribute("UseSpareChannels") ?? UseSpareChannels;
+            AmplificationOrder = (int?)element.Attribute("AmplificationOrder") ?? AmplificationOrder;
             foreach (XElement xc in element.Elements("SpeakerCircuit"))
             {
                 Model model;
@@ -806,6 +829,19 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
                 AddCircuit(circuit);
             }
+            if (element.Element("LacData") != null) LacData.ReadData(element.Element("LacData"));
+            if (element.Element("OriginalLacData") != null)
+            {
+                OriginalLacDataHelper = new ArrayDataHelper(TuningData);
+                OriginalLacDataHelper.ReadData(element.Element("OriginalLacData"));
+            }
+        }
+
+        /// <summary>The enum value an attribute names; the present one when it is missing or names none.</summary>
+        private static T Read<T>(XElement element, string name, T present) where T : struct
+        {
+            T value;
+            return System.Enum.TryParse((string)element.Attribute(name), out value) ? value : present;
         }
     }
 }
