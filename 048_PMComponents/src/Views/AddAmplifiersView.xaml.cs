@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace PMComponents.Views
+{
+    /// <summary>
+    /// Interaction logic for AddAmplifiersView.xaml (its constructor; the group handler is in AddAmplifiersView.xaml.1.cs)
+    /// </summary>
+    public partial class AddAmplifiersView : UserControl
+    {
+        public AddAmplifiersView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace PMComponents.Views
+{
+    /// <summary>
+    /// Interaction logic for AddSpeakersView.xaml (its constructor; the group handler is in AddSpeakersView.xaml.1.cs)
+    /// </summary>
+    public partial class AddSpeakersView : UserControl
+    {
+        public AddSpeakersView()
+        {
+            InitializeComponent();
+        }
+    }
+}
