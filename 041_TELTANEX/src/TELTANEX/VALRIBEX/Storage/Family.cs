@@ -82,18 +82,16 @@ namespace TELTANEX.VALRIBEX.Storage
 		HorizandalBottomRight,
 		// Orientations 048/036 name beyond the plain sides, appended so stored names stay as they are.
 		Ambiguous,
-		Undefined,
 		FrontOfHouse,
 		CenterFoH,
 		Outdoor,
-		LeftSide,
 		North,
 		South,
 		East,
 		West,
 		Top,
-		Middle,
 		Bottom,
+		// 036 PMVenueViewModel: what anything that is not a circuitable array reports
 		Default,
 	}
 }
