@@ -70,9 +70,15 @@ namespace Tests.Storage
             Assert.Same(array.GetItemAtPosition(0, 4), column.GetDeviceAtPosition(new DrawingPoint(3, 4)));
 
             // The circuits go to XML with the grid and come back over the same boxes, channels keeping their guids.
+            array.MirroringSelected = Mirroring.Mirror;
+            array.AmplificationOrder = 2;
+            column.LACHelper.AddImportFilterData(circuits[0], new List<FilterDataSet>(), Model.VTX_V25_II, -3.0, 1.5, false);
             var back = new CircuitableGriddedNodeCollection("x", null);
             back.FromXml(array.ToXml());
             Assert.Equal(BasicCircuitModes.TwoBox, back.TopBoxCircuitMode);
+            Assert.Equal(Mirroring.Mirror, back.MirroringSelected);
+            Assert.Equal(2, back.AmplificationOrder);
+            Assert.True(back.HasDelayOrGainSettings()); // the LAC data came along
             Assert.Equal(circuits.Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()), back.GetCircuits().Select(c => c.Bandpasses.Select(b => b.GuidId).ToList()));
             Assert.Equal(column.GetPositionsInCircuit(circuits[0].Id), back.GetPositionsInCircuit(0, circuits[0].Id));
 
@@ -108,6 +114,29 @@ namespace Tests.Storage
             Assert.Equal(2, circuits.Single(c => c.ContainsBandpass(relinked)).IndexOf(relinked)); // the box's own M
             Assert.Same(amp, relinked.AssociatedBandpass);
             Assert.Same(relinked, amp.AssociatedBandpass);
+        }
+
+        [Fact]
+        public void UpdatingAnArraysCircuitingCircuitsEveryArrayOfItsTemplate()
+        {
+            var old = IoC.GetInstance;
+            var files = new Mock<global::PMComponents.IFileLoadNotifier>(); // no file loading: circuiting runs at once
+            IoC.GetInstance = (t, k) => t == typeof(IEnumDescConverterCache) ? new global::Storage.EnumDescConverterCache() : t == typeof(global::PMComponents.IFileLoadNotifier) ? (object)files.Object : null;
+            try
+            {
+                var left = Array("VTX_V25_II", "VTX_V25_II");
+                var right = Array("VTX_V25_II", "VTX_V25_II");
+                left.AddAliasedArray(right);
+
+                global::PMComponents.ViewModels.PMContainerPanelViewModelEx.UpdateCircuiting(left);
+
+                Assert.Equal(2, left.GetCircuits().Count);
+                Assert.Equal(2, right.GetCircuits().Count);
+            }
+            finally
+            {
+                IoC.GetInstance = old;
+            }
         }
 
         [Fact]
