@@ -3,7 +3,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// Marks the measurement ribbon.
     /// </summary>
-    public interface IMesaurementRibbonViewModel
+    public interface IMesaurementRibbonViewModel : IDependency
     {
     }
 }

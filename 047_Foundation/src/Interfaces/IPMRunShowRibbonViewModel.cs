@@ -3,7 +3,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// The run-show ribbon.
     /// </summary>
-    public interface IPMRunShowRibbonViewModel
+    public interface IPMRunShowRibbonViewModel : IDependency
     {
         void NotifyOfPropertyChange(string propertyName);
     }

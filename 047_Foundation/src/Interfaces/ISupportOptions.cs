@@ -3,7 +3,7 @@ namespace Foundation.Interfaces
     /// <summary>
     /// Loads, saves and applies the preferences, and switches networking on and off.
     /// </summary>
-    public interface ISupportOptions
+    public interface ISupportOptions : IDependency
     {
         bool NetworkingCurrentlyDisabled { get; }
 
