@@ -48,7 +48,10 @@ namespace Measurement
             try
             {
                 var message = new byte[8];
-                if (_stream.Read(message, 0, message.Length) <= 0)
+                int got = 0, n;
+                while (got < message.Length && (n = _stream.Read(message, got, message.Length - got)) > 0)
+                    got += n;
+                if (got < message.Length)
                 {
                     _isBusyReading = false;
                     _events.Publish(new MsrmtConnectionAbruptlyClosed { Message = string.Empty }, null);
