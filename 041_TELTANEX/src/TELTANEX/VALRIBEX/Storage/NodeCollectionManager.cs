@@ -14,7 +14,7 @@ namespace TELTANEX.VALRIBEX.Storage
     /// The single manager of the nodes of the venue and of the network, found by address, key or
     /// class id. Nodes are added as they are created or come online and removed when deleted.
     /// </summary>
-    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer
+    public class NodeCollectionManager : IProductFactory, INodeAggregator, INodeEvents, INetworkInitializer, IHaveDefaultState
     {
         private readonly List<Node> _nodes = new List<Node>();
         private readonly NodeCollection _root = new NodeCollection("Venue", null);
@@ -170,6 +170,12 @@ namespace TELTANEX.VALRIBEX.Storage
             get { return !MatchingDevices; }
         }
 
+        /// <summary>
+        /// Set while a venue file's nodes load (044 PMVenueFileIO), so that node ids are not given
+        /// out meanwhile; the manager itself gives ids only when asked (GetNewNodeAddress).
+        /// </summary>
+        public bool LoadingXML { get; set; }
+
         /// <summary>Set while venue devices are being matched to the devices online.</summary>
         public bool MatchingDevices { get; set; }
 
@@ -314,6 +320,12 @@ namespace TELTANEX.VALRIBEX.Storage
             node.NodeDeviceStateChanged += OnNodeDeviceStateChanged;
             if (NodeAdded != null) NodeAdded(node);
             if (ElementAdded != null) ElementAdded(node);
+        }
+
+        /// <summary>A new venue: the last one's nodes and collections go.</summary>
+        public void RevertToDefault()
+        {
+            ClearRootNodeCollection();
         }
 
         /// <summary>Empties the venue: every node and collection goes.</summary>
