@@ -1,0 +1,9 @@
+namespace PMShell
+{
+    /// <summary>
+    /// Manages the processes of running the venue online.
+    /// </summary>
+    public interface IRunVenueProcessManager
+    {
+    }
+}
