@@ -16,6 +16,7 @@ using Foundation.Interfaces.PMComponents;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
 using Foundation.Events;
+using FirmwareUpdate;
 using TELTANEX.VALRIBEX.Storage.Interfaces;
 using Infragistics.Windows.Ribbon;
 using PMAccessControl;
