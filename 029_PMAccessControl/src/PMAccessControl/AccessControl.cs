@@ -201,7 +201,18 @@ namespace PMAccessControl
         [System.ComponentModel.Description("Readdress HiQnet")]
         Readdress = ReaddressHiQnet,
         [System.ComponentModel.Description("Align & Space")]
-        AlignSpacingObjects = AlignAndSpace
+        AlignSpacingObjects = AlignAndSpace,
+        [System.ComponentModel.Description("Array Volume")]
+        ShowArrayVolume = ArrayVolume,
+        [System.ComponentModel.Description("Array Shading")]
+        ShowArrayShading = ArrayShading,
+        [System.ComponentModel.Description("Mute Matrix")]
+        ShowMuteMatrix = MuteMatrix,
+        // The run-show views of rack and speaker information (circuits, thermal, meters) are
+        // granted with the sub-mode permission to show devices' views (placeholder: no
+        // permission of their own is listed).
+        [System.ComponentModel.Description("Device View")]
+        ShowRackandSpeakerInfo = ShowDeviceView
     }
 
     /// <summary>
