@@ -1,3 +1,5 @@
+using Foundation.Interfaces;
+
 namespace PMShell
 {
     /// <summary>
