@@ -4,7 +4,6 @@ using Foundation;
 using Foundation.Interfaces;
 using Explorer.Models;
 using Explorer.ViewModels;
-using Explorer.Interfaces;
 using PMComponents.Interfaces;
 
 namespace PMShell
@@ -97,7 +96,7 @@ public class DiscoveredExplorerItemFactory : IDiscoveredExplorerItemFactory
         }
 		// The discovery node can have the Identify function set in which case this item
         // needs to be flashing due to that function. Initialize it here.
-        if ((node.DeviceState & NodeDeviceState.Locate) == NodeDeviceState.Locate)
+        if ((node.DeviceState & enDeviceState.Locating) == enDeviceState.Locating)
         {
             item.IsFlashing = true;
         }
