@@ -1,4 +1,5 @@
 using Explorer.ViewModels;
+using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls.Models;
 using System;
