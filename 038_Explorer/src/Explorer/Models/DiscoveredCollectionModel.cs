@@ -5,7 +5,7 @@ namespace Explorer.Models
     /// <summary>
     /// Model of a container (rack, array) that discovered devices report they belong to.
     /// </summary>
-    public class DiscoveredCollectionModel : IDiscoveredCollectionModel
+    public class DiscoveredCollectionModel : IDiscoveredCollectionModel, INameable
     {
         public DiscoveredCollectionModel(IVenueElementKey key, string name)
         {

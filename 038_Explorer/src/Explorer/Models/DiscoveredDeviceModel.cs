@@ -7,7 +7,7 @@ namespace Explorer.Models
     /// <summary>
     /// Model of a device found on the network, read from its discovery node.
     /// </summary>
-    public class DiscoveredDeviceModel : IDiscoveredDeviceModel
+    public class DiscoveredDeviceModel : IDiscoveredDeviceModel, INameable
     {
         protected readonly IDetectedNode _node;
         protected readonly INodeAggregator _nodeAggregator;
