@@ -53,5 +53,27 @@ namespace Tests.Explorer
                 Assert.Null(factory.CreateDiscoveredDeviceExplorerItem(Node(6, "Rack A", DeviceContainerType.PMArray), null).Parent);
             }
         }
+
+        [Fact]
+        public void TheCompositionRootResolvesTheExplorerSideWithoutWpf()
+        {
+            var root = PMCompositionRoot.Instance;
+            try
+            {
+                var explorer = root.Resolve(typeof(IExplorer));
+                Assert.IsType<ExplorerViewModel>(explorer);
+                Assert.Same(explorer, root.Resolve(typeof(IExplorer)));
+                Assert.Same(root.Resolve(typeof(ITreeItemStore)), root.Resolve(typeof(INotifyOfVenueDeviceCount)));
+                Assert.NotNull(root.Resolve(typeof(IExplorerItemLookup)));
+                Assert.NotNull(root.Resolve(typeof(global::Utilities.Collections.DiscoveredVenueExplorerMediator)));
+                var presets = (IPresetExplorerItemFactory)root.Resolve(typeof(IPresetExplorerItemFactory));
+                Assert.NotNull(presets.RootKey);
+                Assert.Same(root.Resolve(typeof(IStateMachine)), root.Resolve(typeof(IStateMachine)));
+            }
+            finally
+            {
+                PMCompositionRoot.DestroyInstance();
+            }
+        }
     }
 }
