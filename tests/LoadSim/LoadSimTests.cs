@@ -22,7 +22,7 @@ using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace Tests.LoadSim
 {
-    /// <summary>A product a venue file holds: gain SV 20 and the DPDA encoder SVs 14-17 on object 0x10100.</summary>
+    /// <summary>A product a venue file holds: gain SV 20, the DPDA encoder SVs 14-17 and meter SV 21 (sensor, default 7) on object 0x10100.</summary>
     [ProductDefinitionNode(0x7F21, "LoadSim Test Speaker", "Test", "LS-1", "", "", "", "")]
     public class LoadSimTestSpeaker : Node
     {
@@ -41,13 +41,14 @@ namespace Tests.LoadSim
             {
                 Object obj = ObjectFactory(10, 0x010100, vdIndex);
                 obj.Parent = vd;
-                foreach (ushort id in new ushort[] { 14, 15, 16, 17, 20 })
+                foreach (ushort id in new ushort[] { 14, 15, 16, 17, 20, 21 })
                 {
                     StateVariable sv = StateVariableFactory(0, id, obj);
                     sv.DataType = id == 20 ? eSvValueTypes.F32 : eSvValueTypes.U8;
                     sv.Min = id == 20 ? -80f : 0f;
                     sv.Max = id == 20 ? 10f : 255f;
                     sv.Value = 0;
+                    if (id == 21) { sv.Flags = (SVFLAGS)StateVariable.eSvFlags.SensorRateOnly; sv.Min = (byte)0; sv.Max = (byte)255; sv.Value = sv.DefaultValue = (byte)7; }
                     obj.StateVariables.Add(sv);
                 }
                 vd.Objects.Add(obj);
@@ -143,6 +144,16 @@ namespace Tests.LoadSim
                 Assert.True(pm.SendMultiSvGet(new ushort[] { 20 }, new IQNetAddress(5, 0x01010100)));
                 Assert.Equal("sv 5 20=-12", Take(got, "sv"));
 
+                // Signal generation moves the meter a subscriber is sent; off puts it back to its default.
+                Assert.True(pm.SendSvSubscribeAll(new IQNetAddress(0), 2, 50, false, new IQNetAddress(5, 0x01010100), pm.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED));
+                sim.ToggleSignalGeneration(5, true);
+                string meter; int n = 0;
+                do meter = Take(got, "sv 5 21="); while (meter == "sv 5 21=7" && ++n < 40);
+                Assert.NotEqual("sv 5 21=7", meter);
+                sim.ToggleSignalGeneration(5, false);
+                do meter = Take(got, "sv 5 21="); while (meter != "sv 5 21=7" && ++n < 80);
+                Assert.Equal("sv 5 21=7", meter);
+
                 Assert.True(sim.StopNetworking());
                 Assert.False(sim.NetworkingStarted);
                 Assert.Equal("goodbye 5", Take(got, "goodbye"));
@@ -157,14 +168,15 @@ namespace Tests.LoadSim
         }
 
         [Fact]
-        public void ClipAndLocateSetTheBotsStateDPDASettingsReachItsEncodersAndUnknownBotsAreLogged()
+        public void ClipLocateAndDPDASettingsReachTheBotsWhichSaveToXmlAndUnknownBotsShowInTheEventLogWindow()
         {
             Node[] nodes;
             LoadSimApp.LoadSim sim = Load(out nodes);
             TeltaNexApplication.DPDAClassIDs.Add(0x7F21);
-            var logged = new ConcurrentQueue<string>();
-            Action<LogEntry> view = e => logged.Enqueue(e.Source + ": " + e.Message);
-            TeltaNexLog.EntryWritten += view;
+            // The event-log window as the form's menu item sets it up (not shown: no window needed).
+            TeltaNexEventLogViewer viewer = TeltaNexEventLogViewer.Instance;
+            viewer.Initialize();
+            var presenter = new EventLogPresenter { LogView = viewer.LogViewCtrl };
             try
             {
                 uint state = nodes[0].NodeManager.DeviceState;
@@ -183,12 +195,27 @@ namespace Tests.LoadSim
                 Assert.Equal(new[] { "5,0,0,0,0,0", "6,11,12,13,14,2" }, sim.GetAllDPDAInfos().Select(i => i.ToString()).OrderBy(s => s).ToArray());
                 Assert.Equal(12, Convert.ToInt32(nodes[1].FindObjectByAddress(new IQNetAddress(6, 0x01010100)).StateVariables[(ushort)15].Value));
 
+                // Saved as the form's Save writes them, the nodes read back with their settings.
+                var xml = new StringWriter();
+                using (var w = new XmlTextWriter(xml) { Formatting = Formatting.Indented })
+                {
+                    w.WriteStartElement("Device");
+                    foreach (Node n in nodes) { w.WriteStartElement("NODE"); n.ToXml(w); w.WriteEndElement(); }
+                    w.WriteEndElement();
+                }
+                var r = new XmlTextReader(new StringReader(xml.ToString()));
+                var back = new System.Collections.Generic.List<Node>();
+                while (r.ReadToFollowing("Node")) back.Add(new LoadSimTestSpeaker(ushort.Parse(r.GetAttribute("Address")), false, null, r));
+                Assert.Equal(new[] { "Left 5", "Right 6" }, back.Select(n => n.Name + " " + n.Address).ToArray());
+                Assert.Equal(-12f, Convert.ToSingle(back[0].FindObjectByAddress(new IQNetAddress(5, 0x01010100)).StateVariables[(ushort)20].Value));
+                Assert.Equal(12, Convert.ToInt32(back[1].FindObjectByAddress(new IQNetAddress(6, 0x01010100)).StateVariables[(ushort)15].Value));
+
                 sim.ClippingOn(99);
-                Assert.Contains("ClippingOn: NodeBot 99 not found.", logged);
+                Assert.Contains(viewer.LogViewCtrl.Items.Cast<System.Windows.Forms.ListViewItem>(), i => i.SubItems[5].Text == "ClippingOn" && i.SubItems[6].Text == "NodeBot 99 not found.");
             }
             finally
             {
-                TeltaNexLog.EntryWritten -= view;
+                presenter.LogView = null;
                 TeltaNexApplication.DPDAClassIDs.Remove(0x7F21);
                 sim.UnloadVenue();  // not Dispose: it disposes every MultiDelegateTimer of the process (LoadSimApp does so at exit), which Crown nodes of other tests share
                 NodeCollectionManager.AltMessaging = null;
