@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using BriteRa;
 using CrownDRADETIACommon;
@@ -13,6 +14,17 @@ namespace Tests.Dradetia
     [Collection("Dradetia devices")]
     public class BriteRaTests
     {
+        /// <summary>
+        /// Forms and GDI+ objects that earlier tests left to the finalizer are finalized before these
+        /// panels are built: under Mono, libgdiplus freeing them on the finalizer thread while a panel
+        /// paints can crash the test host.
+        /// </summary>
+        public BriteRaTests()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
         // Other parts register products under these class ids too: the model name picks BriteRa's.
         static readonly string[] Models = { "CTs Series + PIP-USP3", "CTs Series + PIP-USP3/CN", "CTs Series + PIP-Lite" };
 
