@@ -14,7 +14,8 @@ namespace VALVAVEL.telvero.UberRack
 	/// big-endian byte count and big-endian UTF-16). A DSP program has the RTA (column 1), four
 	/// input routers (2), four input delays (7), a one-way crossover per output (10), eight output
 	/// delays (13) and the eight outputs (14); the utility program has the preset recall range
-	/// (column 2, row 1), the meters (8), mute/solo (9) and the device settings (10).
+	/// (column 2, row 1), the meters (5), mute/solo (7) and the device settings (10), where the node
+	/// looks for them (UberRackNode.METER_OBJ_COLUMN, MUTE_OBJ_COLUMN).
 	/// </summary>
 	public static class FactoryTable
 	{

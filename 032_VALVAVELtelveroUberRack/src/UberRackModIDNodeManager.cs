@@ -4,10 +4,8 @@ namespace VALVAVEL.telvero.UberRack
 	public enum UberRackModIDNodeManager : ushort
 	{
 		PresetRecall = 2,
-		PresetLock = 5,
-		Mods = 7,
-		NodeMeters = 8,
-		MuteSolo = 9,
+		NodeMeters = UberRackNode.METER_OBJ_COLUMN,
+		MuteSolo = UberRackNode.MUTE_OBJ_COLUMN,
 		DeviceSettings = 10,
 	}
 }
