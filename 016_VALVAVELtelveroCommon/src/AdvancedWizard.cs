@@ -58,6 +58,7 @@ namespace VALVAVEL.telvero.Common
             _PageArea.Controls.Add(page);
             if (_Current < 0)
                 GoToPage(0);
+            _NextButton.Enabled = _Current < _Pages.Count - 1;
         }
 
         public int IndexOfCurrentPage()

@@ -118,7 +118,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
 				page.Controls.Add(pages[i]);
 				this.advancedWizard1.AddPage(page);
 			}
-			pages[0].Controls.Add(Caption("This wizard sets up the program of the DriveRack: its inputs, equalisers, inserts, crossovers and outputs.", 600));
+			pages[0].Controls.Add(Caption("This wizard sets up the program of " + origNode.Name + ": its inputs, equalisers, inserts, crossovers and outputs.", 600));
 
 			for (byte row = 0; row < 4; row++)
 			{

@@ -94,7 +94,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
 				page.Controls.Add(pages[i]);
 				this.zcWiz.AddPage(page);
 			}
-			pages[0].Controls.Add(Caption("This wizard sets up the zone controllers at the DriveRack's addresses and links them to its mixers.", 600));
+			pages[0].Controls.Add(Caption("This wizard sets up the zone controllers at the addresses of " + _Node.Name + " and links them to its mixers.", 600));
 
 			// Page 1: a link label per address, the address panels (type and name), the setup panels.
 			FlowLayoutPanel links = new FlowLayoutPanel();
