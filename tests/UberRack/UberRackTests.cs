@@ -112,17 +112,54 @@ namespace Tests.UberRack
         }
 
         [Fact]
-        public void InputDelayEditorSetsTheDelayOfItsModule()
+        public void InputDelayEditorSetsTheDelayOfItsModuleInMillisecondsAndFollowsIt()
         {
             UberRackObject delay = ((UberRackVirtualDevice)NewNode(11).VirtualDevices[1]).FindObject(7, 0);
             using (DelayNormal editor = Assert.IsType<DelayNormal>(delay.Edit(FormTypes.Normal).Form))
             {
                 TableLayoutPanel rows = editor.Controls.OfType<TableLayoutPanel>().Single();
-                ((NumericUpDown)rows.Controls[3]).Value = 0.25m; // the row of "Delay", in seconds
+                NumericUpDown spinner = (NumericUpDown)rows.Controls[3]; // the row of "Delay", under "Milliseconds"
+                Assert.Equal(680m, spinner.Maximum);
+                spinner.Value = 250m;
                 Assert.Equal(0.25, delay.StateVariables[1].UnitValue, 3);
+                delay.StateVariables[1].UnitValue = 0.1; // the device changes it
+                Assert.Equal(100m, spinner.Value);
                 ((ComboBox)rows.Controls[5]).SelectedIndex = 0; // "Delay On" off
                 Assert.Equal(0.0, delay.StateVariables[2].UnitValue);
             }
+            Assert.Equal(0.1, delay.StateVariables[1].UnitValue, 3);
+        }
+
+        [Fact]
+        public void OutputEditorOpensFromTheNodesFormFactoryShowingItsMeterAndFollowingItsLevel()
+        {
+            DriveRack4800Node node = NewNode(14);
+            UberRackObject output = ((UberRackVirtualDevice)node.VirtualDevices[1]).FindObject(14, 0);
+            // As a double-click on the module's icon opens it.
+            using (DefaultObjectEditor editor = Assert.IsType<DefaultObjectEditor>(node.FormFactory(new global::Utilities.FormId(node.Address, output.VirtualDevice.Index, output.Address), FormTypes.Control).Form))
+            {
+                Control[] rows = editor.Controls.OfType<TableLayoutPanel>().Single().Controls.Cast<Control>().ToArray();
+                Assert.IsType<Label>(rows[9]); // "Meter" is shown, not edited
+                NumericUpDown level = (NumericUpDown)rows[5];
+                output.StateVariables[2].UnitValue = (double)level.Maximum;
+                Assert.Equal(level.Maximum, level.Value);
+            }
+        }
+
+        [Fact]
+        public void MuteAndSoloOfAnOutputSetTheNodesMuteModule()
+        {
+            DriveRack4800Node node = NewNode(15);
+            UberRackObject mute = ((UberRackVirtualDevice)node.VirtualDevices[2]).FindObject(UberRackNode.MUTE_OBJ_COLUMN, UberRackNode.MUTE_OBJ_ROW);
+            Assert.True(node.Mute(2, eChannelType.Output));
+            Assert.Equal(1.0, mute.StateVariables[1].UnitValue);
+            Assert.False(node.Mute(2, eChannelType.Input)); // inputs cannot be muted
+            Assert.True(node.UnMute(2, eChannelType.Output));
+            Assert.Equal(0.0, mute.StateVariables[1].UnitValue);
+            node.Solo(3, eChannelType.Output);
+            Assert.Equal(new[] { 1.0, 1.0, 0.0, 1.0 }, Enumerable.Range(0, 4).Select(i => mute.StateVariables[(ushort)i].UnitValue));
+            node.Solo(3, eChannelType.Output); // soloed again: all play
+            Assert.All(Enumerable.Range(0, 8), i => Assert.Equal(0.0, mute.StateVariables[(ushort)i].UnitValue));
         }
 
         static System.Collections.Generic.IEnumerable<Control> All(Control c)
@@ -156,6 +193,13 @@ namespace Tests.UberRack
                 using (ZCWizard wizard = new ZCWizard(node))
                 {
                     wizard.Show();
+                    AdvancedWizard pages = All(wizard).OfType<AdvancedWizard>().Single();
+                    Button next = All(pages).OfType<Button>().Single(b => b.Text == "Next >");
+                    while (next.Enabled)
+                        next.PerformClick();
+                    Assert.Equal(2, pages.IndexOfCurrentPage()); // the routing page, the last
+                    All(pages).OfType<Button>().Single(b => b.Text == "< Back").PerformClick();
+                    Assert.Equal(1, pages.IndexOfCurrentPage()); // the controllers
                     All(wizard).OfType<telveroComboBox>().First(c => c.col == 0 && c.row == 0).SelectedIndex = 1; // a ZC-1 at address 11
                     All(wizard).OfType<telveroComboBox>().First(c => c.col == 2 && c.row == 0).SelectedIndex = 1;  // input 1 follows it
                     All(wizard).OfType<Button>().Single(b => b.Text == button).PerformClick();
