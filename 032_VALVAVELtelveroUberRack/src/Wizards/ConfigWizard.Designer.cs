@@ -252,7 +252,8 @@ namespace VALVAVEL.telvero.UberRack.Wizards
 		{
 			Label label = new Label();
 			label.Text = text;
-			label.Width = width;
+			label.AutoSize = true; // as wide as given, as high as its wrapped text
+			label.MinimumSize = label.MaximumSize = new Size(width, 0);
 			if (list != null)
 				list.Add(label);
 			return label;

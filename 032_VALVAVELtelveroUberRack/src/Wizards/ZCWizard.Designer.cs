@@ -91,6 +91,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
 				pages[i].Dock = DockStyle.Fill;
 				pages[i].AutoScroll = true;
 				pages[i].Controls.Add(Caption(titles[i], 600));
+				pages[i].SetFlowBreak(pages[i].Controls[0], true);
 				page.Controls.Add(pages[i]);
 				this.zcWiz.AddPage(page);
 			}
@@ -267,7 +268,8 @@ namespace VALVAVEL.telvero.UberRack.Wizards
 		{
 			Label label = new Label();
 			label.Text = text;
-			label.Width = width;
+			label.AutoSize = true; // as wide as given, as high as its wrapped text
+			label.MinimumSize = label.MaximumSize = new Size(width, 0);
 			return label;
 		}
 
