@@ -17,6 +17,11 @@ namespace NetworkSynchronization
 		protected readonly CancellationToken _cancelToken;
 		private readonly ManualResetEvent _finished = new ManualResetEvent(false);
 		private Thread _thread;
+		[ThreadStatic]
+		private static ThreadedAction _current;
+		// The action whose worker started this one: its cancels are this action's own teardown.
+		private ThreadedAction _startedBy;
+		private volatile Boolean _cancelAsked;
 
 		public event EventHandler<ThreadedActionArgs> TaskCompleted;
 
@@ -47,15 +52,17 @@ namespace NetworkSynchronization
 
 		public void Start()
 		{
+			_startedBy = _current;
 			_thread = new Thread(Run) { IsBackground = true, Name = GetType().Name };
 			_thread.Start();
 		}
 
 		private void Run()
 		{
-			// Cancelled only when the worker stopped for the cancellation, not when its last unit
-			// ended it and a cancel came after.
+			// Cancelled when the worker stopped with a cancel asked for, whether the loop saw it or a
+			// unit ended the action (returning false or failing) after it was asked.
 			var cancelled = false;
+			_current = this;
 			try
 			{
 				while (!(cancelled = _cancelToken.IsCancellationRequested))
@@ -68,6 +75,7 @@ namespace NetworkSynchronization
 					}
 					if (!more)
 					{
+						cancelled = _cancelAsked;
 						break;
 					}
 				}
@@ -78,6 +86,7 @@ namespace NetworkSynchronization
 			}
 			catch (Exception ex)
 			{
+				cancelled = _cancelAsked;
 				ExceptionTracker.Send(ex);
 				lock (_results)
 				{
@@ -109,6 +118,11 @@ namespace NetworkSynchronization
 
 		public virtual void Cancel()
 		{
+			// A cancel from a worker this action started (such as its own disposal) is no cancel of it.
+			if (_current == null || _current._startedBy != this)
+			{
+				_cancelAsked = true;
+			}
 			_cancelSource.Cancel();
 		}
 

@@ -116,6 +116,10 @@ namespace Tests.PMParts
             data[at] ^= 0xff;
             log = FromXmlLogging(xml.Replace(match.Groups[1].Value, Convert.ToBase64String(data)));
             Assert.Contains("Document has been modified", log);
+
+            var closed = new XmlTextWriter(new StringWriter());
+            closed.Close();
+            Assert.False(PMAccessControlManager.ToXml(closed));   // writing failed
         }
     }
 }

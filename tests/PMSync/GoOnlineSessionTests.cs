@@ -25,8 +25,11 @@ namespace Tests.PMSync
             return node;
         }
 
-        [Fact]
-        public void ModeEnteredStartsASessionThatSortsNodesReceivesParametersAndCompletes()
+        // Leaving for another mode applies the session; leaving the synchronization mode itself cancels it.
+        [Theory]
+        [InlineData(PMOnlineControl.RunShow, false)]
+        [InlineData(PMOnlineControl.NetworkSynchronization, true)]
+        public void ModeEnteredStartsASessionThatSortsNodesReceivesParametersAndCompletes(PMOnlineControl left, bool cancelled)
         {
             var getInstance = IoC.GetInstance;
             IoC.GetInstance = (type, key) => null;
@@ -83,14 +86,14 @@ namespace Tests.PMSync
                 Assert.Equal(new ushort[] { 1 }, synchronizer.NeedsSyncing);
                 Assert.Equal(new ushort[] { 2 }, synchronizer.Missing);
 
-                // The venue asks for device 1's state machine and receives its parameters; leaving
-                // the mode for another one applies the session.
+                // The venue asks for device 1's state machine and receives its parameters.
                 ((IRequestSendingStateMachine)mediator.FindDeviceStateMachine(1)).Receive();
-                mediator.Handle(Mock.Of<IModeLeftMessage>(m => m.CallingMode == (object)PMOnlineControl.RunShow));
+                mediator.Handle(Mock.Of<IModeLeftMessage>(m => m.CallingMode == (object)left));
 
                 Assert.True(completed.WaitOne(5000));
-                Assert.False(done.Cancel);
+                Assert.Equal(cancelled, done.Cancel);
                 Assert.Null(done.Error);
+                if (cancelled) return;
                 unmatched.Verify(n => n.RequestData());
                 Assert.True(unmatched.Object.Online);
                 Assert.False(matched.Object.Online);

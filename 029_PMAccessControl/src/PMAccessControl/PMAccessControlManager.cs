@@ -251,12 +251,13 @@ namespace PMAccessControl
                 xmlTextWriter.WriteBase64(data, 0, data.Length);
                 xmlTextWriter.WriteEndElement();    // PMAccessControlData
                 xmlTextWriter.WriteEndElement();    // PMAccessControl
+                return true;
             }
             catch (Exception e)
             {
                 TelnetLog.Assert(false, "Unable to write access control information to xml document.  Reason:  " + TeltaNexLog.dumpException(e));
             }
-            return true;
+            return false;
         }
 
         public static bool FromXml(System.Xml.XmlTextReader xmlTextReader)
