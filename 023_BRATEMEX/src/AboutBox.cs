@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace BRATEMEX
@@ -7,6 +6,7 @@ namespace BRATEMEX
     /// <summary>Program name, version and revision text, and the activation state.</summary>
     internal class AboutBox : Form
     {
+        public string VersionTxt = "";
         public string DataTxt = "";
         public bool bActivate;
         public int Days;
@@ -28,12 +28,11 @@ namespace BRATEMEX
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            Assembly asm = Assembly.GetExecutingAssembly();
             string act = bLAC_PM ? "" : bActivate ? "Activated, key " + ActKey : "Not activated: " + Days + " days left";
             Controls.Add(new Label
             {
                 Location = new Point(12, 12), Size = new Size(356, 115),
-                Text = "DRADETIA Line Array Calculator II\nVersion " + asm.GetName().Version + "\n" + DataTxt + "\n\n" + act
+                Text = "DRADETIA Line Array Calculator II\n" + VersionTxt + "\n" + DataTxt + "\n\n" + act
             });
         }
     }

@@ -661,6 +661,7 @@ namespace BRATEMEX
         {
 
             DlgAbout = new AboutBox();
+            DlgAbout.VersionTxt = lblRev1.Text;
             DlgAbout.DataTxt = lblRev2.Text;
 
             int nDays = 0;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BRATEMEX;
 using Xunit;
@@ -127,6 +128,20 @@ namespace Tests.LAC
             eq.GetGain(new[] { 100, 3000 }, gains);
             Assert.InRange(gains[1], 5.9f, 6.1f);          // the peak at 3 kHz, flat far below it
             Assert.InRange(gains[0], -0.1f, 0.1f);
+
+            // The band's centre dragged on the graph from 3 kHz to 1 kHz (the press that picks its nub
+            // reads the Windows key state, so the drag starts as that press leaves it): its row and
+            // the box's filter follow.
+            var graph = Field<EQGraphControl.EQGraph>(eq, "_graph");
+            var band = Field<EQGraphControl.ParametricEQCurve[]>(eq, "_curves")[1];
+            band.SetCurrentNub(EQGraphControl.ParametricEQCurve.SelectedNub.CENTER_NUB);
+            graph.SetSelectedCurve(band.BandNumber, band.ChannelNumber, null);
+            typeof(EQGraphControl.EQGraph).GetField("_dragMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph, EQGraphControl.GraphDragType.CURVE);
+            var at1k = new MouseEventArgs(MouseButtons.Left, 1, graph.MarginLeft + (int)Math.Round(graph.ConvertFreqToX(1000)), graph.MarginTop + (int)graph.ConvertGainToY(6), 0);
+            foreach (string mouse in new[] { "OnMouseMove", "OnMouseUp" })
+                typeof(EQGraphControl.EQGraph).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, new object[] { at1k });
+            Assert.InRange(Field<NumericUpDown[]>(eq, "_nudFreq")[1].Value, 900, 1100);
+            Assert.InRange(Get<EQGraphControl2.filter[,]>("Flts")[1, 1].freq, 900, 1100);
         });
     }
 

@@ -8,7 +8,7 @@ namespace EQGraphControl2
     /// <summary>
     /// The per-box parametric EQ window: one row per band (enable, type, frequency, gain, Q) and
     /// the bands and their sum drawn above on 049's EQGraph, which also gives the response. Edits raise CurveChanged for the band and UpdateGraph;
-    /// OK and Cancel raise CloseOK / CloseCancel and hide the window.
+    /// a band dragged on the graph goes back to its row and raises the same events; OK and Cancel raise CloseOK / CloseCancel and hide the window.
     /// </summary>
     public class EQGraphControl : Form
     {
@@ -45,11 +45,12 @@ namespace EQGraphControl2
             _graph = new EQGraph { Location = new Point(8, 8), Size = new Size(454, 180), SumCurveColor = Color.Red };
             _curves = new ParametricEQCurve[count];
             for (int i = 0; i < count; i++)
-                _curves[i] = new ParametricEQCurve { ParentGraph = _graph, CenterFreq = 1000, Q = 1, Active = false, Color = Color.SteelBlue };
+                _curves[i] = new ParametricEQCurve { ParentGraph = _graph, BandNumber = i, CenterFreq = 1000, Q = 1, Active = false, Color = Color.SteelBlue };
             var channel = new EQChannel { Curves = _curves, ParentGraph = _graph };
             foreach (ParametricEQCurve c in _curves) { c.ParentChannel = channel; c.IsReadable = true; }
             _graph.Channels = new[] { channel };
             _graph.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) LMouseDown?.Invoke(this, EventArgs.Empty); };
+            _graph.OnSelectionChanged += (s, e) => CurveDragged(Array.IndexOf(_curves, e._curve));
             Controls.Add(_graph);
             _chbEnableAll = new CheckBox { Text = "Enable EQ", Location = new Point(8, 194), Checked = enableAll, AutoSize = true };
             _chbEnableAll.CheckedChanged += (s, e) => { if (!_bFill) UpdateGraph?.Invoke(this, EventArgs.Empty); };
@@ -113,6 +114,20 @@ namespace EQGraphControl2
             _flt[n].gain = (double)_nudGain[n].Value;
             _flt[n].q = (double)_nudQ[n].Value;
             ShowOnGraph(n);
+            CurveChanged?.Invoke(this, new CurveUpdateEventArgs(n + 1, _flt[n]));
+            UpdateGraph?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>A band moved on the graph: its values go back to its row and out as CurveChanged.</summary>
+        private void CurveDragged(int n)
+        {
+            if (n < 0 || _bFill) return;
+            filter flt = _flt[n];
+            flt.freq = (int)Math.Round(_curves[n].CenterFreq);
+            flt.gain = _curves[n].GainDB;
+            flt.q = _curves[n].Q;
+            if (flt.Equals(_flt[n])) return;
+            updateControls(n, flt);
             CurveChanged?.Invoke(this, new CurveUpdateEventArgs(n + 1, _flt[n]));
             UpdateGraph?.Invoke(this, EventArgs.Empty);
         }
