@@ -626,6 +626,36 @@ namespace TELTANEX.VALRIBEX.Networking {
       return SendFrame(F, BR);
     }
 
+    public bool SendStartFlashSession(byte FlashTarget, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_STARTFLASHSESSION, Dest, Src, Flags);
+      M_IQDATA_STARTFLASHSESSION M = new M_IQDATA_STARTFLASHSESSION();
+      M.flashTarget = FlashTarget;
+      return SendFrame(F, M);
+    }
+
+    public bool SendFlashErase(uint Address, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_FLASHERASE, Dest, Src, Flags);
+      M_IQDATA_FLASHERASE M = new M_IQDATA_FLASHERASE();
+      M.address = Address;
+      return SendFrame(F, M);
+    }
+
+    public bool SendFlashWrite(uint Address, byte[] BlockData, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_FLASHWRITE, Dest, Src, Flags);
+      M_IQDATA_FLASHWRITE M = new M_IQDATA_FLASHWRITE();
+      M.address = Address;
+      M.blockData = (byte[])BlockData.Clone();
+      return SendFrame(F, M);
+    }
+
+    /// <summary>The request form; the device answers with an information frame carrying its status.</summary>
+    public bool SendEndFlashSession(uint CheckSum, IQNetAddress Dest, IQNetAddress Src, ushort Flags) {
+      IQFRAME F = CreateFrame(METHODS.IQMSG_ENDFLASHSESSION, Dest, Src, Flags);
+      M_IQDATA_ENDFLASHSESSION M = new M_IQDATA_ENDFLASHSESSION();
+      M.checkSum = CheckSum;
+      return SendFrame(F, M);
+    }
+
     #endregion IQNet Messages
 
     #region Virtual Device Usage

@@ -83,7 +83,7 @@ namespace Tests.PMSync
         }
 
         [Fact]
-        public void SRecordsParseIntoCommandsThatAQueuedDeviceWorksThroughWithProgress()
+        public void SRecordsParseIntoFlashCommands()
         {
             var file = Path.Combine(Path.GetTempPath(), "bundle$Xfw.s19");
             File.WriteAllLines(file, new[]
@@ -108,17 +108,6 @@ namespace Tests.PMSync
             Assert.Equal(Enumerable.Range(0, 32).Select(x => (byte)x).ToArray(), commands[0].Data);
             Assert.Equal(16, commands[2].Data.Length);
             Assert.Equal(0x45, commands[3].Data[15]);
-
-            bundle.parsedFiles = new Hashtable { { file, new ArrayList(commands) } };
-            var progress = new List<ushort>();
-            var done = new ManualResetEvent(false);
-            var controller = new FWController(null, null);
-            controller.Init();
-            controller.AddFirmwareUpdateObject(5, new NodeFirmwareUpdate(5, (a, p) => progress.Add(p), (a, r) => { }, a => done.Set(), bundle));
-            controller.BeginFirmwareUpdate();
-
-            Assert.True(done.WaitOne(5000));
-            Assert.Equal(new ushort[] { 50, 50, 75, 100, 100 }, progress);
         }
     }
 }

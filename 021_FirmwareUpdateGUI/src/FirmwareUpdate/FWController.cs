@@ -1,18 +1,21 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Networking;
+using Utilities;
 
 namespace FirmwareUpdate
 {
 	/// <summary>
 	/// Queues devices for a firmware update and works through them one at a time on a worker:
-	/// each device's bundle commands run in sequence order, a WRITEBZFILE command taking the
-	/// parsed S-record commands of its file, with the percentage of bytes done reported as it
-	/// goes. The HiQnet flash transfer itself is not written here (IQMessaging only receives
-	/// flash messages), so the commands are walked without being sent.
+	/// each device gets a flash session (start, its bundle commands in sequence order - an ERASE
+	/// step as a flash erase, a WRITEBZFILE step as the flash writes of its parsed S-record file -
+	/// and the end with the 32-bit sum of the bytes written), with the percentage of bytes sent
+	/// reported as it goes. The device's status answer to the end completes the update (0) or
+	/// aborts it; no answer within the bundle's abortTime aborts it too.
 	/// </summary>
 	public class FWController
 	{
@@ -98,21 +101,7 @@ namespace FirmwareUpdate
 					ReportAbort(update, "Bundle file not parsed");
 					continue;
 				}
-				long total = commands.Sum(x => x.Data == null ? 0 : x.Data.Length), done = 0;
-				foreach (var command in commands)
-				{
-					lock (_queue)
-					{
-						if (_terminated || !_queue.Contains(update))
-						{
-							break;
-						}
-					}
-					done += command.Data == null ? 0 : command.Data.Length;
-					var percent = (ushort)(total == 0 ? 100 : done * 100 / total);
-					if (update.Status != null) update.Status(update.NodeAddress, percent);
-					else if (statusUpdate != null) statusUpdate(update.NodeAddress, percent);
-				}
+				string reason = Flash(update, commands);
 				lock (_queue)
 				{
 					if (!_queue.Remove(update))
@@ -120,8 +109,89 @@ namespace FirmwareUpdate
 						continue;
 					}
 				}
+				if (reason != null)
+				{
+					ReportAbort(update, reason);
+					continue;
+				}
 				if (update.Complete != null) update.Complete(update.NodeAddress);
 				else if (completeUpdate != null) completeUpdate(update.NodeAddress);
+			}
+		}
+
+		/// <summary>
+		/// Sends the device's flash session; null when the device answered success or the update
+		/// was stopped, else the reason it failed.
+		/// </summary>
+		private string Flash(NodeFirmwareUpdate update, List<HQFlashCommand> commands)
+		{
+			var dest = new IQNetAddress(update.NodeAddress);
+			int status = -1;
+			var answered = new ManualResetEvent(false);
+			IQMessaging.ReceiveEndFlashSessionInfoHandler onStatus = (header, s) =>
+			{
+				if (header.Src.node == update.NodeAddress)
+				{
+					status = s;
+					answered.Set();
+				}
+			};
+			_messaging.ReceiveEndFlashSessionInfo += onStatus;
+			try
+			{
+				_messaging.SendStartFlashSession(0, dest, _messaging.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED);
+				long total = commands.Sum(x => x.Data == null ? 0 : x.Data.Length), done = 0;
+				uint checkSum = 0;
+				foreach (var command in commands)
+				{
+					if (Stopped(update))
+					{
+						return null;
+					}
+					if (command.Cmd == eCmd.ERASE)
+					{
+						_messaging.SendFlashErase(command.Address, dest, _messaging.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED);
+					}
+					if (command.Cmd != eCmd.WRITEBIN && command.Cmd != eCmd.WRITEHEX)
+					{
+						continue;
+					}
+					_messaging.SendFlashWrite(command.Address, command.Data, dest, _messaging.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED);
+					foreach (byte b in command.Data)
+					{
+						checkSum += b;
+					}
+					done += command.Data.Length;
+					var percent = (ushort)(done * 100 / total);
+					if (update.Status != null) update.Status(update.NodeAddress, percent);
+					else if (statusUpdate != null) statusUpdate(update.NodeAddress, percent);
+				}
+				_messaging.SendEndFlashSession(checkSum, dest, _messaging.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED);
+				DateTime deadline = DateTime.Now.AddSeconds(update.bundle.abortTime);
+				while (!answered.WaitOne(100))
+				{
+					if (Stopped(update))
+					{
+						return null;
+					}
+					if (DateTime.Now > deadline)
+					{
+						return "No answer from the device to the end of its flash session";
+					}
+				}
+				return status == 0 ? null : "The device ended its flash session with status " + status + " " + NETWORK_ERROR_CODES.ErrorCodeToString((byte)status);
+			}
+			finally
+			{
+				_messaging.ReceiveEndFlashSessionInfo -= onStatus;
+			}
+		}
+
+		private bool Stopped(NodeFirmwareUpdate update)
+		{
+			lock (_queue)
+			{
+				return _terminated || !_queue.Contains(update);
 			}
 		}
 
@@ -134,8 +204,9 @@ namespace FirmwareUpdate
 			var commands = new List<HQFlashCommand>();
 			foreach (var flash in bundle.hiQnetCommands.Values.Cast<FlashCommand>().OrderBy(x => x.sequence))
 			{
-				if (flash.command != FlashCommand.FlashCommands.WRITEBZFILE)
+				if (flash.command == FlashCommand.FlashCommands.ERASE)
 				{
+					commands.Add(new HQFlashCommand { Cmd = eCmd.ERASE, Address = Convert.ToUInt32(flash.data, 16) });
 					continue;
 				}
 				foreach (string file in bundle.fileNames)

@@ -1,7 +1,7 @@
 namespace FirmwareUpdate
 {
 	/// <summary>
-	/// What an S-record line asks of the device.
+	/// What an S-record line, or a bundle's ERASE step, asks of the device.
 	/// </summary>
 	public enum eCmd
 	{
@@ -9,5 +9,6 @@ namespace FirmwareUpdate
 		WRITEBIN,
 		WAIT,
 		FINISHED,
+		ERASE,
 	}
 }
