@@ -74,10 +74,7 @@ namespace FirmwareUpdateGUI
 
 		private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			FirmwareUpdateModel model = RowModel(e.RowIndex);
-			e.Cancel = (e.ColumnIndex == colVersions.Index && !model.HasAvailableVersions)
-				|| (e.ColumnIndex == colUpdate.Index && !model.CanDeviceUpdate)
-				|| (e.ColumnIndex == colReboot.Index && !model.CanDeviceReboot);
+			e.Cancel = e.ColumnIndex == colVersions.Index && !RowModel(e.RowIndex).HasAvailableVersions;
 		}
 
 		private void GridCellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -87,7 +84,10 @@ namespace FirmwareUpdateGUI
 				return;
 			}
 			FirmwareUpdateModel model = RowModel(e.RowIndex);
-			if (e.ColumnIndex == colLocate.Index) model.LocateCommand.Execute(null);
+			// The choices are read-only cells set here, so a click reaches the view model at once.
+			if (e.ColumnIndex == colUpdate.Index && model.CanDeviceUpdate) model.DeviceUpdate = !model.DeviceUpdate;
+			else if (e.ColumnIndex == colReboot.Index && model.CanDeviceReboot) model.DeviceReboot = !model.DeviceReboot;
+			else if (e.ColumnIndex == colLocate.Index) model.LocateCommand.Execute(null);
 			else if (e.ColumnIndex == colRebootNow.Index) model.RebootNowCommand.Execute(null);
 			else if (e.ColumnIndex == colReleaseNotes.Index && model.HasReleaseNotes) model.ReleaseNotesCommand.Execute(null);
 			RefreshFromViewModel();
@@ -123,12 +123,14 @@ namespace FirmwareUpdateGUI
 			this.colUpdate.HeaderText = "Update";
 			this.colUpdate.DataPropertyName = "DeviceUpdate";
 			this.colUpdate.Width = 50;
+			this.colUpdate.ReadOnly = true;
 			this.gridDevices.Columns.Add(this.colUpdate);
 			this.colReboot.HeaderText = "Reboot";
 			this.colReboot.DataPropertyName = "DeviceReboot";
 			this.colReboot.Width = 50;
+			this.colReboot.ReadOnly = true;
 			this.gridDevices.Columns.Add(this.colReboot);
-			this.gridDevices.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Status", DataPropertyName = "DeviceStatus", ReadOnly = true });
+			this.gridDevices.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Status", DataPropertyName = "DeviceStatus", ReadOnly = true, Width = 80 });
 			this.gridDevices.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Progress", DataPropertyName = "PercentComplete", ReadOnly = true, Width = 60 });
 			this.colLocate.HeaderText = "";
 			this.colLocate.DataPropertyName = "LocateText";
@@ -144,8 +146,6 @@ namespace FirmwareUpdateGUI
 			this.colReleaseNotes.UseColumnTextForButtonValue = true;
 			this.colReleaseNotes.Width = 90;
 			this.gridDevices.Columns.Add(this.colReleaseNotes);
-			// A checked box goes to the view model at once, not when the cell is left.
-			this.gridDevices.CurrentCellDirtyStateChanged += (s, e) => this.gridDevices.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			this.gridDevices.DataBindingComplete += GridDataBindingComplete;
 			this.gridDevices.CellBeginEdit += GridCellBeginEdit;
 			this.gridDevices.CellContentClick += GridCellContentClick;

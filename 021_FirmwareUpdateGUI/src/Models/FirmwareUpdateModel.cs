@@ -625,16 +625,7 @@ namespace FirmwareUpdateGUI.Models
                                             catch (Exception ex)
                                             {
                                                 EventLog.TeltaNexLog.Log(0, EventLog.logType.HC_TYPE_APPLICATION, EventLog.logCategory.FIRMWARE_UPDATE, EventLog.logPriority.TELTANEX_PRI_HIGH, DateTime.Now, "Firmware Update", ex.ToString());
-                                                // The error dialog type depends on the host
-                                                // application.
-                                                if (ApplicationState.IsPerformanceManager)
-                                                {
-                                                    WPFMessageBox.Show("Firmware Update Wizard Error", "There is no application available to load the file: '" + fileStr + "'.", WPFMessageBoxButtons.Continue, WPFMessageBoxImage.Error);
-                                                }
-                                                else
-                                                {
-                                                    new Dialog<Answer>(DialogType.Continue, "Firmware Update Wizard Error", "There is no application available to load the file: '" + fileStr + "'.", new Answer[] { Answer.Continue });
-                                                }
+                                                ShowNoApplicationFor(fileStr);
                                             }
                                         }
                                     }
@@ -647,6 +638,22 @@ namespace FirmwareUpdateGUI.Models
                     }
                 }
                     );
+            }
+        }
+
+        /// <summary>
+        /// A method of its own, so the command loads the WPF message box only when it shows it.
+        /// The error dialog type depends on the host application.
+        /// </summary>
+        private static void ShowNoApplicationFor(string fileStr)
+        {
+            if (ApplicationState.IsPerformanceManager)
+            {
+                WPFMessageBox.Show("Firmware Update Wizard Error", "There is no application available to load the file: '" + fileStr + "'.", WPFMessageBoxButtons.Continue, WPFMessageBoxImage.Error);
+            }
+            else
+            {
+                new Dialog<Answer>(DialogType.Continue, "Firmware Update Wizard Error", "There is no application available to load the file: '" + fileStr + "'.", new Answer[] { Answer.Continue });
             }
         }
 

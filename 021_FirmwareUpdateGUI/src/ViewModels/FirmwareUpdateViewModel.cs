@@ -296,14 +296,7 @@ namespace FirmwareUpdateGUI.ViewModels
                         FirmwareUpdateModel found = FirmwareupdateList.FirstOrDefault(x => x.DeviceUpdate == true);
                         if (found == null)
                         {
-                            if (ApplicationState.IsPerformanceManager)
-                            {
-                                WPFMessageBox.Show("Firmware Update", "Please select at least one available device\r\nbefore the update process can begin.", WPFMessageBoxButtons.OK, WPFMessageBoxImage.Information);
-                            }
-                            else
-                            {
-                                new Dialog<Answer>(DialogType.ERROR_WARNING, "Firmware Update", "Please select at least one available device\r\nbefore the update process can begin.", Answer.OK);
-                            }
+                            ShowSelectADevice();
                             return;
                         }
                     }
@@ -371,6 +364,21 @@ namespace FirmwareUpdateGUI.ViewModels
                     // queued.
                     _fwController.BeginFirmwareUpdate();
                 }, param => this.CanBeginUpdateCommand);
+            }
+        }
+
+        /// <summary>
+        /// A method of its own, so the command loads the WPF message box only when it shows it.
+        /// </summary>
+        private static void ShowSelectADevice()
+        {
+            if (ApplicationState.IsPerformanceManager)
+            {
+                WPFMessageBox.Show("Firmware Update", "Please select at least one available device\r\nbefore the update process can begin.", WPFMessageBoxButtons.OK, WPFMessageBoxImage.Information);
+            }
+            else
+            {
+                new Dialog<Answer>(DialogType.ERROR_WARNING, "Firmware Update", "Please select at least one available device\r\nbefore the update process can begin.", Answer.OK);
             }
         }
 
