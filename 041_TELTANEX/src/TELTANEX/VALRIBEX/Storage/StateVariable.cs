@@ -435,7 +435,7 @@ namespace TELTANEX.VALRIBEX.Storage
             string v = r.GetAttribute("Value");
             if (v == null) return;
             if (DataType == eSvValueTypes.Block) SetValue(null, ReadBase64Large(v));
-            else SetValue(null, v);
+            else SetValue(null, ConvertToDataType(v));
         }
 
         public static byte[] ReadBase64Large(string text)
