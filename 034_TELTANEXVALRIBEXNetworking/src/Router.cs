@@ -64,8 +64,8 @@ namespace TELTANEX.VALRIBEX.Networking {
 		}
 
 		/// <summary>
-		/// Opens a HiQnet adapter on the local address: HiQnet applications connect to it on the
-		/// HiQnet port and are sent the discos of the nodes at once. Only the routing flags are
+		/// Opens a <see cref="HiQnetAppProtocol"/> adapter on the local address: applications connect to it on
+		/// SockConst.HIQNET_PORT and are sent the discos of the nodes at once. Only the routing flags are
 		/// kept; false if the adapter cannot listen there.
 		/// </summary>
 		public bool OpenHiQnetAppConnection(IDictionary nodeBroadcastDiscoList, IPAddress ip, bool guaranteed,
@@ -82,7 +82,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 			}
 		}
 
-		/// <summary>Connects to a HiQnet node or application at address:port; gives the connection number.</summary>
+		/// <summary>Connects to a node or application at address:port; gives the connection number.</summary>
 		public int OpenTCPConnection(string address, ushort port, int connectionTimeout) {
 			IQTCP tcp = new IQTCP(this, IPAddress.Any, port, null);
 			tcp.Connect(new PhyAddress(address, port), connectionTimeout);
@@ -143,11 +143,11 @@ namespace TELTANEX.VALRIBEX.Networking {
 			return createdNew;
 		}
 
-		/// <summary>The machine's IPv4 interfaces that are up, each with its TCP/IP details.</summary>
+		/// <summary>The machine's IPv4 interfaces that are up, and loopback, each with its TCP/IP details.</summary>
 		public static IEnumerable<NetworkInfoInterfaceData> GetNetworkInterfaceData() {
 			List<NetworkInfoInterfaceData> list = new List<NetworkInfoInterfaceData>();
 			foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces()) {
-				if (nic.OperationalStatus != OperationalStatus.Up)
+				if (nic.OperationalStatus != OperationalStatus.Up && nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
 					continue;
 				IPInterfaceProperties props = nic.GetIPProperties();
 				foreach (UnicastIPAddressInformation ua in props.UnicastAddresses) {
@@ -183,7 +183,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 		private static IQTrace _listener;
 
 		/// <summary>
-		/// Opens (or brings up) the HiQnet listener window, which lists every frame the global
+		/// Opens (or brings up) the frame listener window (IQTrace), which lists every frame the global
 		/// network routes from then on; 0 when shown, 1 when no network exists yet.
 		/// </summary>
 		public static int ShowHiQnetListenerLoadSim() {
@@ -191,7 +191,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 				return 1;
 			if (_listener == null || _listener.IsDisposed) {
 				_listener = new IQTrace();
-				_listener.Text = "HiQnet Listener";
+				_listener.Text = "IQTrace";
 			}
 			_listener.Show();
 			_listener.Activate();
