@@ -229,17 +229,18 @@ namespace TELTANEX.VALRIBEX.Storage
             return element;
         }
 
-        /// <summary>Name, number, container type and key, then each device by address and place.</summary>
+        /// <summary>Name, number, scale (1), container type and key (a VenueCollectionKey element), then each device by address and place.</summary>
         protected virtual void AddUniqueXmlData(XElement element)
         {
             if (element.Attribute("Type") == null) element.SetAttributeValue("Type", ContainerType);
             element.SetAttributeValue("Name", Name);
             element.SetAttributeValue("ID", ID);
+            element.SetAttributeValue("Scale", 1);
             element.SetAttributeValue("ContainerType", ContainerType);
             if (Key != null)
             {
                 element.SetAttributeValue("ContainerGuid", Key.ToXmlAttributeString());
-                element.Add(Key.ToXml());
+                element.Add(new XElement("VenueCollectionKey", new XAttribute("Value", Key.ToXmlAttributeString())));
             }
             for (int column = 0; column < _columns.Count; column++)
                 for (int row = 0; row < _columns[column].Count; row++)
@@ -251,10 +252,14 @@ namespace TELTANEX.VALRIBEX.Storage
                 }
         }
 
-        /// <summary>Reads the name and places the venue's nodes named by address.</summary>
+        /// <summary>Reads the name, number and key and places the venue's nodes named by address.</summary>
         public override void FromXml(XElement element)
         {
             base.FromXml(element);
+            XAttribute id = element.Attribute("ID");
+            if (id != null) ID = (ushort)(int)id;
+            XElement key = element.Element("VenueCollectionKey");
+            if (key != null) Key = VenueElementKeyFactory.Instance.MakeKeyFromXml(key);
             foreach (XElement d in element.Elements("Device"))
             {
                 Node node = NodeCollectionManager.Instance.GetNodeByAddress((ushort)(int)d.Attribute("Address"));
