@@ -6,7 +6,10 @@ namespace Utilities {
 	public class WindowWrapper : IWin32Window {
 		private IntPtr _handle;
 
+		/// <summary>Wraps the application's main window (its first open form).</summary>
 		public WindowWrapper() {
+			if (Application.OpenForms.Count > 0)
+				_handle = Application.OpenForms[0].Handle;
 		}
 
 		public WindowWrapper(IntPtr handle) {
