@@ -236,6 +236,7 @@ namespace PMShell
                 foreach (var nodeCollection in nodeCollections)
                 {
                     ((ILinqXml)nodeCollection).ToXml(writer);
+                    writer.Flush();
                     // Each device group becomes its own entry, so the file gets one DeviceGroup
                     // entry per collection passed in.
                     FileHelper.CreateVenueFileEntry(EntryType.DeviceGroup, memoryStream, true, _venueFile, _tableOfContents);
