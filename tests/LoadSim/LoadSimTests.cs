@@ -123,17 +123,9 @@ namespace Tests.LoadSim
             Assert.Equal(new[] { "Left", "Right" }, nodes.Select(n => n.Name).ToArray());
             Assert.Equal(new ushort[] { 5, 6 }, nodes.Select(n => n.Address).ToArray());
 
-            var app = new Router(null);
-            var proto = new DeviceProtocol();
-            var ci = (ConnectionItem)app._Connections[app.OpenConnection()];
-            ci._Protocol = proto;
-            ci.NodeCostItemList.Add(new Router.NodeCostItem(77, 0, new byte[16]));
-            var pm = new IQMessaging(null, proto.CreateGUIConnection(ci.NodeCostItemList));
-            pm.Start(0);
+            Router app;
             var got = new BlockingCollection<string>();
-            pm.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("sv " + src.node + " " + svs[0].ID + "=" + svs[0].Value);
-            pm.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("hello error " + src.node);
-            pm.ReceiveGoodbye += (dest, src, flags) => got.Add("goodbye " + src.node);
+            IQMessaging pm = App(got, out app);
             try
             {
                 Assert.True(sim.StartNetworking(new[] { "127.0.0.1" }, false, false));
@@ -234,6 +226,122 @@ namespace Tests.LoadSim
                 if (!exited) p.Kill();
                 Assert.False(exited, exited ? p.StandardError.ReadToEnd() : "");
             }
+        }
+
+        /// <summary>An application (node 77) whose messages arrive in got, on a router not yet connected.</summary>
+        private static IQMessaging App(BlockingCollection<string> got, out Router app)
+        {
+            app = new Router(null);
+            var proto = new DeviceProtocol();
+            var ci = (ConnectionItem)app._Connections[app.OpenConnection()];
+            ci._Protocol = proto;
+            ci.NodeCostItemList.Add(new Router.NodeCostItem(77, 0, new byte[16]));
+            var pm = new IQMessaging(null, proto.CreateGUIConnection(ci.NodeCostItemList));
+            pm.Start(0);
+            pm.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("sv " + src.node + " " + svs[0].ID + "=" + svs[0].Value);
+            pm.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("hello error " + src.node);
+            pm.ReceiveGoodbye += (dest, src, flags) => got.Add("goodbye " + src.node);
+            return pm;
+        }
+
+        /// <summary>
+        /// A venue file of the real plug-ins' PIPUSP3 (019, class 23), VT4888AN (051, class 34) and
+        /// CrownCTs4200 (014, class 32) loads, with the products LoadSimForm loads, as three bots that
+        /// answer on loopback, which is among the cards offered.
+        /// </summary>
+        [Fact]
+        public void PlugInDevicesOfAVenueFileBecomeBotsAnsweringOnTheOfferedLoopback()
+        {
+            NodeCollectionManager.CreateInstance();
+            var sim = new LoadSimApp.LoadSim(null, 50);
+            var products = new ProductInfoCollection();
+            DllLoader.LoadProductsForLoadSim(NodeCollectionManager.Instance, products, null, null, null, null);
+            string path = Path.Combine(Path.GetTempPath(), "loadsim" + Guid.NewGuid().ToString("N") + ".venue");
+            Node[] devices = { new BriteRa.PIPUSP3(20, false, null, false), new DrivePack.VT4888AN(21, false, null, false), new CrownDevices.CrownCTs4200(22, false, null, false) };
+            foreach (Node d in devices) { d.Name = d.GetType().Name; d.VenueData = new VenueData(); }
+            var writer = new PMVenueFileWriter(path, 3, Mock.Of<IVenuePresetRecall>(), Mock.Of<ISupportSchedulerIO>(), Mock.Of<INodeAggregator>(),
+                Mock.Of<IVenueModel>(), Mock.Of<IExplorer>(), Mock.Of<IGenericSpeakerManager>());
+            writer.WriteDevices(devices);
+            Assert.True(writer.Close());
+            Router app = null;
+            var got = new BlockingCollection<string>();
+            IQMessaging pm = null;
+            try
+            {
+                DeviceDataForLoading[] read = PMVenueFileReader.LoadVenueFileNodes(path, null, null, products);
+                Node[] nodes = read.Select(d => (Node)d.Device).ToArray();
+                Assert.Equal(new[] { "PIPUSP3 20", "VT4888AN 21", "CrownCTs4200 22" }, nodes.Select(n => n.GetType().Name + " " + n.Address).ToArray());
+                Assert.True(sim.VenueFileLoaded(nodes, read, null, null));
+
+                Assert.Contains(Router.GetNetworkInterfaceData(), i => IPAddress.Loopback.Equals(((TCPIPNetworkInfo)i.NetInfo).IPAddr));
+                pm = App(got, out app);
+                Assert.True(sim.StartNetworking(new[] { "127.0.0.1" }, false, false));
+                app.OpenTCPConnection("127.0.0.1", HiQnetListener.SockConst.HIQNET_PORT, 2000);
+                foreach (ushort a in new ushort[] { 20, 21, 22 })
+                {
+                    Assert.True(pm.SendHello(new IQNetAddress(a), 9));
+                    Assert.Equal("hello error " + a, Take(got, "hello"));
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+                if (pm != null) pm.Stop();
+                if (app != null) app.CloseAllConnections();
+                sim.StopNetworking();
+                sim.UnloadVenue();
+                NodeCollectionManager.AltMessaging = null;
+            }
+        }
+
+        /// <summary>
+        /// An array group written to a venue file reads back, through the reader the shell opens a
+        /// file with, with its name, ID, key and devices; a text file is refused as no venue file.
+        /// </summary>
+        [Fact]
+        public void ArrayGroupReadsBackFromAVenueFileAndATextFileIsRefused()
+        {
+            NodeCollectionManager.CreateInstance();
+            var a = new LoadSimTestSpeaker(5, false, null, null) { Name = "Left" };
+            var b = new LoadSimTestSpeaker(6, false, null, null) { Name = "Right", LocationHint = new System.Windows.Point(0, 1) };
+            NodeCollectionManager.Instance.Add(a);
+            NodeCollectionManager.Instance.Add(b);
+            var array = new PMArrayModel("Main Array", VenueElementKeyFactory.Instance.MakeNewKey(VenueElementKeyType.Node)) { ID = 7 };
+            array.Add(a);
+            array.Add(b);
+            string path = Path.Combine(Path.GetTempPath(), "loadsim" + Guid.NewGuid().ToString("N") + ".venue");
+            var writer = new PMVenueFileWriter(path, 1, Mock.Of<IVenuePresetRecall>(), Mock.Of<ISupportSchedulerIO>(), Mock.Of<INodeAggregator>(),
+                Mock.Of<IVenueModel>(), Mock.Of<IExplorer>(), Mock.Of<IGenericSpeakerManager>());
+            writer.WriteDeviceGroups(new System.Collections.Generic.List<NodeCollection> { array });
+            Assert.True(writer.Close());
+
+            // The container factory makes the array the file names, which then reads the group.
+            var factory = new Mock<INodeCollectionFactory>();
+            PMArrayModel back = null;
+            factory.Setup(f => f.Create(It.IsAny<DeviceContainerType>(), It.IsAny<string>(), It.IsAny<IVenueElementKey>(), It.IsAny<bool>()))
+                .Returns((DeviceContainerType t, string name, IVenueElementKey key, bool repeating) => back = new PMArrayModel(name, key));
+            var reader = new PMVenueFileReader(path, Mock.Of<Caliburn.Micro.IScreen>(), Mock.Of<IVenueViewModelFactory>(), Mock.Of<IVenueModel>(), Mock.Of<IProductFactory>(),
+                Mock.Of<INodeAggregator>(), Mock.Of<IControlPanelFactory>(), Mock.Of<IPanelDesignerFactory>(), Mock.Of<ICustomPanelGallery>(),
+                Mock.Of<IWindowGovernor>(), Mock.Of<Caliburn.Micro.IEventAggregator>(), Mock.Of<ISurfaceFactory>(), Mock.Of<IVenuePresetRecall>(),
+                factory.Object, new ProductInfoCollection(), Mock.Of<ISystemFunctions>(), Mock.Of<IExplorer>(), Mock.Of<ICombinableRoomManager>(), Mock.Of<IGenericSpeakerManager>());
+            try
+            {
+                // ReadDeviceGroups shows a WPF box on bad XML, so under Mono its step for one group is called.
+                System.Xml.Linq.XElement element = System.Xml.Linq.XElement.Load(new XmlTextReader(FileHelper.GetStreamsFromEntry(EntryType.DeviceGroup, reader.VenueFile, reader.TableOfContents)[0]));
+                string conflicts = "";
+                object[] args = { factory.Object, element, (string)element.Attribute("Name"), conflicts, new System.Collections.Generic.List<IVenueObject>() };
+                Assert.True((bool)typeof(PMVenueFileReader).GetMethod("ReadDeviceGroup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(reader, args));
+                Assert.Equal("Main Array 7", back.Name + " " + back.ID);
+                Assert.Equal(array.Key, back.Key);
+                Assert.Equal(new Node[] { a, b }, back.AllNodes);
+            }
+            finally
+            {
+                reader.Close();
+                File.WriteAllText(path, "not a venue file\n");
+            }
+            Assert.Throws<InvalidDataException>(() => PMVenueFileReader.LoadVenueFileNodes(path, null, null, new ProductInfoCollection()));
+            File.Delete(path);
         }
 
         private static string Take(BlockingCollection<string> got, string kind)
