@@ -240,7 +240,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (Key != null)
             {
                 element.SetAttributeValue("ContainerGuid", Key.ToXmlAttributeString());
-                element.Add(new XElement("VenueCollectionKey", new XAttribute("Value", Key.ToXmlAttributeString())));
+                element.Add(new XElement("VenueCollectionKey", new XAttribute("Value", Key.ToXmlAttributeString() ?? string.Empty)));
             }
             for (int column = 0; column < _columns.Count; column++)
                 for (int row = 0; row < _columns[column].Count; row++)
