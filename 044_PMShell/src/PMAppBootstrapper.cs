@@ -24,6 +24,7 @@ namespace PMShell
         private IContainer _container;
         private IGrimReaper _reaper;
         private IEventAggregator _eventAggregator;
+        private IStartupDependency _startupDependencies;
 
         /// <summary>
         /// Passing useApplication true hooks the WPF Application startup and exit events, so
@@ -121,6 +122,7 @@ namespace PMShell
         /// </summary>
         protected override void OnExit(object sender, EventArgs e)
         {
+            _startupDependencies?.Stop();
             SystemThemeHelper.GetInstance.StopSystemThemeTimer();
             SystemSleepHelper.Instance.Set(false);
             FileSystemWatcherHelper.Instance.Uninitialize();
@@ -260,6 +262,13 @@ namespace PMShell
             ApplicationState.SetPerformanceManager();
                         
             base.OnStartup(sender, e);
+
+            // Started in their constructor's order (plug-ins, explorer mediators, ribbons, database,
+            // socket server) before the shell is built from them.
+            _startupDependencies = (IStartupDependency)GetInstance(typeof(IApplicationDependency), null);
+            _startupDependencies.Start();
+            // The modes' panels are associated once the panels and the venue exist.
+            ((INeedInitialize)GetInstance(typeof(IModeTransitionManager), null)).Initialize();
 
             // The root view is shown before StartLogger, so log preferences are read after the
             // shell exists.

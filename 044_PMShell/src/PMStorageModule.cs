@@ -80,6 +80,12 @@ namespace PMShell
             NodeCollectionManager.CreateInstance(nodeAggregatorArgs);         
 
             NodeCollectionManager ncm = NodeCollectionManager.Instance;
+            // The devices online are heard through the program's own connection on its network.
+            var network = new TELTANEX.VALRIBEX.Networking.Network(null);
+            var protocol = new TELTANEX.VALRIBEX.Networking.DeviceProtocol();
+            var connection = (TELTANEX.VALRIBEX.Networking.ConnectionItem)network._Connections[network.OpenConnection()];
+            connection._Protocol = protocol;
+            ncm.DiscoveryManager = new DiscoveryManager(new TELTANEX.VALRIBEX.Networking.IQMessaging(syncObject, protocol.CreateGUIConnection(connection.NodeCostItemList)), network);
             this.Bind<IDiscoveryManager>().ToMethod(x => ncm.DiscoveryManager).InSingletonScope();
             // for Disable-Drag when read-only.
 

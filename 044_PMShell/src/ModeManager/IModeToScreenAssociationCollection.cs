@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Caliburn.Micro;
 using Foundation.Interfaces;
 
@@ -12,5 +13,8 @@ namespace PMShell
         void AddAssociation(Enum[] modes, IViewAware screen);
 
         void AddAssociation(Enum[] modes, IViewAware[] screens);
+
+        /// <summary>The panels shown in the mode, each once.</summary>
+        IEnumerable<IViewAware> GetScreens(Enum mode);
     }
 }

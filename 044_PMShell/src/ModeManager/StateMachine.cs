@@ -7,7 +7,8 @@ namespace MVVMFramework
 {
     /// <summary>
     /// The application's modes: trees of enum values (one tree per concern, e.g. online control or
-    /// the measurement connection), each with one active path from its root down. Changing to a
+    /// the measurement connection), each with one active path from its root down; the values of
+    /// one enum are siblings under the mode it was appended to. Changing to a
     /// mode makes the path to it active in its tree; the modes that leave the path and the modes
     /// that join it are told, in order leaving, entering, left, entered, through
     /// IHandleModeChanged of the subscribers of each of those modes (IHandleModeChanged of
@@ -25,11 +26,14 @@ namespace MVVMFramework
             _activeByRoot[root] = root;
         }
 
+        // Every value of the mode's enum joins the tree as a child of the parent, so a later
+        // append may hang under any of them.
         public void AppendToTree(Enum mode, Enum parent)
         {
             if (!_parents.ContainsKey(parent))
                 throw new ArgumentException("Mode " + parent + " is in no tree.", "parent");
-            _parents[mode] = parent;
+            foreach (Enum m in Enum.GetValues(mode.GetType()))
+                _parents[m] = parent;
         }
 
         public bool IsInMode(Enum mode)
