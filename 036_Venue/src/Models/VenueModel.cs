@@ -110,9 +110,15 @@ namespace Venue.Models
             return device;
         }
 
+        /// <summary>An offline node of the product, made by its startup constructor (there is no venue file element to read); null for an unknown product.</summary>
         public IVenueDevice CreateProduct(string name, ushort address, string productName)
         {
-            return NodeCollectionManager.CreateProduct(name, productName, address, false, null, false, false);
+            Type t = ProductDefinitionNode.FindNodeType(productName);
+            if (t == null) return null;
+            var ncm = NodeCollectionManager.Instance;
+            var node = (Node)Activator.CreateInstance(t, address, false, NodeCollectionManager.AltMessaging ?? (ncm != null && ncm.DiscoveryManager != null ? ncm.DiscoveryManager.Messaging : null), false);
+            node.Name = name;
+            return node;
         }
 
         /// <summary>A new collection (under a new key when none is given), named by its kind when no name is given.</summary>

@@ -46,15 +46,13 @@ namespace Utilities
                     button.Click += (s, e) => { GivenResponse = answer; form.Close(); };
                     buttons.Controls.Add(button);
                     if (Equals(answer, defaultAnswer))
-                    {
                         form.AcceptButton = button;
-                        form.ActiveControl = button;
-                    }
                     form.CancelButton = button;
                 }
                 layout.Controls.Add(buttons, 0, 1);
                 layout.SetColumnSpan(buttons, 2);
                 form.Controls.Add(layout);
+                form.ActiveControl = form.AcceptButton as Button;
                 form.ShowDialog();
             }
         }
