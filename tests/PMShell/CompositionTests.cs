@@ -1,7 +1,9 @@
 using Foundation;
 using Foundation.Interfaces;
+using Moq;
 using Ninject;
 using PMShell;
+using TELTANEX.VALRIBEX.Storage;
 using Xunit;
 
 namespace Tests.PMShell
@@ -13,6 +15,7 @@ namespace Tests.PMShell
         {
             using (var kernel = new StandardKernel(new PMStateMachineModule()))
             {
+                kernel.Bind<IWindowGovernor>().ToConstant(Mock.Of<IWindowGovernor>());
                 var machine = kernel.Get<IStateMachine>();
                 Assert.Same(machine, kernel.Get<IStateMachine>());
                 machine.StartNewTree(PMOnlineControl.PMRunShow);
@@ -24,6 +27,21 @@ namespace Tests.PMShell
                 Assert.Same(kernel.Get<IModeToFilterAssociationCollection>(), kernel.Get<IModeToFilterAssociationCollection>());
                 Assert.NotNull(kernel.Get<IStateRestrictionKeeper>());
                 Assert.NotSame(kernel.Get<global::PMShell.Services.BasicRestriction>(), kernel.Get<global::PMShell.Services.BasicRestriction>());
+            }
+        }
+
+        [Fact]
+        public void TheCompositionRootTheProgramStartsFromGivesTheDiscoveryManager()
+        {
+            try
+            {
+                var discoveryManager = PMCompositionRoot.Instance.Resolve(typeof(IDiscoveryManager));   // PMCompositionRootContainer.Register, from Configure
+                Assert.NotNull(discoveryManager);
+                Assert.Same(NodeCollectionManager.Instance.DiscoveryManager, discoveryManager);
+            }
+            finally
+            {
+                PMCompositionRoot.DestroyInstance();
             }
         }
     }
