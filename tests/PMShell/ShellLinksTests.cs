@@ -38,6 +38,7 @@ namespace Tests.PMShell
         [Fact]
         public void ProductsAddedToAVenueBecomeDevicesOfTheirClassAtFreeAddresses()
         {
+            NodeCollectionManager.DestroyInstance();    // an empty venue
             NodeCollectionManager.CreateInstance();
             try
             {
