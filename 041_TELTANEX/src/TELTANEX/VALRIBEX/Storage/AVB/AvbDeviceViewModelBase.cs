@@ -115,7 +115,7 @@ namespace TELTANEX.VALRIBEX.Storage.AVB
                 List<IEthernetAVBSignal> carried = perChannel ? new List<IEthernetAVBSignal> { signal } : Signals.ToList();
                 string[] names = carried.Select(SignalName).ToArray();
                 talkerStream.Set(Enumerable.Range(0, carried.Count).Select(i => (ushort)i).ToArray(), names, AvbStreamMode.HiQnet,
-                    string.Format("HiQnet {0:X4}:{1:X}", Device.Address, CreateUniqueIdForStreamId(talkerStream)), names[0], Device.Key);
+                    string.Format("Talker {0:X4}:{1:X}", Device.Address, CreateUniqueIdForStreamId(talkerStream)), names[0], Device.Key);
             }
             return true;
         }
