@@ -9,8 +9,11 @@ namespace WelneTix
     /// <summary>
     /// The WelneTix (USP4) node with Ethernet AVB: besides the base objects, per channel a
     /// channel-attribute object (its signal name), an AVB talker and an AVB listener block, and
-    /// the sample clock converter; its AVB routing is an AvbDeviceViewModel.
+    /// the sample clock converter; its AVB routing is an AvbDeviceViewModel. Its class name is the
+    /// one 015's NodeBot gives the AVB network id; no class id for it is in the tree: 0xFF18 is a
+    /// placeholder beside NodeTypes' others.
     /// </summary>
+    [ProductDefinitionNode(0xFF18, "Crown USP4AVB", "Crown", "WelneTixAVB", "", "", "", "")]
     public class WelneTixAVB : WelneTixBase
     {
         public WelneTixAVB(ushort address, bool online, IQMessaging msg, bool startup)

@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using CyriTix;
 using Foundation;
+using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Networking;
 using TELTANEX.VALRIBEX.Storage;
+using Utilities;
 using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace WelneTix
@@ -217,5 +222,36 @@ namespace WelneTix
         }
 
         #endregion
+
+        /// <summary>
+        /// The panel of a form id (WelneTixPanels in its low byte, the output 1 or 2 in the next,
+        /// 0 for both), or null. The tree has no product form for the node, so its device status
+        /// panel stands as the product panel (object 0).
+        /// </summary>
+        public override FormProxy FormFactory(FormId formId, FormTypes formType)
+        {
+            WelneTixPanels panel = formId.obj == 0 ? WelneTixPanels.DeviceStatus : (WelneTixPanels)(formId.obj & 0xFF);
+            int output = (int)(formId.obj >> 8) & 0xFF;
+            Channel[] outputs = Enumerable.Range(1, Channels).Where(c => output == 0 || c == output)
+                .Select(c => new Channel("Output" + c, c, eChannelType.Output)).ToArray();
+            if (outputs.Length == 0)
+                return null;
+            List<PanelNodeChannel> channels = new List<PanelNodeChannel> { new PanelNodeChannel(this, outputs) };
+            Form form;
+            switch (panel)
+            {
+                case WelneTixPanels.DeviceStatus: form = new DeviceStatus(this); break;
+                case WelneTixPanels.AmbientLeveler: form = new AmbientLeveler(this); break;
+                case WelneTixPanels.PilotToneDetector: form = new PilotToneDetector(this); break;
+                case WelneTixPanels.XOver1x2: form = new XOver1x2(this); break;
+                case WelneTixPanels.OutputConfig: form = new OutputConfig(this); break;
+                case WelneTixPanels.MasterAmpSettings: form = new MasterAmpSettings(channels); break;
+                case WelneTixPanels.MasterLimiter: form = new MasterLimiter(channels); break;
+                case WelneTixPanels.MasterSourceRouting: form = new MasterSourceRouting(channels); break;
+                case WelneTixPanels.MasterXOver1x2: form = new MasterXOver1x2(new List<PanelNode> { new PanelNode(this) }); break;
+                default: return null;
+            }
+            return new FormProxy(form, formId, new FormsAvailable(1), formType);
+        }
     }
 }

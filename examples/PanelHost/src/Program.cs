@@ -13,7 +13,7 @@ namespace PanelHost
     /// </summary>
     static class Program
     {
-        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack", "PrinoMex", "VALVAVELtelveroUberRack" };
+        static readonly string[] Plugins = { "CyriTix", "RalbeLor", "SelraVio", "GarlaRa4", "CybeVel", "GarlaRa", "BriteRa", "DrivePack", "PrinoMex", "VALVAVELtelveroUberRack", "WelneTix" };
 
         [STAThread]
         static int Main(string[] args)
