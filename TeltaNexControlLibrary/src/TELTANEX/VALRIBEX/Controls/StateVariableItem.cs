@@ -127,11 +127,15 @@ namespace TELTANEX.VALRIBEX.Controls
             _attached = false;
         }
 
-        /// <summary>Finds the variable on a node by this item's virtual device, object and parameter id.</summary>
+        /// <summary>
+        /// Finds the variable on a node by this item's virtual device, object and parameter id; an
+        /// item made from an object without an address of its own takes that object's.
+        /// </summary>
         public StateVariable Resolve(Node node)
         {
             if (node == null) return null;
-            TELTANEX.VALRIBEX.Storage.Object o = node.FindObjectByAddress(new IQNetAddress(node.Address, VDAddr, ObjAddr));
+            IQNetAddress at = OBJ != null && ObjAddr == 0 ? OBJ.IQAddress : new IQNetAddress(node.Address, VDAddr, ObjAddr);
+            TELTANEX.VALRIBEX.Storage.Object o = node.FindObjectByAddress(new IQNetAddress(node.Address, at.vd, at.obj));
             return o != null ? o.StateVariables[ParamID] : null;
         }
 
