@@ -78,7 +78,7 @@ namespace WelneTix
             ObjCobraNetInputs = Add(++n, 0, 28);
             ObjCobraNetGeneral = Add(++n, 0, 17);
             ObjCobraNetTransmit = Add(++n, 0, 10);
-            ObjAmpGlobal = Add(++n, 0, 4);
+            ObjAmpGlobal = Add(++n, 0, 20);
             ObjAmbientCommon = Add(++n, 0, 2);
             ObjAuxPort = Add(++n, 0, 12);
             ObjErrorReporting = Add(++n, 0, 16);
@@ -99,8 +99,8 @@ namespace WelneTix
             ObjRMSLimiter = AddPerChannel(++n, 8);
             ObjIocLimiter = AddPerChannel(++n, 8);
             ObjSpeakerThermalLimiter = AddPerChannel(++n, 8);
-            ObjLoadSupervision = AddPerChannel(++n, 8);
-            ObjAmpOutput = AddPerChannel(++n, 8);
+            ObjLoadSupervision = AddPerChannel(++n, 9);
+            ObjAmpOutput = AddPerChannel(++n, 21);
             ObjAnalogOutputs = AddPerChannel(++n, 8);
         }
 
