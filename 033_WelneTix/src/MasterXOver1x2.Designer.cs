@@ -95,6 +95,8 @@ namespace WelneTix
             this.btnMuteD = Make<TeltaNexOnOffButton>(this.tpDuplicate, "btnMuteD", 620, 30, null);
             this.btnPolarityD = Make<TeltaNexOnOffButton>(this.tpDuplicate, "btnPolarityD", 670, 30, null);
             this.lblMinAllowedD = Make<TeltaNexLabel>(this.tpDuplicate, "lblMinAllowedD", 240, 70, string.Empty);
+            this.lblMinAllowedTEXT1.Width = this.lblMinAllowedTEXT2.Width = this.lblMinAllowedD.Width = 160;
+            this.spGain1.Width = this.spGain2.Width = this.spGainD1.Width = 56;
 
             // Below the tabs: FIR latency, quick-set buttons, response buttons and the graph.
             this.teltaNexLabel1 = Make<TeltaNexLabel>(this.pnlBackground, "teltaNexLabel1", 8, 266, "FIR Latency");
@@ -129,11 +131,12 @@ namespace WelneTix
 
         private static T Make<T>(Control parent, string name, int x, int y, string text) where T : Control, new()
         {
-            T control = new T { Name = name, Location = new Point(x, y) };
+            // One cell of the rows above: 76 x 21 (an on/off button 40 wide).
+            T control = new T { Name = name, Location = new Point(x, y), Size = new Size(typeof(T) == typeof(TeltaNexOnOffButton) ? 40 : 76, 21) };
             if (text != null)
             {
                 control.Text = text;
-                control.AutoSize = true;
+                control.AutoSize = control is Button;
             }
             parent.Controls.Add(control);
             return control;

@@ -63,6 +63,10 @@ namespace WelneTix
         {
             if (ObjAmpGlobal == null)
                 BuildObjects();
+            // Its two outputs are its channels, the ones the master panels bind.
+            NodeManager.ChannelTable.Clear();
+            for (int ch = 1; ch <= Channels; ch++)
+                NodeManager.ChannelTable.Add(new Channel("Output" + ch, ch, eChannelType.Output));
             base.InitializeNodeManager(online);
         }
 
@@ -232,8 +236,7 @@ namespace WelneTix
         {
             WelneTixPanels panel = formId.obj == 0 ? WelneTixPanels.DeviceStatus : (WelneTixPanels)(formId.obj & 0xFF);
             int output = (int)(formId.obj >> 8) & 0xFF;
-            Channel[] outputs = Enumerable.Range(1, Channels).Where(c => output == 0 || c == output)
-                .Select(c => new Channel("Output" + c, c, eChannelType.Output)).ToArray();
+            Channel[] outputs = GetDeviceChannels().Where(c => output == 0 || c.Number == output).ToArray();
             if (outputs.Length == 0)
                 return null;
             List<PanelNodeChannel> channels = new List<PanelNodeChannel> { new PanelNodeChannel(this, outputs) };

@@ -37,6 +37,7 @@ namespace WelneTix
         {
             this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
+            this.lblTitle.Size = new Size(560, 23);
             this.tabControl = Make<TeltaNexTabControl2>(this, "tabControl", 8, 30, null);
             this.tabControl.Size = new Size(520, 24);
             this.tabControl.TabPages.AddRange(new TabPage[] { new TeltaNexTabPage2 { Name = "tpTwoWay", Text = "2-Way" }, new TeltaNexTabPage2 { Name = "tpFourWay", Text = "4-Way" } });
@@ -45,8 +46,11 @@ namespace WelneTix
             this.btnQuickSet3 = Make<Button>(this, "btnQuickSet3", 188, 60, "Low-Mid L");
             this.btnQuickSet4 = Make<Button>(this, "btnQuickSet4", 278, 60, "Mid-High L");
             this.btnMagnitudeResponse = Make<TeltaNexOnOffButton>(this, "btnMagnitudeResponse", 368, 60, null);
-            this.btnPhaseResponse = Make<TeltaNexOnOffButton>(this, "btnPhaseResponse", 448, 60, null);
+            this.btnPhaseResponse = Make<TeltaNexOnOffButton>(this, "btnPhaseResponse", 474, 60, null);
             this.btnMagnitudeResponse.State = true;
+            this.btnMagnitudeResponse.Size = this.btnPhaseResponse.Size = new Size(40, 23);
+            this.Controls.Add(new Label { Text = "Magnitude", Location = new Point(410, 64), AutoSize = true });
+            this.Controls.Add(new Label { Text = "Phase", Location = new Point(516, 64), AutoSize = true });
             this.eqGraph = Make<TeltaNexEQGraph>(this, "eqGraph", 8, 90, null);
             this.eqGraph.Size = new Size(520, 220);
             this.eqGraph.Channels = new EQChannel[0];
@@ -56,7 +60,7 @@ namespace WelneTix
             this.btnMagnitudeResponse.Click += new EventHandler(this.btnMaginitudeResponse_Click);
             this.tabControl.SelectedIndexChanged += new EventHandler(this.tabControl_SelectedIndexChanged);
 
-            this.ClientSize = new Size(536, 318);
+            this.ClientSize = new Size(560, 318);
             this.Name = "XOver1x2";
             this.Text = "Crossover Filters (1x2)";
             this.ResumeLayout(false);

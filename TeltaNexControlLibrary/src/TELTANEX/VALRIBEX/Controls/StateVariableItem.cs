@@ -39,7 +39,15 @@ namespace TELTANEX.VALRIBEX.Controls
             OBJ = obj;
             ParamID = svID;
             NubID = nubID;
-            if (obj != null) SV = obj.StateVariables[svID];
+            if (obj != null)
+            {
+                // The item stands at its object's address, so it is found again on a node.
+                IQNetAddress at = obj.IQAddress;
+                NodeAddr = at.node;
+                VDAddr = at.vd;
+                ObjectAddrStr = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}", (at.obj >> 16) & 0xFF, (at.obj >> 8) & 0xFF, at.obj & 0xFF);
+                SV = obj.StateVariables[svID];
+            }
         }
 
         /// <summary>An item for the variable svID of the object at addr, resolved later (OBJ or Resolve).</summary>
@@ -127,15 +135,11 @@ namespace TELTANEX.VALRIBEX.Controls
             _attached = false;
         }
 
-        /// <summary>
-        /// Finds the variable on a node by this item's virtual device, object and parameter id; an
-        /// item made from an object without an address of its own takes that object's.
-        /// </summary>
+        /// <summary>Finds the variable on a node by this item's virtual device, object and parameter id.</summary>
         public StateVariable Resolve(Node node)
         {
             if (node == null) return null;
-            IQNetAddress at = OBJ != null && ObjAddr == 0 ? OBJ.IQAddress : new IQNetAddress(node.Address, VDAddr, ObjAddr);
-            TELTANEX.VALRIBEX.Storage.Object o = node.FindObjectByAddress(new IQNetAddress(node.Address, at.vd, at.obj));
+            TELTANEX.VALRIBEX.Storage.Object o = node.FindObjectByAddress(new IQNetAddress(node.Address, VDAddr, ObjAddr));
             return o != null ? o.StateVariables[ParamID] : null;
         }
 
