@@ -39,7 +39,15 @@ namespace TELTANEX.VALRIBEX.Controls
             OBJ = obj;
             ParamID = svID;
             NubID = nubID;
-            if (obj != null) SV = obj.StateVariables[svID];
+            if (obj != null)
+            {
+                // The item stands at its object's address, so it is found again on a node.
+                IQNetAddress at = obj.IQAddress;
+                NodeAddr = at.node;
+                VDAddr = at.vd;
+                ObjectAddrStr = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}", (at.obj >> 16) & 0xFF, (at.obj >> 8) & 0xFF, at.obj & 0xFF);
+                SV = obj.StateVariables[svID];
+            }
         }
 
         /// <summary>An item for the variable svID of the object at addr, resolved later (OBJ or Resolve).</summary>
