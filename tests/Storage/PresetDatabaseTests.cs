@@ -40,7 +40,7 @@ namespace Tests.Storage
             finally
             {
                 PresetDatabase.DestroyInstance();
-                Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
                 string dir = Path.Combine(Application.StartupPath, "Database");
                 File.Delete(Path.Combine(dir, "PresetsDatabase.sdf"));
                 if (!Directory.EnumerateFileSystemEntries(dir).Any()) Directory.Delete(dir);

@@ -242,28 +242,28 @@ namespace Storage.Database
         public PresetsDatabaseDataSetTableAdapters.SVValues_AE_CompactTableAdapter SVValues_AE_CompactTableAdapter { get { return _svValues_AE_Compact_TableAdapter; } }
 
         /// <summary>
-        /// The casts assume each adapter's connection is a SqlCeConnection; any other provider
+        /// The casts assume each adapter's connection is a SQLiteConnection; any other provider
         /// throws InvalidCastException here and the constructor fails.
         /// </summary>
         private void SetConnectionString(string connectionString)
         {
-            ((Microsoft.Data.Sqlite.SqliteConnection)PresetTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)PresetDrivePackTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)PresetsSubcompactTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)PresetVTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)PresetIndirectionTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVAddressesTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)CountersTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)BlocksTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)PresetTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)PresetDrivePackTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)PresetsSubcompactTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)PresetVTXTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)PresetIndirectionTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVAddressesTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)CountersTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)BlocksTableAdapter.Connection).ConnectionString = connectionString;
 
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_ITech8KTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_DPDATableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VertecTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_STXTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VRXTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_VTX_FTableAdapter.Connection).ConnectionString = connectionString;
-            ((Microsoft.Data.Sqlite.SqliteConnection)SVValues_AE_CompactTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_ITech8KTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_DPDATableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_VTXTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_VertecTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_STXTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_VRXTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_VTX_FTableAdapter.Connection).ConnectionString = connectionString;
+            ((System.Data.SQLite.SQLiteConnection)SVValues_AE_CompactTableAdapter.Connection).ConnectionString = connectionString;
         }
 
         private void FillDataset()

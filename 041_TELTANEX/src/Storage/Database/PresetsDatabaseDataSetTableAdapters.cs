@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using Microsoft.Data.Sqlite;
+using System.Data.SQLite;
 
 namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
 {
@@ -17,19 +17,19 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
     {
         private const string RowIdColumn = "__rowid";
         private static readonly HashSet<string> _initialized = new HashSet<string>();
-        private readonly SqliteConnection _connection = new SqliteConnection();
+        private readonly SQLiteConnection _connection = new SQLiteConnection();
 
-        public SqliteConnection Connection
+        public SQLiteConnection Connection
         {
             get { return _connection; }
         }
 
-        private SqliteConnection Open()
+        private SQLiteConnection Open()
         {
             if (_connection.State != ConnectionState.Open)
             {
                 // The file is named the Windows way; it is created, with its folder, on first use.
-                SqliteConnectionStringBuilder b = new SqliteConnectionStringBuilder(_connection.ConnectionString);
+                SQLiteConnectionStringBuilder b = new SQLiteConnectionStringBuilder(_connection.ConnectionString);
                 b.DataSource = b.DataSource.Replace('\\', Path.DirectorySeparatorChar);
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(b.DataSource)));
                 _connection.ConnectionString = b.ToString();
@@ -40,7 +40,7 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
                 if (_initialized.Add(_connection.ConnectionString))
                 {
                     using (Stream s = typeof(PresetDatabase).Assembly.GetManifestResourceStream("Storage.Database.PresetsDatabase.sql"))
-                    using (SqliteCommand cmd = _connection.CreateCommand())
+                    using (SQLiteCommand cmd = _connection.CreateCommand())
                     {
                         cmd.CommandText = new StreamReader(s).ReadToEnd();
                         cmd.ExecuteNonQuery();
@@ -61,10 +61,10 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
             table.Clear();
             if (!table.Columns.Contains(RowIdColumn)) table.Columns.Add(RowIdColumn, typeof(long));
             List<DataColumn> cols = DataColumns(table).ToList();
-            using (SqliteCommand cmd = Open().CreateCommand())
+            using (SQLiteCommand cmd = Open().CreateCommand())
             {
                 cmd.CommandText = "SELECT rowid, " + string.Join(", ", cols.Select(c => c.ColumnName)) + " FROM " + table.TableName;
-                using (SqliteDataReader r = cmd.ExecuteReader())
+                using (SQLiteDataReader r = cmd.ExecuteReader())
                 {
                     while (r.Read())
                     {
@@ -88,10 +88,10 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
             if (!table.Columns.Contains(RowIdColumn)) table.Columns.Add(RowIdColumn, typeof(long));
             List<DataColumn> cols = DataColumns(table).ToList();
             int count = 0;
-            SqliteConnection c = Open();
+            SQLiteConnection c = Open();
             foreach (DataRow row in table.Rows.Cast<DataRow>().ToList())
             {
-                using (SqliteCommand cmd = c.CreateCommand())
+                using (SQLiteCommand cmd = c.CreateCommand())
                 {
                     switch (row.RowState)
                     {
