@@ -18,6 +18,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public NodeManager(ushort classID, Node node, IVenueElementKey key)
             : base(classID, 0, node, key)
         {
+            Name = "Node Manager";
         }
 
         public NodeManager(NodeManager nm)
