@@ -773,7 +773,7 @@ namespace CyriTix
             for (int x = 0; x < CrownFaults.Count; x++)
             {
                 CrownNodeFaultAttribute f = CrownFaults[x];
-                Faults[x] = new NodeFaultAttribute(f.DisplayName, f.AttributeID, ClassID, f.AttributeMask);
+                Faults[x] = new NodeFaultAttribute(f.DisplayName, f.AttributeID, ClassID, 1 << f.AttributeMask);
             }
             // Removing the handler before adding it keeps repeated initialization from attaching
             // it twice to the shared static timer.
@@ -1731,6 +1731,53 @@ namespace CyriTix
 
         public virtual void CompareToPresetCompareSvs()
         {
+        }
+
+        /// <summary>
+        /// The node manager's preset SVs (not the preset names and data) as preset data: its size,
+        /// then per SV the length of its value, its id and its value, each number two bytes
+        /// big-endian.
+        /// </summary>
+        protected byte[] NodeManagerPresetBlob()
+        {
+            var entries = new List<byte[]>();
+            int size = 0;
+            foreach (CrownBaseSV sv in NodeManager.StateVariables.IDOrderedCollection)
+            {
+                if (!sv.IncludeInPreset || IsPresetDataSV(sv) || IsPresetNameSV(sv))
+                    continue;
+                byte[] value = new byte[1024];
+                int len = CopySVDataToPresetBlob(value, 0, sv);
+                byte[] entry = new byte[4 + len];
+                entry[0] = (byte)(len >> 8);
+                entry[1] = (byte)len;
+                entry[2] = (byte)(sv.ID >> 8);
+                entry[3] = (byte)sv.ID;
+                System.Buffer.BlockCopy(value, 0, entry, 4, len);
+                entries.Add(entry);
+                size += entry.Length;
+            }
+            byte[] blob = new byte[2 + size];
+            blob[0] = (byte)(size >> 8);
+            blob[1] = (byte)size;
+            int p = 2;
+            foreach (byte[] e in entries)
+            {
+                System.Buffer.BlockCopy(e, 0, blob, p, e.Length);
+                p += e.Length;
+            }
+            return blob;
+        }
+
+        /// <summary>Sets the node manager's SVs from the preset data of presetNr.</summary>
+        protected void PresetToNodeManagerSVs(ushort presetNr)
+        {
+            foreach (PresetEntry pe in ParsePresetBlob(presetNr))
+            {
+                StateVariable sv = NodeManager.StateVariables[pe.SVID];
+                if (sv != null && pe.Value != null)
+                    sv.SetValue(this, pe.Value);
+            }
         }
 
         protected virtual void SVsToPreset(ushort presetNr, string presetName)

@@ -155,33 +155,7 @@ namespace CrownBenelux
 
         public override byte[] SVsToPresetBlob()
         {
-            var entries = new List<byte[]>();
-            int size = 0;
-            foreach (CrownBaseSV sv in NodeManager.StateVariables.IDOrderedCollection)
-            {
-                if (!sv.IncludeInPreset || IsPresetDataSV(sv) || IsPresetNameSV(sv))
-                    continue;
-                byte[] value = new byte[1024];
-                int len = CopySVDataToPresetBlob(value, 0, sv);
-                byte[] entry = new byte[4 + len];
-                entry[0] = (byte)(len >> 8);
-                entry[1] = (byte)len;
-                entry[2] = (byte)(sv.ID >> 8);
-                entry[3] = (byte)sv.ID;
-                System.Buffer.BlockCopy(value, 0, entry, 4, len);
-                entries.Add(entry);
-                size += entry.Length;
-            }
-            byte[] blob = new byte[2 + size];
-            blob[0] = (byte)(size >> 8);
-            blob[1] = (byte)size;
-            int p = 2;
-            foreach (byte[] e in entries)
-            {
-                System.Buffer.BlockCopy(e, 0, blob, p, e.Length);
-                p += e.Length;
-            }
-            return blob;
+            return NodeManagerPresetBlob();
         }
 
         public override List<PresetEntry> ParsePresetBlob(byte[] blob)
@@ -220,12 +194,7 @@ namespace CrownBenelux
 
         public override void PresetToSVs(ushort presetNr)
         {
-            foreach (PresetEntry pe in ParsePresetBlob(presetNr))
-            {
-                StateVariable sv = NodeManager.StateVariables[pe.SVID];
-                if (sv != null && pe.Value != null)
-                    sv.SetValue(this, pe.Value);
-            }
+            PresetToNodeManagerSVs(presetNr);
         }
 
         /// <summary>Reads a preset file written by PresetToFile into preset presetNr.</summary>

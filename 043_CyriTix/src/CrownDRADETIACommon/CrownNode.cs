@@ -110,6 +110,22 @@ namespace CrownDRADETIACommon
             InitializeGroupingWizard();
         }
 
+        /// <summary>Offline, a preset stores the node manager's preset SVs in its preset data, and a recall sets them back.</summary>
+        protected override void SVsToPreset(ushort presetNr, string presetName)
+        {
+            StorePresetNameAndData(presetNr, presetName, NodeManagerPresetBlob());
+        }
+
+        public override void PresetToSVs(ushort presetNr)
+        {
+            PresetToNodeManagerSVs(presetNr);
+        }
+
+        public override List<PresetEntry> ParsePresetBlob(byte[] blob)
+        {
+            return blob == null ? new List<PresetEntry>() : ParseLegacyPresetBlob(NodeManager, blob);
+        }
+
         /// <summary>Fills the node manager's channel table and the channels' state variables.</summary>
         protected virtual void InitializeGroupingWizard()
         {
