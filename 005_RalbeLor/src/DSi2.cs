@@ -10,16 +10,17 @@ using Utilities;
 namespace RalbeLor
 {
     /// <summary>
-    /// The DSi 2 four-channel amplifier node. Its device model file is not in the tree, so the node
+    /// The DSi2 four-channel amplifier node. Its device model file is not in the tree, so the node
     /// manager's SVs are built here from what its product panel (ProductFormDSi2) shows: per
     /// channel n the fader (-80 to 0 dB in 0.5 steps), mute, input and output meters (-40 to 0),
     /// clip, ready, limit, fault LEDs and the temperature (-150 to 120); the links 1+2, 2+3, 3+4,
     /// the bridge modes 1+2 and 3+4, the AES67 lock and network status, and the presets. No ids
     /// are in the tree: they are numbered here, per channel 100n + 1..12, the rest below 100,
-    /// presets from 1000; the class id 0xFF17 is a placeholder beside NodeTypes' others.
+    /// presets from 1000; the class id 0xFF17 is a placeholder beside NodeTypes' others. The
+    /// settings (levels, mutes, links, bridge modes) go into presets, the readings do not.
     /// </summary>
     [Serializable]
-    [ProductDefinitionNode(0xFF17, "Crown DSi 2", "Crown", "DSi 2", "", "", "", "")]
+    [ProductDefinitionNode(0xFF17, "DSi2", "Crown", "DSi2", "", "", "", "")]
     public class DSi2 : CrownBeneluxBase
     {
         public const int Channels = 4;
@@ -52,8 +53,8 @@ namespace RalbeLor
             for (int ch = 1; ch <= Channels; ch++)
             {
                 string c = "Ch " + ch + " ";
-                AddModelSV(nm, SVID(ch, ChannelSV.Level), c + "Level", eSvValueTypes.SvtFloat, -80f, 0f, 0f);
-                AddModelSV(nm, SVID(ch, ChannelSV.Mute), c + "Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
+                AddSetting(nm, SVID(ch, ChannelSV.Level), c + "Level", eSvValueTypes.SvtFloat, -80f, 0f, 0f);
+                AddSetting(nm, SVID(ch, ChannelSV.Mute), c + "Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
                 AddMeter(nm, SVID(ch, ChannelSV.InputRMS), c + "Input RMS", eSvValueTypes.SvtFloat, -40f, 0f, -40f);
                 AddMeter(nm, SVID(ch, ChannelSV.InputPeak), c + "Input Peak", eSvValueTypes.SvtFloat, -40f, 0f, -40f);
                 AddMeter(nm, SVID(ch, ChannelSV.InputClip), c + "Input Clip", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
@@ -65,11 +66,11 @@ namespace RalbeLor
                 AddMeter(nm, SVID(ch, ChannelSV.Temperature), c + "Temperature", eSvValueTypes.SvtFloat, -150f, 120f, 25f);
                 AddMeter(nm, SVID(ch, ChannelSV.Fault), c + "Fault", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             }
-            AddModelSV(nm, Link12, "Link Ch 1+2", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 1+2" };
-            AddModelSV(nm, Link23, "Link Ch 2+3", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 2+3" };
-            AddModelSV(nm, Link34, "Link Ch 3+4", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 3+4" };
-            AddModelSV(nm, Bridge12Mode, "Bridge Ch 1+2", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
-            AddModelSV(nm, Bridge34Mode, "Bridge Ch 3+4", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
+            AddSetting(nm, Link12, "Link Ch 1+2", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 1+2" };
+            AddSetting(nm, Link23, "Link Ch 2+3", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 2+3" };
+            AddSetting(nm, Link34, "Link Ch 3+4", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = new[] { "No Link", "Link Ch 3+4" };
+            AddSetting(nm, Bridge12Mode, "Bridge Ch 1+2", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
+            AddSetting(nm, Bridge34Mode, "Bridge Ch 3+4", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             AddMeter(nm, Locked, "AES67 Locked", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = offOn;
             AddMeter(nm, PrimaryStatus, "AES67 Primary Status", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = connected;
             AddMeter(nm, SecondaryStatus, "AES67 Secondary Status", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = connected;
@@ -81,6 +82,14 @@ namespace RalbeLor
             }
             PresetObj = nm;
             base.InitializeNodeManager(online);
+        }
+
+        /// <summary>A setting of the amplifier: in presets.</summary>
+        static CrownBaseSV AddSetting(NodeManager nm, ushort id, string name, eSvValueTypes type, object min, object max, object value)
+        {
+            CrownBaseSV sv = AddModelSV(nm, id, name, type, min, max, value);
+            sv.IncludeInPreset = true;
+            return sv;
         }
 
         /// <summary>A reading of the amplifier: in no preset.</summary>

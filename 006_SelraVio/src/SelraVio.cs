@@ -11,14 +11,14 @@ using Utilities;
 namespace SelraVio
 {
     /// <summary>
-    /// The PIP-BLU amplifier node. Its device model file is not in the tree, so the objects and
+    /// The SelraVio amplifier node. Its device model file is not in the tree, so the objects and
     /// SVs the amplifier information window binds are built here from PIPBLUInstances and
     /// PIPBLUSVs: the amp-global object (model, mode, compressor and limiter ties) and the
     /// amp-info object (channel labels, date code, model, serial number, data LED). No class id
-    /// for the PIP-BLU is in the tree: 0xFF16 is a placeholder beside NodeTypes' others.
+    /// for it is in the tree: 0xFF16 is a placeholder beside NodeTypes' others.
     /// </summary>
     [Serializable]
-    [ProductDefinitionNode(0xFF16, "Crown PIP-BLU", "Crown", "PIP-BLU", "", "", "", "")]
+    [ProductDefinitionNode(0xFF16, "SelraVio", "Crown", "SelraVio", "", "", "", "")]
     public class SelraVio : CrownBeneluxBase
     {
         /// <summary>AmpGlobal Mode value of channels 1 and 2 bridged (0 stereo, 1 bridge, 2 parallel).</summary>
@@ -39,7 +39,7 @@ namespace SelraVio
         {
             NodeManager nm = NodeManager;
             CrownBaseObj global = AddModelObject(nm, (ushort)PIPBLUObjects.AmpGlobal, (uint)PIPBLUInstances.AmpGlobal);
-            AddModelSV(global, PIPBLUSVs.AmpGlobal.Model, "Model", eSvValueTypes.SvtString, null, null, "PIP-BLU");
+            AddModelSV(global, PIPBLUSVs.AmpGlobal.Model, "Model", eSvValueTypes.SvtString, null, null, "SelraVio");
             AddModelSV(global, PIPBLUSVs.AmpGlobal.Mode, "Mode", eSvValueTypes.SvtByte, (byte)0, (byte)2, (byte)0);
             // The ties read "Unlocked"/"Locked", as the window's link buttons write them.
             AddModelSV(global, PIPBLUSVs.AmpGlobal.CompressorTie, "Compressor Tie", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0).UnitStrings = TieStates;
@@ -49,7 +49,7 @@ namespace SelraVio
             AddModelSV(info, PIPBLUSVs.AmpInfo.UserLabel1, "Channel 1 Label", eSvValueTypes.SvtString, null, null, "CH 1");
             AddModelSV(info, PIPBLUSVs.AmpInfo.UserLabel2, "Channel 2 Label", eSvValueTypes.SvtString, null, null, "CH 2");
             AddModelSV(info, PIPBLUSVs.AmpInfo.DateCode, "Date Code", eSvValueTypes.SvtString, null, null, "");
-            AddModelSV(info, PIPBLUSVs.AmpInfo.Model, "Model", eSvValueTypes.SvtString, null, null, "PIP-BLU");
+            AddModelSV(info, PIPBLUSVs.AmpInfo.Model, "Model", eSvValueTypes.SvtString, null, null, "SelraVio");
             AddModelSV(info, PIPBLUSVs.AmpInfo.SerialNumber, "Serial Number", eSvValueTypes.SvtString, null, null, "");
             AddModelSV(info, PIPBLUSVs.AmpInfo.DataLED, "Data", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             base.InitializeNodeManager(online);
@@ -66,7 +66,7 @@ namespace SelraVio
 
         /// <summary>
         /// The amplifier information window (its object, or PipBluPanelsEx.AmpInfo). It is the
-        /// only panel of the PIP-BLU in the tree, so it also stands as the product panel (object 0).
+        /// only panel of the SelraVio in the tree, so it also stands as the product panel (object 0).
         /// </summary>
         public override FormProxy FormFactory(FormId formId, FormTypes formType)
         {
