@@ -773,12 +773,11 @@ namespace BriteRa
             {
                 string[] dspVersion = NodeManager.SoftwareVersion.Split('.');
 
-                // Versions below 2.0.9 have no current preset. Each part must fit a byte, and a
-                // version string with fewer than three dot-separated parts throws an exception
-                // here.
-                if (((dspVersion != null) && (dspVersion[0] != "")) && ((Convert.ToByte(dspVersion[0]) <= 2)
-                    && (Convert.ToByte(dspVersion[1]) <= 0) &&
-                    (Convert.ToByte(dspVersion[2]) < 9)))
+                // Versions below 2.0.9 (major, then minor, then build) have no current preset.
+                // Each part must fit a byte, and a version string with fewer than three
+                // dot-separated parts throws an exception here.
+                if (((dspVersion != null) && (dspVersion[0] != "")) && (new Version(Convert.ToByte(dspVersion[0]),
+                    Convert.ToByte(dspVersion[1]), Convert.ToByte(dspVersion[2])) < new Version(2, 0, 9)))
                 {
                     return false;
                 }
@@ -843,9 +842,8 @@ namespace BriteRa
                 string[] dspVersion = NodeManager.SoftwareVersion.Split('.');
 
                 // The same check as NodeSupportsCurrentPreset, but the cutoff is 2.0.5.
-                if (((dspVersion != null) && (dspVersion[0] != "")) && ((Convert.ToByte(dspVersion[0]) <= 2)
-                    && (Convert.ToByte(dspVersion[1]) <= 0) &&
-                    (Convert.ToByte(dspVersion[2]) < 5)))
+                if (((dspVersion != null) && (dspVersion[0] != "")) && (new Version(Convert.ToByte(dspVersion[0]),
+                    Convert.ToByte(dspVersion[1]), Convert.ToByte(dspVersion[2])) < new Version(2, 0, 5)))
                 {
                     return false;
                 }
