@@ -11,12 +11,11 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
     /// <summary>
     /// Reads a typed table from the preset database and writes its added, changed and deleted
     /// rows back (rows are matched by SQLite's rowid, kept in a hidden column). The schema
-    /// (PresetsDatabase.sql, embedded) is applied to a new database file on first use.
+    /// (PresetsDatabase.sql, embedded) is applied each time the connection opens.
     /// </summary>
     public abstract class PresetsDatabaseTableAdapter<TTable> : Component where TTable : DataTable
     {
         private const string RowIdColumn = "__rowid";
-        private static readonly HashSet<string> _initialized = new HashSet<string>();
         private readonly SQLiteConnection _connection = new SQLiteConnection();
 
         public SQLiteConnection Connection
@@ -34,17 +33,12 @@ namespace Storage.Database.PresetsDatabaseDataSetTableAdapters
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(b.DataSource)));
                 _connection.ConnectionString = b.ToString();
                 _connection.Open();
-            }
-            lock (_initialized)
-            {
-                if (_initialized.Add(_connection.ConnectionString))
+                // The schema creates only the tables the file lacks, so a file made anew gets them all.
+                using (Stream s = typeof(PresetDatabase).Assembly.GetManifestResourceStream("Storage.Database.PresetsDatabase.sql"))
+                using (SQLiteCommand cmd = _connection.CreateCommand())
                 {
-                    using (Stream s = typeof(PresetDatabase).Assembly.GetManifestResourceStream("Storage.Database.PresetsDatabase.sql"))
-                    using (SQLiteCommand cmd = _connection.CreateCommand())
-                    {
-                        cmd.CommandText = new StreamReader(s).ReadToEnd();
-                        cmd.ExecuteNonQuery();
-                    }
+                    cmd.CommandText = new StreamReader(s).ReadToEnd();
+                    cmd.ExecuteNonQuery();
                 }
             }
             return _connection;
