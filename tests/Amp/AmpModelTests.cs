@@ -26,8 +26,8 @@ namespace Tests.Amp
         }
 
         [Theory]
-        [InlineData(0xFF17, 101, 160)]                  // DSi2: channel 1 level
-        [InlineData(23, PipOutputTrim, 161)]            // PIPUSP3: channel 1 output trim
+        [InlineData(0xFF17, 101, 230)]                  // DSi2: channel 1 level
+        [InlineData(23, PipOutputTrim, 231)]            // PIPUSP3: channel 1 output trim
         public void OfflinePresetStoresAndRecallsTheValuesAndIsWrittenToAFile(ushort classId, ushort svid, ushort address)
         {
             var node = Create(classId, address);
@@ -54,7 +54,7 @@ namespace Tests.Amp
         [Fact]
         public void StoredStateIsRecalledAndAFaultEventSetsOnlyItsFault()
         {
-            var node = Create(23, 162);
+            var node = Create(23, 232);
             StateVariable mute = node.NodeManager.StateVariables[PipInputMute];
             mute.SetValue(null, (byte)1);
             node.Execute("StoreState");
@@ -76,7 +76,7 @@ namespace Tests.Amp
         [InlineData("3.0.0", true)]
         public void SlopeNeedsVersion2_0_5ComparedMajorThenMinorThenBuild(string version, bool slope)
         {
-            var node = (CrownBase)Create(23, 163);
+            var node = (CrownBase)Create(23, 233);
             node.NodeManager.SoftwareVersion = version;
             Assert.Equal(slope, node.NodeSupportsSlope);
         }
@@ -85,7 +85,7 @@ namespace Tests.Amp
         public void PresetDatabaseOpensAfterADeviceNodeUsedTheStoreRestoreDatabase()
         {
             // The node has read its store/restore database through System.Data.SQLite.
-            Create(0xFF17, 164);
+            Create(0xFF17, 234);
             try
             {
                 Assert.NotNull(PresetDatabase.Instance.DataSet);
