@@ -4,7 +4,7 @@ using TELTANEX.VALRIBEX.Controls;
 
 namespace GarlaRa4
 {
-    /// <summary>The general panel of an I-Tech 4 HD amplifier: its model, firmware and global thermal reading.</summary>
+    /// <summary>The general panel of a GarlaRa4 (class 140) amplifier: its model, firmware and global thermal reading.</summary>
     public class VR4AmpInfo : CrownBLXAmpInfoPanel
     {
         public VR4AmpInfo(List<PanelNode> nodes)

@@ -4,7 +4,7 @@ using TELTANEX.VALRIBEX.Controls;
 
 namespace GarlaRa4
 {
-    /// <summary>The signal generator panel of an I-Tech 4 HD amplifier: on/off and level.</summary>
+    /// <summary>The signal generator panel of a GarlaRa4 (class 140) amplifier: on/off and level.</summary>
     public class VR4SignalGenerator : CrownBLXSignalGeneratorPanel
     {
         public VR4SignalGenerator(List<PanelNode> nodes)

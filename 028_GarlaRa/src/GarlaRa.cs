@@ -14,40 +14,49 @@ using ZenreVo;
 namespace GarlaRa
 {
     /// <summary>
-    /// The I-Tech HD amplifier node (class id 76, the id VRMasterFormManager answers to). Its
-    /// device model file is not in the tree: the node manager gets the amp-global object at
-    /// 0x1A1700 (its global thermal reading is SV 2, as 015's load simulator reads it) with the
-    /// model name, and the signal generator object beside it (0x1A1800: on/off, level in dB);
-    /// the ids other than 0x1A1700/2 are numbered here. VRProductForm adds the fader link (SV 4)
-    /// and the developer-only input setup selections (SVs 33 to 35) on the amp-global object, and
-    /// per channel an input router (primary input SV 17, secondary input SV 18), an input EQ of 16
-    /// filters (six SVs each from "Enable N", then the bypasses of filters 1-8 and 9-16), an
-    /// output EQ bypass, an input delay and an input compressor (attack, release).
+    /// The amplifier node of class id 76 (the id VRMasterFormManager answers to). Its device model
+    /// file is not in the tree: the objects and SVs sit where 041's PMAmplifierSVTableBasic
+    /// addresses class 76 (panel.class.channel, the channel in the low byte): the amp-global object
+    /// 26.0.0 with the fader link (SV 4, as VRProductForm reads it) and the input setup selections
+    /// (SVs 33 to 35), the thermal object 26.23.0 (global thermal SV 2, as 015's load simulator
+    /// reads it; the model name SV 1), the signal generator 23.11.0 (enable 0, level 2), and per
+    /// channel the input router 5.12.ch (primary input 17, secondary input 18), the input EQ
+    /// 9.35.ch (16 filters of six SVs from "Enable N", bypasses of filters 1-8 and 9-16 at 96/97),
+    /// the output EQ 12.34.ch, the input delay 8.20.ch and the array size compensation 29.39.ch
+    /// (two filters of six SVs, bypass 12). Numbered here: the output EQ bypass (72, after the
+    /// table's twelve output filters) and the input compressor 18.19.ch (attack, release).
     /// </summary>
     [Serializable]
-    [ProductDefinitionNode(76, "Crown I-Tech HD", "Crown", "I-Tech 12000HD", "", "", "", "")]
+    [ProductDefinitionNode(76, "GarlaRa", "Crown", "GarlaRa", "", "", "", "")]
     public class GarlaRa : CrownITechHD
     {
-        public const uint AmpGlobalObjAddress = 0x1A1700;
-        public const uint SignalGeneratorAddress = 0x1A1800;
-        public const ushort ModelSVID = 0;
+        public const uint AmpGlobalObjAddress = 0x1A0000;
+        public const uint ThermalObjAddress = 0x1A1700;
+        public const uint SignalGeneratorAddress = 0x170B00;
+        public const ushort ModelSVID = 1;
         public const ushort GlobalThermalSVID = 2;
         public const ushort SigGenOnSVID = 0;
-        public const ushort SigGenLevelSVID = 1;
+        public const ushort SigGenLevelSVID = 2;
         public const ushort FaderLinkSVID = 4;
         public const ushort PrimaryInputSVID = 33;
         public const ushort SecondaryInputSVID = 34;
         public const ushort OutputConfigSVID = 35;
-        public const byte InputRouterClass = 0x10;
-        public const byte InputEQClass = 0x11;
-        public const byte OutputEQClass = 0x12;
-        public const byte InputDelayClass = 0x13;
-        public const byte InputCompressorClass = 0x14;
+        public const uint InputRouterObjAddress = 0x050C00;
+        public const uint InputEQObjAddress = 0x092300;
+        public const uint OutputEQObjAddress = 0x0C2200;
+        public const uint InputDelayObjAddress = 0x081400;
+        public const uint InputCompressorObjAddress = 0x121300;
+        public const uint ArraySizeCompObjAddress = 0x1D2700;
+        public const byte InputRouterClass = 12;
+        public const byte InputEQClass = 35;
+        public const byte OutputEQClass = 34;
+        public const byte InputDelayClass = 20;
+        public const byte InputCompressorClass = 19;
         public const ushort RouterPrimarySVID = 17;
         public const ushort RouterSecondarySVID = 18;
         public const ushort InputEQBypass1Thru8SVID = 96;
         public const ushort InputEQBypass9Thru16SVID = 97;
-        public const ushort OutputEQBypassSVID = 0;
+        public const ushort OutputEQBypassSVID = 72;
         public const ushort DelaySVID = 0;
         public const ushort AttackTimeSVID = 0;
         public const ushort ReleaseTimeSVID = 1;
@@ -66,43 +75,53 @@ namespace GarlaRa
 
         public override void InitializeNodeManager(bool online)
         {
-            CrownBaseObj global = AddModelObject(NodeManager, 0x17, AmpGlobalObjAddress);
-            AddModelSV(global, ModelSVID, "Model", eSvValueTypes.SvtString, null, null, "I-Tech 12000HD");
-            AddModelSV(global, GlobalThermalSVID, "Global Thermal", eSvValueTypes.SvtFloat, 0f, 100f, 0f);
+            CrownBaseObj global = AddModelObject(NodeManager, 0, AmpGlobalObjAddress);
             AddModelSV(global, FaderLinkSVID, "Fader Link", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             AddSelection(global, PrimaryInputSVID, "Primary Input Selection", 15);
             AddSelection(global, SecondaryInputSVID, "Secondary Input Selection", 15);
             AddSelection(global, OutputConfigSVID, "Output Configuration", 0);
-            CrownBaseObj sigGen = AddModelObject(NodeManager, 0x18, SignalGeneratorAddress);
+            CrownBaseObj thermal = AddModelObject(NodeManager, 0x17, ThermalObjAddress);
+            AddModelSV(thermal, ModelSVID, "Model", eSvValueTypes.SvtString, null, null, "GarlaRa");
+            AddModelSV(thermal, GlobalThermalSVID, "Global Thermal", eSvValueTypes.SvtFloat, 0f, 100f, 0f);
+            CrownBaseObj sigGen = AddModelObject(NodeManager, 0x0B, SignalGeneratorAddress);
             AddModelSV(sigGen, SigGenOnSVID, "Signal Generator On", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             AddModelSV(sigGen, SigGenLevelSVID, "Signal Generator Level", eSvValueTypes.SvtFloat, -100f, 0f, -100f);
             for (byte ch = 1; ch <= 2; ch++)
             {
-                CrownBaseObj router = AddModelObject(NodeManager, InputRouterClass, BraveRia.MakeObjectAddress(InputRouterClass, ch, 0));
+                CrownBaseObj router = AddModelObject(NodeManager, InputRouterClass, InputRouterObjAddress + ch);
                 AddModelSV(router, RouterPrimarySVID, "Primary Input", eSvValueTypes.SvtUInt16, (ushort)0, (ushort)6, (ushort)1);
                 AddModelSV(router, RouterSecondarySVID, "Secondary Input", eSvValueTypes.SvtUInt16, (ushort)0, (ushort)6, (ushort)0);
-                CrownBaseObj eq = AddModelObject(NodeManager, InputEQClass, BraveRia.MakeObjectAddress(InputEQClass, ch, 0));
-                for (ushort f = 0; f < 16; f++)
-                {
-                    ushort id = (ushort)(f * 6);
-                    AddModelSV(eq, id, "Enable " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
-                    AddModelSV(eq, (ushort)(id + 1), "Frequency " + (f + 1), eSvValueTypes.SvtFloat, 20f, 20000f, 1000f);
-                    AddModelSV(eq, (ushort)(id + 2), "Q " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 20f, 4f);
-                    AddModelSV(eq, (ushort)(id + 3), "Slope " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 2f, 1f);
-                    AddModelSV(eq, (ushort)(id + 4), "Gain " + (f + 1), eSvValueTypes.SvtFloat, -15f, 15f, 0f);
-                    AddModelSV(eq, (ushort)(id + 5), "Filter Type " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)6, (byte)0);
-                }
+                CrownBaseObj eq = AddModelObject(NodeManager, InputEQClass, InputEQObjAddress + ch);
+                AddFilters(eq, 16, "");
                 AddModelSV(eq, InputEQBypass1Thru8SVID, "Bypass Filters 1-8", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
                 AddModelSV(eq, InputEQBypass9Thru16SVID, "Bypass Filters 9-16", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
-                CrownBaseObj outEq = AddModelObject(NodeManager, OutputEQClass, BraveRia.MakeObjectAddress(OutputEQClass, ch, 0));
+                CrownBaseObj outEq = AddModelObject(NodeManager, OutputEQClass, OutputEQObjAddress + ch);
                 AddModelSV(outEq, OutputEQBypassSVID, "Bypass", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
-                CrownBaseObj delay = AddModelObject(NodeManager, InputDelayClass, BraveRia.MakeObjectAddress(InputDelayClass, ch, 0));
+                CrownBaseObj delay = AddModelObject(NodeManager, InputDelayClass, InputDelayObjAddress + ch);
                 AddModelSV(delay, DelaySVID, "Delay", eSvValueTypes.SvtFloat, 0f, 0.5f, 0f);
-                CrownBaseObj comp = AddModelObject(NodeManager, InputCompressorClass, BraveRia.MakeObjectAddress(InputCompressorClass, ch, 0));
+                CrownBaseObj comp = AddModelObject(NodeManager, InputCompressorClass, InputCompressorObjAddress + ch);
                 AddModelSV(comp, AttackTimeSVID, "Attack Time", eSvValueTypes.SvtFloat, 0.001f, 0.2f, 0.01f);
                 AddModelSV(comp, ReleaseTimeSVID, "Release Time", eSvValueTypes.SvtFloat, 0.01f, 2f, 0.1f);
+                CrownBaseObj asc = AddModelObject(NodeManager, 0x27, ArraySizeCompObjAddress + ch);
+                AddFilters(asc, 2, "ASC ");
+                AddModelSV(asc, 12, "ASC Bypass", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
             }
             base.InitializeNodeManager(online);
+        }
+
+        /// <summary>count filters of six SVs each (enable, frequency, Q, slope, gain, type) from SV 0.</summary>
+        internal static void AddFilters(CrownBaseObj eq, int count, string prefix)
+        {
+            for (ushort f = 0; f < count; f++)
+            {
+                ushort id = (ushort)(f * 6);
+                AddModelSV(eq, id, prefix + "Enable " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
+                AddModelSV(eq, (ushort)(id + 1), prefix + "Frequency " + (f + 1), eSvValueTypes.SvtFloat, 20f, 20000f, 1000f);
+                AddModelSV(eq, (ushort)(id + 2), prefix + "Q " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 20f, 4f);
+                AddModelSV(eq, (ushort)(id + 3), prefix + "Slope " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 2f, 1f);
+                AddModelSV(eq, (ushort)(id + 4), prefix + "Gain " + (f + 1), eSvValueTypes.SvtFloat, -15f, 15f, 0f);
+                AddModelSV(eq, (ushort)(id + 5), prefix + "Filter Type " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)6, (byte)0);
+            }
         }
 
         /// <summary>A developer-only selection of the input setup (values 0 to 15, 15 is Custom).</summary>

@@ -4,11 +4,11 @@ using TELTANEX.VALRIBEX.Controls;
 
 namespace GarlaRa
 {
-    /// <summary>The amplifier information panel of an I-Tech HD amplifier.</summary>
+    /// <summary>The amplifier information panel of a GarlaRa (class 76) amplifier.</summary>
     public class VRAmpInfo : CrownBLXAmpInfoPanel
     {
         public VRAmpInfo(List<PanelNode> nodes)
-            : base(nodes, GarlaRa.AmpGlobalObjAddress, GarlaRa.ModelSVID, GarlaRa.GlobalThermalSVID)
+            : base(nodes, GarlaRa.ThermalObjAddress, GarlaRa.ModelSVID, GarlaRa.GlobalThermalSVID)
         {
         }
     }

@@ -28,7 +28,7 @@ namespace GarlaRa
             btnPresetRecall.Enabled = isEnable;
         }
 
-        /// <summary>The rack's first three units that are I-Tech HDs (null where a slot has none).</summary>
+        /// <summary>The rack's first three units that are CrownITechHD nodes (null where a slot has none).</summary>
         private CrownITechHD Unit(int slot)
         {
             return _NodeList.Count > slot && _NodeList[slot] != null ? _NodeList[slot].GetNode() as CrownITechHD : null;
@@ -46,7 +46,7 @@ namespace GarlaRa
 
         private static TELTANEX.VALRIBEX.Storage.Object ChannelObject(Node node, byte objectClass, int channel)
         {
-            return node == null ? null : node.NodeManager.Objects.FindByAddress(BraveRia.MakeObjectAddress(objectClass, (byte)channel, 0));
+            return node == null ? null : node.NodeManager.Objects.FindObjectByClassId(objectClass).FirstOrDefault(o => (o.Address & 0xFF) == channel);
         }
 
         /// <summary>The enable SVs of eight filters (from firstFilter) on both input EQs of one unit.</summary>

@@ -4,7 +4,7 @@ using TELTANEX.VALRIBEX.Controls;
 
 namespace GarlaRa
 {
-    /// <summary>The signal generator panel of an I-Tech HD amplifier.</summary>
+    /// <summary>The signal generator panel of a GarlaRa (class 76) amplifier.</summary>
     public class VRSignalGenerator : CrownBLXSignalGeneratorPanel
     {
         public VRSignalGenerator(List<PanelNode> nodes)

@@ -130,7 +130,7 @@ namespace CrownBenelux
             return o != null && o.StateVariables.Contains(id) && o.StateVariables[id].UnitValue != 0;
         }
 
-        /// <summary>The node manager's objects of a class for channel 1, 2 … as far as they go.</summary>
+        /// <summary>The node manager's objects of a class for channel 1, 2 … (the channel in the low byte) as far as they go.</summary>
         Object[] ChannelObjects(byte objectClass)
         {
             var objects = new List<Object>();
@@ -138,7 +138,7 @@ namespace CrownBenelux
                 return objects.ToArray();
             for (int ch = 1; ch < 256; ch++)
             {
-                Object o = NodeManager.Objects.FindByAddress(BraveRia.MakeObjectAddress(objectClass, (byte)ch, 0));
+                Object o = NodeManager.Objects.FindObjectByClassId(objectClass).FirstOrDefault(x => (x.Address & 0xFF) == ch);
                 if (o == null)
                     break;
                 objects.Add(o);
