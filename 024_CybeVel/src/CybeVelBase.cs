@@ -12,12 +12,16 @@ namespace CybeVel
     /// Base of the PPA/SRX powered-speaker nodes. Its device model file is not in the tree, so the
     /// node manager's SVs are built here from what the PPA code uses: two output channels (the
     /// panel's XOver/OutEQ/OutDelay/Limit icons 1 and 2), an input strip per channel with a fader
-    /// from -100 to 0 dB, mute and polarity (InputModulePPA), and the node's presets. The SV ids
-    /// are numbered here (the tree gives none): per channel n, 100n + 1..3; presets from 1000.
+    /// from -100 to 0 dB, mute and polarity (InputModulePPA), sensitivity (line, consumer, mic),
+    /// clip and meters, the output strip of ProductFormPPA (fader from -100 to +12 dB, mute,
+    /// polarity, clip, meters, gain reduction, ready, limit, thermal and fault), and the node's
+    /// presets. The SV ids are numbered here (the tree gives none): per channel n, 100n + 1..7;
+    /// the output strip 301..311; presets from 1000.
     /// </summary>
     public partial class CybeVelBase : CrownBeneluxBase
     {
         public const int PresetCount = 4;
+        public const ushort OutputSVBase = 300;
         const ushort LastPresetSVID = 1000;
         const ushort PresetNameBase = 1001;
         const ushort PresetDataBase = 1101;
@@ -46,7 +50,22 @@ namespace CybeVel
                 AddSV(nm, (ushort)(b + 1), "Ch " + ch + " Input Level", eSvValueTypes.SvtFloat, -100f, 0f, 0f, true);
                 AddSV(nm, (ushort)(b + 2), "Ch " + ch + " Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
                 AddSV(nm, (ushort)(b + 3), "Ch " + ch + " Polarity", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
+                AddSV(nm, (ushort)(b + 4), "Ch " + ch + " Sensitivity", eSvValueTypes.SvtByte, (byte)0, (byte)2, (byte)0, true);
+                AddSV(nm, (ushort)(b + 5), "Ch " + ch + " Input Clip", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, false);
+                AddSV(nm, (ushort)(b + 6), "Ch " + ch + " Input Peak", eSvValueTypes.SvtFloat, -60f, 0f, -60f, false);
+                AddSV(nm, (ushort)(b + 7), "Ch " + ch + " Input RMS", eSvValueTypes.SvtFloat, -60f, 0f, -60f, false);
             }
+            AddSV(nm, OutputSVBase + 1, "Output Level", eSvValueTypes.SvtFloat, -100f, 12f, 0f, true);
+            AddSV(nm, OutputSVBase + 2, "Output Mute", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
+            AddSV(nm, OutputSVBase + 3, "Output Polarity", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, true);
+            AddSV(nm, OutputSVBase + 4, "Output Clip", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, false);
+            AddSV(nm, OutputSVBase + 5, "Output RMS", eSvValueTypes.SvtFloat, -60f, 0f, -60f, false);
+            AddSV(nm, OutputSVBase + 6, "Output Peak", eSvValueTypes.SvtFloat, -60f, 0f, -60f, false);
+            AddSV(nm, OutputSVBase + 7, "Gain Reduction", eSvValueTypes.SvtFloat, -60f, 0f, 0f, false);
+            AddSV(nm, OutputSVBase + 8, "Ready", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)1, false);
+            AddSV(nm, OutputSVBase + 9, "Limit", eSvValueTypes.SvtFloat, -80f, 0f, 0f, false);
+            AddSV(nm, OutputSVBase + 10, "Thermal", eSvValueTypes.SvtByte, (byte)0, (byte)255, (byte)0, false);
+            AddSV(nm, OutputSVBase + 11, "Fault", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0, false);
             AddSV(nm, LastPresetSVID, "Last Preset", eSvValueTypes.SvtByte, (byte)1, (byte)PresetCount, (byte)1, false);
             for (ushort p = 1; p <= PresetCount; p++)
             {

@@ -21,18 +21,17 @@ namespace CybeVel
                 return;
             InitializeProgramIcons();
             InitializeMouseHandlers();
-            InitializeInputStrip(1, slInputFader1, btnInputMute1, btnInputPolarity1);
-            InitializeInputStrip(2, slInputFader2, btnInputMute2, btnInputPolarity2);
+            InitializeStrip(100, slInputFader1, btnInputMute1, btnInputPolarity1, rbSensitivity1, ilInputClip1, gmInputPeak1, gmInputRMS1);
+            InitializeStrip(200, slInputFader2, btnInputMute2, btnInputPolarity2, rbSensitivity2, ilInputClip2, gmInputPeak2, gmInputRMS2);
+            InitializeStrip(CybeVelBase.OutputSVBase, slOutputFader, btnOutputMute, btnOutputPolarity, ilOutputClip, gmOutputRMS, gmOutputPeak, gmGR, ilReady, ilLimit, ilThermal, ilFault);
             AttachNodeSVsToControls();
         }
 
-        /// <summary>A channel's input fader, mute and polarity on the node manager's SVs 100n + 1..3 (CybeVelBase).</summary>
-        private void InitializeInputStrip(int channel, TeltaNexSVControl fader, TeltaNexSVControl mute, TeltaNexSVControl polarity)
+        /// <summary>A strip's controls, in order, on the node manager's SVs b + 1, b + 2 … (CybeVelBase).</summary>
+        private void InitializeStrip(ushort b, params TeltaNexSVControl[] controls)
         {
-            ushort b = (ushort)(100 * channel);
-            InitializeControl(fader, true, (ushort)(b + 1));
-            InitializeControl(mute, true, (ushort)(b + 2));
-            InitializeControl(polarity, true, (ushort)(b + 3));
+            for (int i = 0; i < controls.Length; i++)
+                InitializeControl(controls[i], true, (ushort)(b + i + 1));
         }
 
         private TELTANEX.VALRIBEX.Controls.TeltaNexPanel pnlBackground;
