@@ -54,6 +54,7 @@ namespace GarlaRa4
             AddModelSV(sigGen, SigGenLevelSVID, "Signal Generator Level", eSvValueTypes.SvtFloat, -100f, 0f, -100f);
             for (byte ch = 1; ch <= 4; ch++)
             {
+                NodeManager.ChannelTable.Add(new Channel("Ch " + ch, ch, eChannelType.Output));
                 CrownBaseObj eq = AddModelObject(NodeManager, 0x24, InputEQObjAddress + ch);
                 AddFilters(eq, 16, "");
                 AddModelSV(eq, 96, "Bypass Filters 1-8", eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);

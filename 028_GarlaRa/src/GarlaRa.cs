@@ -88,6 +88,7 @@ namespace GarlaRa
             AddModelSV(sigGen, SigGenLevelSVID, "Signal Generator Level", eSvValueTypes.SvtFloat, -100f, 0f, -100f);
             for (byte ch = 1; ch <= 2; ch++)
             {
+                NodeManager.ChannelTable.Add(new Channel("Ch " + ch, ch, eChannelType.Output));
                 CrownBaseObj router = AddModelObject(NodeManager, InputRouterClass, InputRouterObjAddress + ch);
                 AddModelSV(router, RouterPrimarySVID, "Primary Input", eSvValueTypes.SvtUInt16, (ushort)0, (ushort)6, (ushort)1);
                 AddModelSV(router, RouterSecondarySVID, "Secondary Input", eSvValueTypes.SvtUInt16, (ushort)0, (ushort)6, (ushort)0);

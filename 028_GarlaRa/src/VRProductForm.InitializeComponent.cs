@@ -232,7 +232,7 @@ namespace GarlaRa
             this.lblModelName.Location = new System.Drawing.Point(10, 8);
             this.lblModelName.Name = "lblModelName";
             this.lblModelName.Size = new System.Drawing.Size(180, 20);
-            this.lblModelName.Text = "I-Tech HD";
+            this.lblModelName.Text = "GarlaRa";
             this.pnlBackground.Controls.Add(this.lblModelName);
             this.lblRackName.Location = new System.Drawing.Point(200, 8);
             this.lblRackName.Name = "lblRackName";
@@ -579,6 +579,21 @@ namespace GarlaRa
             this.channelSelectorAll.Name = "channelSelectorAll";
             this.channelSelectorAll.Size = new System.Drawing.Size(300, 30);
             this.tpFiltersAll.Controls.Add(this.channelSelectorAll);
+            // The channel selector of the combined graph: its filters 1-8 and 9-16 are its two channels.
+            for (int ch = 0; ch < 2; ch++)
+            {
+                string label = ch == 0 ? "Filters 1-8" : "Filters 9-16";
+                this.channelSelectorAll.Controls.Add(new TELTANEX.VALRIBEX.Controls.TeltaNexSelectorButton
+                {
+                    Name = "btnSelect" + label.Replace(" ", "").Replace("-", "to"),
+                    ChannelNumber = ch,
+                    Location = new System.Drawing.Point(100 * ch, 3),
+                    Size = new System.Drawing.Size(90, 24),
+                    OnStateIndicationItem = new TELTANEX.VALRIBEX.Controls.StateIndicationItem { StateName = "On", LabelText = label, BackingColor = System.Drawing.Color.Lime },
+                    OffStateIndicationItem = new TELTANEX.VALRIBEX.Controls.StateIndicationItem { StateName = "Off", LabelText = label, BackingColor = System.Drawing.Color.Gray },
+                });
+            }
+            this.channelSelectorAll.SelectionChanged += (s, e) => this.eqGraphAll.SetSelectedChannel(this.channelSelectorAll.SelectedChannel, null);
             this.spSecondsC1A1.Location = new System.Drawing.Point(20, 20);
             this.spSecondsC1A1.Name = "spSecondsC1A1";
             this.spSecondsC1A1.Size = new System.Drawing.Size(100, 24);
@@ -728,7 +743,7 @@ namespace GarlaRa
             //
             this.ClientSize = new System.Drawing.Size(970, 610);
             this.Name = "VRProductForm";
-            this.Text = "I-Tech HD";
+            this.Text = "GarlaRa";
             this.ResumeLayout(false);
         }
     }

@@ -313,7 +313,7 @@ namespace EQGraphControl
         WhenSelected = SELECTED,
         Always = ALWAYS,
         NubDrawAlways = ALWAYS,
-        NovCCP = NEVER
+        NovCCP = SELECTED
     }
 
     // determines which type of nub should be drawn (a primary or

@@ -2420,9 +2420,8 @@ namespace EQGraphControl
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-			// Only an unmodified left click selects or starts a drag. The Ctrl key is read
-			// straight from the keyboard state, not from the event.
-			if (e.Button == MouseButtons.Left && (GetAsyncKeyState((int)Keys.ControlKey) & 0x8000) == 0)
+			// Only an unmodified left click selects or starts a drag.
+			if (e.Button == MouseButtons.Left && (Control.ModifierKeys & Keys.Control) == 0)
 			{
 				// When we get a mouseDown event, we're looking for a nub, a curve, or a perna to pop to the top and maybe drag.
 				// Since we don't know what we need to do, right off the bat, we need to make sure that we are able to do something

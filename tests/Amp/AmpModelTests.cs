@@ -1,13 +1,18 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CrownBenelux;
 using CybeVel;
 using Foundation;
 using PanelHost;
 using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Graphs;
 using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Xunit;
+using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace Tests.Amp
 {
@@ -50,6 +55,51 @@ namespace Tests.Amp
             CyriTix.BraveRia.LoadCustomPanel(ref panel, typeof(ProductFormPPA).Assembly, "CybeVel.Resources.Panels.MiscUnrefSVs.panel", node.ClassID, new FormId(node.Address, 1, 107), 0, FormTypes.CUSTOM_6);
             Assert.StartsWith("MiscUnrefSVs", panel.Text);
             panel.Dispose();
+        }
+
+        static void Mouse(Control c, string what, int x, int y)
+        {
+            typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        static void Drag(Control c, int x, int y, int dx, int dy)
+        {
+            Mouse(c, "OnMouseDown", x, y);
+            Mouse(c, "OnMouseMove", x + dx, y + dy);
+            Mouse(c, "OnMouseUp", x + dx, y + dy);
+        }
+
+        [Fact]
+        public void VRProductFormFilterSwitchedOnOnItsGraphFollowsItsGraphAndBlockAndTheSelectorShowsFilters9To16()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            var node = (GarlaRa.GarlaRa)DeviceHost.CreateOfflineNode(76, null, 178);
+            using (var form = (GarlaRa.VRProductForm)node.FormFactory(new FormId(node.Address, 0, 0), FormTypes.Normal).Form)
+            {
+                CyriTix.BraveRia.AttachControls(form);
+                var graph = (TeltaNexEQGraph)form.Controls.Find("eqGraphAll", true).Single();
+                using (var bitmap = new Bitmap(graph.Width, graph.Height))
+                using (var g = Graphics.FromImage(bitmap))
+                    graph.DrawFast(g);
+                Object eq = node.ObjInputEQ[0];
+
+                // A click on filter 1's nub switches it on; dragging it moves its frequency and gain.
+                Drag(graph, (int)graph.ConvertFreqToX(1000) + graph.MarginLeft, (int)graph.ConvertGainToY(0) + graph.MarginTop, 60, -40);
+                Assert.Equal(1.0, eq.StateVariables[0].UnitValue);
+                Assert.True(eq.StateVariables[1].UnitValue > 1500 && eq.StateVariables[4].UnitValue > 3);
+
+                // Its block moves it along the frequency axis.
+                double freq = eq.StateVariables[1].UnitValue;
+                var block = ((System.Array)typeof(EQGraphControl.EQGraph).GetField("_blocks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(graph))
+                    .Cast<EQGraphControl.EQBlock>().Single(b => b.Curve == graph.Channels[0].Curves[0]);
+                int blockY = (int)typeof(EQGraphControl.EQBlock).GetField("_drawY", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(block);
+                Drag(graph, block.DrawX + 5, blockY + 5, -80, 0);
+                Assert.True(eq.StateVariables[1].UnitValue < freq / 2);
+
+                // The channel selector brings the blocks of filters 9-16.
+                Mouse(form.Controls.Find("btnSelectFilters9to16", true).Single(), "OnMouseDown", 2, 2);
+                Assert.Equal(1, graph.SelectedChannelNumber);
+            }
         }
     }
 }

@@ -107,6 +107,13 @@ namespace TELTANEX.VALRIBEX.Graphs
             set { _vertTicksPerPow = value; Invalidate(); }
         }
 
+        /// <summary>A band moved by its block takes its variables along when the block is let go.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            SelectedCurve?.UpdateShadowSVs(false);
+        }
+
         /// <summary>Selects a band of the selected channel.</summary>
         public void SetSelectedCurve(int bandNumber)
         {
