@@ -111,7 +111,7 @@ namespace GarlaRa
         }
 
         /// <summary>count filters of six SVs each (enable, frequency, Q, slope, gain, type) from SV 0.</summary>
-        internal static void AddFilters(CrownBaseObj eq, int count, string prefix)
+        static void AddFilters(CrownBaseObj eq, int count, string prefix)
         {
             for (ushort f = 0; f < count; f++)
             {
