@@ -142,6 +142,7 @@ namespace Tests.LAC
                 typeof(EQGraphControl.EQGraph).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, new object[] { at1k });
             Assert.InRange(Field<NumericUpDown[]>(eq, "_nudFreq")[1].Value, 900, 1100);
             Assert.InRange(Get<EQGraphControl2.filter[,]>("Flts")[1, 1].freq, 900, 1100);
+            eq.Close();
         });
     }
 
