@@ -39,22 +39,28 @@ namespace PrinoMex
             });
         }
 
-        /// <summary>Stacks a ParameterPanel per object under the form's title.</summary>
+        /// <summary>
+        /// Stacks a ParameterPanel per object on the form's background panel, under the form's
+        /// title; the background holds all rows, scrolling past 600 pixels.
+        /// </summary>
         public static List<ParameterPanel> ShowObjects(Form form, IEnumerable<Object> objects)
         {
             List<ParameterPanel> panels = new List<ParameterPanel>();
             form.SuspendLayout();
+            TeltaNexPanel background = new TeltaNexPanel { Name = "pnlBackground", AutoScroll = true };
+            int y = 0;
             foreach (Object obj in objects)
             {
                 ParameterPanel p = new ParameterPanel(obj);
-                p.Dock = DockStyle.Top;
-                p.Height = obj.StateVariables.Collection.Length * 22 + 8;
-                form.Controls.Add(p);
-                p.BringToFront();
+                p.Dock = DockStyle.None;
+                p.Bounds = new System.Drawing.Rectangle(0, y, 340, obj.StateVariables.Collection.Length * 22 + 8);
+                background.Controls.Add(p);
                 panels.Add(p);
+                y += p.Height;
             }
-            form.ClientSize = new System.Drawing.Size(360, 480);
-            form.AutoScroll = true;
+            int top = form.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Top).Sum(c => c.Height);
+            background.Bounds = new System.Drawing.Rectangle(0, top, 340 + SystemInformation.VerticalScrollBarWidth, System.Math.Min(y, 600));
+            form.Controls.Add(background);
             form.ResumeLayout(false);
             return panels;
         }

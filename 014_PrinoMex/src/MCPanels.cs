@@ -5,9 +5,9 @@ namespace PrinoMex
     {
         AnalogInputs = 1,
         CobraNetInputs = 2,
-        InputProcessing = 3,
-        SpeakerProcessing = 4,
-        General = 5,
+        General = 3,
+        InputProcessing = 4,
+        SpeakerProcessing = 5,
         Load = 6,
         Foldback = 7,
         SignalGenerator = 8,

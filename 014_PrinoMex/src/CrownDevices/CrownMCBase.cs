@@ -76,6 +76,10 @@ namespace CrownDevices
         public override void InitializeNodeManager(bool online)
         {
             BuildObjects();
+            // One output channel per amplifier channel: the master products keep those they name.
+            NodeManager.ChannelTable.Clear();
+            for (int ch = 1; ch <= ChannelCount; ch++)
+                NodeManager.ChannelTable.Add(new Channel("Output " + ch, ch, eChannelType.Output));
             base.InitializeNodeManager(online);
             foreach (CrownMCObj obj in NodeManager.Objects.AddressOrderedCollection)
             {
