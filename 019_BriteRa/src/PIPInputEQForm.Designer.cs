@@ -206,7 +206,7 @@ namespace BriteRa
             this.lblGR.Name = "lblGR";
             this.lblGR.Location = new System.Drawing.Point(692, 372);
             this.lblGR.Size = new System.Drawing.Size(110, 20);
-            this.lblGR.Text = "GR";
+            this.lblGR.Text = "Gain Reduction";
             this.pnlBackground.Controls.Add(this.lblGR);
             this.gmCompGainReduction = new TeltaNexGradMeter();
             this.gmCompGainReduction.Name = "gmCompGainReduction";

@@ -118,5 +118,25 @@ namespace Tests.Dradetia
             Assert.Equal(6, band.GainDB, 3);
             form.Close();
         }
+        [Fact]
+        public void SpeakerSetupPaintsAndInputProcessingOpensAtItsSizeWithItsLabelsNamed()
+        {
+            Node node = Create(23, 128);
+            foreach (CrownForms window in new[] { CrownForms.SpkrProcess1, CrownForms.InputProcess1 })
+            {
+                FormProxy proxy = node.FormFactory(new FormId(128, 0, (uint)window), FormTypes.Control);
+                TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+                var form = (System.Windows.Forms.Form)proxy.Form;
+                var graph = form.Controls.Find("teltaNexFiltersGraph", true)[0];
+                using (var bitmap = new System.Drawing.Bitmap(graph.Width, graph.Height))
+                    graph.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, graph.Width, graph.Height));
+                if (window == CrownForms.InputProcess1)
+                {
+                    Assert.Equal(new System.Drawing.Size(940, 420), form.ClientSize);
+                    Assert.DoesNotContain(form.Controls.Find("pnlBackground", false)[0].Controls.OfType<TeltaNexLabel>(), l => l.Name == "lbl" + l.Text);
+                }
+                form.Close();
+            }
+        }
     }
 }

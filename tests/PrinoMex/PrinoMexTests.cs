@@ -6,6 +6,7 @@ using CrownDevices;
 using CyriTix;
 using Foundation;
 using Foundation.Interfaces;
+using PanelHost;
 using PrinoMex;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
@@ -101,6 +102,36 @@ namespace Tests.PrinoMex
             var system = (CrownMCObj)node.GetObject((byte)MCPanels.General, (byte)MMClasses.System, 0);
             system.ReceiveMultiSvSet(new[] { new SV_DATA_VAL((ushort)SSStateVariables.IPThermalMuteStatus_2, eSvValueTypes.eSvMessage, "1") });
             Assert.Equal((byte)1, system.StateVariables[(ushort)SSStateVariables.IPThermalMuteStatus_2].Value);
+        }
+
+        [Fact]
+        public void RegistryNodesPanelsHoldTheirRowsAndEachListOpensItsOwnPanel()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
+            Node node = DeviceHost.CreateOfflineNode(32, null, 78);
+            // load 6.12.1, input processing 4.14.1, speaker processing 5.15.1
+            foreach (var window in new[] { Tuple.Create(396289u, typeof(MCHLoadForm)), Tuple.Create(265729u, typeof(MCHInputEQForm)), Tuple.Create(331521u, typeof(MCHSpkrProcForm)) })
+            {
+                FormProxy proxy = node.FormFactory(new FormId(78, 0, window.Item1), FormTypes.Control);
+                TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+                var form = (MCHParameterForm)proxy.Form;
+                Assert.IsType(window.Item2, form);
+                Assert.NotEmpty(form.Parameters);
+                foreach (Control label in form.Parameters[0].Controls.OfType<TeltaNexLabel>())
+                    Assert.True(form.RectangleToClient(label.RectangleToScreen(label.ClientRectangle)).Right < form.ClientSize.Width, label.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MasterProductOverTwoNodesKeepsTheirChannels()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
+            var nodes = new ushort[] { 79, 80 }.Select(a => new PanelNodeChannel(DeviceHost.CreateOfflineNode(32, null, a), new MCHCHMasterProduct4().GetDefaultChannels())).ToList();
+            using (new MCHCHMasterProduct4(nodes))
+                Assert.Equal(8, BraveRia.GetChannelCount(nodes));
         }
 
         class Shown : IDisplayPanel
