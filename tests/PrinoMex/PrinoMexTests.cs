@@ -130,8 +130,22 @@ namespace Tests.PrinoMex
             DeviceHost.Start(new WinFormsDisplayPanel());
             ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
             var nodes = new ushort[] { 79, 80 }.Select(a => new PanelNodeChannel(DeviceHost.CreateOfflineNode(32, null, a), new MCHCHMasterProduct4().GetDefaultChannels())).ToList();
-            using (new MCHCHMasterProduct4(nodes))
+            var shown = new Shown();
+            TeltaNexApplication.IDisplayPanel = shown;
+            using (var master = new MCHCHMasterProduct4(nodes))
+            {
                 Assert.Equal(8, BraveRia.GetChannelCount(nodes));
+                master.FormId = new FormId(0, 0, 0);
+                DoubleClick(master.Controls.Find("piLoad2", true).Single());
+                var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
+                Assert.Equal(nodes[0].GetNode().VirtualDevices[0].Objects[396290u], load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
+                load.Dispose();
+            }
+        }
+
+        static void DoubleClick(Control icon)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
         }
 
         class Shown : IDisplayPanel
@@ -151,7 +165,7 @@ namespace Tests.PrinoMex
                 master.Nodes.Add(new PanelNode(node));
                 master.FormId = new FormId(0, 0, 0);
                 var icon = master.Controls.Find("piLoad6", true).Single();
-                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+                DoubleClick(icon);
                 var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
                 Assert.Equal(node.GetObject((byte)MCPanels.Load, 12, 6), load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
                 load.Dispose();
