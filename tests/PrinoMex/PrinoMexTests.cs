@@ -127,9 +127,16 @@ namespace Tests.PrinoMex
         [Fact]
         public void MasterProductOverTwoNodesKeepsTheirChannels()
         {
-            DeviceHost.Start(new WinFormsDisplayPanel());
             ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
-            var nodes = new ushort[] { 79, 80 }.Select(a => new PanelNodeChannel(DeviceHost.CreateOfflineNode(32, null, a), new MCHCHMasterProduct4().GetDefaultChannels())).ToList();
+            // A venue of its own: the master product listens to its link manager for good.
+            var venue = new NodeCollectionManager();
+            ControlLinkManager.CreateInstance(venue);
+            var nodes = new ushort[] { 79, 80 }.Select(a =>
+            {
+                Node node = ProductDefinitionNode.CreateNode(32, a, false, null, false);
+                venue.Add(node);
+                return new PanelNodeChannel(node, new MCHCHMasterProduct4().GetDefaultChannels());
+            }).ToList();
             var shown = new Shown();
             TeltaNexApplication.IDisplayPanel = shown;
             using (var master = new MCHCHMasterProduct4(nodes))
@@ -141,6 +148,7 @@ namespace Tests.PrinoMex
                 Assert.Equal(nodes[0].GetNode().VirtualDevices[0].Objects[396290u], load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
                 load.Dispose();
             }
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
         }
 
         static void DoubleClick(Control icon)
