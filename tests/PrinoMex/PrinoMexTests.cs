@@ -6,6 +6,7 @@ using CrownDevices;
 using CyriTix;
 using Foundation;
 using Foundation.Interfaces;
+using PanelHost;
 using PrinoMex;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
@@ -103,6 +104,58 @@ namespace Tests.PrinoMex
             Assert.Equal((byte)1, system.StateVariables[(ushort)SSStateVariables.IPThermalMuteStatus_2].Value);
         }
 
+        [Fact]
+        public void RegistryNodesPanelsHoldTheirRowsAndEachListOpensItsOwnPanel()
+        {
+            DeviceHost.Start(new WinFormsDisplayPanel());
+            ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
+            Node node = DeviceHost.CreateOfflineNode(32, null, 78);
+            // load 6.12.1, input processing 4.14.1, speaker processing 5.15.1
+            foreach (var window in new[] { Tuple.Create(396289u, typeof(MCHLoadForm)), Tuple.Create(265729u, typeof(MCHInputEQForm)), Tuple.Create(331521u, typeof(MCHSpkrProcForm)) })
+            {
+                FormProxy proxy = node.FormFactory(new FormId(78, 0, window.Item1), FormTypes.Control);
+                TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+                var form = (MCHParameterForm)proxy.Form;
+                Assert.IsType(window.Item2, form);
+                Assert.NotEmpty(form.Parameters);
+                foreach (Control label in form.Parameters[0].Controls.OfType<TeltaNexLabel>())
+                    Assert.True(form.RectangleToClient(label.RectangleToScreen(label.ClientRectangle)).Right < form.ClientSize.Width, label.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MasterProductOverTwoNodesKeepsTheirChannels()
+        {
+            ProductDefinitionNode.Register(typeof(CrownCTs4200).Assembly);
+            // A venue of its own: the master product listens to its link manager for good.
+            var venue = new NodeCollectionManager();
+            ControlLinkManager.CreateInstance(venue);
+            var nodes = new ushort[] { 79, 80 }.Select(a =>
+            {
+                Node node = ProductDefinitionNode.CreateNode(32, a, false, null, false);
+                venue.Add(node);
+                return new PanelNodeChannel(node, new MCHCHMasterProduct4().GetDefaultChannels());
+            }).ToList();
+            var shown = new Shown();
+            TeltaNexApplication.IDisplayPanel = shown;
+            using (var master = new MCHCHMasterProduct4(nodes))
+            {
+                Assert.Equal(8, BraveRia.GetChannelCount(nodes));
+                master.FormId = new FormId(0, 0, 0);
+                DoubleClick(master.Controls.Find("piLoad2", true).Single());
+                var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
+                Assert.Equal(nodes[0].GetNode().VirtualDevices[0].Objects[396290u], load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
+                load.Dispose();
+            }
+            ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
+        }
+
+        static void DoubleClick(Control icon)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+        }
+
         class Shown : IDisplayPanel
         {
             public FormProxy Last;
@@ -120,7 +173,7 @@ namespace Tests.PrinoMex
                 master.Nodes.Add(new PanelNode(node));
                 master.FormId = new FormId(0, 0, 0);
                 var icon = master.Controls.Find("piLoad6", true).Single();
-                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+                DoubleClick(icon);
                 var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
                 Assert.Equal(node.GetObject((byte)MCPanels.Load, 12, 6), load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
                 load.Dispose();
