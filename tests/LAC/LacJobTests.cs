@@ -129,9 +129,8 @@ namespace Tests.LAC
             Assert.InRange(gains[1], 5.9f, 6.1f);          // the peak at 3 kHz, flat far below it
             Assert.InRange(gains[0], -0.1f, 0.1f);
 
-            // The band's centre dragged on the graph from 3 kHz to 1 kHz (the press that picks its nub
-            // reads the Windows key state, so the drag starts as that press leaves it): its row and
-            // the box's filter follow.
+            // The band's centre nub, picked as a press on it leaves it, dragged on the graph from 3 kHz
+            // to 1 kHz: its row and the box's filter follow.
             var graph = Field<EQGraphControl.EQGraph>(eq, "_graph");
             var band = Field<EQGraphControl.ParametricEQCurve[]>(eq, "_curves")[1];
             band.SetCurrentNub(EQGraphControl.ParametricEQCurve.SelectedNub.CENTER_NUB);
