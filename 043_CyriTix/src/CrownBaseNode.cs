@@ -403,6 +403,21 @@ namespace CyriTix
             return obj;
         }
 
+        /// <summary>Adds count filters of six SVs each (enable, frequency, Q, slope, gain, type) from SV 0 to a model built in code.</summary>
+        protected static void AddFilters(CrownBaseObj eq, int count, string prefix)
+        {
+            for (ushort f = 0; f < count; f++)
+            {
+                ushort id = (ushort)(f * 6);
+                AddModelSV(eq, id, prefix + "Enable " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)1, (byte)0);
+                AddModelSV(eq, (ushort)(id + 1), prefix + "Frequency " + (f + 1), eSvValueTypes.SvtFloat, 20f, 20000f, 1000f);
+                AddModelSV(eq, (ushort)(id + 2), prefix + "Q " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 20f, 4f);
+                AddModelSV(eq, (ushort)(id + 3), prefix + "Slope " + (f + 1), eSvValueTypes.SvtFloat, 0.1f, 2f, 1f);
+                AddModelSV(eq, (ushort)(id + 4), prefix + "Gain " + (f + 1), eSvValueTypes.SvtFloat, -15f, 15f, 0f);
+                AddModelSV(eq, (ushort)(id + 5), prefix + "Filter Type " + (f + 1), eSvValueTypes.SvtByte, (byte)0, (byte)6, (byte)0);
+            }
+        }
+
         /// <summary>Adds a read/write state variable of a device model built in code to its object.</summary>
         protected static CrownBaseSV AddModelSV(Object parent, ushort id, string name, eSvValueTypes type, object min, object max, object value)
         {
