@@ -24,7 +24,7 @@ namespace PrinoMex
             List<Channel> channels = GetDefaultChannels();
             foreach (Channel channel in channels)
             {
-                CrownProgIcon icon = new CrownProgIcon { Name = "piLoad" + channel.Number, Text = "Load " + channel.Number, Tag = channel.Number };
+                CrownProgIcon icon = new CrownProgIcon { Name = "piLoad" + channel.Number, Text = "Load " + channel.Number, TextDisplay = "Load " + channel.Number, Tag = channel.Number };
                 icon.Bounds = new Rectangle(10, 10 + (channel.Number - 1) * 45, 80, 40);
                 icon.DoubleClick += new EventHandler(Load_DoubleClick);
                 Controls.Add(icon);

@@ -19,12 +19,14 @@ namespace PrinoMex
             this.piANInput = new CrownProgIcon();
             this.piANInput.Name = "piANInput";
             this.piANInput.Text = "Analog Inputs";
+            this.piANInput.TextDisplay = "Analog Inputs";
             this.piANInput.Location = new System.Drawing.Point(10, 40);
             this.piANInput.Size = new System.Drawing.Size(80, 40);
             this.piANInput.DoubleClick += new System.EventHandler(this.ANInput_DoubleClick);
             this.piCNInput = new CrownProgIcon();
             this.piCNInput.Name = "piCNInput";
             this.piCNInput.Text = "CobraNet Inputs";
+            this.piCNInput.TextDisplay = "CobraNet Inputs";
             this.piCNInput.Location = new System.Drawing.Point(10, 90);
             this.piCNInput.Size = new System.Drawing.Size(80, 40);
             this.piCNInput.DoubleClick += new System.EventHandler(this.CNInput_DoubleClick);
@@ -34,6 +36,7 @@ namespace PrinoMex
                 this.piLoad[i] = new CrownProgIcon();
                 this.piLoad[i].Name = "piLoad" + (i + 1);
                 this.piLoad[i].Text = "Load " + (i + 1);
+                this.piLoad[i].TextDisplay = "Load " + (i + 1);
                 this.piLoad[i].Tag = i + 1;
                 this.piLoad[i].Location = new System.Drawing.Point(110, 40 + i * 45);
                 this.piLoad[i].Size = new System.Drawing.Size(80, 40);

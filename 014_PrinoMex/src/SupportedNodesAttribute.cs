@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using TELTANEX.VALRIBEX.Controls;
+using TELTANEX.VALRIBEX.Storage;
 
 namespace PrinoMex
 {
@@ -17,5 +21,30 @@ namespace PrinoMex
         public ushort[] ClassIds { get; private set; }
 
         public string Name { get; private set; }
+
+        /// <summary>
+        /// The master panel of this assembly made for the class id of every one of the nodes and named
+        /// (its Name or class name), over those nodes, each with the panel's default channels where the
+        /// panel shows channels, and titled with its Name; null when there is none.
+        /// </summary>
+        public static MasterControlPanel CreatePanel(string name, List<Node> nodes)
+        {
+            var found = typeof(SupportedNodesAttribute).Assembly.GetTypes()
+                .Select(t => new { Type = t, Nodes = (SupportedNodesAttribute)GetCustomAttribute(t, typeof(SupportedNodesAttribute)) })
+                .FirstOrDefault(x => x.Nodes != null && (x.Nodes.Name == name || x.Type.Name == name) && nodes.All(n => x.Nodes.ClassIds.Contains(n.ClassID)));
+            if (found == null)
+                return null;
+            MasterControlPanel panel = (MasterControlPanel)Activator.CreateInstance(found.Type);
+            if (found.Type.GetConstructor(new[] { typeof(List<PanelNodeChannel>) }) == null)
+                panel.Nodes.AddRange(nodes.Select(n => new PanelNode(n)));
+            else
+            {
+                List<PanelNodeChannel> channelNodes = nodes.Select(n => new PanelNodeChannel(n, panel.GetDefaultChannels())).ToList();
+                panel.Dispose();
+                panel = (MasterControlPanel)Activator.CreateInstance(found.Type, channelNodes);
+            }
+            panel.SetFormName(found.Nodes.Name);
+            return panel;
+        }
     }
 }

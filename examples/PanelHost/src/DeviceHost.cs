@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Foundation;
 using Foundation.Interfaces;
 using TELTANEX.VALRIBEX.Controls;
@@ -73,6 +75,19 @@ namespace PanelHost
         {
             try { return a.GetTypes(); }
             catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); }
+        }
+
+        /// <summary>
+        /// Displays the master product named (its supported-nodes name or class name) over the nodes,
+        /// as PrinoMex.SupportedNodesAttribute finds and makes it for their class ids; nothing when there is none.
+        /// </summary>
+        public static FormProxy OpenMasterProduct(List<Node> nodes, string name)
+        {
+            MethodInfo create = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("PrinoMex.SupportedNodesAttribute")).Where(t => t != null).Select(t => t.GetMethod("CreatePanel")).FirstOrDefault();
+            Form panel = create == null ? null : (Form)create.Invoke(null, new object[] { name, nodes });
+            FormProxy proxy = panel == null ? null : new FormProxy(panel, new FormId(0, 0, 0), new FormsAvailable(1), TeltaNexApplication.ControlFormDisplayMode);
+            TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+            return proxy;
         }
 
         /// <summary>Asks the node for its product panel (the node's own address) and displays it.</summary>
