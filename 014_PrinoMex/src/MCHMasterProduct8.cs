@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TELTANEX.VALRIBEX.Controls;
@@ -50,6 +51,12 @@ namespace PrinoMex
             // off.
             SupportsChannels = false;
             // This call is required by the Windows Form Designer.
+            InitializeComponent();
+        }
+
+        public MCHMasterProduct8(List<PanelNode> nodes) : base(nodes)
+        {
+            SupportsChannels = false;
             InitializeComponent();
         }
 

@@ -24,8 +24,8 @@ namespace PrinoMex
 
         /// <summary>
         /// The master panel of this assembly made for the class id of every one of the nodes and named
-        /// (its Name or class name), over those nodes, each with the panel's default channels where the
-        /// panel shows channels, and titled with its Name; null when there is none.
+        /// (its Name or class name), made over those nodes (each with the panel's default channels where
+        /// the panel takes channels) and titled with its Name; null when there is none.
         /// </summary>
         public static MasterControlPanel CreatePanel(string name, List<Node> nodes)
         {
@@ -34,15 +34,11 @@ namespace PrinoMex
                 .FirstOrDefault(x => x.Nodes != null && (x.Nodes.Name == name || x.Type.Name == name) && nodes.All(n => x.Nodes.ClassIds.Contains(n.ClassID)));
             if (found == null)
                 return null;
-            MasterControlPanel panel = (MasterControlPanel)Activator.CreateInstance(found.Type);
-            if (found.Type.GetConstructor(new[] { typeof(List<PanelNodeChannel>) }) == null)
-                panel.Nodes.AddRange(nodes.Select(n => new PanelNode(n)));
-            else
-            {
-                List<PanelNodeChannel> channelNodes = nodes.Select(n => new PanelNodeChannel(n, panel.GetDefaultChannels())).ToList();
-                panel.Dispose();
-                panel = (MasterControlPanel)Activator.CreateInstance(found.Type, channelNodes);
-            }
+            object over = nodes.Select(n => new PanelNode(n)).ToList();
+            if (found.Type.GetConstructor(new[] { typeof(List<PanelNodeChannel>) }) != null)
+                using (MasterControlPanel product = (MasterControlPanel)Activator.CreateInstance(found.Type))
+                    over = nodes.Select(n => new PanelNodeChannel(n, product.GetDefaultChannels())).ToList();
+            MasterControlPanel panel = (MasterControlPanel)Activator.CreateInstance(found.Type, over);
             panel.SetFormName(found.Nodes.Name);
             return panel;
         }
