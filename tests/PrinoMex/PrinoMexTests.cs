@@ -135,17 +135,19 @@ namespace Tests.PrinoMex
             {
                 Node node = ProductDefinitionNode.CreateNode(32, a, false, null, false);
                 venue.Add(node);
-                return new PanelNodeChannel(node, new MCHCHMasterProduct4().GetDefaultChannels());
+                return node;
             }).ToList();
             var shown = new Shown();
             TeltaNexApplication.IDisplayPanel = shown;
-            using (var master = new MCHCHMasterProduct4(nodes))
+            // Found by the nodes' class id: the class 33 product of that name is not made over them.
+            Assert.Null(SupportedNodesAttribute.CreatePanel("MCHCHMasterProduct8", nodes));
+            using (var master = Assert.IsType<MCHCHMasterProduct4>(SupportedNodesAttribute.CreatePanel("MCHCHMasterProduct4", nodes)))
             {
-                Assert.Equal(8, BraveRia.GetChannelCount(nodes));
+                Assert.Equal(8, BraveRia.GetChannelCount(master.Nodes.Cast<PanelNodeChannel>().ToList()));
                 master.FormId = new FormId(0, 0, 0);
                 DoubleClick(master.Controls.Find("piLoad2", true).Single());
                 var load = Assert.IsType<MCHMasterLoadForm>(shown.Last.Form);
-                Assert.Equal(nodes[0].GetNode().VirtualDevices[0].Objects[396290u], load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
+                Assert.Equal(nodes[0].VirtualDevices[0].Objects[396290u], load.Parameters.Single().ControlOf(0).StateVariableItems[0].SV.Parent);
                 load.Dispose();
             }
             ControlLinkManager.CreateInstance(NodeCollectionManager.Instance);
