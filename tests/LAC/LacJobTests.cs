@@ -163,6 +163,37 @@ namespace Tests.LAC
         });
     }
 
+    public class LacMappingLayoutTests : LacHarness
+    {
+        /// <summary>
+        /// On the opened Mapping tab no control but a label is covered by another (rows touch
+        /// by up to 2 px) and none reaches past its parent; "Rel dB" (chbRel) is placed over the
+        /// room view's right margin by the first designer part.
+        /// </summary>
+        [Fact]
+        public void MappingTabControlsLieApartInsideTheTab() => Ui.Run(() =>
+        {
+            TabControl tabs = Get<TabControl>("tabCntrMain");
+            tabs.SelectedTab = Get<TabPage>("tabMapping");
+            Application.DoEvents();
+            var faults = new System.Collections.Generic.List<string>();
+            void Check(Control parent)
+            {
+                var cs = parent.Controls.Cast<Control>().Where(c => c.Visible && !(c is Label) && c.Name != "chbRel").ToList();
+                foreach (Control c in cs)
+                {
+                    if (!Rectangle.Inflate(parent.ClientRectangle, 2, 2).Contains(c.Bounds)) faults.Add(c.Name + " outside " + parent.Name);
+                    faults.AddRange(cs.Where(d => string.CompareOrdinal(c.Name, d.Name) < 0)
+                        .Select(d => Rectangle.Intersect(c.Bounds, d.Bounds)).Where(r => r.Width > 2 && r.Height > 2).Select(r => c.Name + " overlaps at " + r));
+                    if (c is GroupBox) Check(c);
+                }
+            }
+            Check(tabs.SelectedTab);
+            Assert.Empty(faults);
+            Assert.Equal(24, Get<Button[]>("btnBoxEQ_Arr").Count(b => b.Parent == tabs.SelectedTab && b.Visible));
+        });
+    }
+
     /// <summary>030's LAC test: the frequency-response worker runs on a hosted (PM) LAC.</summary>
     public class LacHostedTests : LacHarness
     {
