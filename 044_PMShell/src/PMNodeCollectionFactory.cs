@@ -30,8 +30,10 @@ public class PMNodeCollectionFactory : IPMNodeCollectionFactory, INodeCollection
     {
         switch (type)
         {
+            case DeviceContainerType.Rack:
             case DeviceContainerType.PMRack:
                 return new PMRackModel(name, null, key);
+            case DeviceContainerType.Stackable:
             case DeviceContainerType.PMArray:
                 // The value is copied before the reset so that every later array defaults to a
                 // plain front array unless SpeakerContainers is set again.
@@ -83,6 +85,7 @@ public class PMNodeCollectionFactory : IPMNodeCollectionFactory, INodeCollection
                 {
                     IsRotatated = false,
                 };
+            case DeviceContainerType.VRack:
             case DeviceContainerType.PMVRack:
                 // The rack takes the product name from the property, which must be set before
                 // creating a PMVRack.

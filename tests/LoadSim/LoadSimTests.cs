@@ -315,25 +315,22 @@ namespace Tests.LoadSim
             writer.WriteDeviceGroups(new System.Collections.Generic.List<NodeCollection> { array });
             Assert.True(writer.Close());
 
-            // The container factory makes the array the file names, which then reads the group.
-            var factory = new Mock<INodeCollectionFactory>();
-            PMArrayModel back = null;
-            factory.Setup(f => f.Create(It.IsAny<DeviceContainerType>(), It.IsAny<string>(), It.IsAny<IVenueElementKey>(), It.IsAny<bool>()))
-                .Returns((DeviceContainerType t, string name, IVenueElementKey key, bool repeating) => back = new PMArrayModel(name, key));
+            // The shell's container factory makes the array the file names, which reads the group and takes its devices.
             var reader = new PMVenueFileReader(path, Mock.Of<Caliburn.Micro.IScreen>(), Mock.Of<IVenueViewModelFactory>(), Mock.Of<IVenueModel>(), Mock.Of<IProductFactory>(),
                 Mock.Of<INodeAggregator>(), Mock.Of<IControlPanelFactory>(), Mock.Of<IPanelDesignerFactory>(), Mock.Of<ICustomPanelGallery>(),
                 Mock.Of<IWindowGovernor>(), Mock.Of<Caliburn.Micro.IEventAggregator>(), Mock.Of<ISurfaceFactory>(), Mock.Of<IVenuePresetRecall>(),
-                factory.Object, new ProductInfoCollection(), Mock.Of<ISystemFunctions>(), Mock.Of<IExplorer>(), Mock.Of<ICombinableRoomManager>(), Mock.Of<IGenericSpeakerManager>());
+                new PMNodeCollectionFactory(), new ProductInfoCollection(), Mock.Of<ISystemFunctions>(), Mock.Of<IExplorer>(), Mock.Of<ICombinableRoomManager>(), Mock.Of<IGenericSpeakerManager>());
             try
             {
                 // ReadDeviceGroups shows a WPF box on bad XML, so under Mono its step for one group is called.
                 System.Xml.Linq.XElement element = System.Xml.Linq.XElement.Load(new XmlTextReader(FileHelper.GetStreamsFromEntry(EntryType.DeviceGroup, reader.VenueFile, reader.TableOfContents)[0]));
-                string conflicts = "";
-                object[] args = { factory.Object, element, (string)element.Attribute("Name"), conflicts, new System.Collections.Generic.List<IVenueObject>() };
+                object[] args = { null, element, (string)element.Attribute("Name"), "", new System.Collections.Generic.List<IVenueObject>() };
                 Assert.True((bool)typeof(PMVenueFileReader).GetMethod("ReadDeviceGroup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(reader, args));
-                Assert.Equal("Main Array 7", back.Name + " " + back.ID);
-                Assert.Equal(array.Key, back.Key);
-                Assert.Equal(new Node[] { a, b }, back.AllNodes);
+                var model = Assert.IsType<PMArrayModel>(a.Parent);
+                Assert.NotSame(array, model);
+                Assert.Equal("Main Array 7", model.Name + " " + model.ID);
+                Assert.Equal(array.Key, model.Key);
+                Assert.Equal(new Node[] { a, b }, model.AllNodes);
             }
             finally
             {

@@ -16,6 +16,8 @@ namespace TELTANEX.VALRIBEX.Storage
             IsRotatated = true;
         }
 
+        public override Foundation.DeviceContainerType ContainerType => Foundation.DeviceContainerType.Fill;
+
         public bool IsGeneric
         {
             get { return ProductName.IsGenericSpeaker(); }
