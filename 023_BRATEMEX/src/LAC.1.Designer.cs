@@ -1404,11 +1404,14 @@ namespace BRATEMEX
             groupBox6.Controls.Add(radioButton6);
             groupBox6.Controls.Add(radioButton7);
             grbAtt.Controls.Add(rbAtt);
-            tabMapping.Controls.Add(rbCoords);
+            // The coordinate mode is a radio group of its own, apart from the response views beside it.
+            var panelCoordMode = new Panel { Location = new Point(282, 479), Size = new Size(208, 18) };
+            panelCoordMode.Controls.Add(rbCoords);
+            panelCoordMode.Controls.Add(rbDistAngle);
+            tabMapping.Controls.Add(panelCoordMode);
             tabMapping.Controls.Add(rbDSPSPL_LT);
             tabMapping.Controls.Add(rbDSPSPL_ST);
             grbAtt.Controls.Add(rbDel);
-            tabMapping.Controls.Add(rbDistAngle);
             tabMapping.Controls.Add(rbFR);
             grbFreq.Controls.Add(rbFreq1);
             grbFreq.Controls.Add(rbFreq2);
@@ -1810,7 +1813,7 @@ namespace BRATEMEX
             rbAtt.Size = new Size(92, 18);
             rbAtt.Text = "Attenuation";
             rbAtt.CheckedChanged += new EventHandler(rbAtt_CheckedChanged);
-            rbCoords.Location = new Point(282, 479);
+            rbCoords.Location = new Point(0, 0);
             rbCoords.Name = "rbCoords";
             rbCoords.Size = new Size(95, 18);
             rbCoords.Text = "Coordinates";
@@ -1830,7 +1833,7 @@ namespace BRATEMEX
             rbDel.Size = new Size(60, 18);
             rbDel.Text = "Delay";
             rbDel.CheckedChanged += new EventHandler(rbDel_CheckedChanged);
-            rbDistAngle.Location = new Point(378, 479);
+            rbDistAngle.Location = new Point(96, 0);
             rbDistAngle.Name = "rbDistAngle";
             rbDistAngle.Size = new Size(112, 18);
             rbDistAngle.Text = "Distance/Angle";
