@@ -7,10 +7,12 @@ using System.Net;
 using System.Threading;
 using FirmwareUpdate;
 using FirmwareUpdateGUI.ViewModels;
+using Foundation;
 using Foundation.Interfaces;
 using Moq;
 using RALRAREX.Firmware;
 using TELTANEX.VALRIBEX.Networking;
+using TELTANEX.VALRIBEX.Storage;
 using Utilities;
 using Xunit;
 
@@ -59,8 +61,9 @@ namespace Tests.Foundation
                 "S21400300030313233343536373839404142434445FF",
                 "E00001000",
             });
+            // The bundle names the class name of 028's class 76 amplifier (a VRack device).
             File.WriteAllText(Path.Combine(dir, "bundle.xml"), "<bundle version='2.1.0' maxPacketSize='16' abortTime='5' useHiQnet='true'>" +
-                "<className>Flash Test</className><file>fw.s19</file><flashCommand sequence='1' command='WRITEBZFILE' data='FW.S19' />" +
+                "<className>GarlaRa</className><file>fw.s19</file><flashCommand sequence='1' command='WRITEBZFILE' data='FW.S19' />" +
                 "<flashCommand sequence='0' command='ERASE' data='1000' /><releaseNotes type='FILE'>Notes</releaseNotes></bundle>");
             var app = new Router(null);
             var device = new Router(null);
@@ -75,40 +78,62 @@ namespace Tests.Foundation
                 got.Add("end " + sum);
                 other.SendFrame(IQMessaging.CreateFrame(METHODS.IQMSG_ENDFLASHSESSION, h.Src, other.MyAddress, FLAGS.IQMSGFLAG_INFORMATION), new M_IQINFO_ENDFLASHSESSION { status = status });
             };
+            // The device's node manager answers discovery's request with its class name and name.
+            other.ReceiveGetAttributes += (ids, dest, src, flags) => other.SendGetAttributesInfo(new[] { new ATTRIB_DATA(eNmAttributes.NMATTR_ID_CLASS_NAME, eSvValueTypes.STRING, "GarlaRa"),
+                new ATTRIB_DATA(eNmAttributes.NMATTR_ID_OBJ_NAME, eSvValueTypes.STRING, "Amp 2") }, src, other.MyAddress, 0);
+            ProductDefinitionNode.Register(typeof(GarlaRa.GarlaRa).Assembly); // as the product load (041 DllLoader) registers the plug-ins
+            NodeCollectionManager.CreateInstance().DiscoveryManager = new DiscoveryManager(mine, null);
+            var named = new ManualResetEvent(false);
+            NodeCollectionManager.Instance.DiscoveryManager.NameChanged += (a, name) => named.Set();
             try
             {
                 Assert.Empty(FirmwareUpdateBundle.FirmwareUpdate.FindDevicesBundles("Other Class"));
-                IBundleInfo bundle = Assert.Single(FirmwareUpdateBundle.FirmwareUpdate.FindDevicesBundles("Flash Test"));
+                IBundleInfo bundle = Assert.Single(FirmwareUpdateBundle.FirmwareUpdate.FindDevicesBundles("GarlaRa"));
                 Assert.Equal(new object[] { "2.1.0", 16, 5, true, "Notes" }, new object[] { bundle.version, bundle.maxPacketSize, bundle.abortTime, bundle.useHiQnet, ((FirmwareUpdate.Models.BundleInfo)bundle).releaseNotes });
                 string file = (string)bundle.fileNames[0];
                 bundle.parsedFiles = new Hashtable { { file, FirmwareUpdateViewModel.GetCommandsForFile(file, bundle, null) } };
 
                 Assert.True(app.OpenHiQnetAppConnection(new Hashtable(), IPAddress.Loopback, true, null, false, false));
                 device.OpenTCPConnection("127.0.0.1", HiQnetListener.SockConst.HIQNET_PORT, 2000);
-                Assert.True(other.SendDisco(new IQNetAddress(1), 5000));
+                // The device announces itself as devices do (disco information); discovery asks its
+                // class name, which the product registry turns into class id 76.
+                Assert.True(other.SendDiscoInfo(new IQNetAddress(1), 5000));
+                Assert.True(named.WaitOne(5000));
+                Assert.Equal(76, NodeCollectionManager.Instance.DiscoveryManager.GetOnlineNode(2).ClassID);
 
-                // Status 0 completes the update after the start, the erase, every write in order and
-                // the end with the sum of the bytes written; an error status aborts with its reason.
-                foreach (byte answer in new byte[] { 0, 16 })
-                {
-                    status = answer;
-                    var progress = new List<ushort>();
-                    string result = null;
-                    var done = new ManualResetEvent(false);
-                    var controller = new FWController(mine, null);
-                    controller.Init();
-                    controller.AddFirmwareUpdateObject(2, new NodeFirmwareUpdate(2, (a, p) => progress.Add(p), (a, r) => { result = r; done.Set(); }, a => { result = "completed"; done.Set(); }, bundle));
-                    controller.BeginFirmwareUpdate();
+                // Its row offers the bundle; ticked, Begin Update sends the start, the erase, every
+                // write in order and the end with the sum of the bytes written; status 0 completes it.
+                var prefs = new Mock<IPreferences>();
+                prefs.Setup(p => p.AppIQNetAddrInfo).Returns((ushort)1);
+                var vm = new FirmwareUpdateViewModel(prefs.Object, new Mock<IWindowGovernor>().Object);
+                var row = Assert.Single(vm.FirmwareupdateList);
+                Assert.Equal(new object[] { "Amp 2", "2.1.0", true }, new object[] { row.DeviceName, row.SelectedVersion, row.CanDeviceUpdate });
+                row.DeviceUpdate = true;
+                vm.BeginUpdateCommand.Execute(null);
+                var expected = new[] { "start 0", "erase 1000", "write 1000 16", "write 1010 16", "write 3000 16", "end 1420" };
+                Assert.Equal(expected, Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray());
+                for (int i = 0; i < 50 && row.DeviceUpdate; i++) Thread.Sleep(100);
+                Assert.EndsWith("Firmware Update Process Completed.", vm.InfoText); // the flashed row is cleared
+                Assert.Equal(new object[] { false, (ushort)100 }, new object[] { row.DeviceUpdate, row.ProgressValue });
 
-                    Assert.True(done.WaitOne(5000));
-                    Assert.Equal(answer == 0 ? "completed" : "The device ended its flash session with status 16 Flash Error", result);
-                    Assert.Equal(new ushort[] { 33, 66, 100 }, progress);
-                    var sent = Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray();
-                    Assert.Equal(new[] { "start 0", "erase 1000", "write 1000 16", "write 1010 16", "write 3000 16", "end 1420" }, sent);
-                }
+                // An error status aborts with its reason.
+                status = 16;
+                var progress = new List<ushort>();
+                string result = null;
+                var done = new ManualResetEvent(false);
+                var controller = new FWController(mine, null);
+                controller.Init();
+                controller.AddFirmwareUpdateObject(2, new NodeFirmwareUpdate(2, (a, p) => progress.Add(p), (a, r) => { result = r; done.Set(); }, a => { result = "completed"; done.Set(); }, bundle));
+                controller.BeginFirmwareUpdate();
+
+                Assert.True(done.WaitOne(5000));
+                Assert.Equal("The device ended its flash session with status 16 Flash Error", result);
+                Assert.Equal(new ushort[] { 33, 66, 100 }, progress);
+                Assert.Equal(expected, Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray());
             }
             finally
             {
+                NodeCollectionManager.DestroyInstance();
                 mine.Stop();
                 other.Stop();
                 device.CloseAllConnections();

@@ -102,8 +102,8 @@ namespace Utilities
         /// <summary>Class IDs of the DPDA amplifiers, filled by the parts that know them.</summary>
         public static List<ushort> DPDAClassIDs { get; } = new List<ushort>();
 
-        /// <summary>Class IDs of the VRack devices, filled by the parts that know them.</summary>
-        public static List<ushort> VRackClassIDs { get; } = new List<ushort>();
+        /// <summary>Class IDs of the VRack devices: the amplifiers 041's VRack templates hold (classes 76 and 140).</summary>
+        public static List<ushort> VRackClassIDs { get; } = new List<ushort> { 76, 140 };
 
         /// <summary>Container types that are built as collections when devices are added or pasted.</summary>
         public static List<DeviceContainerType> SUPPORTED_CONTAINERS { get; } = new List<DeviceContainerType>
