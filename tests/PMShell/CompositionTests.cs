@@ -38,6 +38,11 @@ namespace Tests.PMShell
                 var discoveryManager = PMCompositionRoot.Instance.Resolve(typeof(IDiscoveryManager));   // PMCompositionRootContainer.Register, from Configure
                 Assert.NotNull(discoveryManager);
                 Assert.Same(NodeCollectionManager.Instance.DiscoveryManager, discoveryManager);
+
+                // The startup dependencies load the device plug-ins beside the program into the product table.
+                var products = (ProductInfoCollection)PMCompositionRoot.Instance.Resolve(typeof(ProductInfoCollection));
+                ((TELTANEX.VALRIBEX.Storage.Products.DllLoader)PMCompositionRoot.Instance.Resolve(typeof(TELTANEX.VALRIBEX.Storage.Products.DllLoader))).Start();
+                Assert.All(TELTANEX.VALRIBEX.Storage.ProductDefinitionNode.Get(typeof(BriteRa.PIPUSP3)).Names, name => Assert.True(products.Contains(name)));
             }
             finally
             {

@@ -12,8 +12,25 @@ namespace TELTANEX.VALRIBEX.Storage.Products
     /// application's folder) has its device node classes registered (ProductDefinitionNode), and each
     /// class name of each product becomes an entry of the product table.
     /// </summary>
-    public class DllLoader : IProductHost, IDependency
+    public class DllLoader : IProductHost, IStartupDependency
     {
+        private readonly ProductInfoCollection _products;
+
+        public DllLoader(ProductInfoCollection products)
+        {
+            _products = products;
+        }
+
+        /// <summary>The application's product load, first of its startup dependencies.</summary>
+        public void Start()
+        {
+            LoadProductsForLoadSim(NodeCollectionManager.Instance, _products, null, this, null, null);
+        }
+
+        public void Stop()
+        {
+        }
+
         /// <summary>
         /// The load simulator's product load: all products of the plug-ins go into products, so
         /// that its venue file reader can create any device a file holds. The simulator shows no
