@@ -39,7 +39,7 @@ namespace Tests.Amp
         public void PPAPanelBindsItsStripsAndItsOutputFaderSetsTheLevel()
         {
             DeviceHost.Start(new WinFormsDisplayPanel());
-            Node node = DeviceHost.CreateOfflineNode(0xE3, "SRX-2F", 146);
+            Node node = DeviceHost.CreateOfflineNode(0xE3, "SRX-2F", 236);
             using (var form = Assert.IsType<ProductFormPPA>(node.FormFactory(new FormId(node.Address, 0, 0), FormTypes.Normal).Form))
             {
                 CyriTix.BraveRia.AttachControls(form);
