@@ -6,7 +6,7 @@ using Foundation.Interfaces;
 namespace PMShell
 {
     /// <summary>
-    /// The panels shown in each work mode; emptied when the file is closed.
+    /// The panels shown in each work mode; kept when the file is closed.
     /// </summary>
     public interface IModeToScreenAssociationCollection : IHaveDefaultState
     {

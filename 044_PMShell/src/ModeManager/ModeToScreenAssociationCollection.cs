@@ -61,9 +61,10 @@ namespace ModeManager
                 _windowGovernor.Hide(screen);
         }
 
+        // The associations stay for the next file; the state machine's revert hides the panels
+        // of the modes it leaves.
         public void RevertToDefault()
         {
-            _screens.Clear();
         }
     }
 }

@@ -85,12 +85,12 @@ namespace MVVMFramework
                 list.Remove(subscriber);
         }
 
-        // The file is closed: no trees, no subscribers.
+        // The file is closed: each tree goes back to its root, its subscribers told as on any
+        // change (so the panels shown are hidden); the trees and subscribers stay.
         public void RevertToDefault()
         {
-            _parents.Clear();
-            _activeByRoot.Clear();
-            _subscribers.Clear();
+            foreach (Enum root in _activeByRoot.Keys.ToList())
+                ChangeMode(root);
         }
 
         private Enum RootOf(Enum mode)
