@@ -12,9 +12,9 @@ namespace PMShell.ViewModels
     /// The main window: the ribbon above, the venue as the active item. It follows the system
     /// requests (wait/arrow cursor, lock-out, closing the tabs other than the venue), refreshes its
     /// guards when modes, the selection, the user or the theme change, and keeps the device counts
-    /// reported to it.
+    /// reported to it. Its items are those the venue file IO reads into and saves.
     /// </summary>
-    public class PMShellViewModel : Conductor<object>, IPMShell
+    public class PMShellViewModel : Conductor<IScreen>.Collection.OneActive, IPMShell
     {
         private readonly IStateMachine _stateMachine;
         private readonly IRibbonComposer _composer;
@@ -23,12 +23,13 @@ namespace PMShell.ViewModels
         private bool _isInputEnabled = true;
 
         public PMShellViewModel(IEventAggregator events, IStateMachine stateMachine, IRibbonComposer composer,
-            IPMVenueViewModel venue)
+            IPMVenueViewModel venue, IVenueFileIO fileIO)
         {
-            GuardClause.Confirm("PMShellViewModel", events, stateMachine, composer, venue);
+            GuardClause.Confirm("PMShellViewModel", events, stateMachine, composer, venue, fileIO);
             _stateMachine = stateMachine;
             _composer = composer;
             _venue = venue;
+            ((PMVenueFileIO)fileIO).Items = Items;
             DisplayName = TeltaNexStrings.APP_NAME;
             events.Subscribe(this);
         }
@@ -68,7 +69,7 @@ namespace PMShell.ViewModels
         protected override void OnInitialize()
         {
             base.OnInitialize();
-            ActivateItem(_venue);
+            ActivateItem((IScreen)_venue);
         }
 
         public void DeviceCountChanged(DeviceState state, int count)
@@ -92,7 +93,7 @@ namespace PMShell.ViewModels
                     break;
                 case SystemAction.TabsClose:
                     if (ActiveItem != null && !ReferenceEquals(ActiveItem, _venue))
-                        ActivateItem(_venue);
+                        ActivateItem((IScreen)_venue);
                     break;
             }
         }
