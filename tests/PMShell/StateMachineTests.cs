@@ -7,6 +7,7 @@ using Foundation.Interfaces;
 using ModeManager;
 using Moq;
 using MVVMFramework;
+using PMShell;
 using Xunit;
 
 namespace Tests.PMShell
@@ -21,6 +22,12 @@ namespace Tests.PMShell
             public void Handle(IModeEnteredMessage message) { Heard.Add("entered " + message.CallingMode + " after " + string.Join(",", message.ModesLeft)); }
             public void Handle(IModeChangedMessage message) { Heard.Add(message.GetType().Name.Replace("Message", "") + " " + message.CallingMode); }
         }
+
+        // A mode enum of each tree, those under the workflow tree from its top down.
+        private static readonly Type[] Trees = { typeof(PMOfflineDesign), typeof(PMOnlineControl), typeof(PMRunShow), typeof(PMSelectInputSources),
+            typeof(PMMeasurementShow), typeof(PMModeFunctions), typeof(PMDeviceMode), typeof(PMShowSoloMode), typeof(PMSoloMode),
+            typeof(PMMuteProtection), typeof(PMMeterType), typeof(PMShowACType), typeof(PMMeterKind), typeof(PMDelayType),
+            typeof(PMRunShowMeterSubModeType), typeof(PMPrefMsrmt), typeof(PMMsrmtConnectionStatus) };
 
         private static StateMachine ProgramTrees()
         {
@@ -59,10 +66,7 @@ namespace Tests.PMShell
         public void EveryModeOfTheProgramsTreesCanBeEnteredAndShowsItsPanelsHidingThoseItLeaves()
         {
             var machine = ProgramTrees();
-            foreach (Type tree in new[] { typeof(PMOfflineDesign), typeof(PMOnlineControl), typeof(PMRunShow), typeof(PMSelectInputSources),
-                typeof(PMMeasurementShow), typeof(PMModeFunctions), typeof(PMDeviceMode), typeof(PMShowSoloMode), typeof(PMSoloMode),
-                typeof(PMMuteProtection), typeof(PMMeterType), typeof(PMShowACType), typeof(PMMeterKind), typeof(PMDelayType),
-                typeof(PMRunShowMeterSubModeType), typeof(PMPrefMsrmt), typeof(PMMsrmtConnectionStatus) })
+            foreach (Type tree in Trees)
                 foreach (Enum mode in Enum.GetValues(tree))
                 {
                     machine.ChangeMode(mode);
@@ -92,6 +96,39 @@ namespace Tests.PMShell
             machine.ChangeMode(PMOnlineControl.ModeSelection);     // the grouping toolbox is in both
             governor.Verify(g => g.Hide(grouping), Times.Never());
             Assert.Empty(screens.GetScreens(PMOnlineControl.Idle));
+        }
+
+        [Fact]
+        public void ANewVenueTakesEachTreeBackToItsRootHidingItsPanelsAndKeepsTheModesAndTheirPanels()
+        {
+            var machine = ProgramTrees();
+            var governor = new Mock<IWindowGovernor>();
+            var screens = new ModeToScreenAssociationCollection(machine, governor.Object);
+            IViewAware online = Mock.Of<IViewAware>(), eq = Mock.Of<IViewAware>();
+            screens.AddAssociation(new Enum[] { PMOnlineControl.DeviceSelection }, online);
+            screens.AddAssociation(new Enum[] { PMModeFunctions.EQTuning }, eq);
+            machine.ChangeMode(PMOnlineControl.DeviceSelection);
+            machine.ChangeMode(PMModeFunctions.EQTuning);
+
+            // PMVenueFileIO.ClearAllData (File New, Open) reverts the shell's cleanup list.
+            new PMCleanupDependencies(Mock.Of<IRuleEngine>(), Mock.Of<ISupportSchedulerIO>(), Mock.Of<ICustomPanelGallery>(), Mock.Of<IMasterPanelGalleryViewModel>(),
+                Mock.Of<IPropertiesGrid>(), machine, Mock.Of<IRouteAudioDeviceHelper>(), screens, Mock.Of<INavigationElement>(), new EnumToModeTranslator(),
+                Mock.Of<ISpeakerTuningMediator>(), Mock.Of<IMuteMediator>()).RevertToDefault();
+            governor.Verify(g => g.Hide(online));
+            governor.Verify(g => g.Hide(eq));
+            Assert.True(machine.IsInMode(PMRootWorkflow.Default) && machine.IsInMode(PMRootModeFunctions.Default));
+            Assert.False(machine.IsInMode(PMMainWorkflow.Default) || machine.IsInMode(PMModeFunctions.Default));
+
+            foreach (Type tree in Trees)
+            {
+                Enum mode = (Enum)Enum.GetValues(tree).GetValue(0);
+                machine.ChangeMode(mode);
+                Assert.True(machine.IsInMode(mode), mode.ToString());
+            }
+            machine.ChangeMode(PMOnlineControl.DeviceSelection);
+            machine.ChangeMode(PMModeFunctions.EQTuning);
+            governor.Verify(g => g.Show(online), Times.Exactly(2));
+            governor.Verify(g => g.Show(eq), Times.Exactly(2));
         }
     }
 }
