@@ -33,8 +33,8 @@ public class PMNodeCollectionFactory : IPMNodeCollectionFactory, INodeCollection
             case DeviceContainerType.Rack:
             case DeviceContainerType.PMRack:
                 // PMVenueViewModel.DoAddStack asks for a rack with SpeakerContainers set: a stack,
-                // made as an array.
-                if (SpeakerContainers != SpeakerContainers.None)
+                // made as an array (speakers put into a rack container stay in a rack).
+                if (SpeakerContainers != SpeakerContainers.None && SpeakerContainers != SpeakerContainers.Rack)
                     goto case DeviceContainerType.PMArray;
                 return new PMRackModel(name, null, key);
             case DeviceContainerType.Stackable:
