@@ -62,7 +62,7 @@ namespace Tests.Foundation
                 "E00001000",
             });
             // The bundle names the class name of 028's class 76 amplifier (a VRack device).
-            File.WriteAllText(Path.Combine(dir, "bundle.xml"), "<bundle version='2.1.0' maxPacketSize='16' abortTime='5' useHiQnet='true'>" +
+            File.WriteAllText(Path.Combine(dir, "bundle.xml"), "<bundle version='2.1.0' maxPacketSize='16' abortTime='1' useHiQnet='true'>" +
                 "<className>GarlaRa</className><file>fw.s19</file><flashCommand sequence='1' command='WRITEBZFILE' data='FW.S19' />" +
                 "<flashCommand sequence='0' command='ERASE' data='1000' /><releaseNotes type='FILE'>Notes</releaseNotes></bundle>");
             var app = new Router(null);
@@ -70,17 +70,20 @@ namespace Tests.Foundation
             IQMessaging mine = Node(app, 1), other = Node(device, 2);
             var got = new BlockingCollection<string>();
             byte status = 0;
+            bool silent = false;
             other.ReceiveStartFlashSession += (h, target) => got.Add("start " + target);
             other.ReceiveFlashErase += (h, address) => got.Add("erase " + address.ToString("X"));
             other.ReceiveFlashWrite += (h, address, data) => got.Add("write " + address.ToString("X") + " " + data.Length);
             other.ReceiveEndFlashSession += (h, sum) =>
             {
                 got.Add("end " + sum);
-                other.SendFrame(IQMessaging.CreateFrame(METHODS.IQMSG_ENDFLASHSESSION, h.Src, other.MyAddress, FLAGS.IQMSGFLAG_INFORMATION), new M_IQINFO_ENDFLASHSESSION { status = status });
+                if (!silent) other.SendFrame(IQMessaging.CreateFrame(METHODS.IQMSG_ENDFLASHSESSION, h.Src, other.MyAddress, FLAGS.IQMSGFLAG_INFORMATION), new M_IQINFO_ENDFLASHSESSION { status = status });
             };
-            // The device's node manager answers discovery's request with its class name and name.
+            // The device's node manager answers the attributes discovery asks for (as 015's NodeBot),
+            // its name last: class name, software version and name.
             other.ReceiveGetAttributes += (ids, dest, src, flags) => other.SendGetAttributesInfo(new[] { new ATTRIB_DATA(eNmAttributes.NMATTR_ID_CLASS_NAME, eSvValueTypes.STRING, "GarlaRa"),
-                new ATTRIB_DATA(eNmAttributes.NMATTR_ID_OBJ_NAME, eSvValueTypes.STRING, "Amp 2") }, src, other.MyAddress, 0);
+                new ATTRIB_DATA(eNmAttributes.NmDnstrmDevSwid, eSvValueTypes.STRING, "2.0.0"), new ATTRIB_DATA(eNmAttributes.NMATTR_ID_OBJ_NAME, eSvValueTypes.STRING, "Amp 2") }
+                .Where(a => ids.Contains(a.ID)).ToArray(), src, other.MyAddress, 0);
             ProductDefinitionNode.Register(typeof(GarlaRa.GarlaRa).Assembly); // as the product load (041 DllLoader) registers the plug-ins
             NodeCollectionManager.CreateInstance().DiscoveryManager = new DiscoveryManager(mine, null);
             var named = new ManualResetEvent(false);
@@ -89,7 +92,7 @@ namespace Tests.Foundation
             {
                 Assert.Empty(FirmwareUpdateBundle.FirmwareUpdate.FindDevicesBundles("Other Class"));
                 IBundleInfo bundle = Assert.Single(FirmwareUpdateBundle.FirmwareUpdate.FindDevicesBundles("GarlaRa"));
-                Assert.Equal(new object[] { "2.1.0", 16, 5, true, "Notes" }, new object[] { bundle.version, bundle.maxPacketSize, bundle.abortTime, bundle.useHiQnet, ((FirmwareUpdate.Models.BundleInfo)bundle).releaseNotes });
+                Assert.Equal(new object[] { "2.1.0", 16, 1, true, "Notes" }, new object[] { bundle.version, bundle.maxPacketSize, bundle.abortTime, bundle.useHiQnet, ((FirmwareUpdate.Models.BundleInfo)bundle).releaseNotes });
                 string file = (string)bundle.fileNames[0];
                 bundle.parsedFiles = new Hashtable { { file, FirmwareUpdateViewModel.GetCommandsForFile(file, bundle, null) } };
 
@@ -107,7 +110,7 @@ namespace Tests.Foundation
                 prefs.Setup(p => p.AppIQNetAddrInfo).Returns((ushort)1);
                 var vm = new FirmwareUpdateViewModel(prefs.Object, new Mock<IWindowGovernor>().Object);
                 var row = Assert.Single(vm.FirmwareupdateList);
-                Assert.Equal(new object[] { "Amp 2", "2.1.0", true }, new object[] { row.DeviceName, row.SelectedVersion, row.CanDeviceUpdate });
+                Assert.Equal(new object[] { "Amp 2", "2.0.0", "2.1.0", true }, new object[] { row.DeviceName, row.CurrentVersion, row.SelectedVersion, row.CanDeviceUpdate });
                 row.DeviceUpdate = true;
                 vm.BeginUpdateCommand.Execute(null);
                 var expected = new[] { "start 0", "erase 1000", "write 1000 16", "write 1010 16", "write 3000 16", "end 1420" };
@@ -128,8 +131,23 @@ namespace Tests.Foundation
 
                 Assert.True(done.WaitOne(5000));
                 Assert.Equal("The device ended its flash session with status 16 Flash Error", result);
-                Assert.Equal(new ushort[] { 33, 66, 100 }, progress);
+                Assert.Equal(new ushort[] { 33, 66, 100 }, progress.Distinct()); // 100 again while it waits for the status
                 Assert.Equal(expected, Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray());
+                // An abort the caller asks for takes the device off the queue without reporting back into it.
+                controller.AddFirmwareUpdateObject(2, new NodeFirmwareUpdate(2, null, (a, r) => result = r, null, bundle));
+                controller.AbortFirmwareUpdate(2);
+                Assert.Equal("The device ended its flash session with status 16 Flash Error", result);
+
+                // A device silent after the end of its flash session: its update ends once, with the
+                // timeout (abortTime) as the reason, and the window is usable again.
+                silent = true;
+                row.DeviceUpdate = true;
+                vm.BeginUpdateCommand.Execute(null);
+                Assert.Equal(expected, Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray());
+                for (int i = 0; i < 50 && !vm.InfoText.EndsWith("Completed."); i++) Thread.Sleep(100);
+                Assert.Equal(new object[] { true, "Close" }, new object[] { vm.EnableGrid, vm.CloseButtonText });
+                Assert.EndsWith("Beginning Firmware Updates . . .\nError updating device 2.  Error was:  No answer from the device to the end of its flash session" +
+                    "\nFirmware Update Process Completed.", vm.InfoText);
             }
             finally
             {

@@ -15,7 +15,9 @@ namespace FirmwareUpdate
 	/// step as a flash erase, a WRITEBZFILE step as the flash writes of its parsed S-record file -
 	/// and the end with the 32-bit sum of the bytes written), with the percentage of bytes sent
 	/// reported as it goes. The device's status answer to the end completes the update (0) or
-	/// aborts it; no answer within the bundle's abortTime aborts it too.
+	/// aborts it; no answer within the bundle's abortTime aborts it too. While it waits for that
+	/// answer it reports 100 percent again every 100 ms, so that the caller's own stall watchdog
+	/// (abortTime from the last report) leaves the deadline to this controller.
 	/// </summary>
 	public class FWController
 	{
@@ -65,19 +67,14 @@ namespace FirmwareUpdate
 		}
 
 		/// <summary>
-		/// Takes the device off the queue, or stops it if it is being updated, and reports the abort.
+		/// Takes the device off the queue, or stops it if it is being updated; the caller that asks
+		/// for the abort reports it, so nothing is reported back.
 		/// </summary>
 		public void AbortFirmwareUpdate(ushort nodeAddress)
 		{
-			NodeFirmwareUpdate update;
 			lock (_queue)
 			{
-				update = _queue.FirstOrDefault(x => x.NodeAddress == nodeAddress);
-				_queue.Remove(update);
-			}
-			if (update != null)
-			{
-				ReportAbort(update, "Update cancelled");
+				_queue.RemoveAll(x => x.NodeAddress == nodeAddress);
 			}
 		}
 
@@ -178,6 +175,8 @@ namespace FirmwareUpdate
 					{
 						return "No answer from the device to the end of its flash session";
 					}
+					if (update.Status != null) update.Status(update.NodeAddress, 100);
+					else if (statusUpdate != null) statusUpdate(update.NodeAddress, 100);
 				}
 				return status == 0 ? null : "The device ended its flash session with status " + status + " " + NETWORK_ERROR_CODES.ErrorCodeToString((byte)status);
 			}
