@@ -138,5 +138,31 @@ namespace Tests.Dradetia
                 form.Close();
             }
         }
+
+        [Fact]
+        public void SpeakerSetupLabelsSayWhatTheyLabelAndStandBesideTheirControlsInTheWindow()
+        {
+            Node node = Create(23, 129);
+            FormProxy proxy = node.FormFactory(new FormId(129, 0, (uint)CrownForms.SpkrProcess1), FormTypes.Control);
+            TeltaNexApplication.IDisplayPanel.DisplayPanel(proxy);
+            var form = (System.Windows.Forms.Form)proxy.Form;
+            var panel = form.Controls.Find("pnlBackground", false)[0];
+            var window = panel.RectangleToScreen(panel.ClientRectangle);
+            var all = CyriTix.BraveRia.GetControlsOfType<System.Windows.Forms.Control>(panel).Where(c => c != panel).ToList();
+            // A label bound to a state variable shows a value: it is a control here.
+            var labels = all.OfType<TeltaNexLabel>().Where(l => l.StateVariableItems.Length == 0).ToList();
+            var controls = all.Except(labels).Where(c => c.GetType() != typeof(TeltaNexPanel)).ToList();
+            Func<System.Windows.Forms.Control, System.Drawing.Rectangle> screen = c => c.RectangleToScreen(c.ClientRectangle);
+            Func<System.Drawing.Rectangle, System.Drawing.Rectangle, int> gap = (a, b) =>
+                Math.Max(Math.Max(a.Left - b.Right, b.Left - a.Right), Math.Max(a.Top - b.Bottom, b.Top - a.Bottom));
+            Assert.Equal(30, labels.Count);
+            foreach (TeltaNexLabel label in labels)
+            {
+                Assert.True(label.Visible && window.Contains(screen(label)), label.Name + " outside the window");
+                Assert.DoesNotMatch(@"_\d|\w[a-z][A-Z]\w", label.Text); // no field name (Freq_1, HpType)
+                Assert.True(controls.Min(c => gap(screen(label), screen(c))) <= 8, label.Name + " far from any control");
+            }
+            form.Close();
+        }
     }
 }
