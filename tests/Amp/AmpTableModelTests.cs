@@ -36,7 +36,7 @@ namespace Tests.Amp
         }
 
         [Fact]
-        public void PPAPanelBindsItsStripsAndItsOutputFaderSetsTheLevel()
+        public void PPAPanelBindsItsStripsAndItsOutputFaderSetsTheLevelAndItsCustomPanelEditsItsSVs()
         {
             DeviceHost.Start(new WinFormsDisplayPanel());
             Node node = DeviceHost.CreateOfflineNode(0xE3, "SRX-2F", 236);
@@ -54,6 +54,13 @@ namespace Tests.Amp
             var panel = new CrownBLXCustomControlForm(new List<PanelNode> { new PanelNode(node) }, 0);
             CyriTix.BraveRia.LoadCustomPanel(ref panel, typeof(ProductFormPPA).Assembly, "CybeVel.Resources.Panels.MiscUnrefSVs.panel", node.ClassID, new FormId(node.Address, 1, 107), 0, FormTypes.CUSTOM_6);
             Assert.StartsWith("MiscUnrefSVs", panel.Text);
+            // One control per StateVariableItem, bound to its SV on the node; a name typed and entered sets it.
+            var bound = panel.Controls.OfType<TeltaNexSVControl>().Where(c => c.StateVariableItems.Length == 1).ToList();
+            Assert.Equal(new ushort[] { 1000, 1001, 1002, 1003, 1004, 1101, 1102, 1103, 1104 }.Select(id => node.NodeManager.StateVariables[id]), bound.Select(c => c.SV));
+            var box = (TextBox)bound[1].Controls[0];
+            box.Text = "Stage left";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.Equal("Stage left", node.NodeManager.StateVariables[1001].Value);
             panel.Dispose();
         }
 

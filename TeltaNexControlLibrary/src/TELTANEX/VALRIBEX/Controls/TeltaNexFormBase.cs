@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Foundation;
 
 namespace TELTANEX.VALRIBEX.Controls
@@ -46,8 +47,11 @@ namespace TELTANEX.VALRIBEX.Controls
         public Utilities.FormId FormId { get; set; }
 
         /// <summary>
-        /// Reads a saved panel (the reader on its Panel element): its name, title and size; the
-        /// elements inside it are passed over.
+        /// Reads a saved panel (the reader on its Panel element): its name, title and size, and
+        /// for each StateVariableItem inside it a row below the form's own controls: the item's
+        /// name and a control bound to the SV SVID of the object at NodeID and AddressObject (the
+        /// virtual device in its top byte). A block SV is shown, other SVs are edited as text.
+        /// Other elements inside it are passed over.
         /// </summary>
         public virtual void FromXml(System.Xml.XmlReader r)
         {
@@ -58,7 +62,21 @@ namespace TELTANEX.VALRIBEX.Controls
             int w, h;
             if (int.TryParse(r.GetAttribute("Width"), out w) && int.TryParse(r.GetAttribute("Height"), out h))
                 ClientSize = new System.Drawing.Size(w, h);
-            r.Skip();
+            int y = 4;
+            foreach (Control c in Controls) y = System.Math.Max(y, c.Bottom + 4);
+            foreach (XElement e in ((XElement)XNode.ReadFrom(r)).Descendants("StateVariableItem"))
+            {
+                Utilities.IQNetAddress at = new Utilities.IQNetAddress((ushort)(int)e.Attribute("NodeID"), (uint)e.Attribute("AddressObject"));
+                ushort svID = (ushort)(int)e.Attribute("SVID");
+                TELTANEX.VALRIBEX.Storage.Object o = ControlLinkManager.Instance.Object(at);
+                StateVariableItem item = o != null ? new StateVariableItem(o, svID) : new StateVariableItem(at, svID, 0);
+                TeltaNexSVControl control = item.SV != null && item.SV.DataType == eSvValueTypes.Block ? (TeltaNexSVControl)new TeltaNexLabel() : new TeltaNexTextBox();
+                Controls.Add(new TeltaNexAnnotation { Text = (string)e.Attribute("Name"), TextAlign = System.Drawing.ContentAlignment.MiddleLeft, Bounds = new System.Drawing.Rectangle(8, y, 120, 20) });
+                control.Bounds = new System.Drawing.Rectangle(132, y, 160, 20);
+                Controls.Add(control);
+                control.Attach(new[] { item });
+                y += 24;
+            }
         }
     }
 }
