@@ -128,19 +128,33 @@ namespace Tests.LAC
             eq.GetGain(new[] { 100, 3000 }, gains);
             Assert.InRange(gains[1], 5.9f, 6.1f);          // the peak at 3 kHz, flat far below it
             Assert.InRange(gains[0], -0.1f, 0.1f);
+            eq.Close();
+        });
 
-            // The band's centre nub, picked as a press on it leaves it, dragged on the graph from 3 kHz
-            // to 1 kHz: its row and the box's filter follow.
+        [Fact]
+        public void PerBoxEqBandDraggedByItsHandleMovesItsRowAndTheBoxFilter() => Ui.Run(() =>
+        {
+            Array(0, 3, "VT4889");
+            Call("btnBoxEQ_Click", Get<Button>("btnBoxEQ2"), EventArgs.Empty);
+            var eq = Get<EQGraphControl2.EQGraphControl>("_eqgraph");
+            Field<CheckBox[]>(eq, "_chbEnable")[1].Checked = true;
+            Field<NumericUpDown[]>(eq, "_nudGain")[1].Value = 6;
             var graph = Field<EQGraphControl.EQGraph>(eq, "_graph");
-            var band = Field<EQGraphControl.ParametricEQCurve[]>(eq, "_curves")[1];
-            band.SetCurrentNub(EQGraphControl.ParametricEQCurve.SelectedNub.CENTER_NUB);
-            graph.SetSelectedCurve(band.BandNumber, band.ChannelNumber, null);
-            typeof(EQGraphControl.EQGraph).GetField("_dragMode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(graph, EQGraphControl.GraphDragType.CURVE);
-            var at1k = new MouseEventArgs(MouseButtons.Left, 1, graph.MarginLeft + (int)Math.Round(graph.ConvertFreqToX(1000)), graph.MarginTop + (int)graph.ConvertGainToY(6), 0);
-            foreach (string mouse in new[] { "OnMouseMove", "OnMouseUp" })
-                typeof(EQGraphControl.EQGraph).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, new object[] { at1k });
+            MouseEventArgs At(int hz, double db) => new MouseEventArgs(MouseButtons.Left, 1,
+                graph.MarginLeft + (int)Math.Round(graph.ConvertFreqToX(hz)), graph.MarginTop + (int)Math.Round(graph.ConvertGainToY(db)), 0);
+            // Press on the band's centre handle (3 kHz, +6 dB), drag to 1 kHz, +3 dB, release.
+            Application.DoEvents();                        // drawn once: the handles are placed when drawn
+            foreach (var (mouse, e) in new[] { ("OnMouseDown", At(3000, 6)), ("OnMouseMove", At(1500, 4)), ("OnMouseUp", At(1000, 3)) })
+            {
+                typeof(EQGraphControl.EQGraph).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(graph, new object[] { e });
+                Application.DoEvents();
+            }
             Assert.InRange(Field<NumericUpDown[]>(eq, "_nudFreq")[1].Value, 900, 1100);
-            Assert.InRange(Get<EQGraphControl2.filter[,]>("Flts")[1, 1].freq, 900, 1100);
+            Assert.InRange(Field<NumericUpDown[]>(eq, "_nudGain")[1].Value, 2.5m, 3.5m);
+            EQGraphControl2.filter f = Get<EQGraphControl2.filter[,]>("Flts")[1, 1];
+            Assert.InRange(f.freq, 900, 1100);
+            Assert.InRange(f.gain, 2.5, 3.5);
+            Assert.True(Modals.Count == 0, string.Join("\n", Modals));
             eq.Close();
         });
     }

@@ -42,7 +42,7 @@ namespace EQGraphControl2
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(470, 260 + 28 * count);
             FilterMath.InitFilterSpecs();
-            _graph = new EQGraph { Location = new Point(8, 8), Size = new Size(454, 180), SumCurveColor = Color.Red };
+            _graph = new EQGraph { Location = new Point(8, 8), Size = new Size(454, 180), SumCurveColor = Color.Red, BlockFont = new Font("Arial", 7F) };
             _curves = new ParametricEQCurve[count];
             for (int i = 0; i < count; i++)
                 _curves[i] = new ParametricEQCurve { ParentGraph = _graph, BandNumber = i, CenterFreq = 1000, Q = 1, Active = false, Color = Color.SteelBlue };
