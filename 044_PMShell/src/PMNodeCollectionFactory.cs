@@ -14,8 +14,8 @@ namespace PMShell
 public class PMNodeCollectionFactory : IPMNodeCollectionFactory, INodeCollectionFactory
 {
     /// <summary>
-    /// Acts as a one-shot setting for the next PMArray creation (a rack asked for while it is set
-    /// is made as one); Create resets it to None after reading it.
+    /// Acts as a one-shot setting for the next PMArray creation; Create resets it to None after
+    /// reading it.
     /// </summary>
     public SpeakerContainers SpeakerContainers { get; set; }
 
@@ -32,10 +32,6 @@ public class PMNodeCollectionFactory : IPMNodeCollectionFactory, INodeCollection
         {
             case DeviceContainerType.Rack:
             case DeviceContainerType.PMRack:
-                // PMVenueViewModel.DoAddStack asks for a rack with SpeakerContainers set: a stack,
-                // made as an array (speakers put into a rack container stay in a rack).
-                if (SpeakerContainers != SpeakerContainers.None && SpeakerContainers != SpeakerContainers.Rack)
-                    goto case DeviceContainerType.PMArray;
                 return new PMRackModel(name, null, key);
             case DeviceContainerType.Stackable:
             case DeviceContainerType.PMArray:

@@ -12,7 +12,7 @@ namespace Tests.PMShell
     public class VenueStackTests
     {
         [Fact]
-        public void AStackAskedForAsARackWithItsSpeakerContainersIsAnArrayAndARackStaysARack()
+        public void ARackIsARackWhateverASpeakerDropLeftAndAStackIsTheArrayItsSpeakerContainersNames()
         {
             NodeCollectionManager.DestroyInstance();    // an empty venue
             NodeCollectionManager.CreateInstance();
@@ -22,13 +22,16 @@ namespace Tests.PMShell
                 var model = new VenueModel(factory, VenueElementKeyFactory.Instance);
                 IVenueElementKey root = NodeCollectionManager.Instance.RootNodeCollection.Key;
 
+                // speakers dropped into an existing array leave its kind set (AddSpeakersFromToolBox);
+                // an amplifier from the toolbox then asks for its rack
+                factory.SpeakerContainers = SpeakerContainers.Unknown;
+                Assert.IsType<PMRackModel>(model.CreateAndAdd(DeviceContainerType.Rack, containerKey: root));
+
                 factory.SpeakerContainers = SpeakerContainers.Back;     // as PMVenueViewModel.DoAddStack asks
-                var stack = Assert.IsType<PMArrayModel>(model.CreateAndAdd(DeviceContainerType.Rack, containerKey: root, name: "Stack 1"));
+                var stack = Assert.IsType<PMArrayModel>(model.CreateAndAdd(DeviceContainerType.PMArray, containerKey: root, name: "Stack 1"));
                 Assert.Equal("Stack 1", stack.Name);
                 Assert.True(stack.InvertYAxis);                         // the back array
-
-                // UserRackBuilder's rack from the toolbox, the stack's setting spent
-                Assert.IsType<PMRackModel>(model.CreateAndAdd(DeviceContainerType.Rack, containerKey: root));
+                Assert.Equal(SpeakerContainers.None, factory.SpeakerContainers);   // spent
             }
             finally
             {

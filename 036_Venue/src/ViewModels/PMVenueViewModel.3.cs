@@ -152,9 +152,10 @@ namespace Venue.ViewModels
                 _collectionFactory.SpeakerContainers = speakerContainers;
             }
 
-            // SpeakerContainers is set on the factory before CreateAndAdd so the new rack is built
-            // with that container type. Without a factory the call still creates the rack.
-            var item = _model.CreateAndAdd(DeviceContainerType.Rack, containerKey: containerKey, name: name, repeated: isRepeatingArray);
+            // SpeakerContainers is set on the factory before CreateAndAdd so the new array is built
+            // with that container type (the factory reads and spends it for a PMArray). Without a
+            // factory the call still creates the array.
+            var item = _model.CreateAndAdd(DeviceContainerType.PMArray, containerKey: containerKey, name: name, repeated: isRepeatingArray);
             IVenueObject stackVm = _vmFactory.Create(item, this);
             Add(stackVm, dropPoint);
 
