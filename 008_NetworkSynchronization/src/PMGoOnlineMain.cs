@@ -118,6 +118,12 @@ namespace NetworkSynchronization
 					try
 					{
 						_disposingStaticInstance = true;
+						if (_instance._suspendForSync != null)
+						{
+							_instance._suspendForSync.Dispose();
+							_instance._suspendForSync = null;
+						}
+						_instance.ResetBusy();
 						var disposal = new DisposeFromThread(_instance);
 						disposal.Start();
 						if (_disposingStaticInstance)
@@ -274,8 +280,8 @@ namespace NetworkSynchronization
 			_receiveParametersFromDevice = null;
 			_synchronizationRequestReporter = null;
 
-			// Clears the static slot even if another instance has already replaced it.
-			_instance = null;
+			// Clears the static slot only if it still refers to this instance.
+			Interlocked.CompareExchange(ref _instance, null, this);
 			Interlocked.Exchange(ref _isBottomOfDisposed, 1);
 		}
 
