@@ -32,6 +32,7 @@ namespace LoadSimApp
 		public LoadSim( LoadSimForm gui, int meterSubscriptionRate )
 		{
 			this._gui = gui;
+			this._meterSubscriptionRate = meterSubscriptionRate;
 			this._nodeBotDriver = new System.Timers.Timer( 50 );
 			this._nodeBotDriver.Elapsed += new System.Timers.ElapsedEventHandler( _botDriver_Elapsed );
 			this._router = new Router( this._gui );
@@ -109,6 +110,7 @@ namespace LoadSimApp
 		public int MeterSubscriptionRate{ get { return this._meterSubscriptionRate; } }
 		private IPAddress[] _ipAddressList = null;
 		private System.Timers.Timer _nodeBotDriver = null;
+		private bool _nodeBotDriverRunning = false;
 
 		#region event handlers
 		private void _messaging_ReceiveSvUnsubscribeAll( IQNetAddress Address, byte Type, IQNetAddress Dest, IQNetAddress Src, ushort Flags )
@@ -221,7 +223,7 @@ namespace LoadSimApp
 			{
 				TeltaNexLog.Log(0, logType.Error, logCategory.ConfigError, logPriority.Error, DateTime.Now, "nodeBot.DoStateMachine()", e.ToString());
 			}
-			// Restarting always happens, even after a failed pass. Otherwise one exception would
+			// Restarting always happens while the driver is running, even after a failed pass. Otherwise one exception would
 			// halt every bot's state machine for good.
 			lock (this._nodeBotDriver)
 			{
@@ -229,7 +231,8 @@ namespace LoadSimApp
 				{
 					// Start throws if the timer has already been disposed, for example when
 					// Dispose runs during a pass.
-					this._nodeBotDriver.Start();
+					if ( this._nodeBotDriverRunning )
+						this._nodeBotDriver.Start();
 				}
 				catch (Exception e)
 				{
@@ -644,6 +647,7 @@ namespace LoadSimApp
 			// again.
 			lock ( this._nodeBotDriver )
 			{
+				this._nodeBotDriverRunning = true;
 				this._nodeBotDriver.Start();
 			}
 
@@ -770,6 +774,7 @@ namespace LoadSimApp
 
 				lock ( this._nodeBotDriver )
 				{
+					this._nodeBotDriverRunning = false;
 					this._nodeBotDriver.Stop();
 				}
 
