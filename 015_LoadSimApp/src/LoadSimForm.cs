@@ -820,6 +820,7 @@ MessageBox.Show("Select a DPDA from the NodeBot list.", AppName + ": DPDA Settin
                     xtw = new XmlTextWriter(saveDialog.FileName, null);
                     if (xtw != null)
                     {
+                        this.fileToolStripMenuItem.Enabled = false;
                         _cancel = false;
                         _cancelLoad = new CancelLoad(this, AppName + ": Saving File");
                         _cancelLoad.Show(this);
@@ -853,6 +854,7 @@ MessageBox.Show("Select a DPDA from the NodeBot list.", AppName + ": DPDA Settin
                     // inside the same check.
                     if (xtw != null)
                     {
+                        fileToolStripMenuItem.Enabled = true;
                         xtw.Close();
                         _cancelLoad.Close();
                         _cancelLoad.Dispose();
