@@ -81,7 +81,7 @@ namespace VALVAVEL.telvero.Common
       {
         _BackImages = value;
 
-        if (_BackImages != null)
+        if ((_BackImages != null) && (_BackImages.Count >= _IconHeight))
         {
           // The BackImages entry at IconHeight-1 matches the channel count. The control is 2
           // pixels larger than that image to leave room for the 1-pixel border, since the image is
@@ -154,7 +154,7 @@ namespace VALVAVEL.telvero.Common
         {
           _IconHeight = value;
 
-          if ((_BackImages != null) && (_IconHeight > 0))
+          if ((_BackImages != null) && (_IconHeight > 0) && (_BackImages.Count >= _IconHeight))
           {
             this.Width = _BackImages[_IconHeight - 1].Image.Width + 2;
             this.Height = _BackImages[_IconHeight - 1].Image.Height + 2;
@@ -791,7 +791,10 @@ namespace VALVAVEL.telvero.Common
           // Write out the Object's Icon.
           TELTANEX.VALRIBEX.Controls.ImageInfoItem ii = TELTANEX.VALRIBEX.Controls.ImageLibrarian.Instance.LookupResource(BackImages[i].Image, TELTANEX.VALRIBEX.Controls.ResType.BITMAP);
 
-          w.WriteAttributeString("Image", ii.Handle.ToString());
+          if (ii != null)
+          {
+            w.WriteAttributeString("Image", ii.Handle.ToString());
+          }
           w.WriteEndElement();
         }
       }
@@ -827,8 +830,12 @@ namespace VALVAVEL.telvero.Common
                   li = TELTANEX.VALRIBEX.Controls.ImageLibrarian.Instance.GetForwardingHandle(li);
 
                   Image Zones = TELTANEX.VALRIBEX.Controls.ImageLibrarian.Instance.GetImage(li, false);
-                  // Images are appended to the existing collection. The collection must already
-                  // exist, and it must be empty to keep the saved order.
+                  // Images are appended to the collection, which is created if absent. It must be
+                  // empty to keep the saved order.
+                  if (_BackImages == null)
+                  {
+                    _BackImages = new TELVEROImageCollection();
+                  }
                   BackImages.Add(new ImageContainer(Zones));
                   break;
                 }
