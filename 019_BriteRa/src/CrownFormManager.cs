@@ -142,9 +142,10 @@ namespace BriteRa
                         break;
                 }
             }
-            // The closed handler is attached on every call, whether the window was just created or
-            // reused.
-            ControlForms[ (int)( uint )anAddr ].Closed += CrownForm_Closed;
+            // The closed handler is attached on every call that has a window, whether it was just
+            // created or reused.
+            if ( ControlForms[ (int)( uint )anAddr ] != null )
+                ControlForms[ (int)( uint )anAddr ].Closed += CrownForm_Closed;
             FormsAvailable forms = new FormsAvailable( (byte)FormTypes.Control );
             // The form id combines the node address, a fixed 0 and the requested form address.
             FormId id = new FormId( node.Address, (byte)0, anAddr );

@@ -164,5 +164,12 @@ namespace Tests.Dradetia
             }
             form.Close();
         }
+
+        [Fact]
+        public void AWindowAddressThatMakesNoWindowGivesAProxyWithoutAForm()
+        {
+            Node node = Create(23, 130);
+            Assert.Null(node.FormFactory(new FormId(130, 0, (uint)CrownForms.Preset), FormTypes.Control).Form);
+        }
     }
 }
