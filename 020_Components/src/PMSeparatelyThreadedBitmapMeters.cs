@@ -41,6 +41,11 @@ namespace Components
         private DispatcherTimer _dispatcherTimer;
 
         /// <summary>
+        /// True when this instance started its own worker thread rather than using an existing dispatcher
+        /// </summary>
+        private bool _ownsWorkerThread;
+
+        /// <summary>
         /// The front bitmap
         /// </summary>
         protected WriteableBitmap _bitmap;
@@ -205,6 +210,7 @@ namespace Components
         /// </summary>
         private void StartNewWorkerThread()
         {
+            _ownsWorkerThread = true;
             var thread = new Thread(new ParameterizedThreadStart(InitializeOnNewlyCreatedWorkerThread));
             // STA is needed for the WPF objects (Image, presentation source) created on this
             // thread; IsBackground keeps it from holding the process open.
@@ -245,10 +251,9 @@ namespace Components
         {
             this.Unloaded -= OnUnloaded;
 
-            if (_workerThreadDispatcher != null)
+            if (_workerThreadDispatcher != null && _ownsWorkerThread)
             {
-                // Shuts down the worker dispatcher even when it was taken from a sharing service,
-                // which stops every panel sharing that thread.
+                // Shuts down the worker dispatcher only when this instance started that thread.
                 _workerThreadDispatcher.BeginInvokeShutdown(DispatcherPriority.Render);
             }
         }
@@ -338,10 +343,10 @@ namespace Components
             // make sure the size of the bitmap is set
             SetNewBitmapPositionAndSizeIfNeeded(SetBitmapSizeAndResolution);
 
-            // This early return leaves _stillWorking set to true, because it comes before the try
-            // block.
+            // This early return comes before the try block, so it clears _stillWorking itself.
             if (_bitmap == null)
             {
+                _stillWorking = false;
                 return;
             }
 
@@ -386,9 +391,9 @@ namespace Components
 
                                 var currentIndex = _metersST.FindIndex(x => x == meter);
                                 // Assumes the output meter is the entry just before each
-                                // gain-reduction meter in the list. At index 0 this reads index -1
-                                // and ElementAt throws.
-                                var previousMeter = _metersST.ElementAt(currentIndex - 1);
+                                // gain-reduction meter in the list. At index 0 there is no previous
+                                // meter.
+                                var previousMeter = currentIndex > 0 ? _metersST.ElementAt(currentIndex - 1) : null;
 
                                 if (previousMeter?.StateVariableItems != null && previousMeter.StateVariableItems.Count > 0 && previousMeter.StateVariableItems[0].SV != null)
                                 {
@@ -580,13 +585,16 @@ namespace Components
         #region IDisposable Members
 
         /// <summary>
-        /// Stops the timer and releases the meters, the image and the bitmap
+        /// Stops the timer if this instance created it, and releases the meters, the image and the bitmap
         /// </summary>
         public virtual void Dispose()
         {
             if (_dispatcherTimer != null)
             {
-                _dispatcherTimer.Stop();
+                if (_ownsWorkerThread)
+                {
+                    _dispatcherTimer.Stop();
+                }
                 _dispatcherTimer.Tick -= WorkerThreadTick;
             }
 
