@@ -115,7 +115,7 @@ namespace Components.ViewModels
                 if (!StateVariableItems.Any(svi => svi.SV == null))
                 {
                     // Shows on only when every item is active; with one inactive, it shows off.
-                    if (StateVariableItems.Select(svi => svi.SV as ICrownBaseSV).Select(t => t.Active).All(t => t))
+                    if (StateVariableItems.Select(svi => svi.SV as ICrownBaseSV).Where(t => t != null).Select(t => t.Active).All(t => t))
                     {
                         SetSelectedItem(1);
                     }
