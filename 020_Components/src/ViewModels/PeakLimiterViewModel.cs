@@ -252,7 +252,7 @@ namespace Components.ViewModels
                     var newValue = BoundsCheck(stateVariable.UnitValue * multiplier, limiterMax);
 
                     // Ensures that if there is a small change, it will still be reflected if the StateVarialbe is an Int
-                    if (stateVariable.DataType == eSvValueTypes.UINT && (Math.Abs(stateVariable.UnitValue - newValue) < 1))
+                    if (stateVariable.DataType == eSvValueTypes.UINT && multiplier != 1 && (Math.Abs(stateVariable.UnitValue - newValue) < 1))
                     {
                         // For integer values a multiplier can round back to the same whole number,
                         // so the value is stepped by one unit in the direction of the multiplier
