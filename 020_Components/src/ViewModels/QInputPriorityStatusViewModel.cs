@@ -108,18 +108,16 @@ namespace Components.ViewModels
 
         public override void Detach()
         {
-            // Removing nulls here can make the lists differ in length, which breaks the index
-            // pairing that StateVariableChanged asserts.
-            _highSVIs.RemoveAll(svi => svi == null);
+            // Null entries are kept (Detach skips them) so the lists keep the index pairing that
+            // StateVariableChanged asserts.
             _highSVIs.ForEach(Detach);
-            _mediumSVIs.RemoveAll(svi => svi == null);
             _mediumSVIs.ForEach(Detach);
-            _lowSVIs.RemoveAll(svi => svi == null);
             _lowSVIs.ForEach(Detach);
         }
 
         private void Detach(Tuple <StateVariableItem,StateVariableItem> pair)
         {
+            if (pair == null) return;
             if (pair.Item1 != null)
                 base.Detach(pair.Item1);
             if (pair.Item2 != null)
