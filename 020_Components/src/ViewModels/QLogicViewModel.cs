@@ -121,6 +121,12 @@ namespace Components.ViewModels
             {
                 RemoveStateIndicationEvents(_stateLogic);
                 _stateLogic = value;
+                if (_stateLogic != null)
+                {
+                    StateIndicationViewModel = new StateIndicationViewModel(_stateLogic);
+                    DeviceSelectionChanged();
+                    OnPropertyChanged(nameof(StateIndicationViewModel));
+                }
                 AddStateIndicationEvents(_stateLogic);
             }
         }
