@@ -30,7 +30,7 @@ namespace Components.Views
                 return false;
             }
 
-            return x.PropertyName.ToLowerInvariant() == y.PropertyName.ToLowerInvariant();
+            return x.PropertyName?.ToLowerInvariant() == y.PropertyName?.ToLowerInvariant();
         }
 
         public int GetHashCode(GridViewColumnInfoAttribute obj)
