@@ -148,6 +148,9 @@ namespace Tests.Foundation
                 Assert.Equal(new object[] { true, "Close" }, new object[] { vm.EnableGrid, vm.CloseButtonText });
                 Assert.EndsWith("Beginning Firmware Updates . . .\nError updating device 2.  Error was:  No answer from the device to the end of its flash session" +
                     "\nFirmware Update Process Completed.", vm.InfoText);
+                // A completion reported for the failed device leaves it failed.
+                vm.DeviceUpdateCompleted(2);
+                Assert.Equal(FirmwareUpdateGUI.Enums.tStatusStates.ERROR, row.GetTStatus);
             }
             finally
             {

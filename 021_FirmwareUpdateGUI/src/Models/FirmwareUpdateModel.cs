@@ -494,9 +494,12 @@ namespace FirmwareUpdateGUI.Models
                 }
                 else
                 {
-                    // Runs even after ERROR, so this path overwrites a failure with COMPLETED.
-                    DeviceStatus = FirmwareConstants.STRING_COMPLETED;
-                    _deviceflashInfo._tStatusState = tStatusStates.COMPLETED;
+                    // An ERROR state is kept here too, so a failed update is not shown as completed.
+                    if (_deviceflashInfo._tStatusState != tStatusStates.ERROR)
+                    {
+                        DeviceStatus = FirmwareConstants.STRING_COMPLETED;
+                        _deviceflashInfo._tStatusState = tStatusStates.COMPLETED;
+                    }
                 }
             }
         }
