@@ -199,6 +199,9 @@ namespace BRATEMEX
         private void btnOK_Click(object sender, EventArgs e)
         {
             btnApply_Click(sender, e);
+            float f;
+            if (float.TryParse(tbSnapGrid.Text, out f) && f > 0)
+                DialogResult = DialogResult.OK;
         }
 
         private void tbSnapGrid_Leave(object sender, EventArgs e)
@@ -576,7 +579,6 @@ namespace BRATEMEX
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(290, 242);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
