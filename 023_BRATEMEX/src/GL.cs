@@ -779,6 +779,7 @@ namespace BRATEMEX
             // GL
             //
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.GL_MouseMove);
+            this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.GL_MouseWheel);
             this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.GL_MouseDoubleClick);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.GL_KeyUp);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.GL_MouseDown);
