@@ -362,9 +362,9 @@ namespace BRATEMEX
                         else
                         {
                             // The other cluster types pivot about the top. As in the top-drag
-                            // case, the result is snapped to a rigging position. SAt is not
-                            // updated here, so every move during the drag is measured from the
-                            // hover-time state.
+                            // case, the result is snapped to a rigging position. SAt is then
+                            // updated, so further moves in the same drag are measured from the
+                            // snapped value.
                             float newAng;
                             if (UnitsFeet)
                             {
@@ -443,6 +443,7 @@ namespace BRATEMEX
                             }
                             tbSA1.Text = SA1.ToString(Form01);
                             tbSA1A.Text = tbSA1.Text;
+                            SAt = SA1;
                             BoxesInit();
                             // The bottom point is recomputed after BoxesInit so that LAang follows
                             // the new shape.
