@@ -947,6 +947,7 @@ namespace BRATEMEX
                         this.panelRoom.Refresh();
                 }
 
+                nIsoMode = DlgOptN.nIsoMode;
                 Settings.Default.nDefUnits = nDefUnits;
                 Settings.Default.bEQgroup = bEQgroup;
                 Settings.Default.bSnapGrid = _bSnapGrid;
