@@ -430,9 +430,9 @@ namespace BRATEMEX
                     }
                     if (RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT || RiggingTop == Rigging.VTX_V25_AF_2_EXT_FRONT)
                     {
-                        // The list is refilled only when it is empty or was filled by another
-                        // frame, so a chosen position survives switching between front and rear.
-                        if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
+                        // The list is refilled only when it does not hold this frame's positions,
+                        // so a chosen position survives switching between front and rear.
+                        if (cbExtBar.Items.Count != 6 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
                         {
                             cbExtBar.Items.Clear();
                             cbExtBar.Items.Add("1");
@@ -446,7 +446,7 @@ namespace BRATEMEX
                     }
                     else if (RiggingTop == Rigging.VTX_V25_AF_EXT_REAR || RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
                     {
-                        if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
+                        if (cbExtBar.Items.Count != 6 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
                         {
                             cbExtBar.Items.Clear();
                             cbExtBar.Items.Add("1");
@@ -463,7 +463,7 @@ namespace BRATEMEX
                     {
                         lblExtBar.Enabled = true;
                         cbExtBar.Enabled = true;
-                        if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
+                        if (cbExtBar.Items.Count != 5 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
                         {
                             cbExtBar.Items.Clear();
                             cbExtBar.Items.Add("1");
@@ -479,7 +479,7 @@ namespace BRATEMEX
                     {
                         lblExtBar.Enabled = true;
                         cbExtBar.Enabled = true;
-                        if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
+                        if (cbExtBar.Items.Count != 5 || (cbExtBar.Items.Count > 0 && !(cbExtBar.Items[0].Equals("1"))))
                         {
                             cbExtBar.Items.Clear();
                             cbExtBar.Items.Add("1");
