@@ -399,7 +399,7 @@ namespace BRATEMEX
           {
             lblExtBar.Enabled = true;
             cbExtBar.Enabled = true;
-            if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !cbExtBar.Items[0].Equals("1")))
+            if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !cbExtBar.Items[0].Equals("1")) || cbExtBar.Items.Count > 5)
             {
               cbExtBar.Items.Clear();
               cbExtBar.Items.Add("1");
@@ -414,7 +414,7 @@ namespace BRATEMEX
           {
             lblExtBar.Enabled = true;
             cbExtBar.Enabled = true;
-            if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !cbExtBar.Items[0].Equals("1")))
+            if (cbExtBar.Items.Count == 0 || (cbExtBar.Items.Count > 0 && !cbExtBar.Items[0].Equals("1")) || cbExtBar.Items.Count > 5)
             {
               cbExtBar.Items.Clear();
               cbExtBar.Items.Add("1");
