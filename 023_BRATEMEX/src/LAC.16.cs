@@ -948,10 +948,11 @@ namespace BRATEMEX
         }
         else if (_clusterType == ClusterType.GroundStack)
         {
-          // This differs from the tab B handler: there is no 4-box limit for the VTX_V25_AF frame.
+          // Same ground stack limits as the tab B handler, including the 4-box limit for the VTX_V25_AF frame.
           if (RiggingBot == Rigging.AF || RiggingBot == Rigging.No_Frame || RiggingBot >= Rigging.VTX_F01)
           {
             int maxBoxes = 6;
+            if (RiggingBot == Rigging.VTX_V25_AF) maxBoxes = 4;
             if (_dataTM[0] == BoxTypes.VTX_G28)
             {
               maxBoxes = 8;
