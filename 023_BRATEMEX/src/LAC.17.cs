@@ -114,6 +114,9 @@ namespace BRATEMEX
                 }
             }
 
+            // With no visible plane there is nothing to aim at, so all angles stay at zero.
+            if (f == 0) return;
+
             // The top box tilt SA1 is shown in degrees. The sign is flipped because a positive
             // Atan2 angle here points downward.
             SA1 = -fTempAngle * _data.RadDeg;

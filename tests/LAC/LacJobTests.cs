@@ -159,6 +159,23 @@ namespace Tests.LAC
         });
     }
 
+    /// <summary>Cases of helper A's LAC mends.</summary>
+    public class LacMendATests : LacHarness
+    {
+        [Fact]
+        public void AimWithNoAudiencePlaneLeavesTheAnglesAtZero() => Ui.Run(() =>
+        {
+            Array(0, 6, "VT4889");
+            Set("nSelPlane", 0);
+            for (int i = 0; i < 4; i++) Click("deletePlaneToolStripMenuItem_Click");
+            Assert.DoesNotContain(true, Get<bool[]>("bDrawPL"));
+            float sa1 = Get<float>("SA1");
+            Click("btnStart_Click");                       // Aim
+            Assert.Equal(sa1, Get<float>("SA1"));
+            Assert.Equal("0", Get<TextBox[]>("tbSA_Arr")[1].Text);
+        });
+    }
+
     public class LacGraphicEqTests : LacHarness
     {
         [Fact]
