@@ -756,6 +756,10 @@ namespace BRATEMEX
                     }
                 }
             }
+            for (i = 0; i < _nBoxNum; i++)
+            {
+                bGrNum[i] = false;
+            }
             if (GroupsReset != null)
             {
                 GroupsReset(this, new EventArgs());
@@ -807,7 +811,7 @@ namespace BRATEMEX
         private void clearSelectionToolStripMenuItem_Click(object sender,
             EventArgs e)
         {
-            // Only the bold font is reset here. bGrNum is left unchanged.
+            // The bold font and bGrNum are both reset here.
             if (tabCntrMain.SelectedTab == tabMapping)
             {
                 for (int i = 0; i < _nBoxNum; i++)
@@ -829,6 +833,10 @@ namespace BRATEMEX
                             new Font(lblBoxA_Arr[i].Font, FontStyle.Regular);
                     }
                 }
+            }
+            for (int i = 0; i < _nBoxNum; i++)
+            {
+                bGrNum[i] = false;
             }
         }
         #endregion
@@ -1168,12 +1176,12 @@ namespace BRATEMEX
             {
                 // The angle moves in 0.1° steps and stops at ±90°.
                 if (SA1 == 90.0f) { return; }                
-                SA1 += 0.1f;
+                SA1 = Math.Min(SA1 + 0.1f, 90.0f);
             }
             else if (e.Type == ScrollEventType.SmallDecrement)
             {
                 if (SA1 == -90.0f) { return; }
-                SA1 -= 0.1f;
+                SA1 = Math.Max(SA1 - 0.1f, -90.0f);
             }
             tbSA1.Text = SA1.ToString(Form01);
             tbSA1A.Text = tbSA1.Text;
@@ -1229,12 +1237,12 @@ namespace BRATEMEX
             if (e.Type == ScrollEventType.SmallIncrement)
             {
                 if (SA1 == 90.0f) { return; }
-                SA1 += 0.1f;
+                SA1 = Math.Min(SA1 + 0.1f, 90.0f);
             }
             else if (e.Type == ScrollEventType.SmallDecrement)
             {
                 if (SA1 == -90.0f) { return; }
-                SA1 -= 0.1f;
+                SA1 = Math.Max(SA1 - 0.1f, -90.0f);
             }
             tbSA1A.Text = SA1.ToString(Form01);
             tbSA1.Text = tbSA1A.Text;
