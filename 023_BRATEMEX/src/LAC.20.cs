@@ -191,9 +191,9 @@ private void panelRoom_MouseUp(Object sender, MouseEventArgs e)
 			StartFRcalc();
 			return;
 		}
-		// An offset beyond the plane end is moved to 90% of the length. The Y test checks both
-		// signs because yl can be negative.
-		if(_mXw[_nSelFr] > xl || (_mYw[_nSelFr] > yl && yl > 0) || (_mYw[_nSelFr] < yl && yl < 0))
+		// An offset beyond the plane end is moved to 90% of the length. The X and Y tests check
+		// both signs because xl and yl can be negative.
+		if((_mXw[_nSelFr] > xl && xl > 0) || (_mXw[_nSelFr] < xl && xl < 0) || (_mYw[_nSelFr] > yl && yl > 0) || (_mYw[_nSelFr] < yl && yl < 0))
 		{
 			_mXw[_nSelFr] = 0.9f * xl;
 			_mYw[_nSelFr] = 0.9f * yl;
@@ -432,20 +432,20 @@ private void panFRtxt_Paint(Object sender, PaintEventArgs e)
 				{
 					// Polar input recomputes an endpoint from the edited value together with the
 					// other value of the same pair, which is read from its own text box.
-					dRad = float.Parse(tbPlArr[n0, 2].Text);
+					if(!TryParsePlText(tbPlArr[n0, 2].Text, out dRad)) return;
 					PlaneCoords[n0, 0] = SLockX + (float)(Dist * Math.Cos(dRad/_data.RadDeg));
 					PlaneCoords[n0, 2] = SLockY + (float)(Dist * Math.Sin(dRad/_data.RadDeg));
 				}
 				else if(n2 == 1)
 				{
-					dRad = float.Parse(tbPlArr[n0, 3].Text);
+					if(!TryParsePlText(tbPlArr[n0, 3].Text, out dRad)) return;
 					PlaneCoords[n0, 1] = SLockX + (float)(Dist * Math.Cos(dRad/_data.RadDeg));
 					PlaneCoords[n0, 3] = SLockY + (float)(Dist * Math.Sin(dRad/_data.RadDeg));
 				}
 				else if(n2 == 2)
 				{
 					dRad = Dist;
-					Dist = float.Parse(tbPlArr[n0, 0].Text);
+					if(!TryParsePlText(tbPlArr[n0, 0].Text, out Dist)) return;
 					if(_nUnits == 2) Dist *= M2Ft;
 					PlaneCoords[n0, 0] = SLockX + (float)(Dist * Math.Cos(dRad/_data.RadDeg));
 					PlaneCoords[n0, 2] = SLockY + (float)(Dist * Math.Sin(dRad/_data.RadDeg));
@@ -453,7 +453,7 @@ private void panFRtxt_Paint(Object sender, PaintEventArgs e)
 				else if(n2 == 3)
 				{
 					dRad = Dist;
-					Dist = float.Parse(tbPlArr[n0, 1].Text);
+					if(!TryParsePlText(tbPlArr[n0, 1].Text, out Dist)) return;
 					if(_nUnits == 2) Dist *= M2Ft;
 					PlaneCoords[n0, 1] = SLockX + (float)(Dist * Math.Cos(dRad/_data.RadDeg));
 					PlaneCoords[n0, 3] = SLockY + (float)(Dist * Math.Sin(dRad/_data.RadDeg));
@@ -487,6 +487,16 @@ private void panFRtxt_Paint(Object sender, PaintEventArgs e)
 			}
 
 			CheckForPanFRTextRefresh();
+		}
+
+		private bool TryParsePlText(string s, out float val)
+		{
+			if (s.Contains(_ngs))
+				s = s.Replace(_ngs, chBad);
+			if (float.TryParse(s, out val))
+				return true;
+			MessageBox.Show("Error! Please reenter value.");
+			return false;
 		}
 
 		private void CheckForPanFRTextRefresh()
