@@ -505,11 +505,13 @@ namespace BRATEMEX
 
                 for (var k = 0; k < 3; k++)
                 {
-                    // This path returns without setting e.Cancel, so RunWorkerCompleted sees a
-                    // normal completion and will not trigger the restart path even if
-                    // restartWorker is set.
+                    // This path sets e.Cancel, so RunWorkerCompleted sees a cancelled run and can
+                    // trigger the restart path when restartWorker is set.
                     if (bgWorker.CancellationPending)
+                    {
+                        e.Cancel = true;
                         return;
+                    }
 
                     if (!CalcCoverGL(k))
                     {
