@@ -277,12 +277,16 @@ namespace BRATEMEX
         }
 
         /// <summary>
-        /// Writes the model variant name into slot nSel of all four lists, so a slot shared by
+        /// Writes the model variant name into slot nSel, shifted as in SetBoxType, of all four lists, so a slot shared by
         /// several models shows the chosen variant. It returns early when cbBoxArr for n already
         /// shows that name, and in that case the other three lists are not changed.
         /// </summary>
         private void HandleBoxTypeChange(int n, int nSel, string strType)
         {
+            if (bPM_IsInTorbevelMode && nSel >= 9 && strType != "VT4889-M4")
+            {
+                nSel++;
+            }
             if ((string)cbBoxArr[n].Items[nSel] == strType)
             {
                 return;
@@ -295,15 +299,15 @@ namespace BRATEMEX
         }
 
         /// <summary>
-        /// The model is read from the cbBoxArrA list for n but resolved by name through
-        /// GetIndexBoxType, so a variant written into the slot maps back to that variant.
+        /// The model is read from the cbBoxArrA list for n and resolved by name from that
+        /// list, so a variant written into the slot maps back to that variant.
         /// </summary>
         public BoxTypes GetBoxType(int n)
         {
             int ncmbIx = cbBoxArrA[n].SelectedIndex;
             bGetData = true;
 
-            BoxTypes bt = GetIndexBoxType(ncmbIx);
+            BoxTypes bt = ncmbIx < 0 ? BoxTypes.None : GetBT((string)cbBoxArrA[n].Items[ncmbIx]);
 
             return bt;
         }
