@@ -84,6 +84,10 @@ namespace BRATEMEX {
             if (_dataTM[0] == BoxTypes.VT4883) {
                 grbRevTopFr.Enabled = false;
 
+                cbFrameTop.Items.Add(FramesOptions[0]);
+                cbFrameTop.Items.Add(FramesOptions[1]);
+                cbFrameTop.SelectedIndex = 1;
+
                 // For a VT4883 top box, the bottom frame options depend on the type of the last
                 // box.
                 if (_dataTM[_nBoxNum - 1] == BoxTypes.VT4883) {
@@ -111,7 +115,7 @@ namespace BRATEMEX {
                         cbFrameTop.Items.Clear();
                         cbFrameTop.Items.Add(FramesOptions[0]);
                         cbFrameTop.Items.Add(FramesOptions[1]);
-                        // The list was just cleared, so i is -1 and the selection is cleared too.
+                        // Clamps the earlier top choice to the two-item list.
                         cbFrameTop.SelectedIndex = i > 1 ? 1 : i;
                     }
 
