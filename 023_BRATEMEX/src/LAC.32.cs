@@ -149,8 +149,8 @@ private void DrawTopAFT_V20(Graphics gr, float K, float X0, float Y0)
             THY[1] = rotY(holeX, holeY);
             fillHole(toScreen(holeX, holeY));
             holeY -= 2.5f / unitScale;
-            THX[1] = rotX(holeX, holeY);
-            THY[1] = rotY(holeX, holeY);
+            Xpb_eb = rotX(holeX, holeY);
+            Ypb_eb = rotY(holeX, holeY);
             fillHole(toScreen(holeX, holeY));
             holeY = far - 2f / unitScale;
             // Fixed pickup crosses sit 1, 10 and 19 inches behind the front edge.
