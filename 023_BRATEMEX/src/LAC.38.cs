@@ -493,7 +493,7 @@ namespace BRATEMEX
                     }
                     else if (j == 3)
                     {
-                        if (bCr[3])
+                        if (bCr[2])
                         {
                             pntsSPL = new PointF[nP + 1]; // polar plot
                             bEndC = true;
