@@ -91,11 +91,11 @@ namespace BRATEMEX
                         tbError.Visible = true;
                     }
 
-                    // With a message the box is one line high. This is the text the Lines
+                    // With a message the box is three lines high. This is the text the Lines
                     // assignment below replaces.
                     if (ErrMessage.Length > 0)
                     {
-                        tbError.Size = new Size(panelRoom.Width, (int) sz.Height + 4);
+                        tbError.Size = new Size(panelRoom.Width, (int) (sz.Height*3) + 6);
                         tbError.Text = ErrMessage;
                     }
                     else
@@ -151,11 +151,11 @@ namespace BRATEMEX
                             tbError.Visible = true;
                         }
 
-                        // A box or 86 error with a message needs three lines. Otherwise the
+                        // A box, 86 or 83 error with a message needs three lines. Otherwise the
                         // message alone takes one line.
                         if (ErrMessage.Length > 0)
                         {
-                            if (bBoxError || bErr86)
+                            if (bBoxError || bErr86 || bErr83)
                             {
                                 tbError.Size = new Size(panelRoom.Width, (int) (sz.Height*3) + 6);
                             }
@@ -241,7 +241,9 @@ namespace BRATEMEX
         private void DrawFreq(int nFr)
         {
             // определяем размеры рамки
-            Bitmap BitmapFr = new Bitmap(Properties.Resources.F10000Hz);
+            Bitmap BitmapFr;
+            using (var res = Properties.Resources.F10000Hz)
+                BitmapFr = new Bitmap(res);
             int nWid;
             int nHgt;
             const string Str0 = " Hz";
@@ -297,6 +299,7 @@ namespace BRATEMEX
                 ZScale -= scale;
             }
             GL.glEnd();
+            BitmapFr.Dispose();
             BitmapFr = null;
         }  // DrawFreq
 
