@@ -224,8 +224,8 @@ namespace BRATEMEX
                 {//AF
                     if (_dataTM[0] != BoxTypes.None)
                     {
-                        // VTX_G28 in the first slot allows 8 boxes in an AF ground stack, but
-                        // accepting the clamp writes 4, not 8, and the angle is forced to 0
+                        // VTX_G28 in the first slot allows 8 boxes in an AF ground stack;
+                        // accepting the clamp writes 8, and the angle is forced to 0
                         // instead of recomputed.
                         if (_dataTM[0] == BoxTypes.VTX_G28)
                         {//subs
@@ -242,7 +242,7 @@ namespace BRATEMEX
                                     _clusterType = ClusterType.Flown;
                                     return false;
                                 }
-                                tb.Text = @"4";
+                                tb.Text = @"8";
                                 NumBoxChange(tb);
                                 SA1 = 0;
                                 tbSA1.Text = SA1.ToString(Form01);
