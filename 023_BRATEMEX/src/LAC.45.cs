@@ -475,7 +475,7 @@ namespace BRATEMEX
                 ArrayHeight = System.Math.Abs(TopFrameYMAX - BottomFrameYMIN);
                 YDmin = BottomFrameYMIN;
             }
-            else if (RiggingTop == Rigging.No_Frame)
+            else if (RiggingTop == Rigging.No_Frame && !(_clusterType == ClusterType.GroundStack && (int)RiggingBot > (int)Rigging.No_Frame))
             {
                 ArrayHeight = System.Math.Abs(_arrayMinY);
                 YDmin = _arrayMinY;
