@@ -263,7 +263,9 @@ namespace BRATEMEX
                                 // table suffix is the index plus 1.
                                 tempD2 = RrRRPHoleChoice == 9
                                     ? _data.V25_AF_T_R10_DF5[_extBarPos - 1]
-                                    : _data.V25_AF_T_R11_DF5[_extBarPos - 1];
+                                    : RrRRPHoleChoice == 10
+                                        ? _data.V25_AF_T_R11_DF5[_extBarPos - 1]
+                                        : _data.V25_AF_T_DF5[RrRRPHoleChoice];
                                 // Halving applies only to extension-bar holes (index 9 or above).
                                 // Base-frame holes keep their full table value.
                                 if (RrRRPHoleChoice >= 9 && RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
@@ -446,7 +448,9 @@ namespace BRATEMEX
                                 tempD1 = _data.V25_AF_T_DF7[FrRRPHoleChoice];
                                 tempD2 = RrRRPHoleChoice == 9
                                     ? _data.V25_AF_T_R10_DF7[_extBarPos - 1]
-                                    : _data.V25_AF_T_R11_DF7[_extBarPos - 1];
+                                    : RrRRPHoleChoice == 10
+                                        ? _data.V25_AF_T_R11_DF7[_extBarPos - 1]
+                                        : _data.V25_AF_T_DF7[RrRRPHoleChoice];
                                 if (RrRRPHoleChoice >= 9 && RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
                                     tempD2 = tempD2 / 2;
                             }
@@ -613,7 +617,9 @@ namespace BRATEMEX
                                 tempD1 = _data.V25_AF_T_DF10[FrRRPHoleChoice];
                                 tempD2 = RrRRPHoleChoice == 9
                                     ? _data.V25_AF_T_R10_DF10[_extBarPos - 1]
-                                    : _data.V25_AF_T_R11_DF10[_extBarPos - 1];
+                                    : RrRRPHoleChoice == 10
+                                        ? _data.V25_AF_T_R11_DF10[_extBarPos - 1]
+                                        : _data.V25_AF_T_DF10[RrRRPHoleChoice];
                                 if (RrRRPHoleChoice >= 9 && RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
                                     tempD2 = tempD2 / 2;
                             }
