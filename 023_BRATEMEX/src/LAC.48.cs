@@ -238,7 +238,7 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF5[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF5[nHoleCnt - 2];
 
-                            if ((nHoleCnt <= 1) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
+                            if ((nHoleCnt <= 2) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
                                 _frLimit /= 2;
                         }
                         else if ((RiggingTop == Rigging.VTX_V20_AF_EXT_REAR) ||
@@ -248,11 +248,11 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF5[_extBarPos - 1]; // AF extended rear rigging
                             else if (nHoleCnt == 10)
                                 _frLimit = _data.V20_AF_T_F13_DF5[_extBarPos - 1];
-                            else if (nHoleCnt == 10)
+                            else if (nHoleCnt == 11)
                                 _frLimit = _data.V20_AF_T_F14_DF5[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF5[nHoleCnt];
 
-                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR))
+                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_REAR))
                                 _frLimit /= 2;
                         }
                         break;
@@ -367,7 +367,7 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF7[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF7[nHoleCnt - 2];
 
-                            if ((nHoleCnt <= 1) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
+                            if ((nHoleCnt <= 2) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
                                 _frLimit /= 2;
                         }
                         else if ((RiggingTop == Rigging.VTX_V20_AF_EXT_REAR) ||
@@ -377,11 +377,11 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF7[_extBarPos - 1]; // AF extended rear rigging
                             else if (nHoleCnt == 10)
                                 _frLimit = _data.V20_AF_T_F13_DF7[_extBarPos - 1];
-                            else if (nHoleCnt == 10)
+                            else if (nHoleCnt == 11)
                                 _frLimit = _data.V20_AF_T_F14_DF7[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF7[nHoleCnt];
 
-                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR))
+                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_REAR))
                                 _frLimit /= 2;
                         }
                         break;
@@ -492,7 +492,7 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF10[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF10[nHoleCnt - 2];
 
-                            if ((nHoleCnt <= 1) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
+                            if ((nHoleCnt <= 2) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_FRONT))
                                 _frLimit /= 2;
                         }
                         else if ((RiggingTop == Rigging.VTX_V20_AF_EXT_REAR) ||
@@ -502,11 +502,11 @@ namespace BRATEMEX
                                 _frLimit = _data.V20_AF_T_F12_DF10[_extBarPos - 1]; // AF extended rear rigging
                             else if (nHoleCnt == 10)
                                 _frLimit = _data.V20_AF_T_F13_DF10[_extBarPos - 1];
-                            else if (nHoleCnt == 10)
+                            else if (nHoleCnt == 11)
                                 _frLimit = _data.V20_AF_T_F14_DF10[_extBarPos - 1];
                             else _frLimit = _data.V20_AF_T_DF10[nHoleCnt];
 
-                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR))
+                            if ((nHoleCnt >= 9) && (RiggingTop == Rigging.VTX_V20_AF_2_EXT_REAR))
                                 _frLimit /= 2;
                         }
                         break;
