@@ -156,10 +156,10 @@ namespace BRATEMEX
                         }
                         else if (a == (int)BoxTypes.VT4883)
                         {
-                            // Index 23 is treated as the last slot regardless of _nBoxNum; a
+                            // The last box of the array (or index 23) uses the VT4886 rating; a
                             // VT4883 followed by another VT4883 uses the VT4886 rating, otherwise
                             // the mixed 83-to-86 rating.
-                            if (i == 23)  // last box
+                            if (i == 23 || i == _nBoxNum - 1)  // last box
                             {
                                 fCheck = _data.Frame86[j];
                             }
@@ -454,11 +454,11 @@ namespace BRATEMEX
             }
             else
             { // VT4886
-                // The VT4886 branch uses VT4886 spacing but the VT4883 hinge load table.
+                // The VT4886 branch uses VT4886 spacing and the VT4886 hinge load table.
                 fHingeSpacing = _data.BoxHingeSpacing86;
-                if (rbDF5_1.Checked) fCheck2 = _data.BoxHingeLoad83[0];
-                else if (rbDF7_1.Checked) fCheck2 = _data.BoxHingeLoad83[1];
-                else if (rbDF10_1.Checked) fCheck2 = _data.BoxHingeLoad83[2];
+                if (rbDF5_1.Checked) fCheck2 = _data.BoxHingeLoad86[0];
+                else if (rbDF7_1.Checked) fCheck2 = _data.BoxHingeLoad86[1];
+                else if (rbDF10_1.Checked) fCheck2 = _data.BoxHingeLoad86[2];
             }
             // Tilting adds a moment term proportional to sin(beta) times array depth over hinge
             // spacing; e.g. at beta 0 the tilt term is 0 and the load is just fCheck.
