@@ -615,7 +615,7 @@ namespace BRATEMEX
                 // Ground-stack cap by box pair and frame. It runs after the table step above, so a
                 // table or typed value over the limit is cut down here. Example: VT4883 after any
                 // box gives max 7.5, so 8.5 becomes 7.5.
-                var max = GetAngMax(n, _dataTM[n - 1], _dataTM[n]);
+                var max = GetAngMax(n, _dataTM[n], _dataTM[n - 1]);
                 if (SA_deg[n] > max)
                 {
                     SA_deg[n] = max;
