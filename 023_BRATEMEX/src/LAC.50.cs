@@ -900,7 +900,8 @@ namespace BRATEMEX
                                     // rear point; the gap is measured as iRear2 - iFront ≥ 3 on
                                     // the indexes. When the front index is 0–3, the rear is pushed
                                     // to front + 4, for example front 2 → rear 6. Otherwise the
-                                    // front is pulled to rear - 4, for example rear 7 → front 3.
+                                    // front is pulled to rear - 4, for example rear 7 → front 3;
+                                    // a rear below 4 gives front 0 and rear 4.
                                     if (iFront > iRear2 - 3)
                                     {
                                         if (iFront < 4)
@@ -909,7 +910,8 @@ namespace BRATEMEX
                                         }
                                         else
                                         {
-                                            iFront = iRear2 - 4;
+                                            iFront = iRear2 < 4 ? 0 : iRear2 - 4;
+                                            iRear2 = iFront + 4;
                                         }
                                     }
                                     cbFrontPoint.SelectedIndex = iFront;
