@@ -312,12 +312,12 @@ namespace BRATEMEX
                         cbFreqSub.Items.Clear();
                         cbFreqSub.Items.Add(@"X");
                         cbFreqSub.Items.Add(@"60");
-                        // The bound here is 2, not 1, so an old index of 2 is kept while the list
+                        // The bound here is 1, so an old index of 2 is reset while the list
                         // holds only two items.
-                        if (iFrSub0 > 2)
+                        if (iFrSub0 > 1)
                         {
                             iFrSub0 = 0;
-                            iFrSub = 4;
+                            iFrSub = 5;
                         }
                         else iFrSub = iFrSub0 == 0 ? 5 : 4;
                     }
