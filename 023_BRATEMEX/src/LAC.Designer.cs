@@ -418,7 +418,7 @@ namespace BRATEMEX
                     angrel = 4.5f;
                 }
             }
-            else if (btPrev == BoxTypes.VTX_V25_II || btPrev == BoxTypes.VTX_V25_II_CS)
+            else if (btPrev == BoxTypes.VTX_V25_II || btPrev == BoxTypes.VTX_V25_CS || btPrev == BoxTypes.VTX_V25_II_CS)
             {
 
                 // V25 vs V20
