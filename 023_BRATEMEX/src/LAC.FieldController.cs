@@ -1131,10 +1131,10 @@ namespace BRATEMEX
 			}
 			else if (_clusterType == ClusterType.GroundStack)		// GroundStack
 			{
-				if (nAdapter[ind] == AdapterFrame.VT4800_UA)
+				if (nAdapter[ind] == AdapterFrame.VT4800_UA && ind > 0)
 				{
 					// Ground stacks look up box size from the cabinet above (opp) for this joint.
-					// When ind is 0, opp is -1 and indexing would throw if the adapter matches.
+					// When ind is 0 there is no cabinet above, so this joint is skipped.
 					if (nBoxSize[opp] == 2)
 					{
 						if (SA_Arr[ind] > 5)
