@@ -947,7 +947,7 @@ namespace BRATEMEX
             BottomStartX = BottomFrameStartX;
             BottomStartY = BottomFrameStartY;
             // On a flown array the bottom rigging reference moves down the last box face by the
-            // first-hole height, halved on an SF frame when in feet.
+            // first-hole height, halved on an SF frame.
             if (_clusterType == ClusterType.Flown && RiggingBot != Rigging.No_Frame)
             {
                 if (_dataTM[0] == BoxTypes.VT4886 || _dataTM[0] == BoxTypes.VT4883)
@@ -967,8 +967,16 @@ namespace BRATEMEX
                     }
                     else
                     {
-                        BottomStartX -= _data.Hole1Height86 * ApaSin / M2Ft;
-                        BottomStartY -= _data.Hole1Height86 * ApaCos / M2Ft;
+                        if (RiggingBot == Rigging.SF)
+                        {
+                            BottomStartX -= _data.Hole1Height86 * ApaSin / M2Ft / 2;
+                            BottomStartY -= _data.Hole1Height86 * ApaCos / M2Ft / 2;
+                        }
+                        else
+                        {
+                            BottomStartX -= _data.Hole1Height86 * ApaSin / M2Ft;
+                            BottomStartY -= _data.Hole1Height86 * ApaCos / M2Ft;
+                        }
                     }
                 }
                 else
@@ -1869,7 +1877,7 @@ namespace BRATEMEX
             {
                 bFrontRigValid = false;
             }
-            else if (RiggingTop == Rigging.SF && RiggingBot > Rigging.No_Frame && TFrRPHoleChoice > 7)
+            else if (RiggingTop == Rigging.SF && RiggingBot == Rigging.No_Frame && TFrRPHoleChoice > 7)
             {
                 bFrontRigValid = false;
             }
@@ -2094,6 +2102,12 @@ namespace BRATEMEX
                     else if (nAdapter[n] == AdapterFrame.VT4886_DF88)
                     {
                         TotalWeight += _data.VT4886_DF88Weight;
+                    }
+                    // With a PB_EB bottom frame TotalWeight starts from TotalClusterWeight, which
+                    // already holds the V20_DF weight.
+                    else if (nAdapter[n] == AdapterFrame.V20_DF && RiggingBot != Rigging.VTX_V20_PB_EB && RiggingBot != Rigging.VTX_V25_PB_EB)
+                    {
+                        TotalWeight += _data.V20_DFWeight;
                     }
                 }
             }
@@ -2560,7 +2574,7 @@ namespace BRATEMEX
                 }
                 // This method shows push force only for ground stacks. Any other cluster type that
                 // is not flown is forced to false.
-                if (_clusterType != ClusterType.Flown)
+                if (_clusterType != ClusterType.GroundStack)
                 {
                     bPushForce = false;
                 }

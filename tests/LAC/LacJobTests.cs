@@ -24,6 +24,17 @@ namespace Tests.LAC
         });
 
         [Fact]
+        public void LightGroundStackGetsThePushForceWarning() => Ui.Run(() =>
+        {
+            Array(1, 2, "VTX V20");                       // two V20 on the ground: a 120 lb push tips them
+            Recalculate();
+            Assert.True(Get<bool>("bPushForce"));
+            Array(1, 6, "VT4889");                        // six VT4889 stand a 200 lb push
+            Recalculate();
+            Assert.False(Get<bool>("bPushForce"));
+        });
+
+        [Fact]
         public void RecalculateGivesWeightCentreOfGravityAndLoadMessages() => Ui.Run(() =>
         {
             Array(0, 6, "VT4889");
