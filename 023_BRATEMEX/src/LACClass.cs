@@ -167,7 +167,7 @@ namespace BRATEMEX
                     {
                         saTemp = 8;
                     }
-                    else if (float.Parse(tbSAg.Text) > 7.5)
+                    else if (float.Parse(tbSAg.Text) > 7.5 || (nAnglesNum == 8 && float.Parse(tbSAg.Text) >= 7))
                     {
                         if (MessageBox.Show(strAngles, strError, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
                         {
