@@ -103,6 +103,11 @@ namespace BRATEMEX
                         if (dr == DialogResult.Yes)
                         {
                             SaveProject(null, false, out bool bP);
+                            if (!bP)
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                         }
                         else if (dr == DialogResult.Cancel)
                         {
@@ -119,9 +124,13 @@ namespace BRATEMEX
                         if (dr == DialogResult.Yes)
                         {
                             // Saving to the current file name also uses false as the second
-                            // argument; the out flag is ignored, so the form closes even if the
-                            // save did not complete.
+                            // argument; the form stays open if the save did not complete.
                             SaveProject(FileName, false, out bool bP);
+                            if (!bP)
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                         }
                         else if (dr == DialogResult.Cancel)
                         {
