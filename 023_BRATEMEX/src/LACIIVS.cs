@@ -445,9 +445,10 @@ namespace BRATEMEX
 							}
 							else if (this.rbDel.Checked)
 							{
-								// In this path only Del is copied to group members and DelDisp is
-								// left as it was, while the scrollbar path copies both.
+								// In this path both Del and DelDisp are copied to group members,
+								// as in the scrollbar path.
 								this._bdat.Del[member] = this._bdat.Del[boxIdx];
+								this._bdat.DelDisp[member] = this._bdat.DelDisp[boxIdx];
 							}
 							else if (this.rbPolar.Checked)
 							{
@@ -585,11 +586,11 @@ namespace BRATEMEX
 				{
 					// Att is never stepped below zero; gain is capped at 0 dB as in the typed
 					// path.
-					if (this._bdat.Att[boxIdx] == 0f)
+					if (this._bdat.Att[boxIdx] <= 0f)
 					{
 						return;
 					}
-					this._bdat.Att[boxIdx] -= this.fStep;
+					this._bdat.Att[boxIdx] = Math.Max(0f, this._bdat.Att[boxIdx] - this.fStep);
 				}
 				else if (this.rbDel.Checked)
 				{
