@@ -174,7 +174,7 @@ namespace BRATEMEX
 				ffAngleMin = correct_angMin;
 			}
 			if (correct_angMax > 180 - (angEnd - 5))
-				ffAngleMax = 180 - angEnd - 5;
+				ffAngleMax = 180 - angEnd + 5;
 			else
 				ffAngleMax = correct_angMax;
 
