@@ -179,7 +179,7 @@ namespace BRATEMEX
                 }
                 if (verifyCompatibility != null)
                 {
-                    if (!verifyCompatibility(VersionNumber))
+                    if (!verifyCompatibility(nVersionNumber))
                     {
                         throw new Exception("Project file is not compatible with the supported ones");
                     }
@@ -1900,7 +1900,7 @@ namespace BRATEMEX
                         if (cbRearPoint.Items.Count != 8)
                         {
                             this.cbRearPoint.Items.Clear();
-                            for (int k = 1; k <= 9; k++)
+                            for (int k = 2; k <= 9; k++)
                                 this.cbRearPoint.Items.Add(k.ToString());
                         }
                         this.cbRearPoint.SelectedIndex = indFpoint;
