@@ -131,7 +131,7 @@ namespace BRATEMEX
 			for( int i = 0; i < 14; i++ )
 			{
 				nModel[i] = sd.nModel[i];
-				for( int j = 0; j < 5; j++ )
+				for( int j = 0; j < 10; j++ )
 				{
 					fNC[i,j] = sd.fNC[i,j];
 				}
