@@ -36,10 +36,10 @@ namespace GarlaRa
                     // Only the first three entries of _NodeList are routed, and missing or empty
                     // entries are skipped. With fewer than three units, the remaining slots are
                     // ignored.
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
-                        // The as-cast yields null for a node that is not a CrownBeneluxBase, and
-                        // the next line would then throw.
+                        // Nodes that are not a CrownBeneluxBase are skipped by the check above,
+                        // so the as-cast does not yield null here.
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
                         StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
@@ -55,7 +55,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -70,7 +70,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -87,7 +87,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -102,7 +102,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -117,7 +117,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -132,7 +132,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -147,7 +147,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -162,7 +162,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -177,7 +177,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -193,7 +193,7 @@ namespace GarlaRa
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() != null)
+                    if (_NodeList.Count > i && _NodeList[i] != null && _NodeList[i].GetNode() is CrownBeneluxBase)
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
@@ -208,7 +208,7 @@ namespace GarlaRa
             {
                 // From index 11 on, each unit slot gets its own value. Here slot 0 gets 4, slot 1
                 // gets 5 and slot 2 gets 1, on both routers.
-                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() != null)
+                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
@@ -217,7 +217,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
-                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() != null)
+                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
@@ -226,7 +226,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
-                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() != null)
+                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
@@ -239,7 +239,7 @@ namespace GarlaRa
             else if (cbSecondaryInput.SelectedIndex == 12)
             {
                 // Slots 0 and 1 both get 4, and slot 2 gets 1.
-                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() != null)
+                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
@@ -248,7 +248,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
-                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() != null)
+                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
@@ -257,7 +257,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
-                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() != null)
+                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
@@ -270,7 +270,7 @@ namespace GarlaRa
             else if (cbSecondaryInput.SelectedIndex == 13)
             {
                 // Slots 0 and 1 both get 5, and slot 2 gets 1.
-                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() != null)
+                if (_NodeList.Count > 0 && _NodeList[0] != null && _NodeList[0].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
@@ -279,7 +279,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
-                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() != null)
+                if (_NodeList.Count > 1 && _NodeList[1] != null && _NodeList[1].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
@@ -288,7 +288,7 @@ namespace GarlaRa
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
-                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() != null)
+                if (_NodeList.Count > 2 && _NodeList[2] != null && _NodeList[2].GetNode() is CrownBeneluxBase)
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
