@@ -49,8 +49,8 @@ namespace GarlaRa
             // Sorting by position must come before SetupDeviceTab, which maps list entries 0 to 2
             // onto buttons 1 to 3 in this order.
             _NodeList.Sort(BraveRia.CompareDevicesByPosition);
-            // cNode may be null if no node is valid; SetupDeviceTab dereferences it without a
-            // check, while InitSVIDs is guarded.
+            // cNode may be null if no node is valid; SetupDeviceTab and InitSVIDs are both
+            // guarded against it.
             cNode = (CrownBeneluxBase) BraveRia.GetFirstValidNode(_NodeList);
 
 			#region Device tab
@@ -270,7 +270,7 @@ namespace GarlaRa
 
         private void SetupDeviceTab()
         {
-			lblRackName.Text = cNode.VenueData.ContainerName;
+			lblRackName.Text = cNode != null ? cNode.VenueData.ContainerName : "";
 
 			var deviceControls = new[] { btnDevice1, btnDevice2, btnDevice3 };
 			var addressLabels = new[] { lblAddress1, lblAddress2, lblAddress3 };
