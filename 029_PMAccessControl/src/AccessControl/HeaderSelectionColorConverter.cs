@@ -26,8 +26,13 @@ namespace AccessControl
                 return Utilities.WpfThemesResource.Kaxaml["Selected"];
             }
 
-            // Any unselected header with valid input gets this colour.
-            return Utilities.WpfThemesResource.Kaxaml["MouseOver"];
+            // An unselected header under the mouse gets this colour.
+            if (isMouseOver)
+            {
+                return Utilities.WpfThemesResource.Kaxaml["MouseOver"];
+            }
+
+            return Utilities.WpfThemesResource.Kaxaml["Background"];
         }
 
         private bool GetBooleanValues(object[] values, out bool isSelected, out bool isMouseOver)
