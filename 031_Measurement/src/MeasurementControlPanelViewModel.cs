@@ -235,6 +235,11 @@ namespace Measurement
                 {
                     // The old group's channels are dropped before the switch. Channels of the new
                     // group then arrive again through MeasurementChannelAdded.
+                    SelectedChannel = null;
+                    foreach (var item in Channels)
+                    {
+                        item.Dispose();
+                    }
                     Channels.Clear();
                     _msrmtManager.RemoveGroupChannels(value.Name);
                     _msrmtManager.SetActiveMeasGroup(value.GroupType, value.Name);
@@ -852,9 +857,8 @@ namespace Measurement
                     "Are you sure you want to delete this trace register?", 
                     WPFMessageBoxButtons.YesNo, WPFMessageBoxImage.Question);
 
-                    // Closing the dialog without answering No still deletes the trace. Only an
-                    // explicit No cancels.
-                    if (result == WPFMessageBoxResult.No)
+                    // Only an explicit Yes deletes the trace. Anything else cancels.
+                    if (result != WPFMessageBoxResult.Yes)
                         return;
 
                     CapTraces.Remove(trace);
