@@ -379,7 +379,7 @@ namespace Measurement
                 // change can be detected below.
                 var end = _settingsModel.AppEndPoint;
                 _settingsModel.AutoScanSmartApp = AutoScanSmartApplication;
-                // Can store null when the typed address is incomplete or no app is selected. The
+                // Validation above ensures a complete endpoint is stored here. The
                 // code below then reads its Address.
                 _settingsModel.AppEndPoint = GetIPAddressPortNo();
                 _connectionManager.StopBroadcastResponseListener();
@@ -510,7 +510,7 @@ namespace Measurement
             bool error1 = true;
             bool error2 = true;
 
-            if (IsValidIPBoxValue(_firstIPAddr) && IsValidIPBoxValue(_secondIPAddr) && IsValidIPBoxValue(_thirdIPAddr) && IsValidIPBoxValue(_fourthIPAddr))
+            if (IsValidFirstIPBox() && IsValidIPBoxValue(_secondIPAddr) && IsValidIPBoxValue(_thirdIPAddr) && IsValidIPBoxValue(_fourthIPAddr))
             {
                 error1 = false;
             }
@@ -565,8 +565,8 @@ namespace Measurement
 
         private IPEndPoint GetIPAddressPortNo()
         {
-            // Auto-scan returns the selection as it is, which may be null.
-            if (AutoScanSmartApplication)
+            // Auto-scan returns the selection when there is one; otherwise the typed fields are used.
+            if (AutoScanSmartApplication && SelectedSmaartApp != null)
             {
                 return SelectedSmaartApp;
             }
