@@ -105,6 +105,13 @@ namespace Measurement
             {
                 _events.Unsubscribe(this);
             }
+
+            if (_sendDataRequestTimer != null)
+            {
+                _sendDataRequestTimer.Stop();
+                _sendDataRequestTimer.Elapsed -= GetDataTimerTick;
+                _sendDataRequestTimer.Dispose();
+            }
         }
 
         public override bool IsSelected
