@@ -662,8 +662,8 @@ namespace Measurement
 
         /// <summary>
         /// After groups are created, the active group and then the status of each named group are
-        /// requested. This assumes the reply is an ISAPICmdGroupGetNames with a non-null name list.
-        /// Otherwise msgRcvd.GroupTypeInput throws.
+        /// requested. Nothing is requested unless the reply is an ISAPICmdGroupGetNames with a
+        /// non-null name list.
         /// </summary>
         private void HandleGetGroupNamesReply(MsrmtMsgReceived message)
         {
@@ -672,8 +672,12 @@ namespace Measurement
             {
                 _events.Publish(new MeasurementAllGroupsAdded { GroupType = msgRcvd.GroupTypeInput, GroupNames = msgRcvd.GroupNamesOutput }, null);
             }
+            else
+            {
+                return;
+            }
 
-            // This runs even when CreateGroupsFromMsgReceived returned false.
+            // This runs only when CreateGroupsFromMsgReceived returned true.
             _msrmtManager.RequestActiveGroup(msgRcvd.GroupTypeInput);
             foreach (var item in msgRcvd.GroupNamesOutput)
             {
