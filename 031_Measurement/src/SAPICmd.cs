@@ -737,9 +737,9 @@ namespace Measurement
             get
             {
                 var stringBuilder = new StringBuilder();
-                // The gain is formatted with the current culture, unlike the delay value sent
-                // elsewhere, which uses the invariant culture.
-                stringBuilder.AppendLine(string.Format("Gain:{0}", InputGain));
+                // The gain is formatted with the invariant culture, like the delay value sent
+                // elsewhere.
+                stringBuilder.AppendLine(string.Format("Gain:{0}", InputGain.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 
                 return stringBuilder.ToString();
             }

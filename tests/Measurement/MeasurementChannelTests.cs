@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Caliburn.Micro;
 using Foundation.Events;
 using Measurement;
@@ -36,6 +37,21 @@ namespace Tests.Measurement
             var published = Assert.Single(inbox.Got);
             Assert.Equal("Xfer", published.GroupName);
             Assert.Equal("Mic 1", published.ChannelName);
+        }
+
+        [Fact]
+        public void Generator_level_is_sent_with_a_decimal_point_on_a_comma_locale()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("Gain:-12.5", new SAPICmdGeneratorSetLevel { InputGain = -12.5f }.GetParams.Trim());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
