@@ -66,12 +66,13 @@ namespace Measurement
             
             if (linesCount == 1 && lines[0].StartsWith(APIVersionKey))
             {
-                var versions = lines[0].Substring(APIVersionKey.Length).Split(',');
+                var versions = lines[0].Split(',');
                 if (versions.Count() > 0)
                 {
                     foreach(var item in versions)
                     {
-                        var parsedItem = ParseForEndChar(item);
+                        var trimmedItem = item.Trim();
+                        var parsedItem = ParseForEndChar(trimmedItem.StartsWith(APIVersionKey) ? trimmedItem.Substring(APIVersionKey.Length) : trimmedItem);
                         if(!string.IsNullOrWhiteSpace(parsedItem))
                         {
                             _supportedApiVersions.Add(parsedItem);
