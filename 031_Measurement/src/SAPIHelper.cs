@@ -188,7 +188,7 @@ namespace Measurement
             var membersLine = lines.FirstOrDefault(d => d.StartsWith(MembersKey));
             if (membersLine != null)
             {
-                var membersString = membersLine.Substring(MembersKey.Length);
+                var membersString = ParseForEndChar(membersLine.Substring(MembersKey.Length));
                 members = membersString.Split(',');
                 if (members != null && members.Count() > 0)
                 {
@@ -235,7 +235,7 @@ namespace Measurement
                 return false;
             }
 
-            var runningMembersString = runningLine.Substring(RunningMemKey.Length);
+            var runningMembersString = ParseForEndChar(runningLine.Substring(RunningMemKey.Length));
             runningMem = runningMembersString.Split(',');
             if (runningMem != null && runningMem.Count() > 0)
             {
