@@ -108,7 +108,7 @@ namespace Measurement
         /// <summary>
         /// Key value for sapi message
         /// </summary>
-        protected const string ChOut2Key = "ChOut2";
+        protected const string ChOut2Key = "ChOut2:";
         #endregion
         #region ISAPIMsg Members
 
