@@ -310,6 +310,7 @@ namespace VALVAVEL.telvero.UberRack
 				case 38:
 				case 41:
 				case 44:
+				case 47:
 					return BuddyType.Low;
 				case 12:
 				case 15:
@@ -323,6 +324,7 @@ namespace VALVAVEL.telvero.UberRack
 				case 39:
 				case 42:
 				case 45:
+				case 48:
 					return BuddyType.Middle;
 				case 13:
 				case 16:
@@ -336,6 +338,7 @@ namespace VALVAVEL.telvero.UberRack
 				case 40:
 				case 43:
 				case 46:
+				case 49:
 					return BuddyType.Hi;
 				default:
 					return BuddyType.Qual;
