@@ -383,10 +383,8 @@ namespace VALVAVEL.telvero.UberRack.Controls
 				{
 					_knobInfo = value;
 					// KnobSize is set through its property descriptor rather than directly, so the
-					// designer sees the change. The size comes from Band1Slider's current cap
-					// image, so it is only correct if that image already reflects the new info. If
-					// KnobImage is null, this line throws.
-					TypeDescriptor.GetProperties(this)["KnobSize"].SetValue(this, new Size(this.KnobImage.Width, this.KnobImage.Height));
+					// designer sees the change. The size comes from the cap image in the new info.
+					TypeDescriptor.GetProperties(this)["KnobSize"].SetValue(this, new Size(_knobInfo.Image.Width, _knobInfo.Image.Height));
 				}
 
 				// This runs whether or not the new value was accepted, which keeps all faders in
