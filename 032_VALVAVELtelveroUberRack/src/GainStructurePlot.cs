@@ -256,7 +256,7 @@ namespace VALVAVEL.telvero.UberRack
 				}
 				InvalidateEx();
 			}
-			else if (e.X >= Width - _GainWidth)
+			else if (e.X >= Width - _GainWidth && e.Y > _HeaderHeight)
 			{
 				_OutGain = _MaxGain - gap * _GainInterval;
 				for (int i = 0; i < StateVariableItems.Length; i++)
