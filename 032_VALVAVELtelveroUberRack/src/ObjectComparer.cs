@@ -19,7 +19,10 @@ namespace VALVAVEL.telvero.UberRack
             else if (y == null)
                 throw new ArgumentNullException("ObjectComparer can only compare TELTANEX.VALRIBEX.Storage.Object classes.", "y");
 
-            // Mixed pairs, with only one rack object, fall through to the address comparison.
+            // Mixed pairs, with only one rack object, place the rack object first.
+            if ((x is UberRackObject) != (y is UberRackObject))
+                return (x is UberRackObject) ? -1 : 1;
+
             if (x is UberRackObject && y is UberRackObject)
             {
                 UberRackObject a = (UberRackObject)x;
