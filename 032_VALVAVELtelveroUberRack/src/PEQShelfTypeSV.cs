@@ -95,7 +95,7 @@ namespace VALVAVEL.telvero.UberRack
         /// <summary>
         /// This builds a new array on each access.
         /// </summary>
-        public FilterType[] UsableFilters { get { return new FilterType[] { FilterType.PARAMETRIC, FilterType.NOTCH, FilterType.LOW_SHELF }; } }
+        public FilterType[] UsableFilters { get { return new FilterType[] { FilterType.PARAMETRIC, (ID == (ushort)UberRackTables.ePEQSvIDs.PEQ_2_TYPE || ID == (ushort)UberRackTables.ePEQSvIDs.PEQ_10_TYPE) ? FilterType.HIGH_SHELF : FilterType.LOW_SHELF }; } }
 
         #endregion IHProFilterTypeSV
 
