@@ -328,11 +328,12 @@ namespace VALVAVEL.telvero.UberRack
 
         void NodeOnlineStatusChanged( Node node )
         {
-            // The node may raise this event off the UI thread, so the title update is marshalled
+            // The node may raise this event off the UI thread, so the whole handler is marshalled
             // when needed.
             if ( InvokeRequired )
             {
-                Invoke( new UpdateTitleDelegate( UpdateTitle ) );
+                Invoke( new MethodInvoker( () => NodeOnlineStatusChanged( node ) ) );
+                return;
             }
             else
             {
