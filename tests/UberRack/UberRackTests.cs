@@ -185,6 +185,20 @@ namespace Tests.UberRack
         }
 
         [Fact]
+        public void ConfigWizardMarksTwoAfsInsertsOnOneChannel()
+        {
+            using (ConfigWizard wizard = new ConfigWizard(NewNode(14)))
+            {
+                wizard.Show();
+                telveroComboBox[] inserts = All(wizard).OfType<telveroComboBox>().Where(c => c.row == 0 && (c.col == 5 || c.col == 6)).ToArray();
+                foreach (telveroComboBox insert in inserts)
+                    insert.SelectedItem = "AFS";
+                var errors = (ErrorProvider)typeof(ConfigWizard).GetField("ErrorProvider", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(wizard);
+                Assert.Equal("Cannot have two AFS Inserts on same channel", errors.GetError(inserts[1]));
+            }
+        }
+
+        [Fact]
         public void ZCWizardAddsItsControllerAndLinkOnFinishOnly()
         {
             DriveRack4800Node node = NewNode(13);

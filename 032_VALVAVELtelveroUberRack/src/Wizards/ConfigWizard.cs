@@ -744,7 +744,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
             if (combo.Enabled)
                 this.NewInputInsert(combo.SelectedIndex, combo.col, combo.row);
             // AFS card only valid on row 1
-            if (combo.row == 1 && combo.SelectedIndex == 7)
+            if (combo.row == 1 && combo.SelectedIndex == 5)
             {
                 ((CheckBox)this.In1InsertLinkChecks[(int)combo.row]).Checked = false;
                 ((CheckBox)this.In1InsertLinkChecks[(int)combo.row]).Enabled = false;
@@ -759,7 +759,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
             // page 4.
             for (int i = 0; i < 4; ++i)
             {
-                if (((telveroComboBox)this.In1InsertCombos[i]).SelectedIndex == 7 && ((telveroComboBox)this.In2InsertCombos[i]).SelectedIndex == 7)
+                if (((telveroComboBox)this.In1InsertCombos[i]).SelectedIndex == 5 && ((telveroComboBox)this.In2InsertCombos[i]).SelectedIndex == 5)
                 {
                     this.ErrorProvider.SetError((telveroComboBox)this.In1InsertCombos[i], "Cannot have two AFS Inserts on same channel");
                     this.ErrorProvider.SetError((telveroComboBox)this.In2InsertCombos[i], "Cannot have two AFS Inserts on same channel");
@@ -785,7 +785,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
             if (combo.Enabled)
                 this.NewInputInsert(combo.SelectedIndex, combo.col, combo.row);
             // AFS card only valid on row 1
-            if (combo.row == 1 && combo.SelectedIndex == 7)
+            if (combo.row == 1 && combo.SelectedIndex == 5)
             {
                 ((CheckBox)this.In2InsertLinkChecks[(int)combo.row]).Checked = false;
                 ((CheckBox)this.In2InsertLinkChecks[(int)combo.row]).Enabled = false;
@@ -798,7 +798,7 @@ namespace VALVAVEL.telvero.UberRack.Wizards
             // column can create or clear a conflict.
             for (int i = 0; i < 4; ++i)
             {
-                if (((telveroComboBox)this.In1InsertCombos[i]).SelectedIndex == 7 && ((telveroComboBox)this.In2InsertCombos[i]).SelectedIndex == 7)
+                if (((telveroComboBox)this.In1InsertCombos[i]).SelectedIndex == 5 && ((telveroComboBox)this.In2InsertCombos[i]).SelectedIndex == 5)
                 {
                     this.ErrorProvider.SetError((telveroComboBox)this.In1InsertCombos[i], "Cannot have two AFS Inserts on same channel");
                     this.ErrorProvider.SetError((telveroComboBox)this.In2InsertCombos[i], "Cannot have two AFS Inserts on same channel");
