@@ -125,8 +125,10 @@ namespace VALVAVEL.telvero.UberRack.Wizards
             {
                 ZCComboItem inlvlzc = (ZCComboItem)inlvlbox.SelectedItem;
                 // The input-level combo's row is the mixer's row in the preset column, so each
-                // input combo maps to one mixer.
+                // input combo maps to at most one mixer. Rows without a mixer add no link.
                 UberRackObject inlvlrtr = vd.FindObject((ushort)UberRackTables.eObjCols.ColPreset,inlvlbox.row); //we need to use the virtual device version because this is what's in the panel combo
+                if (inlvlrtr == null)
+                    continue;
                 // An RTR3 mixer links through its input level property. Any other mixer class
                 // links through the input level state property.
                 if (inlvlrtr.isSameClass((ushort)UberRackTables.eObjTypes.ObjClassRTR3))
