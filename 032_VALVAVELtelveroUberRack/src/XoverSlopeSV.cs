@@ -48,8 +48,7 @@ namespace VALVAVEL.telvero.UberRack
         }
 
         /// <summary>
-        /// Filled only by the full constructor; the copy constructor leaves it null, so Filter and
-        /// UsableFilters on a copy either throw or return null.
+        /// Filled by the full constructor; the copy constructor takes it from the source instance.
         /// </summary>
         private FilterType[] _usableFilters = null;
 
@@ -73,6 +72,7 @@ namespace VALVAVEL.telvero.UberRack
         {
             this.ControlLaw = sv.ControlLaw;
             this.UnitStrings = sv.UnitStrings;
+            this._usableFilters = sv._usableFilters;
         }
 
         public string GetDescription()
