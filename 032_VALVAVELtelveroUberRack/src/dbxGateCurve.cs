@@ -329,7 +329,8 @@ namespace VALVAVEL.telvero.UberRack
 				return _CurveBitmap;
 			// The bitmap is rebuilt whenever the graph size changes, and the old one is disposed
 			// so its GDI handle is released.
-			if (g.GraphWidth != _CurveBitmap.Width ||
+			if (_CurveBitmap == null ||
+			    g.GraphWidth != _CurveBitmap.Width ||
 			    g.GraphHeight != _CurveBitmap.Height)
 			{
 				if (_CurveBitmap != null) _CurveBitmap.Dispose();
@@ -347,7 +348,10 @@ namespace VALVAVEL.telvero.UberRack
 			foreach (StateVariableItem item in StateVariableItems)
 				if (item.SV == null ||
 				    !item.SV.IsReadable)
+				{
+					dc.Dispose();
 					return _CurveBitmap;
+				}
 
 			Color threshColor = _ThreshColor;
 			Color ratioColor  = _RatioColor;
