@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using Foundation;
@@ -301,10 +302,10 @@ namespace VALVAVEL.telvero.UberRack {
 			_CenterFreqX = g.ConvertFreqToX(_CenterFreq);
 			_CenterFreqY = g.ConvertGainToY(ComputeGainDB(_CenterFreq, false));
 
-			Color c = _CenterFreqColor;
+			Color c = _CurveColor;
 			// A bypassed band keeps its alpha but is drawn in silver.
 			if (_EQActive == false) {
-				c = Color.FromArgb(_CenterFreqColor.A, Color.Silver);
+				c = Color.FromArgb(_CurveColor.A, Color.Silver);
 			}
 			graphics.FillPolygon(new SolidBrush(c), data);
 			graphics.DrawPolygon(new Pen(c), data);
@@ -344,6 +345,7 @@ namespace VALVAVEL.telvero.UberRack {
 						_CenterFreq = freq;
 						RecomputeFrequency();
 					}
+					if (Graph != null) Graph.InvalidateEx();
 					break;
 				case GAIN_INDEX:
 					float gain = (float)svi.SV.UnitValue;
@@ -375,9 +377,9 @@ namespace VALVAVEL.telvero.UberRack {
 		}
 
 		public override void ToXml(XmlTextWriter w) {
-			w.WriteAttributeString("Gain", _GainDB.ToString());
-			w.WriteAttributeString("Frequency", _CenterFreq.ToString());
-			w.WriteAttributeString("Q", _Q.ToString());
+			w.WriteAttributeString("Gain", _GainDB.ToString(CultureInfo.InvariantCulture));
+			w.WriteAttributeString("Frequency", _CenterFreq.ToString(CultureInfo.InvariantCulture));
+			w.WriteAttributeString("Q", _Q.ToString(CultureInfo.InvariantCulture));
 			w.WriteAttributeString("EQActive", _EQActive.ToString());
 			w.WriteAttributeString("DrawLabel", _DrawLabel.ToString());
 			w.WriteAttributeString("CurveColor", new ColorConverter().ConvertToInvariantString(_CurveColor));
@@ -391,15 +393,21 @@ namespace VALVAVEL.telvero.UberRack {
 			// The setters are used so that, when attached, loaded values are also sent to the
 			// device and derived terms are recomputed. Gain is read before Frequency and Q, which
 			// each refresh the bandwidth terms again.
-			if ((s = r.GetAttribute("Gain")) != null) this.Gain = float.Parse(s);
-			if ((s = r.GetAttribute("Frequency")) != null) this.Frequency = float.Parse(s);
-			if ((s = r.GetAttribute("Q")) != null) this.Q = float.Parse(s);
+			if ((s = r.GetAttribute("Gain")) != null) this.Gain = ParseFloat(s);
+			if ((s = r.GetAttribute("Frequency")) != null) this.Frequency = ParseFloat(s);
+			if ((s = r.GetAttribute("Q")) != null) this.Q = ParseFloat(s);
 			if ((s = r.GetAttribute("EQActive")) != null) this.EQActive = bool.Parse(s);
 			if ((s = r.GetAttribute("DrawLabel")) != null) this.DrawLabel = bool.Parse(s);
 			if ((s = r.GetAttribute("CurveColor")) != null) this.CurveColor = (Color)new ColorConverter().ConvertFromInvariantString(s);
 			if ((s = r.GetAttribute("CenterFreqColor")) != null) this.CenterFreqColor = (Color)new ColorConverter().ConvertFromInvariantString(s);
 			if ((s = r.GetAttribute("QColor")) != null) this.QColor = (Color)new ColorConverter().ConvertFromInvariantString(s);
 			base.FromXml(r);	// calls base class
+		}
+
+		private static float ParseFloat(string s) {
+			float v;
+			if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return v;
+			return float.Parse(s);
 		}
 	}
 }
