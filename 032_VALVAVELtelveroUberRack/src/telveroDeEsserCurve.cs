@@ -7,6 +7,7 @@ using TELTANEX.VALRIBEX.Controls;
 using System.Xml;
 using System.ComponentModel;
 using System.Collections;
+using System.Globalization;
 using Object = TELTANEX.VALRIBEX.Storage.Object;
 
 namespace VALVAVEL.telvero.UberRack
@@ -351,7 +352,8 @@ namespace VALVAVEL.telvero.UberRack
 			if ( ( object ) g == null )
 				return _CurveBitmap;
 
-			if ( g.GraphWidth != _CurveBitmap.Width ||
+			if ( _CurveBitmap == null ||
+				 g.GraphWidth != _CurveBitmap.Width ||
 				 g.GraphHeight != _CurveBitmap.Height )
 			{
 				if ( _CurveBitmap != null )
@@ -651,8 +653,8 @@ namespace VALVAVEL.telvero.UberRack
 		{
 			w.WriteAttributeString ( "EQActive", _EQActive.ToString ( ) );
 			w.WriteAttributeString ( "DeEsserType", ( ( int ) _DeEsserType ).ToString ( ) );
-			w.WriteAttributeString ( "Frequency", _Freq.ToString ( ) );
-			w.WriteAttributeString ( "Q", _Q.ToString ( ) );
+			w.WriteAttributeString ( "Frequency", _Freq.ToString ( CultureInfo.InvariantCulture ) );
+			w.WriteAttributeString ( "Q", _Q.ToString ( CultureInfo.InvariantCulture ) );
 			w.WriteAttributeString ( "CurveColor", new ColorConverter ( ).ConvertToInvariantString ( _CurveColor ) );
 			w.WriteAttributeString ( "SelectedColor", new ColorConverter ( ).ConvertToInvariantString ( _SelectedColor ) );
 			w.WriteAttributeString ( "FreqColor", new ColorConverter ( ).ConvertToInvariantString ( _FreqColor ) );
@@ -675,10 +677,10 @@ namespace VALVAVEL.telvero.UberRack
 				DeEsserType = (DSTypeSV.Type) ( byte ) int.Parse ( s );
 
 			if ( ( s = r.GetAttribute ( "Frequency" ) ) != null )
-				Frequency = float.Parse ( s );
+				Frequency = ParseFloat ( s );
 
 			if ( ( s = r.GetAttribute ( "Q" ) ) != null )
-				Q = float.Parse ( s );
+				Q = ParseFloat ( s );
 
 			if ( ( s = r.GetAttribute ( "CurveColor" ) ) != null )
 				CurveColor = ( Color ) new ColorConverter ( ).ConvertFromInvariantString ( s );
@@ -693,6 +695,14 @@ namespace VALVAVEL.telvero.UberRack
 				QColor = ( Color ) new ColorConverter ( ).ConvertFromInvariantString ( s );
 
 			base.FromXml ( r );
+		}
+
+		private static float ParseFloat ( string s )
+		{
+			double d;
+			if ( double.TryParse ( s, NumberStyles.Float, CultureInfo.InvariantCulture, out d ) )
+				return ( float ) d;
+			return float.Parse ( s );
 		}
 	}
 }
