@@ -194,6 +194,9 @@ namespace VALVAVEL.telvero.UberRack
 		private Bitmap _CurveBitmap = new Bitmap ( 1, 1 );
 		public override Bitmap GetBitmap ( )
 		{
+			if ( _CurveBitmap == null )
+				_CurveBitmap = new Bitmap ( 1, 1 );
+
 			telveroGraph g = (telveroGraph) Graph;
 			if ( ( object ) g == null )
 				return _CurveBitmap;
