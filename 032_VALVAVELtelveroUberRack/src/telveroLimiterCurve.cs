@@ -469,7 +469,7 @@ namespace VALVAVEL.telvero.UberRack
             if ( graph == null ) return _CurveBitmap;
 
             // re-calloc bitmap if size changed
-            if ( graph.GraphWidth != _CurveBitmap.Width || graph.GraphHeight != _CurveBitmap.Height )
+            if ( _CurveBitmap == null || graph.GraphWidth != _CurveBitmap.Width || graph.GraphHeight != _CurveBitmap.Height )
             {
                 if ( _CurveBitmap != null ) _CurveBitmap.Dispose();
                 _CurveBitmap = new Bitmap( graph.GraphWidth, graph.GraphHeight);
