@@ -397,7 +397,7 @@ namespace VALVAVEL.telvero.UberRack
                 return _CurveBitmap;
             // The cached bitmap follows the graph size. A resize replaces it and requests a full
             // repaint, so other layers are redrawn at the new size.
-            if (telveroGraph.GraphWidth != _CurveBitmap.Width || telveroGraph.GraphHeight != _CurveBitmap.Height)
+            if (_CurveBitmap == null || telveroGraph.GraphWidth != _CurveBitmap.Width || telveroGraph.GraphHeight != _CurveBitmap.Height)
             {
                 if (_CurveBitmap != null)
                     _CurveBitmap.Dispose();
@@ -500,7 +500,7 @@ namespace VALVAVEL.telvero.UberRack
         /// </summary>
         public override bool SelectCurve(int x, int y)
         {
-            if (x < 0 || x > _CurveBitmap.Width - 1 || y < 0 || y > _CurveBitmap.Height - 1)
+            if (_CurveBitmap == null || x < 0 || x > _CurveBitmap.Width - 1 || y < 0 || y > _CurveBitmap.Height - 1)
                 return false;
             Color pixel = _CurveBitmap.GetPixel(x, y);
             _Selected = pixel.A > 0;
