@@ -127,6 +127,8 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				icon.DoubleClick -= new System.EventHandler(Icons_DoubleClick);
 				icon.Enter -= new EventHandler(Icons_Enter);
+				if ( disposing )
+					icon.Dispose();
 			}
 
 			base.Controls.Clear();
@@ -325,6 +327,10 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				return base.ProcessCmdKey (ref msg, keyData);
 			}
+
+			int startCol = _Col;
+			int startRow = _Row;
+			int steps = 0;
 			
 			// Moves in the key's direction until it reaches an icon that is visible and enabled;
 			// PageUp, PageDown, Home and End first jump to an edge and then search inward.
@@ -383,9 +389,15 @@ namespace VALVAVEL.telvero.UberRack
                 if ( change )
 				{
 					newIcon = _Icons[_Col,_Row];
-					// If no icon is both visible and enabled, this loop never ends.
+					// If no icon is both visible and enabled, the search stops after one full pass.
 					if ( !(newIcon.Visible && newIcon.Enabled ) )
 					{
+						if ( ++steps > COLS )
+						{
+							_Col = startCol;
+							_Row = startRow;
+							return true;
+						}
 						retry = true;
 						continue;
 					}
