@@ -3,6 +3,7 @@ using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Globalization;
 using Foundation;
 using TELTANEX.VALRIBEX.Controls;
 using TELTANEX.VALRIBEX.Storage;
@@ -251,8 +252,8 @@ namespace VALVAVEL.telvero.UberRack {
 					_ShelfMode = value;
 				}
 				// Mode changes recompute everything. RecomputeGain refreshes _Gain before
-				// RecomputeQ rebuilds A and B, and RecomputeSlope runs last, so the handle
-				// frequencies come from the slope.
+				// RecomputeQ rebuilds A and B, and RecomputeSlope runs last, so in shelf mode the
+				// handle frequencies come from the slope.
 				RecomputeFrequency();
 				RecomputeGain();
 				RecomputeQ();
@@ -367,8 +368,8 @@ namespace VALVAVEL.telvero.UberRack {
 			_ShelfType = shelfType;
 
 			// Slope and shelf SVs are attached only when both ids are non-negative; otherwise the
-			// band has just the four peaking SVs. Index values must stay unique, because GetSVs
-			// looks SVs up by them.
+			// band has just the four peaking SVs. The active SV is added when its id is
+			// non-negative. Index values must stay unique, because GetSVs looks SVs up by them.
 			if (shelfSVID >= 0 && slopeSVID >= 0) {
 				this.StateVariableItems = new StateVariableItem[] {
 					new StateVariableItem(obj, (ushort)eqActiveSVID, EQACTIVE_INDEX),
@@ -385,6 +386,12 @@ namespace VALVAVEL.telvero.UberRack {
 					new StateVariableItem(obj, (ushort)gainSVID, GAIN_INDEX),
 					new StateVariableItem(obj, (ushort)qSVID, Q_INDEX),
 				};
+			}
+			if (activeSVID >= 0) {
+				StateVariableItem[] items = this.StateVariableItems;
+				Array.Resize(ref items, items.Length + 1);
+				items[items.Length - 1] = new StateVariableItem(obj, (ushort)activeSVID, ACTIVE_INDEX);
+				this.StateVariableItems = items;
 			}
 
 			CurveColor = curveColor;
@@ -510,11 +517,12 @@ namespace VALVAVEL.telvero.UberRack {
 			// gives 33.74 / (55.67 - 11.28) ~ 0.760.
 			_ShelfQSquared = (float)((_Slope * A) / (40 * Math.Log10(2) * (A - 1) - _Slope * (A - 2 * Math.Sqrt(A) + 1)));
 
-			// The same handle formula as for Q, but it is driven by _Slope. Each caller of
-			// RecomputeSlope runs it after RecomputeQ, so the handles end up following Slope, not
-			// Q.
-			_LeftQFreq = _CenterFreq / _Slope * (1 / (float)Math.Sqrt(2)) * (float)Math.Sqrt((2 * _Slope * _Slope + 1) - (float)Math.Sqrt(1 + 4 * _Slope * _Slope));
-			_RightQFreq = _CenterFreq / _Slope * (1 / (float)Math.Sqrt(2)) * (float)Math.Sqrt((2 * _Slope * _Slope + 1) + (float)Math.Sqrt(1 + 4 * _Slope * _Slope));
+			// The same handle formula as for Q, but it is driven by _Slope. In shelf mode the
+			// handles follow Slope; in peaking mode they stay where RecomputeQ put them.
+			if (_ShelfMode) {
+				_LeftQFreq = _CenterFreq / _Slope * (1 / (float)Math.Sqrt(2)) * (float)Math.Sqrt((2 * _Slope * _Slope + 1) - (float)Math.Sqrt(1 + 4 * _Slope * _Slope));
+				_RightQFreq = _CenterFreq / _Slope * (1 / (float)Math.Sqrt(2)) * (float)Math.Sqrt((2 * _Slope * _Slope + 1) + (float)Math.Sqrt(1 + 4 * _Slope * _Slope));
+			}
 			if (Graph != null) {
 				Graph.InvalidateEx();
 			}
@@ -920,13 +928,21 @@ namespace VALVAVEL.telvero.UberRack {
 		#region dbXml ds overrides
 
 
+		private static float ParseFloat(string value) {
+			float result;
+			if (float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result)) {
+				return result;
+			}
+			return float.Parse(value);
+		}
+
 		public override void ToXml(XmlTextWriter w) {
-			w.WriteAttributeString("Gain", _GainDB.ToString());
-			w.WriteAttributeString("Frequency", _CenterFreq.ToString());
-			w.WriteAttributeString("Q", _Q.ToString());
+			w.WriteAttributeString("Gain", _GainDB.ToString(CultureInfo.InvariantCulture));
+			w.WriteAttributeString("Frequency", _CenterFreq.ToString(CultureInfo.InvariantCulture));
+			w.WriteAttributeString("Q", _Q.ToString(CultureInfo.InvariantCulture));
 			w.WriteAttributeString("Active", _Active.ToString());
 			w.WriteAttributeString("EQActive", _EQActive.ToString());
-			w.WriteAttributeString("Slope", _Slope.ToString());
+			w.WriteAttributeString("Slope", _Slope.ToString(CultureInfo.InvariantCulture));
 			w.WriteAttributeString("ShelfMode", _ShelfMode.ToString());
 			w.WriteAttributeString("ShelfType", _ShelfType.ToString());
 			// Appearance here...
@@ -946,13 +962,13 @@ namespace VALVAVEL.telvero.UberRack {
 			if ((value = r.GetAttribute("Gain")) != null) {
 				// Gain, Frequency, Q and Slope are applied before ShelfMode and ShelfType. Those
 				// two setters run a full recompute last, with all values in place.
-				Gain = float.Parse(value);
+				Gain = ParseFloat(value);
 			}
 			if ((value = r.GetAttribute("Frequency")) != null) {
-				Frequency = float.Parse(value);
+				Frequency = ParseFloat(value);
 			}
 			if ((value = r.GetAttribute("Q")) != null) {
-				Q = float.Parse(value);
+				Q = ParseFloat(value);
 			}
 			if ((value = r.GetAttribute("Active")) != null) {
 				Active = bool.Parse(value);
@@ -961,7 +977,7 @@ namespace VALVAVEL.telvero.UberRack {
 				EQActive = bool.Parse(value);
 			}
 			if ((value = r.GetAttribute("Slope")) != null) {
-				Slope = float.Parse(value);
+				Slope = ParseFloat(value);
 			}
 			if ((value = r.GetAttribute("ShelfMode")) != null) {
 				ShelfMode = bool.Parse(value);
