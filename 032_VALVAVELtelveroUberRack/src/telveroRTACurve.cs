@@ -156,7 +156,7 @@ namespace VALVAVEL.telvero.UberRack
 			
 			// Reallocate the cache only when the graph area size changes, then repaint the whole
 			// graph so the new, empty bitmap gets filled.
-			if ( graph.GraphWidth != _CurveBitmap.Width || graph.GraphHeight != _CurveBitmap.Height )
+			if ( _CurveBitmap == null || graph.GraphWidth != _CurveBitmap.Width || graph.GraphHeight != _CurveBitmap.Height )
 			{
 				if ( _CurveBitmap != null )
 				{
