@@ -101,9 +101,10 @@ namespace WelneTix
     {
       this.InitializeComponent();
       // The form works on the first valid node. Its delay-coefficient event is hooked before the
-      // firstValidNode check, so mNode must not be null here.
+      // firstValidNode check, and only when mNode is not null.
       this.mNode = (WelneTixBase) BraveRia.GetFirstValidNode((List<PanelNode>) this._NodeList);
-      this.mNode.DelayCoefficientUpdateEvent += new EventHandler(this.mNode_DelayCoefficientUpdateEvent);
+      if (this.mNode != null)
+        this.mNode.DelayCoefficientUpdateEvent += new EventHandler(this.mNode_DelayCoefficientUpdateEvent);
       this.titleText = "Crossover Filters (1x2)";
       // Without a valid node no controls are bound, and the form shows only its title.
       if (this.firstValidNode == null)
@@ -133,7 +134,8 @@ namespace WelneTix
 
     protected override void OnLoad(EventArgs e)
     {
-      this.InitializeChangeHandlers();
+      if (this.mNode != null)
+        this.InitializeChangeHandlers();
       this.btnPhaseResponse.ConvertToCustomAction = ControlConvertCustom.Hide;
       this.lblPhaseResponse.ConvertToCustomAction = ControlConvertCustom.Hide;
       this.btnMagnitudeResponse.ConvertToCustomAction = ControlConvertCustom.Hide;
@@ -162,7 +164,7 @@ namespace WelneTix
       // Closing is blocked when either FIR bandpass is set while the opposite channel has no FIR
       // filter: FIRBandpass is checked against HasFIRFilter(1) and FIRBandpass2 against
       // HasFIRFilter(0). A cancel already set by the base class is kept and skips the check.
-      if (e.Cancel || (!this.mNode.FIRBandpass || this.mNode.HasFIRFilter(1)) && (!this.mNode.FIRBandpass2 || this.mNode.HasFIRFilter(0)))
+      if (e.Cancel || this.mNode == null || (!this.mNode.FIRBandpass || this.mNode.HasFIRFilter(1)) && (!this.mNode.FIRBandpass2 || this.mNode.HasFIRFilter(0)))
         return;
       int num = (int) MessageBox.Show("You cannot have an FIR bandpass on one channel and no FIR filter selected on the other.");
       e.Cancel = true;
@@ -209,6 +211,7 @@ namespace WelneTix
       {
         // Each removal must match an addition in InitializeChangeHandlers; a handler left attached
         // keeps the closed form reachable from the node.
+        this.mNode.DelayCoefficientUpdateEvent -= new EventHandler(this.mNode_DelayCoefficientUpdateEvent);
         this.mNode.ObjProcessingOutput[0].StateVariables[(ushort) 16].SvChanged -= new SvChangeHandler(this.FilterFamilySvChanged);
         this.mNode.ObjProcessingOutput[0].StateVariables[(ushort) 15].SvChanged -= new SvChangeHandler(this.FilterFamilySvChanged);
         this.mNode.ObjProcessingOutput[1].StateVariables[(ushort) 16].SvChanged -= new SvChangeHandler(this.FilterFamilySvChanged);

@@ -53,6 +53,18 @@ namespace Tests.WelneTix
         }
 
         [Fact]
+        public void MasterCrossoverOpensOverNoDevice()
+        {
+            using (var form = new MasterXOver1x2(new System.Collections.Generic.List<PanelNode>()))
+            {
+                bool loaded = false;
+                form.Load += (s, e) => loaded = true;
+                form.Show(); // its title only
+                Assert.True(loaded);
+            }
+        }
+
+        [Fact]
         public void NodeCrossoverQuickSetWritesTheTwoWaySplit()
         {
             NodeCollectionManager.CreateInstance();
