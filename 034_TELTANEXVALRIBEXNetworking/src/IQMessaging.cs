@@ -441,7 +441,7 @@ namespace TELTANEX.VALRIBEX.Networking {
     /// Same DISCO method with the information flag added to the caller's flags.
     /// </summary>
     public bool SendDiscoInfo(IQNetAddress Dest, IQNetAddress Src, ushort RequestedKeepAliveRate, ushort Flags) {
-      return SendDisco(Dest, Src, Router.REQUESTED_KEEP_ALIVE_RATE, (ushort)(Flags | FLAGS.IQMSGFLAG_INFORMATION));
+      return SendDisco(Dest, Src, RequestedKeepAliveRate, (ushort)(Flags | FLAGS.IQMSGFLAG_INFORMATION));
     }
 
     public bool SendDiscoFailSafe(IQNetAddress Dest) {
