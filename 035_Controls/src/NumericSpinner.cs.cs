@@ -326,7 +326,7 @@ namespace Controls
             //check whether we already have a match
             if (!FormattedString.Contains(strFormatSpec))
             {
-                return string.Empty;
+                return FormattedString.Trim();
             }
 
             //remove the format specifier and whitespace from the beginning and end
