@@ -595,7 +595,7 @@ namespace Venue
         {
             // Ignores state changes from other nodes and any change made while the main workflow
             // is Offline.
-            if (!_node.Address.Equals(nodeAddress) || _stateEvents.IsInMode(MainWorkflow.Offline))
+            if (_node == null || !_node.Address.Equals(nodeAddress) || _stateEvents.IsInMode(MainWorkflow.Offline))
                 return;
 
             UpdateDeviceState();
