@@ -296,7 +296,8 @@ namespace Venue.ViewModels
             get { return base.Name; }
             set
             {
-                _rackPanelName = _rackPanelName.Replace(base.Name, value);
+                if (!string.IsNullOrEmpty(base.Name))
+                    _rackPanelName = _rackPanelName.Replace(base.Name, value);
                 base.Name = value;
             }
         }
