@@ -226,7 +226,7 @@ namespace Venue.ViewModels
 
                     if (IsWholeContainerSelected(selected) || HasAssociationAndSelected(selected))
                     {
-                        // A selection without powered speakers returns false; with powered
+                        // A selection without powered speakers returns true; with powered
                         // speakers, it is blocked while any selected associated bandpass is a
                         // PoweredSpeakerBandpass.
                         if (selected.Any(c => c.HasPoweredSpeakers))
@@ -234,6 +234,8 @@ namespace Venue.ViewModels
                             return !GetAllAssociatedBandpasses()
                                 .Any(bp => bp.IsSelected && bp is PoweredSpeakerBandpass);
                         }
+
+                        return true;
                     }
                 }
 
