@@ -679,8 +679,8 @@ namespace Venue.ViewModels
         protected override void OnViewLoaded(object view)
         {
             base.OnViewLoaded(view);
-            // Set on every view load, whatever the command line says.
-            _isKioskModeActive = true;
+            // Set on every view load from the kiosk flag on the command line.
+            _isKioskModeActive = Environment.GetCommandLineArgs().Any(a => a.ToLowerInvariant().Equals("-kioskmode"));
             _ncmEvents.ElementMoved += ElementMoved;
             _ncmEvents.IsMatchedChanged += _ncmEvents_IsMatchedChanged;
             // The null check and clearing the field in the tick make networking start only once,
