@@ -746,14 +746,15 @@ namespace Venue.ViewModels
             if (productInfo.IsComposite)
             {
                 // For a composite product AddProducts runs once per device, three times in all. A
-                // failed add removes the whole collection view model, but the loop still goes on
-                // and the result of the last pass is returned.
+                // failed add removes the whole collection view model and ends the loop, so false
+                // is returned.
                 for (int i = 0; i < numberOfRacksToAdd; i++)
                 {
                     returnValue = collectionViewModel.AddProducts(actualItem, false, ref creationSettings, dropPoint.ToDrawingPoint(), pcs);
                     if (!returnValue)
                     {
                         this.Remove(collectionViewModel, true,true);
+                        break;
                     }
                 }
             }
