@@ -566,9 +566,9 @@ namespace Venue.ViewModels
                 }
             }
 
-            // Polarity bypass on the source arrays is turned on if any copied device fires to the
+            // Polarity bypass on the target arrays is turned on if any copied device fires to the
             // rear, and off otherwise.
-            fromCGNC.GetLinkedArrays(true).ForEach(a => a.ByPassPolarity(byPass));
+            toCGNC.GetLinkedArrays(true).ForEach(a => a.ByPassPolarity(byPass));
 
             toCGNC.GetLinkedArrays(true).ForEach(delegate(CircuitableGriddedNodeCollection cgnc)
             {
