@@ -633,9 +633,9 @@ namespace Venue.ViewModels
                 bool result = false;
                 ITreeViewItem SelectedTreeItem = null;
                 IMatchDevicesToolboxViewModel devicesToolbox = IoC.Get<IMatchDevicesToolboxViewModel>();
-                // Read before the null check below, so a missing matched-devices toolbox throws
-                // here rather than falling through.
-                result = devicesToolbox.CanChangeContainerName;
+                // A missing matched-devices toolbox leaves this false, so the online toolbox check
+                // below still runs.
+                result = devicesToolbox != null && devicesToolbox.CanChangeContainerName;
                 if (devicesToolbox?.SelectedTreeItem != null)
                 {
                     SelectedTreeItem = devicesToolbox.SelectedTreeItem;
