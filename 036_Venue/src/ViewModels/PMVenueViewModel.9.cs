@@ -704,6 +704,7 @@ namespace Venue.ViewModels
                 {
                     // Each removal goes through RemoveWithUndo so every item can be restored
                     // individually.
+                    ii = Math.Min(ii, _model.Items.Count() - 1);
                     IVenueItem item = _model.Items.ElementAt(ii);
                     IVenueObject vm = _venueViewModel.Find(item.Key);
                     if (vm != null)
