@@ -146,8 +146,8 @@ namespace Utilities.GestureRecognizer
 
             e.Handled = true;
 
-            // Now that we got the delta for that bit we clear the intermediate points.
-            _intermediateTouchPoints.ForEach(kvp => kvp.Value.Clear());
+            // Now that we got the delta for that bit we clear the intermediate points, keeping the last one as the start of the next bit.
+            _intermediateTouchPoints.ForEach(kvp => { var lastPoint = kvp.Value.LastOrDefault(); kvp.Value.Clear(); if (lastPoint != null) kvp.Value.Add(lastPoint); });
         }
 
         /// <summary>
