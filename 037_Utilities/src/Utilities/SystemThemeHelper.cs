@@ -34,7 +34,7 @@ namespace Utilities
 
             if (currentTheme == PMThemes.AppsUseSystemDefault)
             {
-                // Each call creates and starts a fresh monitor without stopping an earlier one.
+                // Each call stops any earlier monitor, then creates and starts a fresh one.
                 StartTimerforTheme();
                 return success;
             }
@@ -49,6 +49,11 @@ namespace Utilities
         {
             if (TeltaNexApplication.IsWin10orAbove)
             {
+                if (_registryMonitor != null)
+                {
+                    _registryMonitor.RegChanged -= _registryMonitor_RegChanged;
+                    _registryMonitor.Stop();
+                }
                 // Watches the key that holds AppsUseLightTheme, so a light or dark switch in
                 // Windows raises RegChanged.
                 _registryMonitor = new RegistryMonitor(@"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Windows\CurrentVersion\Themes\Personalize");
