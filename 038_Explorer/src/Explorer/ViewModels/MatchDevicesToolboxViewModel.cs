@@ -191,9 +191,9 @@ namespace Explorer.ViewModels
                 _isMultiSelect = value;
                 if (_isMultiSelect)
                 {
-                    // The check looks only at top-level items that are selected devices. Devices
-                    // held inside containers are not top-level, so they are not included here.
-                    List<IVenueExplorerItem> onlineItems = DiscoveredDevices.Where(d => d.IsSelected
+                    // The check looks at top-level items and at the direct children of each item,
+                    // so selected devices held inside containers are included here.
+                    List<IVenueExplorerItem> onlineItems = DiscoveredDevices.Concat(DiscoveredDevices.Where(c => c?.Children != null).SelectMany(c => c.Children.OfType<IVenueExplorerItem>())).Where(d => d.IsSelected
                     && d.Model is IDiscoveredDeviceModel
                     ).ToList();
                     if (onlineItems.Count > 0)
