@@ -563,7 +563,10 @@ namespace LACModel
                                 ProjMdl.CreatedDate = string.Empty;
                             }
 
-                            LACFileData obj = new LACFileData(ProjMdl.Author, ProjMdl.Description, ProjMdl.CreatedDate, GetProjectData(), GetSGFData());
+                            var projectData = GetProjectData();
+                            if (string.IsNullOrEmpty(projectData))
+                                return false;
+                            LACFileData obj = new LACFileData(ProjMdl.Author, ProjMdl.Description, ProjMdl.CreatedDate, projectData, GetSGFData());
                             serializer.Serialize(writer, obj);
                             writer.Flush();
                             success = true;
@@ -918,9 +921,8 @@ namespace LACModel
                             {
                                 fWriter.Write(g.ToString());
                             }
-                            // Any failure while writing returns an empty payload, and the
-                            // container is still saved with it; OpenProject rejects such a file
-                            // because the data is blank.
+                            // Any failure while writing returns an empty payload, and
+                            // SaveProject then writes no container and reports failure.
                             projectData = Convert.ToBase64String(stream.ToArray());//Encode to Base64String
                         }
                         catch (Exception e)
@@ -1561,9 +1563,8 @@ namespace LACModel
             if (Version >= 13)
             {
                 // Steps are stored as one string separated by ';'. An empty list is written as an
-                // empty string, and converting that back throws, so the catch in OpenProject
-                // reports the file as unreadable.
-                MappingSteps = new List<float>(fReader.ReadString().Split(';').Select(m => System.Convert.ToSingle(m)));
+                // empty string, which reads back as an empty list.
+                MappingSteps = new List<float>(fReader.ReadString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(m => System.Convert.ToSingle(m)));
                 this.ProductType = (ProductType)Enum.Parse(typeof(ProductType), fReader.ReadString());
             }
             else
