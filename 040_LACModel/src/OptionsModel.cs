@@ -73,6 +73,10 @@ namespace LACModel
 				OnPropertyChanged("IsImperial");
 				OnPropertyChanged("UnitsCF");
 				OnPropertyChanged("WeightInImperial");
+				OnPropertyChanged("DisplayedTemperature");
+				OnPropertyChanged("DisplayedSittingHt");
+				OnPropertyChanged("DisplayedStandingHt");
+				OnPropertyChanged("DisplayedGridSize");
 				OnPropertyChanged("Units");
 			}
 		}
