@@ -227,6 +227,7 @@ namespace LACModel
 			plane.P1F.Set(P1F.X, P1F.Y);
 			plane.P2F.Set(P2F.X, P2F.Y);
 			plane.Color = Color;
+			plane.Width = Width;
 			plane.PlaneType = PlaneType;
 			plane.IsStandingHt = IsStandingHt;
 			plane.IsHidden = IsHidden;
