@@ -56,13 +56,12 @@ namespace Storage.RackBuilder
         }
 
         /// <summary>
-        /// The hash uses the per-instance id while Equals ignores it, so equal templates almost
-        /// always hash differently and will not find each other in a hash set or dictionary key
-        /// lookup.
+        /// The hash uses the concrete type only, so equal templates hash the same and a template's
+        /// hash stays fixed when its wiring mode is changed in place.
         /// </summary>
         public override int GetHashCode()
         {
-            return _id.GetHashCode();
+            return GetType().GetHashCode();
         }
 
         /// <summary>
