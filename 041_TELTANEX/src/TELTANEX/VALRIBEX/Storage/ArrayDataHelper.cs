@@ -1167,7 +1167,7 @@ namespace TELTANEX.VALRIBEX.Storage
          ampFilter.Enable.SetValue(this, filterData.Enable);
          ampFilter.Frequency.SetValue(this, filterData.Freq);
          ampFilter.Q.SetValue(this, filterData.Q);
-         ampFilter.Slope.SetValue(this, filterData.Slope);
+         ampFilter.Slope?.SetValue(this, filterData.Slope);
          ampFilter.Gain.SetValue(this, filterData.Gain);
       }
 
@@ -1242,7 +1242,10 @@ namespace TELTANEX.VALRIBEX.Storage
             SetSVToDefaultValue(this, filter.Enable);
             SetSVToDefaultValue(this, filter.Frequency);
             SetSVToDefaultValue(this, filter.Q);
-            SetSVToDefaultValue(this, filter.Slope);
+            if (filter.Slope != null)
+            {
+               SetSVToDefaultValue(this, filter.Slope);
+            }
             SetSVToDefaultValue(this, filter.Gain);
             SetSVToDefaultValue(this, filter.Type);
          }
