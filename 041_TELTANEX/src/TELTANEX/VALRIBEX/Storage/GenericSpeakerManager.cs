@@ -146,9 +146,10 @@ namespace TELTANEX.VALRIBEX.Storage
                 foreach(string fileName in Directory.GetFiles(TeltaNexStrings.GENERIC_SPEAKER_INFO_PATH, "*.deviceinfo"))
                 {
                     string name = Path.GetFileName(fileName);
-                    // Compares the bare file name, extension included, with the speaker Name; a
-                    // file is kept only when the two are equal.
-                    if(!genericsUsedInVenue.Exists(tt => { return tt.GenericSpeaker.Name == name; }))
+                    // Compares the bare file name, extension included, with the names the library
+                    // writes for a used device; a file is kept only when one of them is equal.
+                    if(!genericsUsedInVenue.Exists(tt => { return string.Equals(name, tt.Brand + "." + tt.GenericSpeaker.Name + ".deviceinfo", StringComparison.OrdinalIgnoreCase)
+                                                               || string.Equals(name, GenericSpeakerHelpers.GenericBrandName + "." + tt.Model + ".deviceinfo", StringComparison.OrdinalIgnoreCase); }))
                     {
                         File.Delete(fileName);
                     }
