@@ -477,7 +477,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public static FilterParams GetOutputFilterParams(Node device, int channelNumber, int filterNumber)
         {
             var table = LookupTable(device, channelNumber);
-            if (table == null || table.Filters == null)
+            if (table == null || table.Filters == null || table.OutputFilterObjects == null)
                 return (null);
 
             uint objAddress = table.OutputFilterObjects[filterNumber];
