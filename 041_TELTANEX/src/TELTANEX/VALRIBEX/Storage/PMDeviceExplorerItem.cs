@@ -223,9 +223,11 @@ namespace TELTANEX.VALRIBEX.Storage
             }
 
             _nodeEvents.DeviceStateChanged += _nodeEvents_DeviceStateChanged;
-            // Unlike the calls above, this one dereferences _node without a null check, so the
-            // model must be a Node.
-            _node.NodeOnlineStatusChanged += _node_NodeOnlineStatusChanged;
+            // Attached only when the model is a Node.
+            if (_node != null)
+            {
+                _node.NodeOnlineStatusChanged += _node_NodeOnlineStatusChanged;
+            }
         }
 
         public void Dispose()
@@ -234,6 +236,7 @@ namespace TELTANEX.VALRIBEX.Storage
             // nothing.
             _discoveryManager.NodeOnline -= NodeJustCameOnline;
             _nodeEvents.DeviceStateChanged -= _nodeEvents_DeviceStateChanged;
+            _eventAggregator.Unsubscribe(this);
 
             if (_node == null)
             {
@@ -243,6 +246,7 @@ namespace TELTANEX.VALRIBEX.Storage
             // Populate attached this handler only when _node was not null, which the check above
             // ensures.
             _node.NodePresetRecalled -= OnNodePresetRecalled;
+            _node.NodeOnlineStatusChanged -= _node_NodeOnlineStatusChanged;
 
             if (_node.Category == Foundation.DeviceCategory.Amplifier)
             {
@@ -513,7 +517,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
                 // ContainerInfo is refreshed only when the renamed collection is the one this
                 // device's venue data names as its container.
-                if (parent != null && parent.Name.Equals(message.NewName) && _node.VenueData.ContainerName.Equals(parent.Name))
+                if (parent != null && parent.Name.Equals(message.NewName) && _node?.VenueData != null && _node.VenueData.ContainerName.Equals(parent.Name))
                 {
                     NotifyOfPropertyChange(() => ContainerInfo);
                 }
