@@ -177,11 +177,11 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             if (!_disposed)
             {
-                // Mirror partners are skipped here; their link is undone by RemoveAliasedArray
-                // below instead of by trimming their association lists.
+                // Every other copy, mirror partners included, drops this copy from its association
+                // lists; this copy's own alias link is undone by RemoveAliasedArray below.
                 foreach (PMRATArrayModel model in _associatedArraysPlusSelf)
                 {
-                    if (!AliasedArraysPlusSelf.Contains(model))
+                    if (!ReferenceEquals(model, this))
                     {
                         model.RemoveFromAssociation(this);
                     }
