@@ -257,6 +257,8 @@ namespace TELTANEX.VALRIBEX.Storage
             sv._isModified = _isModified;
             sv._isSensor = _isSensor;
             sv._IsSerializeable = _IsSerializeable;
+            sv._isReadOnly = _isReadOnly;
+            sv._isProtectedTuning = _isProtectedTuning;
             sv._Max = MakeCopy(_Max);
             sv._Min = MakeCopy(_Min);
             sv._Name = _Name;
@@ -278,7 +280,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if ((DataType == eSvValueTypes.ByteArray) || (DataType == eSvValueTypes.DataFileBuffer))
             {
                 // Array.Clone copies one level only, which is enough for an array of bytes.
-                return (value as byte[]).Clone();
+                return value == null ? null : (value as byte[]).Clone();
             }
             return value;
         }
