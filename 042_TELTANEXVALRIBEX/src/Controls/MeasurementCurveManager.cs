@@ -421,7 +421,7 @@ namespace TELTANEX.VALRIBEX.Controls
                 || (capTrace.RecentSelectionType == RecentSelectionType.CHANNEL && this.SelectedChannel != null
                 && this.SelectedChannel.IsHideGraph);
             if ((this._stateMachine.IsInMode(PMMeasurementShow.DoShow) && this._msrmtSettingsModel.IsCohEnabled)
-                && isCapturedFromGraph && capTrace.IsSelected && capTrace.CohCurveData != null && capTrace.CohCurveData.Count() > 0)
+                && isCapturedFromGraph && capTrace.IsSelected && capTrace.CohCurveData != null && capTrace.CohCurveData.Count() > 1)
             {
                 Pen graphicsPen = new Pen(Color.Red, 1.5F);
                 graphicsPen.StartCap = LineCap.Flat;
