@@ -306,7 +306,7 @@ namespace CyriTix
                             }
                             objAddress = MakeObjectAddress(objClassID, objChannel, vdIndex);
                             // If that address doesn't exist, the above will be wrong, so we'll retain the original address
-                            if (node.FindObjectByAddress(new IQNetAddress(nodeAddress, objAddress)) == null) break;
+                            if (node == null || node.FindObjectByAddress(new IQNetAddress(nodeAddress, objAddress)) == null) break;
                         }
                         else
                         {
@@ -328,7 +328,7 @@ namespace CyriTix
                         byte oCid, oCh, oVd;
                         // This reads the element's ObjID attribute as it stands at this point, so
                         // the result depends on whether ObjID came before or after this attribute
-                        // in the loop.
+                        // in the loop. The address is panel.class.channel, so the class is the middle byte.
                         SplitObjectAddress(Convert.ToUInt32(element.Attribute("ObjID").Value), out oCid, out oCh, out oVd);
                         attribute.Value = string.Format("{0}", oCh);
                         break;
