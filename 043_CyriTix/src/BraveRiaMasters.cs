@@ -228,15 +228,14 @@ namespace CyriTix
         }
 
         /// <summary>
-        /// Only the first node that has a live Node is checked, because FirstOrDefault takes the
-        /// first result even when it is false. A channel that exists only on a later node is
-        /// therefore not found. A null or empty list returns false.
+        /// Every node that has a live Node is checked, and true is returned if any of them has
+        /// the channel. A null or empty list returns false.
         /// </summary>
         public static bool CheckForChannel(List<PanelNodeChannel> nodes, ushort channel)
         {
             if (nodes != null)
             {
-                return nodes.Where(pn => pn.GetNode() != null).Select(pn => CheckForChannel(pn, channel)).FirstOrDefault();
+                return nodes.Where(pn => pn.GetNode() != null).Any(pn => CheckForChannel(pn, channel));
             }
             return false;
         }
