@@ -153,10 +153,10 @@ namespace CyriTix
                 if (!result)
                     return false;
                 // A null UnitStrings on the SV matches only an empty list here. When both are
-                // empty, the length compare that follows still reads Length on the null array.
+                // empty, the length compare that follows is skipped.
                 if (sv.UnitStrings == null && UnitStrings.Count > 0)
                     result = false;
-                else if (UnitStrings.Count != sv.UnitStrings.Length)
+                else if (sv.UnitStrings != null && UnitStrings.Count != sv.UnitStrings.Length)
                     result = false;
                 else
                 {
@@ -1532,9 +1532,9 @@ namespace CyriTix
                     p += 8;
                     break;
                 case eSvValueTypes.SvtFloat:
-                    // A float SV may hold a double value. The four bytes swapped here come from
-                    // the start of the eight-byte double.
-                    byte[] dbl = value is double ? BitConverter.GetBytes((double)value) : BitConverter.GetBytes((float)value);
+                    // A float SV may hold a double value. It is narrowed to a float before its
+                    // four bytes are swapped.
+                    byte[] dbl = value is double ? BitConverter.GetBytes((float)(double)value) : BitConverter.GetBytes((float)value);
                     Buffer.BlockCopy(SwapBytes(dbl, 0, 4), 0, blob, p, 4);
                     p += 4;
                     break;
