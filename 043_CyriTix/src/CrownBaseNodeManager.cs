@@ -79,9 +79,9 @@ namespace CyriTix
             foreach (var ubSV in updatableSVs)
             {
                 sVs.Add(ubSV.ID);
-                // Each ID gets its own two-code array, eatMin then eatStepSize, so the attribute
+                // Each ID gets its own three-code array, eatMin, eatMax then eatStepSize, so the attribute
                 // list stays index-aligned with the ID list.
-                attributes.Add(new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatStepSize });
+                attributes.Add(new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatMax, (UInt16)eAttributeType.eatStepSize });
             }
 
             svList = sVs.ToArray();
@@ -113,8 +113,8 @@ namespace CyriTix
             // A single setting is sent without the filter used for the bulk list, so the caller
             // decides whether this ID should be sent at all.
             UInt16[] ids = { svid };
-            // The attribute codes match the bulk list: eatMin then eatStepSize.
-            UInt16[][] attributes = new UInt16[][] { new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatStepSize } };
+            // The attribute codes match the bulk list: eatMin, eatMax then eatStepSize.
+            UInt16[][] attributes = new UInt16[][] { new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatMax, (UInt16)eAttributeType.eatStepSize } };
             this.SendMultiSvSetAttributes(ids, attributes);
         }
 

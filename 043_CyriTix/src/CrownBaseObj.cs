@@ -75,7 +75,7 @@ namespace CyriTix
                                where csv.DevParam == false && csv.IsSensor == false && csv.FirmwareOnly == false
                                select csv;
             svList = updatableSVs.Select(sv => sv.ID).ToArray();
-            attrList = svList.Select(id => new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatStepSize }).ToArray();
+            attrList = svList.Select(id => new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatMax, (UInt16)eAttributeType.eatStepSize }).ToArray();
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace CyriTix
         public void SendSetSVAttributes(UInt16 svid)
         {
             UInt16[] ids = { svid };
-            UInt16[][] attributes = new UInt16[][] { new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatStepSize } };
+            UInt16[][] attributes = new UInt16[][] { new UInt16[] { (UInt16)eAttributeType.eatMin, (UInt16)eAttributeType.eatMax, (UInt16)eAttributeType.eatStepSize } };
             this.SendMultiSvSetAttributes(ids, attributes);
         }
 
