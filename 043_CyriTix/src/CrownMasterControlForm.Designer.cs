@@ -225,6 +225,8 @@ namespace CyriTix
                 n.ChildWindowList.Remove(this);
             }
 
+            ControlLinkManager.Instance.NodeRemoved -= NodeRemovedHandler;
+
             base.OnClosed(e);
         }
 
