@@ -265,8 +265,8 @@ namespace CyriTix
 
             firstValidNode = (CrownBaseNode)BraveRia.GetFirstValidNode(_NodeList);
 
-            // These handlers are added on every construction and are not removed in OnClosed, so
-            // the closed form stays referenced by the ControlLinkManager singleton.
+            // These handlers are added on every construction and removed in OnClosed, so the
+            // closed form is no longer referenced by the ControlLinkManager singleton.
             TELTANEX.VALRIBEX.Controls.ControlLinkManager.Instance.NodeAdded += NodeAddedHandler;
             TELTANEX.VALRIBEX.Controls.ControlLinkManager.Instance.NodeRemoved += NodeRemovedHandler;
 
@@ -526,6 +526,9 @@ namespace CyriTix
 
             foreach (var n in _NodeList.Select(pn => pn.GetNode()).OfType<CrownBaseNode>())
                 (n).ChildWindowList.Remove(this);
+
+            TELTANEX.VALRIBEX.Controls.ControlLinkManager.Instance.NodeAdded -= NodeAddedHandler;
+            TELTANEX.VALRIBEX.Controls.ControlLinkManager.Instance.NodeRemoved -= NodeRemovedHandler;
 
             base.OnClosed(e);
         }
