@@ -278,6 +278,7 @@ namespace CyriTix
         protected override void OnClosed(EventArgs e)
         {
             UninitializeChangeHandlers();
+            ControlLinkManager.Instance.NodeRemoved -= new NodeEventDelegate(NodeRemovedHandler);
 
             //remove this form from all of the nodes
             foreach (CrownBaseNode node in _NodeList.Select(pn => pn.GetNode()).OfType<CrownBaseNode>())
