@@ -574,8 +574,8 @@ namespace CyriTix {
         protected override void OnDragDrop(DragEventArgs e) {
             CrownProgIcon progIcon = (CrownProgIcon)e.Data.GetData(typeof(CrownProgIcon));
             // The drop pastes only when this icon has a CopySelected handler, and raises the
-            // source's CopySelected, so the source must have a handler too or the call throws.
-            if (CopySelected != null && CanPaste(progIcon)) {
+            // source's CopySelected, so the source must have a handler too.
+            if (CopySelected != null && CanPaste(progIcon) && progIcon.CopySelected != null) {
                 // Copy on the source must run before Paste on the target, so the pasted data is
                 // the dragged icon's and not an earlier clipboard content.
                 progIcon.CopySelected(progIcon); //copy data from source
@@ -989,12 +989,12 @@ namespace CyriTix {
         /// Register to internal events depending on state variables.
         /// </summary>
         private void AttachIconEnabledSVs() {
-            // Every SV in all three lists is subscribed here, although the Add methods have
-            // already subscribed the ones they added; such an SV then receives SVChanged more than
-            // once per change, which only repeats the same recomputation.
+            // Every SV in all three lists is subscribed here; the subscription made by the Add
+            // methods is removed first, so each listed SV holds one subscription.
             var allSVs = new List<CrownBaseSV>[] { iconEnabledSVList, monitorSVs.Select(monitor => monitor.monitorSV).ToList(), monitorBypassSVs.Select(bypass => bypass.monitorBypassSV).ToList()};
             var flatSVs = allSVs.SelectMany(svList => svList);
             foreach (var csv in flatSVs) {
+                csv.SvChanged -= SVChanged;
                 csv.SvChanged += SVChanged;
             }
             // Forcing one evaluation after subscribing sets the correct picture at load instead of
