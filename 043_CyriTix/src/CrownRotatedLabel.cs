@@ -150,9 +150,9 @@ namespace CyriTix
                     y = 0 + cy / 2f;
                     break;
                 case ContentAlignment.TopCenter:
-                    format.Alignment = StringAlignment.Near;
+                    format.Alignment = StringAlignment.Center;
 
-                    left = 0;
+                    left = -cx / 2f;
                     x = this.ClientRectangle.Width / 2f;  
                     y = 0 + cy / 2f;               
                     break;
@@ -198,9 +198,9 @@ namespace CyriTix
                     break;
 
                 case ContentAlignment.BottomCenter:
-                    format.Alignment = StringAlignment.Far;
+                    format.Alignment = StringAlignment.Center;
 
-                    left = -cx;
+                    left = -cx / 2f;
                     x = this.ClientRectangle.Width / 2f;
                     y = this.ClientRectangle.Height - cy / 2f;
                     break;
