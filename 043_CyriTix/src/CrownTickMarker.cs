@@ -1116,7 +1116,7 @@ namespace CyriTix
 					{
 						// A new brush is created for every major tick and is not disposed here.
 						SolidBrush textDrawBrush = new SolidBrush(this.ForeColor);
-						if (fMajorTickLabels != null && fMajorTickLabels.Length > j)
+						if (fDisplayLabels && fMajorTickLabels != null && fMajorTickLabels.Length > j)
 						{
 							stringWidth = dc.MeasureString(fMajorTickLabels[j], Font, (int)Width, new StringFormat()).Width;
 							// Each label is centred on its own width about the centre line, which
