@@ -27,10 +27,10 @@ namespace Tests.PMShell
             Assert.Equal(WarningOptions.ErrorType | WarningOptions.DeviceCategory | WarningOptions.ProtocolCategory | WarningOptions.HighPriority,
                 dialog.UserOptions);
 
-            // Priorities already ticked stay ticked when new flags are shown.
+            // New flags replace the priority shown before, so only one stays ticked.
             dialog.UserOptions = WarningOptions.WarningType | WarningOptions.MediumPriority;
-            Assert.True(dialog.HighPriority && dialog.MediumPriority && dialog.WarningType);
-            Assert.False(dialog.ErrorType);
+            Assert.True(dialog.MediumPriority && dialog.WarningType);
+            Assert.False(dialog.ErrorType || dialog.HighPriority);
         }
 
         static Mock<IPMSupportOptions> Container(PMPreferences prefs)

@@ -249,9 +249,7 @@ namespace PMShell.Options
         }
 
         /// <summary>
-        /// The type and category flags are overwritten, but the priority flags are OR-ed in.
-        /// Because of that, a priority that is already true stays true even if the new options do
-        /// not contain it.
+        /// The type, category and priority flags are all overwritten from the current options.
         /// </summary>
         private void UpdateGUI()
         {
@@ -262,10 +260,10 @@ namespace PMShell.Options
             ApplicationCategory = EvalBits(option, WarningOptions.ApplicationCategory);
             DeviceCategory = EvalBits(option, WarningOptions.DeviceCategory);
             ProtocolCategory = EvalBits(option, WarningOptions.ProtocolCategory);
-            HighPriority |= EvalBits(option, WarningOptions.HighPriority);
-            MediumPriority |= EvalBits(option, WarningOptions.MediumPriority);
-            LowPriority |= EvalBits(option, WarningOptions.LowPriority);
-            NoPriority |= EvalBits(option, WarningOptions.NoPriority);
+            HighPriority = EvalBits(option, WarningOptions.HighPriority);
+            MediumPriority = EvalBits(option, WarningOptions.MediumPriority);
+            LowPriority = EvalBits(option, WarningOptions.LowPriority);
+            NoPriority = EvalBits(option, WarningOptions.NoPriority);
         }
     }
 }
