@@ -216,9 +216,11 @@ namespace PMShell.Options
                     // Remove the "All Adapters" option unless running as a server.
                     if (!ApplicationState.IsServer)
                     {
-                        _prefsContainer.Prefs.EthernetInfo.Remove(item);
+                        badAddrs.Add(item);
+                        continue;
                     }
 
+					// On a server All Adapters stands alone, so no single adapter is added to it.
 					return;
                 }
 
