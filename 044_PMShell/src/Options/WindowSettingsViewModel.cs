@@ -17,8 +17,7 @@ namespace PMShell.Options
         private bool _deviceNormal;
         private bool _deviceBasic;
         /// <summary>
-        /// Starts false and is not read back from prefs in Initialize, so the first change made
-        /// here is what writes it.
+        /// Starts false and is read back from prefs in Initialize when the view loads.
         /// </summary>
         private bool _recycleDevicePanel = false;
         private bool _isControlsEnabled = true;
@@ -153,6 +152,7 @@ namespace PMShell.Options
                 DeviceBasic = true;
             }
 
+            RecycleDevicePanel = _prefsContainer.Prefs.RecycleDevicePanel;
         }
 
         #endregion
