@@ -400,12 +400,15 @@ namespace PMShell
         }
 
         /// <summary>
-        /// Reapplies neutral so the theme's brush choice takes effect; any flashing or red state
-        /// still in progress is overwritten only until the next tick.
+        /// Reapplies neutral so the theme's brush choice takes effect; any flashing still in
+        /// progress is overwritten only until the next tick, and a settled red state stays red.
         /// </summary>
         public void UpdateonThemeChange()
         {
-            SetButtonState(neutralBrush);
+            if (_state == EventLogButtonState.High)
+                SetButtonState(redBrush, _redEffect);
+            else
+                SetButtonState(neutralBrush);
         }
 
 
