@@ -80,6 +80,7 @@ namespace PMShell
         PMVenueFileWriter _venueWriter;
         private readonly object _lock = new object();
         private const int LockTimeout = 3000;  // 3 second timeout for lock
+        private string _venueFileNameTemp;
 
 
         public PMVenueFileIO(
@@ -302,11 +303,11 @@ namespace PMShell
 
         public void CancelWritingAndDeleteFile()
         {
-            // This deletes the target file name, not the temporary file.
-            _venueWriter.Close();
-            if (File.Exists(_currentVenueFileName))
+            // This deletes the temporary file, not the target file name.
+            if (_venueWriter != null) _venueWriter.Close();
+            if (File.Exists(_venueFileNameTemp))
             {
-                File.Delete(_currentVenueFileName);
+                File.Delete(_venueFileNameTemp);
             }
         }
 
@@ -363,6 +364,7 @@ namespace PMShell
             // every step succeeded, so a failed or interrupted save leaves the previous file as it
             // was.
             string venueFileNameTemp = Path.GetTempFileName();
+            _venueFileNameTemp = venueFileNameTemp;
 
             // Writing needs Windows user objects. When none are left the save stops with Error
             // before the temp file is opened. The same check repeats between the heavier sections
@@ -534,6 +536,14 @@ namespace PMShell
                         // Idle processing was paused for the whole write and resumes here.
                         IdleMethodManager.Pause = false;
                     }
+                }
+                else
+                {
+                    if (lockTaken)
+                    {
+                        Monitor.Exit(_lock);
+                    }
+                    IdleMethodManager.Pause = false;
                 }
             }
 
