@@ -1095,10 +1095,11 @@ namespace PMShell
         DeviceContainerType collectionType = ConvertNodeCollectionTypeStringToEnum(nodeCollectionType);
         if (collectionType != DeviceContainerType.Invalid)
         {
-          // A conflicting container is skipped and reports false, and nothing is added to
-          // conflictList. This means the conflict check in ReadDeviceGroups never sees it.
+          // A conflicting container is skipped and reports false, and its conflict text is added to
+          // conflictList so that the conflict check in ReadDeviceGroups sees it.
           if (!String.IsNullOrEmpty(conflicts))
           {
+            conflictList += conflicts;
             return false;
           }
 

@@ -71,5 +71,31 @@ namespace Tests.PMShell
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ARackAlreadyInTheVenueIsReportedAsAConflictWhenItsGroupIsRead()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "pmvenue" + Guid.NewGuid().ToString("N") + ".performance");
+            Assert.True(new PMVenueFileWriter(path, 0, Mock.Of<IVenuePresetRecall>(), Mock.Of<ISupportSchedulerIO>(), Mock.Of<INodeAggregator>(),
+                Mock.Of<IVenueModel>(), Mock.Of<IExplorer>(), Mock.Of<IGenericSpeakerManager>()).Close());
+            var venue = Mock.Of<INodeAggregator>(n => n.GetByElementKey(It.IsAny<IVenueElementKey>()) == Mock.Of<IVenueItem>());
+            var reader = new PMVenueFileReader(path, Mock.Of<Caliburn.Micro.IScreen>(), Mock.Of<IVenueViewModelFactory>(), Mock.Of<IVenueModel>(), Mock.Of<IProductFactory>(),
+                venue, Mock.Of<IControlPanelFactory>(), Mock.Of<IPanelDesignerFactory>(), Mock.Of<ICustomPanelGallery>(),
+                Mock.Of<IWindowGovernor>(), Mock.Of<Caliburn.Micro.IEventAggregator>(), Mock.Of<ISurfaceFactory>(), Mock.Of<IVenuePresetRecall>(),
+                new PMNodeCollectionFactory(), new ProductInfoCollection(), Mock.Of<ISystemFunctions>(), Mock.Of<IExplorer>(), Mock.Of<ICombinableRoomManager>(), Mock.Of<IGenericSpeakerManager>());
+            try
+            {
+                // On import, ReadDeviceGroups warns and rolls back only for what the group step adds to its list.
+                var element = XElement.Parse("<DeviceGroup Name=\"Rack 3\" Scale=\"1\" Type=\"Rack\" ID=\"3\"><VenueCollectionKey Value=\"k3\" /></DeviceGroup>");
+                object[] args = { null, element, "Rack 3", "", new List<IVenueObject>() };
+                Assert.False((bool)typeof(PMVenueFileReader).GetMethod("ReadDeviceGroup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(reader, args));
+                Assert.Equal("\nA rack with ID 3 already exists.", args[3]);
+            }
+            finally
+            {
+                reader.Close();
+                File.Delete(path);
+            }
+        }
     }
 }
