@@ -1267,7 +1267,7 @@ namespace PMShell.ViewModels
             else if (_stateMachine.IsInMode(PMOnlineControl.Run) && !PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.TouringMenu_RunShow))
             {
                 HLogger.Trace("SetDevicetoolboxVisiblity: In Run Show mode but not allowed, switching to PMConnect tab", "FileMenu");
-                _composer.SelectTab(RibbonTabs.PMOnlineRunShow);
+                _composer.SelectTab(RibbonTabs.PMOnlinePMConnect);
             }
             else
             {
@@ -1276,6 +1276,7 @@ namespace PMShell.ViewModels
                 {
                     HLogger.Trace("SetDeviceToolboxVisiblity: Switching to Add Array Templates mode", "FileMenu");
                     _composer.SelectTab(RibbonTabs.PMOfflineDesign);
+                    _stateMachine.ChangeMode(PMOfflineDesign.AmpTemplateAdd);
                 }
                 else if (PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.DesignMenu_AddSpeakers))
                 {
