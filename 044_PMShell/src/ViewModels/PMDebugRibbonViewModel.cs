@@ -806,9 +806,10 @@ namespace PMShell.ViewModels
                 var address = nodeElem.Attribute("Address");
                 if (address == null) continue;
                 ushort nodeID = ushort.Parse(address.Value);
-                // The node is looked up from the address in the file. It is then used directly, so
-                // the address must exist on the current network.
+                // The node is looked up from the address in the file. Addresses not on the current
+                // network are skipped.
                 var node = NodeCollectionManager.Instance.GetNodeByAddress(nodeID);
+                if (node == null) continue;
 
                 var channels = nodeElem.Descendants("Channel");
                 int chCount = PMAmplifierSVTableBasic.LookupChanelCount(node.ClassID);
