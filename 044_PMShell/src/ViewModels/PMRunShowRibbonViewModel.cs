@@ -523,6 +523,9 @@ namespace PMShell.ViewModels
         /// </summary>
         private void InputPriorityStatusViewModel_DisplayUpdate()
         {
+            if (_inputPriorityStatusViewModel == null)
+                return;
+
             ControlTemplate icon = WpfThemesResource.SVGIconResources["InputPriorityRibbonIcon"] as ControlTemplate;
             switch (_inputPriorityStatusViewModel.CurrentInputStatus)
             {
@@ -637,6 +640,13 @@ namespace PMShell.ViewModels
         {   
             if (type != eSvChangeType.Value)
                 return;
+
+            var dispatcher = System.Windows.Application.Current?.Dispatcher;
+            if (dispatcher != null && !dispatcher.CheckAccess())
+            {
+                dispatcher.BeginInvoke(new Action(() => UpdateAESStatusState(Sender, theSv, type)));
+                return;
+            }
 
             ControlTemplate status;
             // Green only when every node that is online reports an AES status value of at least 1;
@@ -905,10 +915,10 @@ namespace PMShell.ViewModels
 
             foreach (var bandpass in allBandpasses)
             {
-                if (bandpass.AssociatedBandpass is IChannelData cd)
+                if (bandpass.AssociatedBandpass is IChannelData cd && NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey) is Node bandpassNode)
                 {
-                    // A key that resolves to no Node adds null to the set.
-                    nodes.Add(NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey) as Node);
+                    // A key that resolves to no Node is skipped.
+                    nodes.Add(bandpassNode);
                 }
             }
 
@@ -955,9 +965,9 @@ namespace PMShell.ViewModels
         
         private void DeviceStateChanged()
         {
-            // The button is checked, but _deviceStateLogic is used without a check, so this must
-            // not run before SetupSystemHealth has created it.
-            if (_systemHealthButton == null) return;
+            // Both the button and _deviceStateLogic are checked, since this can run before
+            // SetupSystemHealth has created them.
+            if (_systemHealthButton == null || _deviceStateLogic == null) return;
 
             // Apply logic's outputs to the icon
             ControlTemplate icon;
