@@ -531,7 +531,7 @@ namespace PMShell.ViewModels
             addresses.Sort();
             for (int i = 0; i < addresses.Count - 1; i++)
                 if (addresses[i].Equals(addresses[i + 1]))
-                    addresses.RemoveAt(i);
+                    addresses.RemoveAt(i--);
 
             // The form is built from the address list only, so it sees the selected addresses and
             // not the device objects.
