@@ -23,8 +23,8 @@ namespace Foundation.Effects {
       UpdateShaderValue(InputProperty);
     }
 
-    public System.Drawing.Brush Input {
-      get { return (System.Drawing.Brush)this.GetValue(InputProperty); }
+    public Brush Input {
+      get { return (Brush)this.GetValue(InputProperty); }
       set { this.SetValue(InputProperty, value); }
     }
 
