@@ -65,9 +65,9 @@ namespace Foundation
 
         public override int GetHashCode()
         {
-            // Adds the tag and CustomData counts to the message hash; equal objects have equal tag
-            // counts, but CustomData counts can differ between them.
-            return ExceptionObject.Message.GetHashCode() + (Tags?.Count ?? 0) + (CustomData?.Count ?? 0);
+            // Adds the tag count to the message hash; equal objects have equal tag
+            // counts.
+            return ExceptionObject.Message.GetHashCode() + (Tags?.Count ?? 0);
         }
     }
 
