@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using System.Windows;
@@ -322,7 +323,7 @@ namespace PMComponents
 			var offset = new Vector(0, 0);
 			if (orientationElement != null) {
 				// Throws when the element exists but lacks either attribute.
-				offset = new Vector(Convert.ToSingle(orientationElement.Attribute("VenueX").Value), Convert.ToSingle(orientationElement.Attribute("VenueY").Value));
+				offset = new Vector(Convert.ToSingle(orientationElement.Attribute("VenueX").Value, CultureInfo.InvariantCulture), Convert.ToSingle(orientationElement.Attribute("VenueY").Value, CultureInfo.InvariantCulture));
 			}
 
 			return offset;

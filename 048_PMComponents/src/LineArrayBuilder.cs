@@ -6,6 +6,7 @@ using TELTANEX.VALRIBEX.Storage.Interfaces;
 using PMComponents.ViewModels;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
@@ -174,8 +175,8 @@ namespace PMComponents
       // The array position is the template's VenueX/VenueY offset added to the drop point. The
       // values are read as single precision before widening to double.
       Point pt = new Point()
-      + new Vector( ( double )Convert.ToSingle( xArray.Attribute( "VenueX" ).Value ),
-          ( double )Convert.ToSingle( xArray.Attribute( "VenueY" ).Value ) )
+      + new Vector( ( double )Convert.ToSingle( xArray.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+          ( double )Convert.ToSingle( xArray.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) )
       + new Vector( location.X, location.Y );
       string name = xArray.Attribute( "Name" ).Value;
       SpeakerContainers newArrayType = ConvertToSpeakerType( type );
@@ -207,11 +208,11 @@ namespace PMComponents
         {
           XElement xReckSuggestion = singleArray.First();
           Vector rackOffset = new Vector(
-            Convert.ToDouble( xReckSuggestion.Attribute( "VenueX" ).Value ),
-            Convert.ToDouble( xReckSuggestion.Attribute( "VenueY" ).Value ) );
+            Convert.ToDouble( xReckSuggestion.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+            Convert.ToDouble( xReckSuggestion.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) );
           stackArray.SuggestedRackOffset = rackOffset;
-          Size rackRegion = new Size( Convert.ToDouble( xReckSuggestion.Attribute( "Width" ).Value ),
-            Convert.ToDouble( xReckSuggestion.Attribute( "Height" ).Value ) );
+          Size rackRegion = new Size( Convert.ToDouble( xReckSuggestion.Attribute( "Width" ).Value, CultureInfo.InvariantCulture ),
+            Convert.ToDouble( xReckSuggestion.Attribute( "Height" ).Value, CultureInfo.InvariantCulture ) );
           stackArray.SuggestedRackRegion = rackRegion;
           stackArray.SuggestedOffsetFrom = ( OffsetOrientation )Enum.Parse( typeof( OffsetOrientation ), xReckSuggestion.Attribute( "SuggestedOffsetFrom" ).Value );
         }
@@ -229,8 +230,8 @@ namespace PMComponents
       // Distributed fills are always built in one row (the 1 passed below). The names come from
       // MakeDistributedFillArrayName, so they stay symmetrical around the center.
       int count = item.StackCount;
-      Vector v = new Vector( ( double )Convert.ToSingle( item.TheTemplate.Attribute( "VenueX" ).Value ),
-        ( double )Convert.ToSingle( item.TheTemplate.Attribute( "VenueY" ).Value ) );
+      Vector v = new Vector( ( double )Convert.ToSingle( item.TheTemplate.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+        ( double )Convert.ToSingle( item.TheTemplate.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) );
 
       // The group name is based on the count, so four fills give a base of "4-PT", which is then
       // made unique among the top-level groups.
@@ -314,8 +315,8 @@ namespace PMComponents
       // A suspended layout reads its spacing and slot height from the flown element; otherwise
       // they come from the ground stack element.
       XElement xml = repeatingArrayOptions.IsSuspendedRAT ? GetFlownArrayElement( item.TheTemplate ) : GetGroundStackElement( item.TheTemplate );
-      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value ),
-          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value ) );
+      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) );
       ushort height = Convert.ToUInt16( xml.Attribute( "Slots" ).Value );
       // Names are made unique against the arrays already under this master template's child
       // templates. That lets IncrementArrayCount add arrays to an existing group without name
@@ -364,8 +365,8 @@ namespace PMComponents
       // A row layout takes its spacing and slot height from the horizontal element; otherwise they
       // come from the vertical element.
       XElement xml = repeatingArrayOptions.IsRowDSW ? GetHorizontalArrayElement( item.TheTemplate ) : GetVerticalArrayElement( item.TheTemplate );
-      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value ),
-          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value ) );
+      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) );
       ushort height = Convert.ToUInt16( xml.Attribute( "Slots" ).Value );
       IEnumerable<string> arrayNames = MakeArrayNames( masterTemplate, templateCount, DroppedArrayType.DSW );
       List<DistributedSubwooferDetail> details = new List<DistributedSubwooferDetail>();
@@ -396,8 +397,8 @@ namespace PMComponents
 
       SpeakerTemplate subwooferTemplate = AddMasterTemplate( "Subwoofer Ground Stack" );
       XElement xml = item.TheTemplate;
-      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value ),
-          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value ) );
+      Vector move = new Vector( ( double )Convert.ToSingle( xml.Attribute( "VenueX" ).Value, CultureInfo.InvariantCulture ),
+          ( double )Convert.ToSingle( xml.Attribute( "VenueY" ).Value, CultureInfo.InvariantCulture ) );
       int count = lacWrapper.SubwooferGroundStackCount;
       SpeakerContainers speakerType = lacWrapper.ArrayType;
       for( int i = 0; i < count; ++i )
