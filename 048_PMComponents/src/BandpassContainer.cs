@@ -1377,7 +1377,7 @@ namespace PMComponents
         /// <summary>
         /// update the impedance value in test report for an existing bandpass
         /// </summary>
-        public void UpdateImpedance(IBandpass bandpass, bool isLinkedChannel, double impedanceValue)
+        public void UpdateImpedance(IBandpass bandpass, bool isLinkedChannel, double impedanceValue, int linkedChannelNum = 0)
         {
             try
             {
@@ -1399,9 +1399,9 @@ namespace PMComponents
                     // the row. Rows that do not exist yet are never added here.
                     circuitImpedanceData.CircuitName = string.Format("{0} {1} {2}", circuitName, circuitText, speakerType);
                     circuitImpedanceData.ID = (ushort)NodeCollectionManager.Instance.GetAddressFromKey(dataChannel.DeviceKey);
-                    // A linked channel is always reported as channel 2. Otherwise the channel
-                    // number of the associated rack channel is used.
-                    circuitImpedanceData.ChannelNum = isLinkedChannel ? 2 : dataChannel.ChannelNumber;
+                    // A linked channel is reported with the number its row was added with. Otherwise
+                    // the channel number of the associated rack channel is used.
+                    circuitImpedanceData.ChannelNum = isLinkedChannel ? linkedChannelNum : dataChannel.ChannelNumber;
                     // Check if current bandpass has already been added to the CircuitTestReport 
                     // (e.g. If loudspeaker is dropped on the rack more than once)
                     // If true, update the existing CircuitTestReport with the new IMP value

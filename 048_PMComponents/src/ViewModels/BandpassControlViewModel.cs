@@ -333,7 +333,7 @@ namespace PMComponents.ViewModels
 
             // Linked impedance goes to the container rounded to one decimal, for example 7.96
             // becomes 8.0.
-            _parent.UpdateImpedance(Bandpass, true, Math.Round(linkedSV.UnitValue, 1));
+            _parent.UpdateImpedance(Bandpass, true, Math.Round(linkedSV.UnitValue, 1), channelNumber);
         }
 
         // This is necessary because binding is not occurring until these events are added
@@ -355,7 +355,7 @@ namespace PMComponents.ViewModels
                     {
                         TELTANEX.VALRIBEX.Storage.StateVariable sv = item.Key;
                         sv.SvChanged += linkedSV_SvChanged;
-                        _parent.UpdateImpedance(Bandpass, true, Math.Round(sv.UnitValue, 1));
+                        _parent.UpdateImpedance(Bandpass, true, Math.Round(sv.UnitValue, 1), item.Value);
                     }
                 }
             }
@@ -381,7 +381,7 @@ namespace PMComponents.ViewModels
             // Only values read back from the device are forwarded; local writes are ignored.
             if (type == eSvChangeType.DeviceRead)
             {
-                _parent.UpdateImpedance(Bandpass, true, Math.Round(sv.UnitValue, 1));
+                _parent.UpdateImpedance(Bandpass, true, Math.Round(sv.UnitValue, 1), _linkedImpedanceSVs[sv]);
             }
         }
 
