@@ -69,6 +69,8 @@ namespace PMComponents
 				{
 					foreach (CircuitAssociationsCacheData d in data)
 					{
+						try
+						{
 						IVenueElementKey key = d.Key;
 						IReadOnlyList<ICircuit> circuits = d.Circuits;
 
@@ -82,7 +84,7 @@ namespace PMComponents
 								for (int bIdx = 0; bIdx < circuits[cIdx].Bandpasses.Count; bIdx++)
 								{
 									// Every circuit is assumed to be a SpeakerCircuit; any other
-									// type ends the whole store through the catch.
+									// type ends the store of this array through the catch.
 									SpeakerCircuit spCirc = circuits[cIdx] as SpeakerCircuit;
 									IBandpass band = circuits[cIdx].Bandpasses[bIdx];
 									CircuitAssociation assoc = new CircuitAssociation(key, spCirc.SpeakerModel, band.Type, cIdx, bIdx, (band.AssociatedBandpass as RackBandpass));
@@ -90,6 +92,8 @@ namespace PMComponents
 								}
 							}
 						}
+						}
+						catch (Exception) { }
 					}
 				}
 			}
@@ -118,6 +122,7 @@ namespace PMComponents
 							for (int cIdx = 0; cIdx < circuits.Count; cIdx++)
 							{
 								SpeakerCircuit spCirc = circuits[cIdx] as SpeakerCircuit;
+								if (spCirc == null) continue;
 								for (int bIdx = 0; bIdx < circuits[cIdx].Bandpasses.Count; bIdx++)
 								{
 									// Matching is by position, so a circuit whose index or
