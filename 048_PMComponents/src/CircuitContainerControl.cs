@@ -414,6 +414,8 @@ namespace PMComponents
 		public void SetCircuitDisplayAndGenCircuitContent(CircuitIndications indication)
 		{
 			CircuitDisplay = indication;
+			_attachedViewModels.ForEach(vm => vm.Dispose());
+			_attachedViewModels.Clear();
 			GenerateCircuitContent(_associatedRackOrientation);
 		}
 
@@ -624,14 +626,17 @@ namespace PMComponents
 						{
 							Logic = "one"
 						};
-						logic.Nodes.Add(DeviceStateLogic.GetNodeString(node));
+						if (node != null)
+						{
+							logic.Nodes.Add(DeviceStateLogic.GetNodeString(node));
+						}
 						logic.NodeEventList.Add(DeviceStateLogic.OFFLINE_STR);
 						logic.NodeEventList.Add(DeviceStateLogic.WARNING_STR);
 						logic.NodeEventList.Add(DeviceStateLogic.FAULT_STR);
 
-						// The code after this assert dereferences node without a null check, so a
-						// device key that does not resolve to a node throws here.
+						// A device key that does not resolve to a node leaves this cell empty.
 						Foundation.TelnetLog.Assert(node != null);
+						if (node != null)
 						{
 							foreach (var nodeFault in node.Faults)
 							{
