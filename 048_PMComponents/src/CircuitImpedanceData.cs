@@ -80,7 +80,7 @@ namespace PMComponents
                 {
                     if (this.ChannelNum.Equals(ImpObj.ChannelNum))
                     {
-                        return (this.CircuitName.Equals(ImpObj.CircuitName));
+                        return string.Equals(this.CircuitName, ImpObj.CircuitName);
                     }
                     else
                         return false;
