@@ -73,8 +73,8 @@ namespace PMComponents.Controls
 			// Rotated placements run the scale along the width; upright ones along the height
 			// minus top and bottom margins.
 			var length = IsRotatedMeter(TickPlacement)
-				? Width
-				: Height - Margin.Top - Margin.Bottom;
+				? ActualWidth
+				: ActualHeight - Margin.Top - Margin.Bottom;
 
 			// Eight equal gaps between nine ticks, e.g. a 160 wide rotated scale puts ticks every
 			// 20.
@@ -98,6 +98,14 @@ namespace PMComponents.Controls
 				var tickIdxOdd = tIdx % 2 == 1;
 				if (!DrawMinorTicks && tickIdxOdd)
 				{
+					if (horizontalScale)
+					{
+						x1 = x2 = x2 + (reverseX ? -tick : tick);
+					}
+					else
+					{
+						y1 = y2 = y2 + tick;
+					}
 					continue;
 				}
 
@@ -120,20 +128,21 @@ namespace PMComponents.Controls
 				{
 					if (horizontalScale)
 					{
-						y1 = Height;
-						y2 = Height - tickLength;
+						y1 = ActualHeight;
+						y2 = ActualHeight - tickLength;
 					}
 					else // right
 					{
-						x1 = Width;
-						x2 = Width - tickLength;
+						x1 = ActualWidth;
+						x2 = ActualWidth - tickLength;
 					}
 				}
 
 				drawingContext.DrawLine(pen, new System.Windows.Point(x1, y1), new System.Windows.Point(x2, y2));
+				DrawLabelIfNecessary(drawingContext, tIdx, x2, y2);
 
-				// Advance happens after drawing, so the skip for a minor tick also skips its
-				// advance; the remaining ticks then fall closer together than tick.
+				// Advance happens after drawing; a skipped minor tick advances in its skip
+				// branch instead, so the remaining ticks keep the tick spacing.
 				if (horizontalScale)
 				{
 					x1 = x2 = x2 + (reverseX ? -tick : tick);
