@@ -80,12 +80,13 @@ namespace PMComponents.Controls
 				}
 				else if (text != null && _password != null && text.Length < _password.Length)
 				{
-					var index = CurrentCaretIndex - 1;
+					var index = CaretIndex;
+					var count = _password.Length - text.Length;
 
-					if (index > -1 && index < _password.Length)
+					if (index > -1 && index + count <= _password.Length)
 					{
-						_password = _password.Remove(index, 1);
-						CurrentCaretIndex--;
+						_password = _password.Remove(index, count);
+						CurrentCaretIndex = index;
 					}
 				}
 
