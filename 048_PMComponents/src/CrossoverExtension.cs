@@ -18,8 +18,7 @@ namespace PMComponents
 
         /// <summary>
         /// Both lookups take the first matching pair, so a value listed twice always resolves to
-        /// its earliest row. CROSSOVER_UserFRSLR appears twice, so ToParserCrossover returns
-        /// UserFRSLR for it.
+        /// its earliest row. Each value in the table is listed once.
         /// </summary>
         private static readonly ModePairs[] ModePairsList = new ModePairs[]
         {
@@ -40,7 +39,7 @@ namespace PMComponents
             new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_MID_FRSBe                 , PXOMode = Crossover.MID_FRSBe },
             new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_MID_FRSBesd               , PXOMode = Crossover.MID_FRSBesd },
             new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_UserMidFRSBu              , PXOMode = Crossover.UserMidFRSBu },
-            new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_UserFRSLR                 , PXOMode = Crossover.UserMidFRSBe },
+            new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_UserMidFRSBe              , PXOMode = Crossover.UserMidFRSBe },
             new ModePairs{ DRADETIAMode = CrossoverModes.CROSSOVER_UserMidFRSBesd            , PXOMode = Crossover.UserMidFRSBesd },
         };
 

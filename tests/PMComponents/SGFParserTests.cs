@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Foundation;
+using PMComponents;
 using PMComponents.SystemGroupFormat;
 using TELTANEX.VALRIBEX.Storage;
 using Xunit;
@@ -76,6 +77,14 @@ namespace Tests.PMComponents
             var none = Parse("Venue Synthesis", "TalvitraProContainerFileFormat", Group("Bad", "Unknown", 1, 1, "VTX_A12", "OneBox", 0));
             Assert.Equal(SGFFileParserMessageType.Error, none.MessageType);
             Assert.StartsWith("Group(s)", none.Message);
+        }
+
+        // A user mid crossover read from a LAC file maps to its own mode both ways.
+        [Fact]
+        public void UserMidCrossoverMapsToItsOwnModeBothWays()
+        {
+            Assert.Equal(BRATEMEX.CrossoverModes.CROSSOVER_UserMidFRSBe, Crossover.UserMidFRSBe.ToDRADETIACrossover());
+            Assert.Equal(Crossover.UserMidFRSBe, BRATEMEX.CrossoverModes.CROSSOVER_UserMidFRSBe.ToParserCrossover());
         }
 
         // Tree items and the venue arrays they built select each other through the mediator;
