@@ -48,7 +48,7 @@ namespace PMComponents
 
                 //invalid circuit to array        
                 if (_copiedSourceItem == GroupSelectorType.Circuit &&
-                    TargetSelector.SelectedVM.GetType() != typeof(CircuitBandpassGroupViewModel))
+                    (TargetSelector.SelectedVM == null || TargetSelector.SelectedVM.GetType() != typeof(CircuitBandpassGroupViewModel)))
                 {
                     invalidMsg = "Circuit Filters cannot be pasted over Array Filters";
                     pasteValid = false;
@@ -56,7 +56,7 @@ namespace PMComponents
 
                 //invalid array to circuit paste
                 else if (_copiedSourceItem == GroupSelectorType.Array &&
-                    TargetSelector.SelectedVM.GetType() != typeof(GroupTemplateViewModel))
+                    (TargetSelector.SelectedVM == null || TargetSelector.SelectedVM.GetType() != typeof(GroupTemplateViewModel)))
                 {
 
                     invalidMsg = "Array Filters cannot be pasted over Circuit Filters";
