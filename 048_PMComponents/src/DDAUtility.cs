@@ -47,11 +47,13 @@ namespace PMComponents
 			XElement	root = null;
 			try {
 				Stream s = File.OpenRead(_filename);
+				if(!String.Equals(Path.GetExtension(_filename), ".xml", StringComparison.OrdinalIgnoreCase)){
 				z = new ZipFile(s);
 				z.Password = "<zip-password>";
 				// Only the first entry of the archive is read.
 				ZipEntry ze = z[0];
 				s = z.GetInputStream(ze);
+				}
         		System.Globalization.CultureInfo ci = System.Windows.Forms.Application.CurrentCulture;
 				// Switches to en-US while loading and restores the previous culture once the
 				// document has been read.
@@ -83,6 +85,10 @@ namespace PMComponents
 					foreach(XElement pmBox in arrayItem.Descendants("Box")){
 						// Boxes are matched to circuits by position, not by name. The name check
 						// below only reports a mismatch and still applies the settings.
+						if(_currentBoxIdx >= pmBoxes.Count){
+							ErrorMsg("Box count mismatch");
+							break;
+						}
 						SpeakerCircuit pmSpCircuit = pmBoxes[_currentBoxIdx++] as SpeakerCircuit;
 						String boxType = pmSpCircuit.SpeakerModel.Model.ToString();
 						// Model names use underscores where the file's box names use spaces, so
@@ -103,6 +109,10 @@ namespace PMComponents
 							// Channels are also matched by position. A name that differs is still
 							// written, but it is reported unless the equivalence table maps it to
 							// the bandpass name.
+							if(channelIdx >= pmSpCircuit.Bandpasses.Count){
+								ErrorMsg("Channel count missmatch");
+								break;
+							}
 							SpeakerBandpass pmSpBandpass = pmSpCircuit.Bandpasses[channelIdx++] as SpeakerBandpass;
 							if(chName != pmSpBandpass.ToString()){
 								if(!EquavelentBandpasses.ContainsKey(chName) || EquavelentBandpasses[chName] != pmSpBandpass.ToString()){
