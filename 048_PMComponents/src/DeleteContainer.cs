@@ -69,17 +69,17 @@ namespace PMComponents
                     _groupingToolboxViewModel.ClearAffectedUserGroups(bandpasses);
                     foreach (var affectedGrp in affectedGroupGuids)
                     {
-                        // removeAll stays true only when this group's bandpass list matches the
-                        // collected bandpasses element by element and in the same order. A match
+                        // removeAll stays true only when this group's bandpass list holds the same
+                        // bandpasses as the collected list, in any order. A match
                         // deletes the whole group EQ, while any difference only resets the deleted
-                        // bandpasses. For example, group [A,B] with collected [A,B] is deleted
-                        // whole, but collected [B,A] or [A,B,C] only resets bandpasses.
+                        // bandpasses. For example, group [A,B] with collected [A,B] or [B,A] is
+                        // deleted whole, but collected [A,B,C] only resets bandpasses.
                         bool removeAll = (affectedGrp.Bandpasses.Count == bandpasses.Count);
                         if (removeAll)
                         {
                             for (int i = 0; i < bandpasses.Count; i++)
                             {
-                                if (bandpasses[i] != affectedGrp.Bandpasses[i])
+                                if (!bandpasses.Contains(affectedGrp.Bandpasses[i]))
                                 {
                                     removeAll = false;
                                     break;
@@ -474,13 +474,14 @@ namespace PMComponents
 
                             foreach (var item in result)
                             {
-                                // An array's full bandpass list is added only for groups newly
-                                // found here with an active EQ map. Duplicates from several groups
+                                // An array's full bandpass list is added for every group found
+                                // here with an active EQ map. Duplicates from several groups
                                 // are removed on return.
-                                if (!affectedGroups.Contains(item) && EQTuningPanelViewModel.GroupEQMapIsActive(item.GuidId))
+                                if (EQTuningPanelViewModel.GroupEQMapIsActive(item.GuidId))
                                 {
                                     bandpasses.AddRange(array.AllBandpasses);
-                                    affectedGroups.Add(item);
+                                    if (!affectedGroups.Contains(item))
+                                        affectedGroups.Add(item);
                                 }
                             }
                         }
