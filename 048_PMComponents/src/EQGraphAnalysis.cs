@@ -395,10 +395,10 @@ namespace PMComponents
             // The finally block also runs after an exception; if the failure happened before
             // AllAFilters or AllACircuits was assigned, the Clear calls act on whatever those
             // fields still hold.
-            AllAFilters.Clear();
+            AllAFilters?.Clear();
             AllAFilters = null;
 
-            AllACircuits.Clear();
+            AllACircuits?.Clear();
             AllACircuits = null;
          }
  
@@ -452,7 +452,7 @@ namespace PMComponents
                         // circuit walk is found by reference; filters that were skipped there have
                         // no wrapper, and this lookup would then give null.
                         var foundInMerge = AllAFilters.FirstOrDefault(ff => ff.ReferencesEqual(aFilter));
-                        if ( foundInMerge.Collected !=  Collected.Done)
+                        if ( foundInMerge != null && foundInMerge.Collected !=  Collected.Done)
                         {
                            foundInMerge.Collected = Collected.Done;
                            aUserGroup.Add(foundInMerge);
@@ -525,7 +525,7 @@ namespace PMComponents
             // Buckets are split into exact value groups until fewer filters remain than the
             // template's bandpass count; a group that is promoted is removed from every child so
             // it is never counted twice.
-            while( frankenMergeList.Count >= aTemplate.BandpassCount )
+            while( frankenMergeList.Count > 0 && frankenMergeList.Count >= aTemplate.BandpassCount )
             {
                var first = frankenMergeList[0];
                var likeOne = frankenMergeList.Where(ff => ff.AValuesEqual(first)).ToList();
