@@ -317,7 +317,7 @@ namespace PMComponents
                                 }
                                 else
                                 {
-                                    break;
+                                    continue;
                                 }
                             }
                         }
