@@ -163,8 +163,10 @@ namespace PMComponents
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                Utilities.WPFMessageBox.Show("Error: Cannot import LAC project file. " + ex.Message);
+            }
         }
 
         public bool ImportSubwooferGroundStacksFromLAC(CircuitableGriddedNodeCollection dummy)
@@ -537,7 +539,7 @@ namespace PMComponents
                                     a.cIdx == cIdx &&
                                     a.bIdx == bIdx
                                 );
-                                if (assoc != null) {
+                                if (assoc != null && assoc.rackBandpass != null) {
                                     // Connect the saved product back to its bandpass
                                     var rackBandpass = assoc.rackBandpass;
                                     SpeakerArrayHelpers.AssociateBandpasses(circuits[cIdx].Bandpasses[bIdx] as SpeakerBandpass, rackBandpass);
@@ -690,9 +692,9 @@ namespace PMComponents
                             FiltersList.Add(_filters[totalBoxIndex, fi].ToStorageFilter());
                         }
 
-                        // This reads the box type through the mirrored circuit index, while
-                        // attenuation below reads the unmirrored boxIndex.
-                        int boxType = Stride + BoxIdxM(idx);
+                        // This reads the box type through the mirrored box index, as the LAC3
+                        // attenuation and delay below do.
+                        int boxType = Stride + boxIndexM;
                         string productName = (_useLAC3) ? ProductNameFromBoxType3(LAC3FileIO.ArrayMdl.Speakers[boxType].Type)
                                                         : ProductNameFromBoxType2(LACInstance2.GetBoxType(boxType));
                         Enum.TryParse(productName, out Model model);
@@ -701,7 +703,7 @@ namespace PMComponents
                         {
                             // LAC3 stores attenuation as a positive number, so it is negated here.
                             // LAC2 returns a string that is parsed as it stands.
-                            attenUnclamped = -LAC3FileIO.DB.Speakers[boxIndex].Att;
+                            attenUnclamped = -LAC3FileIO.DB.Speakers[Stride + boxIndexM].Att;
                         }
                         else
                         {
