@@ -262,9 +262,8 @@ namespace PMComponents
                     IsMuteProtectionEnabled = false;
                 }
 
-                // Solo is cleared on leaving solo mode only when the user may set solo mode;
-                // otherwise IsSoloSelection stays as it was.
-                if (leaving.CallingMode.Equals(PMSoloMode.SoloModeOn) && PMAccessControlHelper.IsGUIFunctionAllowed(PMAccessFunctions.SetSoloMode))
+                // Solo is cleared whenever solo mode is left, so IsSoloSelection follows the mode.
+                if (leaving.CallingMode.Equals(PMSoloMode.SoloModeOn))
                 {
                     IsSoloSelection = false;
                     // Leaving solo re-reads the current protection mode, so protection that is
