@@ -485,6 +485,8 @@ namespace PMComponents
 
         private void ReadParamFile_Click(object sender, RoutedEventArgs e)
         {
+            if (backgroundWorker != null)
+                return;
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Multiselect = false;
             dlg.Title = "Select EQ dump file";
@@ -647,6 +649,13 @@ namespace PMComponents
                 textWriter = null;
             }
             this.Close();
+        }
+
+        // However the window is closed, a running file replay is cancelled.
+        protected override void OnClosed(System.EventArgs e)
+        {
+            StopParamFile_click(this, null);
+            base.OnClosed(e);
         }
     }
 }
