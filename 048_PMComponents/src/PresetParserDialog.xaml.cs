@@ -136,7 +136,11 @@ namespace PMComponents
 					_selectedNode = model;
 
 					// Hack use this to turn off safety limits during test...
-					(model as IPresetParser).SpeakerTuningProtectionEnabled = false;
+					var modelParser = model as IPresetParser;
+					if (modelParser != null)
+						{
+						modelParser.SpeakerTuningProtectionEnabled = false;
+						}
 
 					return;
 					}
@@ -483,7 +487,10 @@ namespace PMComponents
 			RootFolder = System.Environment.SpecialFolder.MyComputer,
 			SelectedPath = CsvFilePath
 			};
-		openFileDialog.ShowDialog();
+		if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+			{
+			return;
+			}
 
 		// Every CSV in the chosen folder is imported in the order returned, each one committing
 		// its own changes to the database.
@@ -991,6 +998,7 @@ namespace PMComponents
 			str.Append(" ");
 			str.Append(e);
 
+			MessageBox.Show(str.ToString());
 			SystemSounds.Exclamation.Play();
 			}
 
@@ -1028,6 +1036,7 @@ namespace PMComponents
 		{
 
 		UpdateCounters();
+		_currentValueTable = ParserValueTable.Vtx;
 
 		int lineNum = 0;
 		int colNum = 0;
@@ -1215,6 +1224,7 @@ namespace PMComponents
 			str.Append(" ");
 			str.Append(e);
 
+			MessageBox.Show(str.ToString());
 			SystemSounds.Exclamation.Play();
 			}
 
@@ -1458,7 +1468,9 @@ namespace PMComponents
 		var parser = _selectedNode as IPresetParser;
 		if (parser != null)
 			{
+			UpdateCounters();
 			ParseDumpFile(parser, dumpFile.FileName);
+			UpdateDatabase();
 			}
 		}
 
@@ -1484,6 +1496,11 @@ namespace PMComponents
 			if (line[0] == '<' && line[1] == '<' && line[2] == 'C')			// <<CHANNEL x>>
 				{
 				_channelNumber = byte.Parse( new String(line[10], 1) );
+				continue;
+				}
+
+			if (line.StartsWith("<<"))
+				{
 				continue;
 				}
 
@@ -1515,7 +1532,8 @@ namespace PMComponents
 
 			string t0 = t1.Substring(start+1);			
 
-			// A block value is read from the following lines until one ends with "=". A zero
+			// A block value is read from the following lines until its stated length is read or a
+			// line ends with "=". A zero
 			// length stores nothing at all.
 			if (t0[0] == '#')												// block
 				{
@@ -1532,9 +1550,9 @@ namespace PMComponents
 						line = fileReader.ReadLine();
 						line = line.TrimEnd('\r', '\n');
 						b64string.Append(line);
-						count += line.Length;
+						count += line.Length + 2;
 						}
-					while (line[line.Length - 1] != '=');
+					while (count < len && line[line.Length - 1] != '=');
 
 					byte[] bytes = Convert.FromBase64String(b64string.ToString());
 					if (bytes.Length == 0)
