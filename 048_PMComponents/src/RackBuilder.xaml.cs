@@ -540,11 +540,11 @@ namespace PMComponents
                     {
                         return "The name cannot be the same as a VRACK";
                     }
-                    else if (RackTemplateManager.Instance.Contains(TemplateName))
+                    else if (RackTemplateManager.Instance.Contains(trimmedName))
                     {
                         // When editing, keeping the template's own original name is not counted as
                         // a duplicate.
-                        if (IsEditingTemplate && TemplateName.Equals(_existingName))
+                        if (IsEditingTemplate && trimmedName.Equals(_existingName))
                         {
                             return null;
                         }
