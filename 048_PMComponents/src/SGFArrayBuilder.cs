@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
@@ -340,8 +341,8 @@ namespace PMComponents
 		private Vector FormVector(XElement element)
 		{
 			// The element must have VenueX and VenueY attributes. Conversion goes through float
-			// and depends on the current culture.
-			return new Vector(Convert.ToSingle(element.Attribute("VenueX").Value), Convert.ToSingle(element.Attribute("VenueY").Value));
+			// and uses the invariant culture.
+			return new Vector(Convert.ToSingle(element.Attribute("VenueX").Value, CultureInfo.InvariantCulture), Convert.ToSingle(element.Attribute("VenueY").Value, CultureInfo.InvariantCulture));
 		}
 
 		#region Create Arrays
