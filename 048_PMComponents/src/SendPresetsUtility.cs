@@ -1428,7 +1428,10 @@ namespace PMComponents
             errorString.Append(" ch");
             errorString.Append(channel.ToString());
 
-            _errorString.AppendLine(errorString.ToString());
+            lock (_errorString)
+            {
+                _errorString.AppendLine(errorString.ToString());
+            }
         }
 
         /// <summary>
