@@ -23,9 +23,9 @@ namespace PMComponents
 
         public SortableGridViewColumn() : base()
         {
-            // Width is watched through the FrameworkElement descriptor, so AddValueChanged fires
+            // Width is watched through the GridViewColumn descriptor, so AddValueChanged fires
             // on this column's width changes.
-            dpDescr = DependencyPropertyDescriptor.FromProperty(FrameworkElement.WidthProperty, typeof(FrameworkElement));
+            dpDescr = DependencyPropertyDescriptor.FromProperty(GridViewColumn.WidthProperty, typeof(GridViewColumn));
             dpDescr.AddValueChanged(this, OnWidthChanged);
         }
 
