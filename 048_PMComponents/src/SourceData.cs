@@ -34,9 +34,13 @@ namespace PMComponents {
 
 		public override int GetHashCode()
 		{
-			// Uses the base hash, so equal instances can hash differently and are not reliable as
-			// dictionary or set keys.
-			return base.GetHashCode();
+			// Combines key, position and name, matching Equals.
+			unchecked {
+				int hash = DeviceKey != null ? DeviceKey.GetHashCode() : 0;
+				hash = hash * 31 + DevicePosition;
+				hash = hash * 31 + (Name != null ? Name.GetHashCode() : 0);
+				return hash;
+			}
 		}
 
 		public bool IsDragSource { get { return true; } }
