@@ -447,7 +447,7 @@ namespace PMComponents
                         }
 
                         // Upper-casing both sides makes "spk" match an existing "SPK".
-                        var speakerNameU = SpeakerName.ToUpper();
+                        var speakerNameU = SpeakerName.Trim().ToUpper();
                         foreach (var name in this._products.Keys)
                         {
                             if (speakerNameU.Equals(name.ToUpper()))
