@@ -19,6 +19,7 @@ namespace PMComponents
     {
         private readonly ICircuitableContainerViewModel _viewModel;
         private readonly SpeakerTuningData _data;
+        private bool _subscribedToVersionChange;
 
         public SpeakerTuningControl(ICircuitableContainerViewModel container)
         {
@@ -29,12 +30,13 @@ namespace PMComponents
             DataContext = _viewModel;
             InitializeComponent();
 
-            // The version subscription is made only for a powered top box; Dispose checks the same
-            // flag to unsubscribe, so the condition must stay identical in both places.
+            // The version subscription is made only for a powered top box; Dispose checks the recorded
+            // subscription to unsubscribe, so a later change of top box does not matter.
             if (_data.TopBox.IsPowered)
             {
                 HLogger.Debug("SpeakerTuningControl: Subscribing to DPDAVersionChanger.VersionChangeEvent", "Preset");
                 DPDAVersionChanger.VersionChangeEvent += DPDAVersionChanged;
+                _subscribedToVersionChange = true;
             }
         }
 
@@ -47,11 +49,12 @@ namespace PMComponents
 
         public void Dispose()
         {
-            if (_data.TopBox.IsPowered)
+            if (_subscribedToVersionChange)
             {
                 // Unsubscribing releases this control from the static event, which would otherwise
                 // keep it alive.
                 DPDAVersionChanger.VersionChangeEvent -= DPDAVersionChanged;
+                _subscribedToVersionChange = false;
             }
         }
 
