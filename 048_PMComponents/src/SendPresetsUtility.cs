@@ -863,8 +863,8 @@ namespace PMComponents
 
         /// <summary>
         /// Queues one blur preset per rack bandpass of the circuit, grouped by amplifier node.
-        /// Bandpasses that are not rack channels, or whose amp is not in the owning rack, are
-        /// skipped silently.
+        /// Bandpasses that are not rack channels, or whose amp is missing or not in the owning
+        /// rack, are skipped silently.
         /// </summary>
         private void FindBlurPresetCircuit(ISendSpeakerTuning viewModel, ISpeakerCircuit circuit)
         {
@@ -952,7 +952,7 @@ namespace PMComponents
                     IChannelData channelData = rackBandpass as IChannelData;
                     Node ampNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
                     PMRackModel rack = rackBandpass.ParentContainer as PMRackModel;
-                    if (rack != null)
+                    if (rack != null && ampNode != null)
                     {
                         if (rack.Contains(ampNode.Key))
                         {

@@ -112,7 +112,7 @@ namespace PMComponents
             DiagnosticText = string.Empty;
 
             // Only the snapshot copies are cleared here, without Dispose. A later exit from tuning
-            // would then throw on the dictionary lookup in UpdatePresets.
+            // then finds no snapshot in UpdatePresets and treats each container as changed.
             if (_previousContainerData != null) {
                 _previousContainerData.Clear();
             }
@@ -158,12 +158,10 @@ namespace PMComponents
 
                 SpeakerTuningData currentSpeakerTuningData =
                    viewModel.CircuitGridModel.TuningData;
-                // Throws KeyNotFoundException for any non-generic container that was not present
-                // when SaveSpeakerTuningData ran on entering tuning mode, for example one added
-                // during the session. The snapshot is removed at the end of each iteration, so a
-                // second UpdatePresets without a new mode entry would also fail here.
-                SpeakerTuningData previousSpeakerTuningData =
-                    _previousContainerData[viewModel];
+                // A non-generic container that was not present when SaveSpeakerTuningData ran on
+                // entering tuning mode, for example one added during the session, has no snapshot.
+                // It gets null here and is then treated as changed.
+                _previousContainerData.TryGetValue(viewModel, out SpeakerTuningData previousSpeakerTuningData);
                 
                 // Containers flagged AllDDAPresets are skipped before SendFlag is reset, Dirty is
                 // cleared or the snapshot is disposed and removed. Their Dirty state therefore
@@ -185,7 +183,7 @@ namespace PMComponents
                     currentSpeakerTuningData.SendFlag = TuningDataStatus.AllPresets;
                     PresetLogger.Debug(() => $"UpdatePresets: '{viewModel.Name}' marked as BoxesChanged");
                 }
-                else  if (!(currentSpeakerTuningData).Equals(previousSpeakerTuningData) || currentSpeakerTuningData.Dirty == TuningDataStatus.CommandResend || HasStaleRecipeSnapshot(viewModel))
+                else  if (previousSpeakerTuningData == null || !(currentSpeakerTuningData).Equals(previousSpeakerTuningData) || currentSpeakerTuningData.Dirty == TuningDataStatus.CommandResend || HasStaleRecipeSnapshot(viewModel))
                 {
                     currentSpeakerTuningData.SendFlag = TuningDataStatus.CommandResend;
                     PresetLogger.Debug(() => $"UpdatePresets: '{viewModel.Name}' marked as SettingChanged");
@@ -204,7 +202,7 @@ namespace PMComponents
                 // The snapshot is disposed before its key is removed, so each copy made in
                 // SaveSpeakerTuningData is released once and the dictionary is empty again for the
                 // Assert on the next mode entry.
-                previousSpeakerTuningData.Dispose();
+                previousSpeakerTuningData?.Dispose();
                 _previousContainerData.Remove(viewModel);
             }
 
@@ -256,11 +254,10 @@ namespace PMComponents
                         if (bandpass.AssociatedBandpass is RackBandpass ourBp)
                         {
                             IChannelData theData = ourBp;
-                            // The "as Node" cast yields null for a key that matches no Node. That
-                            // null is added to the list once, and the ForEach below would then
-                            // throw on it.
+                            // The "as Node" cast yields null for a key that matches no Node. Such
+                            // a null is not added to the list.
                             Node theNode = NodeCollectionManager.Instance.GetNodeByKey(theData.DeviceKey) as Node;
-                            if (!nodeList.Contains(theNode))
+                            if (theNode != null && !nodeList.Contains(theNode))
                             {
                                 nodeList.Add(theNode);
                             }
