@@ -24,9 +24,9 @@ namespace Tests.PMComponents
                    "\",\"gain\":" + gain + ",\"delay\":7,\"arrays\":[" + ar + "]}";
         }
 
-        static SGFFileParserResponse Parse(string creator, string fileType, params string[] groups)
+        static SGFFileParserResponse Parse(string version, string creator, string fileType, params string[] groups)
         {
-            var json = "{\"FileType\":\"" + fileType + "\",\"FilePickerData\":{\"Creator\":\"" + creator + "\"},\"SgfData\":{\"Data\":{\"fileinfo\":{\"version\":\"2.1\"},\"groups\":[" + string.Join(",", groups) + "]}}}";
+            var json = "{\"FileType\":\"" + fileType + "\",\"FilePickerData\":{\"Creator\":\"" + creator + "\"},\"SgfData\":{\"Data\":{\"fileinfo\":{\"version\":\"" + version + "\"},\"groups\":[" + string.Join(",", groups) + "]}}}";
             var file = Path.GetTempFileName();
             try
             {
@@ -43,7 +43,7 @@ namespace Tests.PMComponents
         [Fact]
         public void ImportsValidGroupsIntoArraysAndWarnsAboutDroppedOnes()
         {
-            var r = Parse("LAC-III", "TalvitraProContainerFileFormat",
+            var r = Parse("2.1", "LAC-III", "TalvitraProContainerFileFormat",
                 Group("Main", "SuspendedArray", 1, 2, "VTX_A12", "OneBox", 0),
                 Group("Subs", "DistributedSubwooferArray", 1, 1, "VTX_B18", "Unknown", -4),
                 Group("Bad", "SuspendedArray", 2, 1, "VTX_A12", "OneBox", 0));
@@ -59,22 +59,27 @@ namespace Tests.PMComponents
             Assert.Equal(BasicCircuitModes.OneBox, s.CircuitMode);
             Assert.Equal(Throw.LT, s.Preset.Throw);
             Assert.Equal(Crossover.C80, s.Preset.CrossOver);
-            // version 2.1: a distributed sub group's gain and delay go onto its arrays
+            // a 2.1 file keeps its arrays' own gain and delay
             var subs = r.Model.Groups[1].Arrays[0];
-            Assert.Equal(-4, subs.Gain);
-            Assert.Equal(7, subs.Delay);
+            Assert.Equal(1, subs.Gain);
+            Assert.Equal(0, subs.Delay);
             Assert.Equal(BasicCircuitModes.Mono, subs.Speakers[0].CircuitMode);
             Assert.Equal(1, main.Arrays[0].Gain);
+
+            // the 2.1 step upgrades an older file: a distributed sub group's gain and delay go onto its arrays
+            var upgraded = Parse("2.0", "LAC-III", "TalvitraProContainerFileFormat", Group("Subs", "DistributedSubwooferArray", 1, 1, "VTX_B18", "Unknown", -4));
+            Assert.Equal(-4, upgraded.Model.Groups[0].Arrays[0].Gain);
+            Assert.Equal(7, upgraded.Model.Groups[0].Arrays[0].Delay);
         }
 
         [Fact]
         public void RejectsForeignFilesAndFilesWithNoUsableGroup()
         {
-            var foreign = Parse("Other", "TalvitraProContainerFileFormat", Group("Main", "SuspendedArray", 1, 1, "VTX_A12", "OneBox", 0));
+            var foreign = Parse("2.1", "Other", "TalvitraProContainerFileFormat", Group("Main", "SuspendedArray", 1, 1, "VTX_A12", "OneBox", 0));
             Assert.Equal(SGFFileParserMessageType.Error, foreign.MessageType);
             Assert.Null(foreign.Model);
 
-            var none = Parse("Venue Synthesis", "TalvitraProContainerFileFormat", Group("Bad", "Unknown", 1, 1, "VTX_A12", "OneBox", 0));
+            var none = Parse("2.1", "Venue Synthesis", "TalvitraProContainerFileFormat", Group("Bad", "Unknown", 1, 1, "VTX_A12", "OneBox", 0));
             Assert.Equal(SGFFileParserMessageType.Error, none.MessageType);
             Assert.StartsWith("Group(s)", none.Message);
         }

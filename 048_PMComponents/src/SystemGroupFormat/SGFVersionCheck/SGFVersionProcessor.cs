@@ -30,9 +30,9 @@ namespace PMComponents.SystemGroupFormat.SGFVersionCheck
 			}
 			foreach (var t in _transformations)
 			{
-				// Applies every transformation whose version is at or below the file's, so a 2.1
-				// or 3.0 file gets the 2.1 step and a 2.0 file does not.
-				if (t.Version <= modelVersion)
+				// Applies every transformation whose version is above the file's, so a 2.0 file
+				// gets the 2.1 step and a 2.1 or 3.0 file does not.
+				if (modelVersion < t.Version)
 				{
 					t.Apply(model);
 				}
