@@ -152,15 +152,16 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
             }
 
             /// <summary>
-            /// Only the EQ, input source and mute caches are emptied here. Delay, gain and
-            /// calibration entries stay, and Add replaces them only when a new non-null value comes
-            /// in for the same path.
+            /// Every cache is emptied here: EQ, input source, mute, delay, gain and calibration.
             /// </summary>
             public void Clear()
             {
                 _eqCache.Clear();
                 _inputSourceCache.Clear();
                 _muteStateCache.Clear();
+                _delayCache.Clear();
+                _gainCache.Clear();
+                _calibrationCache.Clear();
             }
 
             public void ApplySymmetryToEQ()
