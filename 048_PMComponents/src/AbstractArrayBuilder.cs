@@ -43,6 +43,7 @@ namespace PMComponents
 
 		public void DropAt(Point point, ISurface surface) {
 			VenueViewModel = surface as IPMVenueViewModel;
+			if (VenueViewModel == null) return;
 
 			List<ContainerPanelViewModel> viewModels = new List<ContainerPanelViewModel>();
 

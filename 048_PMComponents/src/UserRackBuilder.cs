@@ -46,6 +46,7 @@ namespace PMComponents
             serializedTemplate.FromXml(System.Xml.Linq.XElement.Parse(_xmlString));
 
             var venue = surface as IPMVenueViewModel;
+            if (venue == null) return;
             AddMultipleRacks(venue, serializedTemplate, point);
 
             if (venue != null)
