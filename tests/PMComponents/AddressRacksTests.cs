@@ -57,5 +57,31 @@ namespace Tests.PMComponents
                 IoC.GetInstance = old;
             }
         }
+
+        [Fact]
+        public void IgnoresTheRangeOfAnOrientationNotOffered()
+        {
+            var old = IoC.GetInstance;
+            IoC.GetInstance = (t, k) => new Mock<IStateMachine>().Object;
+            var instance = typeof(NodeCollectionManager).GetProperty("Instance");
+            var venue = instance.GetValue(null);
+            instance.SetValue(null, null);
+            NodeCollectionManager.CreateInstance();
+            try
+            {
+                // only the unoriented block is offered; the left block's range must not stay at 1
+                var vm = new AddressRacksViewModel();
+                vm.Initialize(new PMRackAddressInformation { HouseNoneAmplifiersCount = 3, HouseLeftAmplifiersCount = 2 }, null);
+
+                vm.HouseNoneStartAddress = 2;
+                Assert.True(vm.CanUpdateRackInfo);
+            }
+            finally
+            {
+                NodeCollectionManager.DestroyInstance();
+                instance.SetValue(null, venue);
+                IoC.GetInstance = old;
+            }
+        }
     }
 }

@@ -127,13 +127,13 @@ namespace PMComponents.ViewModels
             // that type's range.
             _totalSpeakerCount = _associatedAddressRacksInfo.HouseRightAmplifiersCount + _associatedAddressRacksInfo.HouseLeftAmplifiersCount + _associatedAddressRacksInfo.HouseCentreAmplifiersCount + _associatedAddressRacksInfo.HouseNoneAmplifiersCount;
             InitializeSpinnerValues();
-            // This runs for every orientation, including those skipped by the spinner setup, so
-            // their ranges match their counts. A count of 0 gives end = start - 1, for example 1 +
+            // This runs for every orientation, including those skipped by the spinner setup, whose
+            // count is taken as 0. A count of 0 gives end = start - 1, for example 1 +
             // (0 - 1) = 0, and the range stays empty.
-            HouseRightEndAddress = HouseRightStartAddress + (double)(_associatedAddressRacksInfo.HouseRightAmplifiersCount - 1);
-            HouseLeftEndAddress = HouseLeftStartAddress + (double)(_associatedAddressRacksInfo.HouseLeftAmplifiersCount - 1);
-            HouseCentreEndAddress = HouseCentreStartAddress + (double)(_associatedAddressRacksInfo.HouseCentreAmplifiersCount - 1);
-            HouseNoneEndAddress = HouseNoneStartAddress + (double)(_associatedAddressRacksInfo.HouseNoneAmplifiersCount - 1);
+            HouseRightEndAddress = HouseRightStartAddress + (double)((IsRightOrientation ? _associatedAddressRacksInfo.HouseRightAmplifiersCount : 0) - 1);
+            HouseLeftEndAddress = HouseLeftStartAddress + (double)((IsLeftOrientation ? _associatedAddressRacksInfo.HouseLeftAmplifiersCount : 0) - 1);
+            HouseCentreEndAddress = HouseCentreStartAddress + (double)((IsCentreOrientation ? _associatedAddressRacksInfo.HouseCentreAmplifiersCount : 0) - 1);
+            HouseNoneEndAddress = HouseNoneStartAddress + (double)((IsNoOrientation ? _associatedAddressRacksInfo.HouseNoneAmplifiersCount : 0) - 1);
         }
         #endregion
 
