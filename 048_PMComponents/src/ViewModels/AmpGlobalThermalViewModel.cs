@@ -199,6 +199,11 @@ namespace PMComponents.ViewModels
             {
                 // A value that cannot be converted, including null-to-float failures or overflow,
                 // falls back to the no-value state instead of throwing.
+                if (_sv.Value == null)
+                {
+                    value = 0f;
+                    return false;
+                }
                 value = System.Convert.ToSingle(_sv.Value, CultureInfo.InvariantCulture);
                 return true;
             }
