@@ -484,11 +484,15 @@ namespace PMComponents.ViewModels
         public void PreviewMouseUpHandler(object sender, MouseEventArgs e)
         {
             UIElement element = sender as UIElement;
-            // When not dragging, mouse-up is treated as a click and returns at once. The release
-            // branch below is therefore reached only while dragging, where its own !IsDragging
-            // test is false.
+            // When not dragging, mouse-up releases the capture taken on mouse-down, is treated as
+            // a click and returns. The release branch below is therefore reached only while
+            // dragging, where its own !IsDragging test is false.
             if (!IsDragging)
             {
+                if (IsAddGroupsOrSpeakerOrAmplifierMode() && element != null)
+                {
+                    element.ReleaseMouseCapture();
+                }
                 OnClick(false);
                 return;
             }
