@@ -189,12 +189,13 @@ namespace PMComponents.ViewModels
 		    {
 		        byte colorNr = (byte) CurrentColor;
 
-                // Strips the "n: " prefix that the slot label adds. The + 2 skips the colon and
-                // the following space. For slot 12 and the name "12: Main", the result is "Main".
+                // Strips the "n: " prefix that the slot label adds. The colon is skipped, and one
+                // following space if present. For slot 12 and the name "12: Main", the result is "Main".
                 if (PresetName != null && PresetName.Length > presetNr.ToString().Length && PresetName.StartsWith(presetNr + ":"))
                 {
                     // remove slot name from the supplied name:
-                    PresetName = PresetName.Substring(presetNr.ToString().Length + 2);
+                    var rest = PresetName.Substring(presetNr.ToString().Length + 1);
+                    PresetName = rest.StartsWith(" ") ? rest.Substring(1) : rest;
                 }
 
                 Devices.ForEach(dev =>
