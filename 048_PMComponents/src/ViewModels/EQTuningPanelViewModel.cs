@@ -644,10 +644,11 @@ namespace PMComponents.ViewModels
         }
 
         /// <summary>
-        /// Returns the cached filter number.
+        /// Refreshes the cached filter number from the editor where that is safe, then returns it.
         /// </summary>
         private int GetCachedFilterNumber()
         {
+            UpdateCachedFilterNumber();
             var cached = _cachedFilterNumber;
             // Negative values are reported as 0.
             return cached > 0 ? cached : 0;
