@@ -1913,7 +1913,7 @@ namespace PMComponents.ViewModels
                 _backupMap.PrevMap.Add(item.Key, bps);
             }
 
-            _backupUserGroups = UserGroups;
+            _backupUserGroups = new List<CircuitBandpassGroup>(UserGroups);
         }
 
         public void ArrayConfigurationRestore()
@@ -2045,7 +2045,8 @@ namespace PMComponents.ViewModels
                 }
             }
             // The model takes the new selection even when there is no EQ mapping.
-            _beingEdited.Model.Bandpasses = newBandpasses;
+            if (_beingEdited != null)
+                _beingEdited.Model.Bandpasses = newBandpasses;
             _beingEditedModelCopy = null;
             TeltaNexStorage.IsDirty = true;
         }
