@@ -140,6 +140,33 @@ namespace Tests.Storage
         }
 
         [Fact]
+        public void ArraysUpdatedWhileAFileLoadsAreAllCircuitedWhenTheLoadEnds()
+        {
+            var old = IoC.GetInstance;
+            var cached = typeof(global::PMComponents.ViewModels.PMContainerPanelViewModelEx).GetField("_fileLoadNotifier", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var files = new global::PMComponents.FileLoadNotifier { IsFileLoading = true };
+            IoC.GetInstance = (t, k) => t == typeof(IEnumDescConverterCache) ? new global::Storage.EnumDescConverterCache() : t == typeof(global::PMComponents.IFileLoadNotifier) ? (object)files : null;
+            cached.SetValue(null, null);
+            try
+            {
+                var left = Array("VTX_V25_II", "VTX_V25_II");
+                var right = Array("VTX_V25_II", "VTX_V25_II");
+
+                global::PMComponents.ViewModels.PMContainerPanelViewModelEx.UpdateCircuiting(left);
+                global::PMComponents.ViewModels.PMContainerPanelViewModelEx.UpdateCircuiting(right);
+                files.IsFileLoading = false;
+
+                Assert.Equal(2, left.GetCircuits().Count);
+                Assert.Equal(2, right.GetCircuits().Count);
+            }
+            finally
+            {
+                cached.SetValue(null, null);
+                IoC.GetInstance = old;
+            }
+        }
+
+        [Fact]
         public void MirroringOnlyForACentreStackAndAStackedOnEndArrayCannotRotate()
         {
             var array = Array("VTX_S28");

@@ -15,17 +15,22 @@ namespace PMComponents.ViewModels
         #region IVenueItem Extensions
 
         static IFileLoadNotifier _fileLoadNotifier;
+        static readonly List<IVenueItem> _pendingItems = new List<IVenueItem>();
         public static void UpdateCircuiting(this IVenueItem collection)
         {
             if (_fileLoadNotifier == null)
             {
                 _fileLoadNotifier = ServiceLocator.Instance.GetService<IFileLoadNotifier>();
                 // The notifier is created and subscribed once for the whole process, so the
-                // callback keeps the venue item from the first call; items passed on later calls
-                // are refreshed only by the check below.
+                // callback refreshes every venue item that was deferred while a file was loading.
                 _fileLoadNotifier.Subscribe(() =>
                 {
-                    UpdateCircuitingForContainer(collection);
+                    var items = _pendingItems.ToList();
+                    _pendingItems.Clear();
+                    foreach (var item in items)
+                    {
+                        UpdateCircuitingForContainer(item);
+                    }
                 }, int.MaxValue);
             }
             // While a file is loading, circuiting is skipped here and left to the subscribed
@@ -33,6 +38,10 @@ namespace PMComponents.ViewModels
             if (!_fileLoadNotifier.IsFileLoading)
             {
                 UpdateCircuitingForContainer(collection);
+            }
+            else if (!_pendingItems.Contains(collection))
+            {
+                _pendingItems.Add(collection);
             }
         }
 
