@@ -297,6 +297,7 @@ namespace PMComponents.ViewModels
             NotifyOfPropertyChange(() => IsZoomToFitVisible);
             NotifyOfPropertyChange(() => IsOnlineMode);
             NotifyOfPropertyChange(() => IsDesignMode);
+            NotifyOfPropertyChange(() => CanAlign);
         }
 
         public void Handle(IModeEnteredMessage message)
