@@ -137,7 +137,7 @@ namespace PMComponents.ViewModels
         }
 
         /// <summary>
-        /// Enter always means Yes, even when the dialog shows an error.
+        /// Enter means Yes, or OK when the dialog shows an error.
         /// </summary>
         public void OnKeyDown(object sender, KeyEventArgs e)
         {
@@ -146,7 +146,10 @@ namespace PMComponents.ViewModels
 
             if (e.Key == Key.Return)
             {
-                OnYes();
+                if (IsErrorMessage)
+                    OnOK();
+                else
+                    OnYes();
                 e.Handled = true;
             }
         }
