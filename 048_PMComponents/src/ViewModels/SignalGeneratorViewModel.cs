@@ -541,10 +541,13 @@ namespace PMComponents.ViewModels
 
 			var key = new InputRouterCompositeKey(device.Address, channelNumber);
 			var value = new InputRouterCompositeValue(faderVariable.Value, muteVariable.Value);
-			// Dictionary.Add throws if this device address and channel are already saved, for
+			// Only the first saved value for this device address and channel is kept, for
 			// example when a channel is entered twice before the dictionary is cleared on leaving
 			// online mode.
-			_inputRouterDictionary.Add(key, value);
+			if (!_inputRouterDictionary.ContainsKey(key))
+			{
+				_inputRouterDictionary.Add(key, value);
+			}
 			// The previous fader and mute values are stored before they are overwritten, so
 			// RestoreInputRouterValue can put them back.
 			faderVariable.SetValue(this, TestModeFaderValue);    // Value = 160 = 10dB -> (-80 + ~10)
