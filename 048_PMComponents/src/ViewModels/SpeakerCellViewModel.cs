@@ -908,17 +908,14 @@ namespace PMComponents.ViewModels
 
                     // Scans from the slot above toward the end of the stack for the first cell
                     // with a visible jumper and circuits that slot.
-                    while (slot < ContainerVM.GetSlotCount(Stack))
+                    while (slot >= 0 && slot < ContainerVM.GetSlotCount(Stack))
                     {
                         _prevCell = ContainerVM.Stacks[Stack].Items[slot];
 
-                        if (_prevCell != null)
-                        {
-                            if (_prevCell.CircuitConnectorVisibility(isAltSide))
-                                break;
-                            else
-                                slot++;
-                        }
+                        if (_prevCell != null && _prevCell.CircuitConnectorVisibility(isAltSide))
+                            break;
+
+                        slot++;
                     }
 
                     if (_prevCell != null)
