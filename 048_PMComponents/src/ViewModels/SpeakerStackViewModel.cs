@@ -60,7 +60,7 @@ namespace PMComponents.ViewModels
 			SpeakerCellViewModel newItem = null;
 			var device = viewModel as IDeviceViewModel;
 
-			// For any other array type newItem stays null and a null entry is added to Items.
+			// For any other array type newItem stays null and nothing is added to Items.
 			if( this._arrayViewModel is PMSpeakerArrayViewModel)
 			{
 				newItem = new PopulatedSpeakerArrayCellViewModel( this._arrayViewModel, device, Index, slot, NumRows );
@@ -69,7 +69,10 @@ namespace PMComponents.ViewModels
 			{
 				newItem = new PopulatedDistributedCellViewModel(this._arrayViewModel, device, Index, slot, NumRows);
 			}
-			_items.Add(newItem);
+			if (newItem != null)
+			{
+				_items.Add(newItem);
+			}
 
 			// Cells are kept ordered by Slot after every insert so the view shows them top to
 			// bottom.
@@ -242,9 +245,12 @@ namespace PMComponents.ViewModels
 
 				foreach (SpeakerCellViewModel item in _items)
 				{
-					// A populated cell whose slot is at or past the new height would index past
-					// found here.
-					found[(UInt16)item.Slot] = true;
+					// A populated cell whose slot is at or past the new height has no entry in
+					// found and is skipped here.
+					if (item.Slot < found.Length)
+					{
+						found[(UInt16)item.Slot] = true;
+					}
 					item.StackHeight = _numRows;
 				}
 
