@@ -117,6 +117,7 @@ namespace PMComponents.Views
             DragOver += Handle_DragOver;
             DragLeave += Handle_DragLeave;
             IsVisibleChanged += CircuitContainer_IsVisibleChanged;
+            DataContextChanged += CircuitContainer_DataContextChanged;
             NodeCollectionManager.Instance.NodeOnline += Instance_NodeNetworkChanged;
             NodeCollectionManager.Instance.NodeOffline += Instance_NodeNetworkChanged;
             _stateMachine.Subscribe(this, PMPreShowWorkflow.Program);
@@ -134,6 +135,7 @@ namespace PMComponents.Views
             DragOver -= Handle_DragOver;
             DragLeave -= Handle_DragLeave;
             IsVisibleChanged -= CircuitContainer_IsVisibleChanged;
+            DataContextChanged -= CircuitContainer_DataContextChanged;
             NodeCollectionManager.Instance.NodeOnline -= Instance_NodeNetworkChanged;
             NodeCollectionManager.Instance.NodeOffline -= Instance_NodeNetworkChanged;
 
@@ -146,6 +148,52 @@ namespace PMComponents.Views
                 _stateMachine.Unsubscribe(this, PMOfflineDesign.DesignDevice);
                 _stateMachine.Unsubscribe(this, PMPreShowWorkflow.PreShowOffline);
                 _stateMachine.Unsubscribe(this, PMOnlineControl.OnlineControlMode);
+            }
+        }
+
+        private void CircuitContainer_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            // Once a refresh has added the bandpass handlers, they follow the data context, so a
+            // container given its view model back handles its bandpasses again.
+            RemoveBandpassHandlers(e.OldValue as IRackOrSpeakerCollectionViewModel);
+            if (_bandpassHandlersAdded)
+            {
+                AddBandpassHandlers(e.NewValue as IRackOrSpeakerCollectionViewModel);
+            }
+        }
+
+        private void AddBandpassHandlers(IRackOrSpeakerCollectionViewModel viewModel)
+        {
+            // The handlers are removed and then added again so that repeated refreshes never stack
+            // duplicate subscriptions on the same bandpass. The delegates compare by target and
+            // method, so the remove matches an earlier add.
+            RemoveBandpassHandlers(viewModel);
+            if (viewModel == null || viewModel.CircuitModel == null)
+            {
+                return;
+            }
+
+            foreach (var bandpass in viewModel.CircuitModel.GetCircuits().SelectMany(ckt => ckt.Bandpasses))
+            {
+                bandpass.BandpassClicked += new BandpassStateChangedDelegate(OnBandpassClicked);
+                bandpass.BandpassSelectionChanged += new BandpassStateChangedDelegate(OnBandpassSelectionChanged);
+                bandpass.BandpassTouchEntered += this.OnBandpassTouchEntered;
+            }
+            _bandpassHandlersAdded = true;
+        }
+
+        private void RemoveBandpassHandlers(IRackOrSpeakerCollectionViewModel viewModel)
+        {
+            if (viewModel == null || viewModel.CircuitModel == null)
+            {
+                return;
+            }
+
+            foreach (var bandpass in viewModel.CircuitModel.GetCircuits().SelectMany(ckt => ckt.Bandpasses))
+            {
+                bandpass.BandpassClicked -= new BandpassStateChangedDelegate(OnBandpassClicked);
+                bandpass.BandpassSelectionChanged -= new BandpassStateChangedDelegate(OnBandpassSelectionChanged);
+                bandpass.BandpassTouchEntered -= this.OnBandpassTouchEntered;
             }
         }
 
@@ -983,6 +1031,7 @@ namespace PMComponents.Views
             if (_disposed) return; // We already did the disposing
             if (DesignerProperties.GetIsInDesignMode(this)) return;
 
+            RemoveBandpassHandlers(ViewModel);
             UnsubscribeEvents();
             RemoveCircuitControls();
             ViewMatrix = null;
@@ -1342,6 +1391,7 @@ namespace PMComponents.Views
         #region Circuit Creating Code
 
         private bool _disposed;
+        private bool _bandpassHandlersAdded;
         private bool _refreshPending;
         private void AddCircuitControls(CircuitIndications circuitType, bool containsSubwoofers)
         {
@@ -2109,6 +2159,11 @@ namespace PMComponents.Views
                         continue;
                     }
 
+                    if (cell.VElement == null)
+                    {
+                        continue;
+                    }
+
                     if (leftMostCell == null)  // First cell
                     {
                         leftMostCell = cell;
@@ -2369,7 +2424,7 @@ namespace PMComponents.Views
                 for (var i = 0; i < column.Length; ++i)
                 {
                     var cell = column[i];
-                    if (cell == null)
+                    if (cell == null || cell.VElement == null)
                     {
                         continue;
                     }
@@ -3409,18 +3464,7 @@ namespace PMComponents.Views
             var containsSubwoofers = ContainSubWoofers();
             DelayRefresh = false;
 
-            // The handlers are removed and then added again so that repeated refreshes never stack
-            // duplicate subscriptions on the same bandpass. The delegates compare by target and
-            // method, so the remove matches an earlier add.
-            foreach (var bandpass in ViewModel.CircuitModel.GetCircuits().SelectMany(ckt => ckt.Bandpasses))
-            {
-                bandpass.BandpassClicked -= new BandpassStateChangedDelegate(OnBandpassClicked);
-                bandpass.BandpassSelectionChanged -= new BandpassStateChangedDelegate(OnBandpassSelectionChanged);
-                bandpass.BandpassTouchEntered -= this.OnBandpassTouchEntered;
-                bandpass.BandpassClicked += new BandpassStateChangedDelegate(OnBandpassClicked);
-                bandpass.BandpassSelectionChanged += new BandpassStateChangedDelegate(OnBandpassSelectionChanged);
-                bandpass.BandpassTouchEntered += this.OnBandpassTouchEntered;
-            }
+            AddBandpassHandlers(ViewModel);
 
             AddCircuitControls(circuitType, containsSubwoofers);
         }
