@@ -36,6 +36,8 @@ namespace PMComponents.Views
         private Guid _copiedCompositeGuid = Guid.Empty;
         private List<IBaseCurveInfo> _copiedFilters;
         private string _selectedItemName;
+        private Dictionary<int, PEQ_Params[]> _savedBypassParameters;
+        private List<IStateVariableItem> _bypassParams;
 
         public string SelectedItemName 
         { 
@@ -58,6 +60,7 @@ namespace PMComponents.Views
         public void SetData(TeltaNexEQGraph eqGraph, Dictionary<Storage.Band.BandGroupIndex, BandGroup> eqBandData, 
             Dictionary<int, PEQ_Params[]> savedBypassParameters, Guid selectedGroupGuid)
         {
+            _isArrayCalibration = eqGraph.InArrayCalibrationPanel;
             SetData(eqGraph, GetBypassParams(eqBandData), savedBypassParameters, selectedGroupGuid);
         }
 
@@ -66,7 +69,7 @@ namespace PMComponents.Views
             _eqGraph = eqGraph;
             _selectedCompositeGuid = selectedGroupGuid;
             // This must be read before GetBypassParams runs. The other SetData overload calls
-            // GetBypassParams first, so that call still sees the previous graph's value.
+            // GetBypassParams, so it sets this value itself before that call.
             _isArrayCalibration = _eqGraph.InArrayCalibrationPanel;
             _areButtonsEnabled = true;
 
@@ -116,6 +119,11 @@ namespace PMComponents.Views
             _bypassViewModel.ValueEquation = VEQSelect.WorstCase;
 
             _bypassViewModel.ClickAction = BypassAll;
+
+            if (_eqGraph != null)
+            {
+                SetBypassSVs(_savedBypassParameters, _bypassParams);
+            }
 
             _deleteViewModel = new QButtonViewModel(new QMultiParameterModel()) { Size = new Size(77, 30), OverrideAlert = true };
             _deleteViewModel.Items.Add(deleteAllItem);
@@ -169,6 +177,13 @@ namespace PMComponents.Views
 
         private void SetBypassSVs(Dictionary<int, PEQ_Params[]> savedBypassParameters, List<IStateVariableItem> bypassParams)
         {
+            _savedBypassParameters = savedBypassParameters;
+            _bypassParams = bypassParams;
+            if (_bypassViewModel == null)
+            {
+                return;
+            }
+
             // Saved bypass parameters take precedence. The SVIs from band data are used only in
             // array calibration. Otherwise the existing list is kept and filled by
             // DetermineSVsForCurrentCurves.
@@ -497,11 +512,10 @@ namespace PMComponents.Views
 
             foreach (var curve in channel.Curves)
             {
-                // The && binds tighter than the ||. So shared Guid.Empty curves are copied even
-                // when the filter is unused, while curves of the selected group are copied only
-                // when used. PasteCurves walks the same two sets, which keeps the positions
+                // Every curve of the selected group and every shared Guid.Empty curve is copied,
+                // used or not. PasteCurves walks the same two sets, which keeps the positions
                 // aligned.
-                if (curve.IsFilterUsed && curve.CompositeGuid == _selectedCompositeGuid || curve.CompositeGuid == Guid.Empty)
+                if (curve.CompositeGuid == _selectedCompositeGuid || curve.CompositeGuid == Guid.Empty)
                 {
                     var curveInfo = CurveInfoFactory.GetCurveinformation(curve);
                     _copiedFilters.Add(curveInfo);
