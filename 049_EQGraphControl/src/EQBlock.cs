@@ -333,7 +333,7 @@ namespace EQGraphControl
 			// 				 never be able to drag it.  However, we can convert the Q to
 			//				 t60 values, and possible even feet (if we're careful).  For
 			//				 now, we can just do the conversion.
-			if (curveGenus == FilterGenus.PARAMETRIC || curveGenus == FilterGenus.NOTCH)
+			if (peqc != null && (curveGenus == FilterGenus.PARAMETRIC || curveGenus == FilterGenus.NOTCH))
 			{
 				// Multiplying and then dividing by 1000 leaves Q unchanged, so this only rounds to
 				// three decimals.
@@ -344,7 +344,7 @@ namespace EQGraphControl
 				// Variable-Q filters show Q divided by 1.0322; the 100 factors cancel out.
 				strings.Add("Q " + Math.Round(peqc.Q * 100.0 / 1.0322 / 100.0, 3).ToString("0.###"));
 			}
-			else if (peqc.FilterTypeLabelShort == "LPSh2" || peqc.FilterTypeLabelShort == "HPSh2")
+			else if (peqc != null && (peqc.FilterTypeLabelShort == "LPSh2" || peqc.FilterTypeLabelShort == "HPSh2"))
 			{
 				strings.Add("SL " + (Math.Round(peqc.Slope, 3)).ToString("0.###"));
 			}
