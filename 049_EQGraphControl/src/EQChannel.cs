@@ -69,7 +69,7 @@ namespace EQGraphControl
 			BandpassGain = channel.BandpassGain;
 			_blitRect = channel._blitRect;
 			ChannelColor = channel.ChannelColor;
-			ChannelLabel = (string)channel.ChannelLabel.Clone();
+			ChannelLabel = channel.ChannelLabel == null ? null : (string)channel.ChannelLabel.Clone();
 			ChannelNumber = channel.ChannelNumber;
 			Site = channel.Site;
 			_destRect = channel._destRect;
@@ -92,12 +92,14 @@ namespace EQGraphControl
 				if (curve is ParametricEQCurve)
 				{
 					// Only ParametricEQCurve entries are cloned; the others are skipped and
-					// compacted, so the array ends with null slots for them.
+					// the array is trimmed to the cloned entries.
 					tmp[i++] = new ParametricEQCurve((ParametricEQCurve)curve);
 				}
 			}
 
-			Curves = tmp;
+			EQCurve [] copied = new EQCurve[i];
+			Array.Copy(tmp, copied, i);
+			Curves = copied;
 		}
 
 		protected override void Dispose(bool disposing)
