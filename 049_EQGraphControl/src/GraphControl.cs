@@ -652,6 +652,7 @@ namespace EQGraphControl
                     // control.
                     Rectangle srcRect = new Rectangle(Location.X, Location.Y, this.Width, this.Height);
                     dc.DrawImage(cbi, this.ClientRectangle, srcRect, GraphicsUnit.Pixel);
+                    cbi.Dispose();
                 }
             }
         }
@@ -838,15 +839,16 @@ namespace EQGraphControl
             // The color is returned unchanged unless the control is greyed.
             if (!Greyed)
                 return c;
-            float red = cm[0, 0] * c.R + cm[1, 0] * c.R + cm[2, 0] * c.R + cm[3, 0] * c.R + cm[4, 0] * c.R;
-            float green = cm[0, 1] * c.G + cm[1, 1] * c.G + cm[2, 1] * c.G + cm[3, 1] * c.G + cm[4, 1] * c.G;
-            float blue = cm[0, 2] * c.B + cm[1, 2] * c.B + cm[2, 2] * c.B + cm[3, 2] * c.B + cm[4, 2] * c.B;
-            int alpha = (int)(cm[0, 3] * c.A + cm[1, 3] * c.A + cm[2, 3] * c.A + cm[3, 3] * c.A + cm[4, 3] * c.A);
-            return Color.FromArgb(alpha, (int)red, (int)green, (int)blue);
+            float red = cm[0, 0] * c.R + cm[1, 0] * c.G + cm[2, 0] * c.B + cm[3, 0] * c.A + cm[4, 0] * 255;
+            float green = cm[0, 1] * c.R + cm[1, 1] * c.G + cm[2, 1] * c.B + cm[3, 1] * c.A + cm[4, 1] * 255;
+            float blue = cm[0, 2] * c.R + cm[1, 2] * c.G + cm[2, 2] * c.B + cm[3, 2] * c.A + cm[4, 2] * 255;
+            int alpha = (int)(cm[0, 3] * c.R + cm[1, 3] * c.G + cm[2, 3] * c.B + cm[3, 3] * c.A + cm[4, 3] * 255);
+            return Color.FromArgb(Math.Max(0, Math.Min(255, alpha)), Math.Max(0, Math.Min(255, (int)red)),
+                Math.Max(0, Math.Min(255, (int)green)), Math.Max(0, Math.Min(255, (int)blue)));
         }
 
         /// <summary>
-        /// This computes the same as AdjustColor but ignores Greyed.
+        /// This applies the matrix to each channel on its own and ignores Greyed.
         /// </summary>
         public Color AdjustColorReguardless(Color c, ColorMatrix cm)
         {

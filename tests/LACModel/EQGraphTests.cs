@@ -22,6 +22,14 @@ namespace Tests.LACModel
         }
 
         [Fact]
+        public void GreyingRedOnAGreyedControlGivesADimPartlySeeThroughGrey()
+        {
+            var channel = new EQChannel { Greyed = true };
+
+            Assert.Equal(Color.FromArgb(153, 51, 51, 51), channel.AdjustColor(Color.Red, GraphControl.greyMatrix));
+        }
+
+        [Fact]
         public void SlopeOfAnUnknownQIsTheDefaultQsSlope()
         {
             Assert.Equal(FilterMath.QToSlope(FilterMath.DefaultQ, 6), FilterMath.QToSlope(double.NaN, 6));
