@@ -170,8 +170,8 @@ namespace Tests.LAC
         });
     }
 
-    /// <summary>Cases of helper A's LAC mends.</summary>
-    public class LacMendATests : LacHarness
+    /// <summary>Aim (btnStart) with no audience plane.</summary>
+    public class LacAimTests : LacHarness
     {
         [Fact]
         public void AimWithNoAudiencePlaneLeavesTheAnglesAtZero() => Ui.Run(() =>
@@ -236,7 +236,7 @@ namespace Tests.LAC
         });
     }
 
-    /// <summary>030's LAC test: the frequency-response worker runs on a hosted (PM) LAC.</summary>
+    /// <summary>The frequency-response worker runs on a hosted (PM) LAC.</summary>
     public class LacHostedTests : LacHarness
     {
         public LacHostedTests() : base("PM") { }
