@@ -216,7 +216,7 @@ namespace BRATEMEX
                     {
                         if (nAdapter[k] == AdapterFrame.Null)
                         {
-                            using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
+                            using (System.Drawing.Font font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
                             {
                                 myFormat.Alignment = StringAlignment.Near;
                                 // The label goes to the right of whichever front corner is further
@@ -227,7 +227,7 @@ namespace BRATEMEX
                                 // With _bShowError off the text is hidden, but the box still
                                 // counts as an error and DataChanged still runs.
                                 if (this._bShowError)
-                                    gr.DrawString("ERROR!", Lac2Font, Brushes.Red, new PointF(CmntX + 5, YB1 + (YB2 - YB1) / 2), myFormat);
+                                    gr.DrawString("ERROR!", font, Brushes.Red, new PointF(CmntX + 5, YB1 + (YB2 - YB1) / 2), myFormat);
                             }
                             bBoxError = true;
                             // DataChanged is called once for every box in error on every redraw,
@@ -243,13 +243,13 @@ namespace BRATEMEX
                         {
                             if (nAdapter[k + 1] == AdapterFrame.Null)
                             {
-                                using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
+                                using (System.Drawing.Font font = new System.Drawing.Font("Arial", 10.0F, System.Drawing.FontStyle.Bold))
                                 {
                                     myFormat.Alignment = StringAlignment.Near;
                                     float CmntX = XB1;
                                     if (XB2 > XB1) CmntX = XB2;
                                     if (this._bShowError)
-                                        gr.DrawString("ERROR!", Lac2Font, Brushes.Red, new PointF(CmntX + 5, YB1 + (YB2 - YB1) / 2), myFormat);
+                                        gr.DrawString("ERROR!", font, Brushes.Red, new PointF(CmntX + 5, YB1 + (YB2 - YB1) / 2), myFormat);
                                 }
                                 bBoxError = true;
                                 DataChanged();
@@ -358,21 +358,21 @@ namespace BRATEMEX
                             }
                             // The frame's name is printed 10 pixels right of its first corner; a
                             // frame type without a branch below gets an outline but no label.
-                            using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 7.0F))
+                            using (System.Drawing.Font font = new System.Drawing.Font("Arial", 7.0F))
                             {
                                 myFormat.Alignment = StringAlignment.Near;
                                 if (nAdapter[k] == AdapterFrame.VT4800_UA)
-                                    gr.DrawString("VT4800-UA", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("VT4800-UA", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                                 else if (nAdapter[k] == AdapterFrame.VT4800_DA)
-                                    gr.DrawString("VT4800-DA", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("VT4800-DA", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                                 else if (nAdapter[k] == AdapterFrame.VT4800_CA)
-                                    gr.DrawString("VT4800-CA", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("VT4800-CA", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                                 else if (nAdapter[k] == AdapterFrame.VT4886_DF89)
-                                    gr.DrawString("VT4886-DF89", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("VT4886-DF89", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                                 else if (nAdapter[k] == AdapterFrame.VT4886_DF88)
-                                    gr.DrawString("VT4886-DF88", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("VT4886-DF88", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                                 else if (nAdapter[k] == AdapterFrame.V20_DF)
-                                    gr.DrawString("V20-DF", Lac2Font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
+                                    gr.DrawString("V20-DF", font, Brushes.Black, new PointF(XB1 + 10, YB1), myFormat);
                             }
                         } // End of IF statement for drawing the frame adapter's frame
                     }
@@ -712,31 +712,31 @@ namespace BRATEMEX
             // Error Message on the graph area
             if (bPBLoadError)
             {
-                using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 8.0F ,FontStyle.Regular))
+                using (System.Drawing.Font font = new System.Drawing.Font("Arial", 8.0F ,FontStyle.Regular))
                 {
                     myFormat.Alignment = StringAlignment.Center;
                     gr.FillRectangle(new SolidBrush(panelPlotA.BackColor),
                         new System.Drawing.Rectangle(0, 0, panelPlotA.Width, panelPlotA.Height / 12));
                     if (_dataTM[0] == BoxTypes.VTX_V25_CS || _dataTM[0] == BoxTypes.VTX_V25_II_CS)
                     {
-                        gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage4a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage4c, Lac2Font,
+                        gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage4a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage4c, font,
                                       Brushes.Red, new PointF(panelPlotA.Width / 2, 0), myFormat);
                     }
                     else
                     {
-                        gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage4a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage4b, Lac2Font,
+                        gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage4a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage4b, font,
                                       Brushes.Red, new PointF(panelPlotA.Width / 2, 0), myFormat);
                     }
                 }
             }
             else if (bPushForce)
             {
-                using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 8.0F, FontStyle.Regular))
+                using (System.Drawing.Font font = new System.Drawing.Font("Arial", 8.0F, FontStyle.Regular))
                 {
                     myFormat.Alignment = StringAlignment.Center;
                     gr.FillRectangle(new SolidBrush(panelPlotA.BackColor),
                         new System.Drawing.Rectangle(0, 0, panelPlotA.Width, panelPlotA.Height / 12));
-                    gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage5a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage5b, Lac2Font,
+                    gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage5a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage5b, font,
                                   Brushes.Red, new PointF(panelPlotA.Width / 2, 0), myFormat);
                 }
             }
@@ -746,14 +746,14 @@ namespace BRATEMEX
                 // always drawn.
                 if (this._bShowError)
                 {
-                    using (System.Drawing.Font Lac2Font = new System.Drawing.Font("Arial", 12.0F, FontStyle.Regular))
+                    using (System.Drawing.Font font = new System.Drawing.Font("Arial", 12.0F, FontStyle.Regular))
                     {
                         myFormat.Alignment = StringAlignment.Center;
                         gr.FillRectangle(new SolidBrush(panelPlotA.BackColor),
                             new System.Drawing.Rectangle(0, 0, panelPlotA.Width, panelPlotA.Height / 12));
                         if (bErr86)
                         {
-                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage1a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage1b, Lac2Font,
+                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage1a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage1b, font,
                                 Brushes.Red, new PointF(panelPlotA.Width / 2, 0), myFormat);
                             // bBoxError is cleared here after the loop set it, so code that reads
                             // it after this method sees false whenever the more specific 86 or 83
@@ -762,18 +762,18 @@ namespace BRATEMEX
                         }
                         else if (bErr83)
                         {
-                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage2a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage2b, Lac2Font,
+                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage2a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage2b, font,
                                 Brushes.Red, new PointF(panelPlotA.Width / 2, 0), myFormat);
                             bBoxError = false; // Hide the boxError message, becaxuse this one is more accurate
                         }
                         else if (_clusterType == ClusterType.Flown)
                         {
-                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage3a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage3b, Lac2Font, Brushes.Red,
+                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage3a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage3b, font, Brushes.Red,
                                 new PointF(panelPlotA.Width / 2, 0), myFormat);
                         }//Flown
                         else if (_clusterType == ClusterType.GroundStack)
                         {
-                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage3a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage3c, Lac2Font, Brushes.Red,
+                            gr.DrawString(BRATEMEX.Properties.Resources.ErrorMessage3a + "\n" + BRATEMEX.Properties.Resources.ErrorMessage3c, font, Brushes.Red,
                                 new PointF(panelPlotA.Width / 2, 0), myFormat);
                         }//Stack
                     }
