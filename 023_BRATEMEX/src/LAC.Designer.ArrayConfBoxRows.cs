@@ -8,16 +8,16 @@ namespace BRATEMEX
     {
         private void InitializeComponentPart5()
         {
-            this.tabArrayConf.Controls.Add((Control)this.lblFrame2);
-            this.tabArrayConf.Controls.Add((Control)this.lblFrame1);
-            this.tabArrayConf.Controls.Add((Control)this.lblRev2);
-            this.tabArrayConf.Controls.Add((Control)this.lblRev1);
-            this.tabArrayConf.Controls.Add((Control)this.btn1degUpA);
-            this.tabArrayConf.Controls.Add((Control)this.grbNote);
-            this.tabArrayConf.Controls.Add((Control)this.btnSetAll);
-            this.tabArrayConf.Controls.Add((Control)this.panelTopFrame);
-            this.tabArrayConf.Controls.Add((Control)this.cntMenu);
-            this.tabArrayConf.Controls.Add((Control)this.panelGroup);
+            this.tabArrayConf.Controls.Add(this.lblFrame2);
+            this.tabArrayConf.Controls.Add(this.lblFrame1);
+            this.tabArrayConf.Controls.Add(this.lblRev2);
+            this.tabArrayConf.Controls.Add(this.lblRev1);
+            this.tabArrayConf.Controls.Add(this.btn1degUpA);
+            this.tabArrayConf.Controls.Add(this.grbNote);
+            this.tabArrayConf.Controls.Add(this.btnSetAll);
+            this.tabArrayConf.Controls.Add(this.panelTopFrame);
+            this.tabArrayConf.Controls.Add(this.cntMenu);
+            this.tabArrayConf.Controls.Add(this.panelGroup);
             this.tabArrayConf.Location = new System.Drawing.Point(4, 36);
             this.tabArrayConf.Margin = new Padding(2);
             this.tabArrayConf.Name = "tabArrayConf";
@@ -408,8 +408,8 @@ namespace BRATEMEX
             this.tbBoxNum.Enter += new System.EventHandler(this.tbBoxNum_Enter);
             this.tbBoxNum.KeyPress += new KeyPressEventHandler(this.tbBoxNum_KeyPress);
             this.tbBoxNum.Leave += new System.EventHandler(this.tbBoxNum_Leave);
-            this.grbUnits.Controls.Add((Control)this.rbMKg);
-            this.grbUnits.Controls.Add((Control)this.rbFtLb);
+            this.grbUnits.Controls.Add(this.rbMKg);
+            this.grbUnits.Controls.Add(this.rbFtLb);
             this.grbUnits.Location = new System.Drawing.Point(491, 2);
             this.grbUnits.Margin = new Padding(2);
             this.grbUnits.Name = "grbUnits";
@@ -611,7 +611,7 @@ namespace BRATEMEX
             this.lblBoxA1.TabIndex = 511;
             this.lblBoxA1.Text = "1";
             this.lblBoxA1.MouseClick += new MouseEventHandler(this.lblBoxA_MouseClick);
-            this.grbSusp.Controls.Add((Control)this.panelTextA);
+            this.grbSusp.Controls.Add(this.panelTextA);
             this.grbSusp.Location = new System.Drawing.Point(491, 81);
             this.grbSusp.Margin = new Padding(2);
             this.grbSusp.Name = "grbSusp";
@@ -621,13 +621,13 @@ namespace BRATEMEX
             this.grbSusp.TabStop = false;
             this.grbSusp.Text = "Suspension Detail";
             this.panelTextA.BackColor = Color.Silver;
-            this.panelTextA.Controls.Add((Control)this.label1);
-            this.panelTextA.Controls.Add((Control)this.vsbScaleA);
-            this.panelTextA.Controls.Add((Control)this.panelPlotA);
-            this.panelTextA.Controls.Add((Control)this.label49);
-            this.panelTextA.Controls.Add((Control)this.label51);
-            this.panelTextA.Controls.Add((Control)this.label48);
-            this.panelTextA.Controls.Add((Control)this.lblSusp1);
+            this.panelTextA.Controls.Add(this.label1);
+            this.panelTextA.Controls.Add(this.vsbScaleA);
+            this.panelTextA.Controls.Add(this.panelPlotA);
+            this.panelTextA.Controls.Add(this.label49);
+            this.panelTextA.Controls.Add(this.label51);
+            this.panelTextA.Controls.Add(this.label48);
+            this.panelTextA.Controls.Add(this.lblSusp1);
             this.panelTextA.Location = new System.Drawing.Point(5, 16);
             this.panelTextA.Margin = new Padding(2);
             this.panelTextA.Name = "panelTextA";
@@ -652,7 +652,7 @@ namespace BRATEMEX
             this.vsbScaleA.Scroll += new System.Windows.Forms.ScrollEventHandler(this.vsbScaleA_Scroll);
             this.panelPlotA.BorderStyle = BorderStyle.FixedSingle;
             this.panelPlotA.ContextMenuStrip = this.contMenuSusp;
-            this.panelPlotA.Controls.Add((Control)this.tbMess);
+            this.panelPlotA.Controls.Add(this.tbMess);
             this.panelPlotA.Location = new System.Drawing.Point(74, 20);
             this.panelPlotA.Name = "panelPlotA";
             this.panelPlotA.Size = new System.Drawing.Size(420, 480);
@@ -662,7 +662,7 @@ namespace BRATEMEX
             this.panelPlotA.MouseMove += new MouseEventHandler(this.panelPlotA_MouseMove);
             this.contMenuSusp.Items.AddRange(new ToolStripItem[1]
             {
-                (ToolStripItem) this.copyToClipboardToolStripMenuItem1
+                this.copyToClipboardToolStripMenuItem1
             });
             this.contMenuSusp.Name = "contMenuSusp";
             this.contMenuSusp.Size = new System.Drawing.Size(172, 26);
@@ -876,22 +876,22 @@ namespace BRATEMEX
             this.cbAdaptFrame23.IntegralHeight = false;
             this.cbAdaptFrame23.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame23.Location = new System.Drawing.Point(224, 600);
             this.cbAdaptFrame23.Name = "cbAdaptFrame23";
@@ -905,22 +905,22 @@ namespace BRATEMEX
             this.cbAdaptFrame22.IntegralHeight = false;
             this.cbAdaptFrame22.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame22.Location = new System.Drawing.Point(224, 581);
             this.cbAdaptFrame22.Name = "cbAdaptFrame22";
@@ -934,22 +934,22 @@ namespace BRATEMEX
             this.cbAdaptFrame21.IntegralHeight = false;
             this.cbAdaptFrame21.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame21.Location = new System.Drawing.Point(224, 562);
             this.cbAdaptFrame21.Name = "cbAdaptFrame21";
@@ -963,22 +963,22 @@ namespace BRATEMEX
             this.cbAdaptFrame20.IntegralHeight = false;
             this.cbAdaptFrame20.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame20.Location = new System.Drawing.Point(224, 543);
             this.cbAdaptFrame20.Name = "cbAdaptFrame20";
@@ -992,22 +992,22 @@ namespace BRATEMEX
             this.cbAdaptFrame19.IntegralHeight = false;
             this.cbAdaptFrame19.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame19.Location = new System.Drawing.Point(224, 524);
             this.cbAdaptFrame19.Name = "cbAdaptFrame19";
@@ -1021,22 +1021,22 @@ namespace BRATEMEX
             this.cbAdaptFrame18.IntegralHeight = false;
             this.cbAdaptFrame18.Items.AddRange(new object[16]
             {
-        (object) "VT4889",
-        (object) "VT4889-1",
-        (object) "VT4889ADP",
-        (object) "VT4888",
-        (object) "VT4888DP",
-        (object) "VT4887",
-        (object) "VT4887A",
-        (object) "VT4887ADP",
-        (object) "VT4880",
-        (object) "VT4880A",
-        (object) "VT4880ADP",
-        (object) "VT4882",
-        (object) "VT4882DP",
-        (object) "VT4881",
-        (object) "VT4881A",
-        (object) "VT4881ADP"
+        "VT4889",
+        "VT4889-1",
+        "VT4889ADP",
+        "VT4888",
+        "VT4888DP",
+        "VT4887",
+        "VT4887A",
+        "VT4887ADP",
+        "VT4880",
+        "VT4880A",
+        "VT4880ADP",
+        "VT4882",
+        "VT4882DP",
+        "VT4881",
+        "VT4881A",
+        "VT4881ADP"
             });
             this.cbAdaptFrame18.Location = new System.Drawing.Point(224, 505);
             this.cbAdaptFrame18.Name = "cbAdaptFrame18";
