@@ -597,7 +597,7 @@ namespace LACModel
                         try
                         {
                             fWriter.Write("LAC - DRADETIA Professional");
-                            fWriter.Write((int)CurVersion);
+                            fWriter.Write(CurVersion);
 
                             // Each project string is preceded by its length, and the string itself
                             // is written only when it is non-empty; the reader compares the two
@@ -948,7 +948,7 @@ namespace LACModel
 
         private void ReadFileVersionsPrevTo6(System.IO.BinaryReader fReader)
         {
-            int len = (int)fReader.ReadInt32();
+            int len = fReader.ReadInt32();
             if (len > 0)
             {
                 ProjMdl.Name = fReader.ReadString();
@@ -961,7 +961,7 @@ namespace LACModel
             {
                 ProjMdl.Name = string.Empty;
             }
-            len = (int)fReader.ReadInt32();
+            len = fReader.ReadInt32();
             if (len > 0)
             {
                 ProjMdl.Location = fReader.ReadString();
@@ -974,7 +974,7 @@ namespace LACModel
             {
                 ProjMdl.Location = string.Empty;
             }
-            len = (int)fReader.ReadInt32();
+            len = fReader.ReadInt32();
             if (len > 0)
             {
                 ProjMdl.Version = fReader.ReadString();
@@ -987,7 +987,7 @@ namespace LACModel
             {
                 ProjMdl.Version = string.Empty;
             }
-            len = (int)fReader.ReadInt32();
+            len = fReader.ReadInt32();
             if (len > 0)
             {
                 ProjMdl.Date = fReader.ReadString();
@@ -1000,7 +1000,7 @@ namespace LACModel
             {
                 ProjMdl.Date = string.Empty;
             }
-            len = (int)fReader.ReadInt32();
+            len = fReader.ReadInt32();
             if (len > 0)
             {
                 ProjMdl.Description = fReader.ReadString();
@@ -1041,7 +1041,7 @@ namespace LACModel
             TmpVenueMdl.RangeFinderPt.Y = fReader.ReadSingle();
             TmpVenueMdl.LockPlanes = fReader.ReadBoolean();
             TmpVenueMdl.ShowArray = fReader.ReadBoolean();
-            NumBoxes = (int)fReader.ReadInt32();
+            NumBoxes = fReader.ReadInt32();
             // The box count is stored on ArrayMdl before the range check, so a rejected file still
             // leaves that count changed.
             ArrayMdl.NumBoxes = NumBoxes;
@@ -1080,24 +1080,24 @@ namespace LACModel
             if (this.ClusterType == ClusterType.GSoE)
             {
                 for (int i = 0; i < NumBoxes; i++)
-                    DB.Speakers[i].Del = (float)fReader.ReadSingle();
+                    DB.Speakers[i].Del = fReader.ReadSingle();
                 for (int i = 0; i < NumBoxes; i++)
-                    DB.Speakers[i].DelDisp = (float)fReader.ReadSingle();
+                    DB.Speakers[i].DelDisp = fReader.ReadSingle();
                 for (int i = 0; i < NumBoxes; i++)
                     DB.Speakers[i].Polarity = fReader.ReadBoolean();
                 for (int i = 0; i < NumBoxes; i++)
                     DB.Speakers[i].Orientation = fReader.ReadBoolean();
-                nCont = (int)fReader.ReadInt32();
-                nSubs = (int)fReader.ReadInt32();
+                nCont = fReader.ReadInt32();
+                nSubs = fReader.ReadInt32();
                 HorizontalGSoEBoxes = fReader.ReadBoolean();
                 ContDist = distConverter.ImperialToMetric(fReader.ReadSingle());
-                CoverAngle = (float)fReader.ReadSingle();
+                CoverAngle = fReader.ReadSingle();
                 bFreqAver = fReader.ReadBoolean();
-                FrequencyIndex = (int)fReader.ReadInt32();
+                FrequencyIndex = fReader.ReadInt32();
             }
             else
             {
-                SA = (float)fReader.ReadSingle();
+                SA = fReader.ReadSingle();
                 // Only reachable for GSoE counts above 24, but this branch is the non-GSoE path,
                 // so with the check above the arrays are never regrown here; they stay at
                 // AssumedMaxBoxes.
@@ -1114,26 +1114,26 @@ namespace LACModel
                 if (Version >= 9 && this.ClusterType == ClusterType.GroundStack)
                     val = 0;
                 for (int i = val; i < NumBoxes; i++)
-                    SAarr[i] = (int)fReader.ReadInt32();
+                    SAarr[i] = fReader.ReadInt32();
                 for (int i = val; i < NumBoxes; i++)
-                    SAdeg[i] = (float)fReader.ReadSingle();
+                    SAdeg[i] = fReader.ReadSingle();
                 for (int i = 0; i < NumBoxes; i++)
-                    DB.Speakers[i].Att = (float)fReader.ReadSingle();
+                    DB.Speakers[i].Att = fReader.ReadSingle();
 
                 bRevTop = fReader.ReadBoolean();
                 Dual = fReader.ReadBoolean();
-                CableW = (float)fReader.ReadSingle();
+                CableW = fReader.ReadSingle();
                 if (CableW < 0.0f)
                 {
                     throw new Exception("Error in reading CableWeight data");
                 }
-                nExtBar = (int)fReader.ReadInt32();
-                nFrontPoint = (int)fReader.ReadInt32();
-                nRearPoint = (int)fReader.ReadInt32();
-                nSpeakerPreset = (int)fReader.ReadInt32();
-                nDspPreset = (int)fReader.ReadInt32();
-                nSubPreset = (int)fReader.ReadInt32();
-                nSubDspPreset = (int)fReader.ReadInt32();
+                nExtBar = fReader.ReadInt32();
+                nFrontPoint = fReader.ReadInt32();
+                nRearPoint = fReader.ReadInt32();
+                nSpeakerPreset = fReader.ReadInt32();
+                nDspPreset = fReader.ReadInt32();
+                nSubPreset = fReader.ReadInt32();
+                nSubDspPreset = fReader.ReadInt32();
                 // Polarity and orientation blocks depend on cluster type and version: FlownSubs
                 // always has them, Flown only from version 4, and ground stacks from version 9
                 // derive them from the rear flag instead of reading. The writer emits them for
@@ -1195,37 +1195,37 @@ namespace LACModel
 
             for (int i = 0; i < 7; i++)
             {
-                nLev[i] = (int)fReader.ReadInt32();
-                nR[i] = (int)fReader.ReadInt32();
-                nG[i] = (int)fReader.ReadInt32();
-                nB[i] = (int)fReader.ReadInt32();
+                nLev[i] = fReader.ReadInt32();
+                nR[i] = fReader.ReadInt32();
+                nG[i] = fReader.ReadInt32();
+                nB[i] = fReader.ReadInt32();
             }
             for (int i = 0; i < 3; i++)
             {
-                nIsoR[i] = (int)fReader.ReadInt32();
-                nIsoG[i] = (int)fReader.ReadInt32();
-                nIsoB[i] = (int)fReader.ReadInt32();
+                nIsoR[i] = fReader.ReadInt32();
+                nIsoG[i] = fReader.ReadInt32();
+                nIsoB[i] = fReader.ReadInt32();
             }
             for (int i = 0; i < 4; i++)
             {
-                nLineR[i] = (int)fReader.ReadInt32();
-                nLineG[i] = (int)fReader.ReadInt32();
-                nLineB[i] = (int)fReader.ReadInt32();
+                nLineR[i] = fReader.ReadInt32();
+                nLineG[i] = fReader.ReadInt32();
+                nLineB[i] = fReader.ReadInt32();
             }
             // This int is ignored on read; the writer always stores 2 in this slot.
             fReader.ReadInt32();
-            panRoomR = (int)fReader.ReadInt32();
-            panRoomG = (int)fReader.ReadInt32();
-            panRoomB = (int)fReader.ReadInt32();
-            panRoomGridR = (int)fReader.ReadInt32();
-            panRoomGridG = (int)fReader.ReadInt32();
-            panRoomGridB = (int)fReader.ReadInt32();
-            ListPlaneR = (int)fReader.ReadInt32();
-            ListPlaneG = (int)fReader.ReadInt32();
-            ListPlaneB = (int)fReader.ReadInt32();
+            panRoomR = fReader.ReadInt32();
+            panRoomG = fReader.ReadInt32();
+            panRoomB = fReader.ReadInt32();
+            panRoomGridR = fReader.ReadInt32();
+            panRoomGridG = fReader.ReadInt32();
+            panRoomGridB = fReader.ReadInt32();
+            ListPlaneR = fReader.ReadInt32();
+            ListPlaneG = fReader.ReadInt32();
+            ListPlaneB = fReader.ReadInt32();
             // Ignored flag; the writer always stores true here.
             fReader.ReadBoolean();
-            nScale = (int)fReader.ReadInt32();
+            nScale = fReader.ReadInt32();
 
             // Temperature is stored as text; if it does not parse, 22 is used in place of the file
             // value. A parsed value is passed with the units flag read above, so Units must be
@@ -1250,7 +1250,7 @@ namespace LACModel
             ShowRays = fReader.ReadBoolean();
             RaysShadowing = fReader.ReadBoolean();
             chbRelChecked = fReader.ReadBoolean();
-            SmoothingNumber = (int)fReader.ReadInt32();
+            SmoothingNumber = fReader.ReadInt32();
             for (int i = 0; i < 4; i++)
                 MappingMdl.FrequencyModel[i].FrequencyRadio = fReader.ReadBoolean();
             for (int i = 0; i < 8; i++)
@@ -1258,16 +1258,16 @@ namespace LACModel
                 TmpVenueMdl.FreqProbes[i].enabled = fReader.ReadBoolean();
                 TmpVenueMdl.FreqProbes[i].pos.X = distConverter.ImperialToMetric(fReader.ReadSingle());
                 TmpVenueMdl.FreqProbes[i].pos.Y = distConverter.ImperialToMetric(fReader.ReadSingle());
-                TmpVenueMdl.FreqProbes[i].plane = (int)fReader.ReadInt32();
+                TmpVenueMdl.FreqProbes[i].plane = fReader.ReadInt32();
             }
             OptionsMdl.SnapToGrid = fReader.ReadBoolean();
-            OptionsMdl.GridSize = (float)fReader.ReadSingle();
+            OptionsMdl.GridSize = fReader.ReadSingle();
             strNotes = fReader.ReadString();
             OptionsMdl.ShowRayShadowing = fReader.ReadBoolean();
             OptionsMdl.ShowErrorMessagesInAcousticalMappingPage = fReader.ReadBoolean();
             bPrFileName = fReader.ReadBoolean();
             bPrDate = fReader.ReadBoolean();
-            NumFilters = (int)fReader.ReadInt32();
+            NumFilters = fReader.ReadInt32();
             // The filter count per box must fit the second dimension of FltsArray (8); the writer
             // always writes nFlt, so current files hold exactly 8.
             if (NumFilters < 0 || NumFilters > FltsArray.GetLength(1))
@@ -1280,26 +1280,26 @@ namespace LACModel
                 {
                     FltsArray[i, j].enable = fReader.ReadBoolean();
                     FltsArray[i, j].type = fReader.ReadString();
-                    FltsArray[i, j].freq = (int)fReader.ReadInt32();
-                    FltsArray[i, j].gain = (double)fReader.ReadDouble();
-                    FltsArray[i, j].q = (double)fReader.ReadDouble();
-                    FltsArray[i, j].slope = (double)fReader.ReadDouble();
+                    FltsArray[i, j].freq = fReader.ReadInt32();
+                    FltsArray[i, j].gain = fReader.ReadDouble();
+                    FltsArray[i, j].q = fReader.ReadDouble();
+                    FltsArray[i, j].slope = fReader.ReadDouble();
                 }
                 bEnableAllBtn[i] = fReader.ReadBoolean();
             }
             // Only 27 of the 29 GainEQ columns are stored per box, on both read and write.
             for (int i = 0; i < NumBoxes; i++)
                 for (int j = 0; j < 27; j++)
-                    GainEQ[i, j] = (float)fReader.ReadSingle();
-            int colGroupsSize = (int)fReader.ReadInt32();
+                    GainEQ[i, j] = fReader.ReadSingle();
+            int colGroupsSize = fReader.ReadInt32();
             colGroups.Clear();
             for (int i = 0; i < colGroupsSize; i++)
             {
                 colGroups.Add(new System.Collections.ObjectModel.Collection<int>());
-                int colCount = (int)fReader.ReadInt32();
+                int colCount = fReader.ReadInt32();
                 for (int j = 0; j < colCount; j++)
                 {
-                    int colData = (int)fReader.ReadInt32();
+                    int colData = fReader.ReadInt32();
                     colGroups[i].Add(colData);
                 }
             }
@@ -1343,7 +1343,7 @@ namespace LACModel
 
             if (Version >= 5)
             {
-                ZoomValue = (int)fReader.ReadInt32();
+                ZoomValue = fReader.ReadInt32();
             }
 
             for (int i = 0; i < TmpVenueMdl.NumPlanes; i++)
@@ -1490,7 +1490,7 @@ namespace LACModel
 
             if (Version >= 12)
             {
-                len = (int)fReader.ReadInt32();
+                len = fReader.ReadInt32();
                 if (len > 0)
                 {
                     ProjMdl.Author = fReader.ReadString();
