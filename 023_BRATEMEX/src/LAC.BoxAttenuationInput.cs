@@ -282,7 +282,7 @@ namespace BRATEMEX
 								{
 									this._bdat.Del[i] = val;
 									this._bdat.DelDisp[i] = val;
-									this._tbBoxAttEdArr[i].Text = this._bdat.Del[i].ToString((float)this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
+									this._tbBoxAttEdArr[i].Text = this._bdat.Del[i].ToString(this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
 								}
 							}
 						}
@@ -290,7 +290,7 @@ namespace BRATEMEX
 						{
 							this._bdat.Del[boxIdx] = val;
 							this._bdat.DelDisp[boxIdx] = this._bdat.Del[boxIdx];
-							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString((float)this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
+							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString(this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
 						}
 					}
 					else if ((this._b86 || this._b87 || this._b87A) && this._bVTX)
@@ -320,7 +320,7 @@ namespace BRATEMEX
 							{
 								this._bdat.Del[k] = val;
 								this._bdat.DelDisp[k] = this._bdat.Del[k];
-								this._tbBoxAttEdArr[k].Text = this._bdat.Del[k].ToString((float)this._bdat.Del[k] == 0f ? "0" : this.Form03);
+								this._tbBoxAttEdArr[k].Text = this._bdat.Del[k].ToString(this._bdat.Del[k] == 0f ? "0" : this.Form03);
 							}
 						}
 					}
@@ -609,7 +609,7 @@ namespace BRATEMEX
 								{
 									this._bdat.Del[i] += this.DelStep;
 									this._bdat.DelDisp[i] = this._bdat.Del[i];
-									this._tbBoxAttEdArr[i].Text = this._bdat.Del[i].ToString((float)this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
+									this._tbBoxAttEdArr[i].Text = this._bdat.Del[i].ToString(this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
 								}
 							}
 						}
@@ -617,7 +617,7 @@ namespace BRATEMEX
 						{
 							this._bdat.Del[boxIdx] = newDel;
 							this._bdat.DelDisp[boxIdx] = this._bdat.Del[boxIdx];
-							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString((float)this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
+							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString(this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
 						}
 					}
 					else if ((this._b86 || this._b87 || this._b87A) && this._bVTX)
@@ -641,7 +641,7 @@ namespace BRATEMEX
 							{
 								this._bdat.Del[k] += this.DelStep;
 								this._bdat.DelDisp[k] = this._bdat.Del[k];
-								this._tbBoxAttEdArr[k].Text = this._bdat.Del[k].ToString((float)this._bdat.Del[k] == 0f ? "0" : this.Form03);
+								this._tbBoxAttEdArr[k].Text = this._bdat.Del[k].ToString(this._bdat.Del[k] == 0f ? "0" : this.Form03);
 							}
 						}
 					}
@@ -725,7 +725,7 @@ namespace BRATEMEX
 									{
 										this._bdat.Del[l] = 0f;
 									}
-									this._tbBoxAttEdArr[l].Text = this._bdat.Del[l].ToString((float)this._bdat.Del[l] == 0f ? "0" : this.Form03);
+									this._tbBoxAttEdArr[l].Text = this._bdat.Del[l].ToString(this._bdat.Del[l] == 0f ? "0" : this.Form03);
 								}
 							}
 						}
@@ -733,7 +733,7 @@ namespace BRATEMEX
 						{
 							this._bdat.Del[boxIdx] = newDel;
 							this._bdat.DelDisp[boxIdx] = this._bdat.Del[boxIdx];
-							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString((float)this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
+							this._tbBoxAttEdArr[boxIdx].Text = this._bdat.Del[boxIdx].ToString(this._bdat.Del[boxIdx] == 0f ? "0" : this.Form03);
 						}
 					}
 					else if ((this._b86 || this._b87 || this._b87A) && this._bVTX)
@@ -770,7 +770,7 @@ namespace BRATEMEX
 								{
 									this._bdat.Del[n] = 0f;
 								}
-								this._tbBoxAttEdArr[n].Text = this._bdat.Del[n].ToString((float)this._bdat.Del[n] == 0f ? "0" : this.Form03);
+								this._tbBoxAttEdArr[n].Text = this._bdat.Del[n].ToString(this._bdat.Del[n] == 0f ? "0" : this.Form03);
 							}
 						}
 					}

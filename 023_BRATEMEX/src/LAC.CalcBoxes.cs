@@ -134,16 +134,16 @@ namespace BRATEMEX
                     if (_dataTM[n] == BoxTypes.VTX_V12 || _dataTM[n] == BoxTypes.VTX_V25_CS || _dataTM[n] == BoxTypes.VTX_S28)
                     {
                         // The base point is moved fdim back along the pointing direction of box n.
-                        XbAdFr1[i] = (float)(Boxes[n].X_bottom_of_box - fdim * cosa);
-                        YbAdFr1[i] = (float)(Boxes[n].Y_bottom_of_box + fdim * sina);
+                        XbAdFr1[i] = Boxes[n].X_bottom_of_box - fdim * cosa;
+                        YbAdFr1[i] = Boxes[n].Y_bottom_of_box + fdim * sina;
                     }
                     else if (_dataTM[n] == BoxTypes.VTX_V25_II || _dataTM[n] == BoxTypes.VTX_V25_II_CS)
                     {
                         // These box types also drop the base 0.36 inches across the box face.
                         var fdim2 = 0.36f / m2U;
 
-                        XbAdFr1[i] = (float)(Boxes[n].X_bottom_of_box - fdim * cosa - fdim2 * sina);
-                        YbAdFr1[i] = (float)(Boxes[n].Y_bottom_of_box + fdim * sina - fdim2 * cosa);
+                        XbAdFr1[i] = Boxes[n].X_bottom_of_box - fdim * cosa - fdim2 * sina;
+                        YbAdFr1[i] = Boxes[n].Y_bottom_of_box + fdim * sina - fdim2 * cosa;
                     }
                     else
                     {

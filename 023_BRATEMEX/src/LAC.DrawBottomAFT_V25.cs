@@ -551,7 +551,7 @@ namespace BRATEMEX
                 // The pen is disposed on every path, including when a draw call throws.
                 if (p != null)
                 {
-                    ((IDisposable)p).Dispose();
+                    p.Dispose();
                 }
             }
         }

@@ -266,11 +266,11 @@ namespace BRATEMEX
 							{
 								if (i == this.nErrHole1 || i == this.nErrHole2)
 								{
-									gr.DrawString((i + 3).ToString((IFormatProvider)CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
+									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
 								}
 								else
 								{
-									gr.DrawString((i + 3).ToString((IFormatProvider)CultureInfo.InvariantCulture), font, Brushes.Black, num12, num5, strForm);
+									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Black, num12, num5, strForm);
 								}
 							}
 							else
@@ -280,7 +280,7 @@ namespace BRATEMEX
 						}
 						else if (i == this.nErrHole1 || i == this.nErrHole2)
 						{
-							gr.DrawString((i + 1).ToString((IFormatProvider)CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
+							gr.DrawString((i + 1).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
 						}
 						else
 						{

@@ -417,7 +417,7 @@ namespace BRATEMEX
                         {
                             // A guard in case the box range runs past the angle table.
                             if (i >= BoxAngles.Length) break;
-                            float light = -BoxAngles[i]/(float) _data.RadDeg;
+                            float light = -BoxAngles[i]/_data.RadDeg;
                             float Rtemp = R2sm[i, j];
                             float x;
                             float z;
@@ -571,7 +571,7 @@ namespace BRATEMEX
                         }
 
                         // угол коробки абсолютный
-                        Y = X/(float) _data.RadDeg;
+                        Y = X/_data.RadDeg;
 
 
                         if (_bBoxes | (bBoxesBot))

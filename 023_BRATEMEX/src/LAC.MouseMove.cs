@@ -611,10 +611,10 @@ namespace BRATEMEX
                                 {
                                     // With snapping on, each end is snapped on its own, so the
                                     // plane length can change slightly during a centre drag.
-                                    PlaneCoords[i, 0] = (float)((int)((PlX1 + dx) / SnapSize + 0.5) * SnapSize);
-                                    PlaneCoords[i, 2] = (float)((int)((PlY1 + dy) / SnapSize + 0.5) * SnapSize);
-                                    PlaneCoords[i, 1] = (float)((int)((PlX2 + dx) / SnapSize + 0.5) * SnapSize);
-                                    PlaneCoords[i, 3] = (float)((int)((PlY2 + dy) / SnapSize + 0.5) * SnapSize);
+                                    PlaneCoords[i, 0] = (int)((PlX1 + dx) / SnapSize + 0.5) * SnapSize;
+                                    PlaneCoords[i, 2] = (int)((PlY1 + dy) / SnapSize + 0.5) * SnapSize;
+                                    PlaneCoords[i, 1] = (int)((PlX2 + dx) / SnapSize + 0.5) * SnapSize;
+                                    PlaneCoords[i, 3] = (int)((PlY2 + dy) / SnapSize + 0.5) * SnapSize;
                                 }
                                 else
                                 {

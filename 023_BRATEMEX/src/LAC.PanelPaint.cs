@@ -532,12 +532,12 @@ namespace BRATEMEX
             }
 
             // Calculate the frame bottom draw coordinates
-            part6 = (int)(panelTopFrame.Height * 3 / 7);
+            part6 = panelTopFrame.Height * 3 / 7;
             xScale = part6 / _data.TopFrameHeight;
             fw = (int)(_data.TopFrameDepth * xScale);
             // fh is the side margin that centres the frame horizontally. Hole x positions are
             // measured from the frame's right edge, panelTopFrame.Width - fh.
-            fh = (int)(panelTopFrame.Width - fw) / 2;
+            fh = (panelTopFrame.Width - fw) / 2;
             yB = panelTopFrame.Height / 3;
 
             // label vertical holes
@@ -966,7 +966,7 @@ namespace BRATEMEX
                     i = 1;
                     do
                     {
-                        yw = (xw - (float)_xminPl) * xScale + xleft;
+                        yw = (xw - _xminPl) * xScale + xleft;
                         gr.DrawString((_stepGr * i).ToString(strFnt), fnt, System.Drawing.Brushes.Black, yw, yC, stf);
                         xw += _stepGr;
                         if (xw >= _xmaxPl)
@@ -979,7 +979,7 @@ namespace BRATEMEX
                 i = 0;
                 do
                 {
-                    yw = (xw - (float)_xminPl) * xScale + xleft;
+                    yw = (xw - _xminPl) * xScale + xleft;
                     gr.DrawString((-(_stepGr * i)).ToString(strFnt), fnt, System.Drawing.Brushes.Black, yw, yC, stf);
                     xw -= _stepGr;
                     if (xw < _xminPl)

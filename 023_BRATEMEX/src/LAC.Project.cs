@@ -49,10 +49,10 @@ namespace BRATEMEX {
             }
             FrontRigPoint = 1;
             RearRigPoint = 11;
-            cbFrontPoint.SelectedIndex = (int)FrontRigPoint - 1;
+            cbFrontPoint.SelectedIndex = FrontRigPoint - 1;
             // The rear list starts at 2, so index = point - 2; rear point 11 is index 9, the last
             // item. The front list starts at 1, so front point 1 is index 0.
-            cbRearPoint.SelectedIndex = (int)RearRigPoint - 2;
+            cbRearPoint.SelectedIndex = RearRigPoint - 2;
 
             rbRevTopFrNo.Checked = true;
 
@@ -710,8 +710,8 @@ namespace BRATEMEX {
                     Hgr = hPanel / _ysc;
                     Wgr = wPanel / _xsc;
                 } else {
-                    Hgr = (float)(hPanel / _ysc2);
-                    Wgr = (float)(wPanel / _xsc2);
+                    Hgr = hPanel / _ysc2;
+                    Wgr = wPanel / _xsc2;
                 }
                 Graphics       g = e.Graphics;
 

@@ -159,46 +159,46 @@ namespace BRATEMEX
             try
             {
                 bw = (Savefile != null) ? new BinaryWriter(Savefile) : new BinaryWriter(memStr);
-                bw.Write((string)"LAC - DRADETIA Professional");
-                bw.Write((int)VersionNumber);
-                bw.Write((int)stProject.Length);
+                bw.Write("LAC - DRADETIA Professional");
+                bw.Write(VersionNumber);
+                bw.Write(stProject.Length);
                 if (stProject.Length > 0)
                 {
-                    bw.Write((string)stProject);
+                    bw.Write(stProject);
                 }
 
-                bw.Write((int)_nBoxNum);
+                bw.Write(_nBoxNum);
                 bw.Write(bPM_IsInTorbevelMode);
                 for (int i = 0; i < 24; i++)
                 {
-                    bw.Write((int)cbBoxArr[i].SelectedIndex);
+                    bw.Write(cbBoxArr[i].SelectedIndex);
                 }
-                bw.Write((float)SA1);
+                bw.Write(SA1);
                 for (int i = 1; i < 24; i++)
                 {
-                    bw.Write((int)SA_Arr[i]);
+                    bw.Write(SA_Arr[i]);
                 }
                 // air absord
-                bw.Write((int)_bdat.nAirAbsorb);
+                bw.Write(_bdat.nAirAbsorb);
                 // overall attenuation
-                bw.Write((float)(_bdat.OverAtt));
+                bw.Write(_bdat.OverAtt);
                 // User Attenuation
                 for (int i = 0; i < 24; i++)
                 {
-                    bw.Write((float)_bdat.Att[i]);
+                    bw.Write(_bdat.Att[i]);
                 }
                 // User Delay
                 for (int i = 0; i < 24; i++)
                 {
-                    bw.Write((float)_bdat.Del[i]);
+                    bw.Write(_bdat.Del[i]);
                 }
                 // units system
                 bw.Write(rbFtLb.Checked);
                 bw.Write((int)_clusterType);
                 // Top Frame
-                bw.Write((int)cbFrameTop.SelectedIndex);
-                bw.Write((int)cbFrontPoint.SelectedIndex);
-                bw.Write((int)cbRearPoint.SelectedIndex);
+                bw.Write(cbFrameTop.SelectedIndex);
+                bw.Write(cbFrontPoint.SelectedIndex);
+                bw.Write(cbRearPoint.SelectedIndex);
                 bw.Write(rbRevTopFrNo.Checked);
                 bw.Write(rbSinglePointNo.Checked);
                 bw.Write(CableWeight);
@@ -228,19 +228,19 @@ namespace BRATEMEX
                         bw.Write(PlaneCoords[i, k]);
                     }
                 }
-                bw.Write((bool)cbRays.Checked);
-                bw.Write((bool)cbRays.Checked);
-                bw.Write((int)cbFreq1.SelectedIndex);
-                bw.Write((int)cbFreq2.SelectedIndex);
-                bw.Write((int)cbFreq3.SelectedIndex);
-                bw.Write((int)cbFreq4.SelectedIndex);
-                bw.Write((bool)chbFreq1.Checked);
-                bw.Write((bool)chbFreq2.Checked);
-                bw.Write((bool)chbFreq3.Checked);
-                bw.Write((bool)chbFreq4.Checked);
-                bw.Write((bool)rbISO.Checked);
-                bw.Write((bool)rbSPL1.Checked);
-                bw.Write((bool)rbColMap.Checked);
+                bw.Write(cbRays.Checked);
+                bw.Write(cbRays.Checked);
+                bw.Write(cbFreq1.SelectedIndex);
+                bw.Write(cbFreq2.SelectedIndex);
+                bw.Write(cbFreq3.SelectedIndex);
+                bw.Write(cbFreq4.SelectedIndex);
+                bw.Write(chbFreq1.Checked);
+                bw.Write(chbFreq2.Checked);
+                bw.Write(chbFreq3.Checked);
+                bw.Write(chbFreq4.Checked);
+                bw.Write(rbISO.Checked);
+                bw.Write(rbSPL1.Checked);
+                bw.Write(rbColMap.Checked);
                 for (int q = 0; q < 7; q++)
                 {
                     bw.Write(nLev[q]);
@@ -256,9 +256,9 @@ namespace BRATEMEX
                 }
                 for (int q = 0; q < 4; q++)
                 {
-                    bw.Write((int)nLineR[q]);
-                    bw.Write((int)nLineG[q]);
-                    bw.Write((int)nLineB[q]);
+                    bw.Write(nLineR[q]);
+                    bw.Write(nLineG[q]);
+                    bw.Write(nLineB[q]);
                 }
                 bw.Write(nNL);
                 bw.Write(_panRoomR);
@@ -277,7 +277,7 @@ namespace BRATEMEX
                 {
                     for (int p = 0; p < 27; p++)
                     {
-                        bw.Write((sbyte)nEqAttFr[j, p]);
+                        bw.Write(nEqAttFr[j, p]);
                     }
                 }
                 for (int k = 0; k < 24; k++)
@@ -316,7 +316,7 @@ namespace BRATEMEX
                 bw.Write(rbDF7_1.Checked);
                 bw.Write(rbDF10_1.Checked);
                 bw.Write(rbAtt.Checked);
-                bw.Write((int)vsbScaleA.Value);
+                bw.Write(vsbScaleA.Value);
                 if (UnitsFeet)
                 {
                     float ft = (int)(_temperature * 9.0f / 5.0f + 32.5f);
@@ -328,12 +328,12 @@ namespace BRATEMEX
                     bw.Write(_temperature.ToString());
                 }
                 bw.Write(_humid.ToString());
-                bw.Write((bool)cbLockSp.Checked);
-                bw.Write((bool)cbLockPlanes.Checked);
-                bw.Write((bool)chbRel.Checked);
+                bw.Write(cbLockSp.Checked);
+                bw.Write(cbLockPlanes.Checked);
+                bw.Write(chbRel.Checked);
                 bw.Write(rbMaxSPL.Checked);
-                bw.Write((int)hsbSmooth.Value);
-                bw.Write((int)hsbZoom.Value);
+                bw.Write(hsbSmooth.Value);
+                bw.Write(hsbZoom.Value);
                 bw.Write(rbFreq1.Checked);
                 bw.Write(rbFreq2.Checked);
                 bw.Write(rbFreq3.Checked);
@@ -347,7 +347,7 @@ namespace BRATEMEX
                 }
                 bw.Write(_bSnapGrid);
                 bw.Write(SnapSize);
-                bw.Write((string)_dlgPrn.strNotes);
+                bw.Write(_dlgPrn.strNotes);
                 bw.Write(rbCoords.Checked);
                 bw.Write(SLockX);
                 bw.Write(SLockY);
@@ -399,10 +399,10 @@ namespace BRATEMEX
                     bw.Write(bEnableAllBtn[i]);
                 }
                 bw.Write(bAutoUpdate);
-                bw.Write((bool)rbDel.Checked);
+                bw.Write(rbDel.Checked);
                 // Plot Category
-                bw.Write((bool)rbPolar.Checked);
-                bw.Write((bool)rbFR.Checked);
+                bw.Write(rbPolar.Checked);
+                bw.Write(rbFR.Checked);
                 for (int i = 0; i < 24; i++)
                 {
                     bw.Write(_bdat.bPolarity[i]);
@@ -418,16 +418,16 @@ namespace BRATEMEX
                     bw.Write(_bdat.DelDisp[i]);
                 }
                 bw.Write(MasterDel);
-                bw.Write((int)cbFrameBot.SelectedIndex);
-                bw.Write((int)cbExtBar.SelectedIndex);
+                bw.Write(cbFrameBot.SelectedIndex);
+                bw.Write(cbExtBar.SelectedIndex);
                 if (_clusterType == LAC.ClusterType.Flown)
                     bw.Write((int)RiggingTop);
                 else
-                    bw.Write((int)1);
+                    bw.Write(1);
                 if ((_clusterType == LAC.ClusterType.Flown) || (_clusterType == LAC.ClusterType.GroundStack))
                     bw.Write((int)RiggingBot);
                 else
-                    bw.Write((int)1);
+                    bw.Write(1);
             }
             catch (Exception ex)
             {

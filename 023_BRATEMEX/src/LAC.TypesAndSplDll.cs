@@ -557,7 +557,7 @@ namespace BRATEMEX
                 {
                     // Angles are negated and turned into radians. The ray is 1000 units long, so
                     // planes beyond that distance are not crossed.
-                    float num = (0f - BoxAngles[j]) / (float)_data.RadDeg;
+                    float num = (0f - BoxAngles[j]) / _data.RadDeg;
                     PointF pointF = new PointF(_horDist + BoxPoints[j].X, _verDist + BoxPoints[j].Y);
                     PointF p3 = new PointF(pointF.X + (float)(1000.0 * Math.Cos(num)), pointF.Y + (float)(1000.0 * Math.Sin(num)));
                     if (!LineSLineS(pointF, p3, p, p2, out var _, out var u))

@@ -382,8 +382,8 @@ namespace BRATEMEX
 			nPixStepX = 2;
 			nPixStepY = 2;
 
-			npXrm = (int)(nPlaneWidth / nPixStepX);
-			npZrm = (int)(nPlaneHeight / nPixStepY);
+			npXrm = nPlaneWidth / nPixStepX;
+			npZrm = nPlaneHeight / nPixStepY;
 
 			Step0X = Xlen / npXrm; //Ширина пиксела в сантиметрах
 			Step0Z = Zlen / npZrm; //Ширина пиксела в сантиметрах
