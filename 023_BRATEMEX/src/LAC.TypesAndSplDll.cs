@@ -242,33 +242,33 @@ namespace BRATEMEX
             {
                 return false;
             }
-            float[] array = new float[3];
-            float[] x = new float[3];
-            float[] array2 = new float[3];
-            float[] xarg = new float[3];
-            int num = 0;
+            float[] seat1 = new float[3];
+            float[] seat2 = new float[3];
+            float[] seat3 = new float[3];
+            float[] seat4 = new float[3];
+            int band = 0;
             SetFreqs?.Invoke(iFr0, iFrSub, iFrTop);
             SetDSP_dll();
             // Each outer pass evaluates four coarse columns at once, each nStep apart, so the next
             // pass starts four steps on. Mesh and SPL must reach index i + 3*nStep or the reads
             // overflow.
-            int num2 = nStep * 4;
-            bool flag = true;
+            int passStep = nStep * 4;
+            bool firstResult = true;
             // A negative progress value is sent before the loop starts. It is not a percentage, so
             // any handler has to treat it apart from 0 to 100.
             bgWorker.ReportProgress(-4);
-            for (int i = nXl1; i <= nXl2; i += num2)
+            for (int i = nXl1; i <= nXl2; i += passStep)
             {
                 if (npXrm > 0)
                 {
                     // Progress is given as a percentage of npXrm and reported only when it crosses
                     // a new 5% band, which keeps the UI from being flooded. The npXrm > 0 check
                     // guards against division by zero.
-                    int num3 = (i - nXl1) * 100 / npXrm;
-                    if (num3 / 5 > num)
+                    int percent = (i - nXl1) * 100 / npXrm;
+                    if (percent / 5 > band)
                     {
-                        bgWorker.ReportProgress(num3);
-                        num = num3 / 5;
+                        bgWorker.ReportProgress(percent);
+                        band = percent / 5;
                     }
                 }
                 for (int j = nZl1; j <= nZl2; j += nStep)
@@ -277,44 +277,44 @@ namespace BRATEMEX
                     {
                         return false;
                     }
-                    int num4;
-                    int num5;
-                    int num6;
-                    int num7;
+                    int col1;
+                    int col2;
+                    int col3;
+                    int col4;
                     // Mesh holds feet when UnitsFeet is set and is divided by 3.281 to give
                     // metres. Example: 32.81 ft becomes 10 m. X is negated in both branches to
                     // match the sign expected by the seat position call.
                     if (UnitsFeet)
                     {
-                        num4 = i;
-                        array[1] = (0f - Mesh[num4, j, 0]) / 3.281f;
-                        array[2] = Mesh[num4, j, 1] / 3.281f;
-                        num5 = num4 + nStep;
-                        x[1] = (0f - Mesh[num5, j, 0]) / 3.281f;
-                        x[2] = Mesh[num5, j, 1] / 3.281f;
-                        num6 = num5 + nStep;
-                        array2[1] = (0f - Mesh[num6, j, 0]) / 3.281f;
-                        array2[2] = Mesh[num6, j, 1] / 3.281f;
-                        num7 = num6 + nStep;
-                        xarg[1] = (0f - Mesh[num7, j, 0]) / 3.281f;
-                        xarg[2] = Mesh[num7, j, 1] / 3.281f;
+                        col1 = i;
+                        seat1[1] = (0f - Mesh[col1, j, 0]) / 3.281f;
+                        seat1[2] = Mesh[col1, j, 1] / 3.281f;
+                        col2 = col1 + nStep;
+                        seat2[1] = (0f - Mesh[col2, j, 0]) / 3.281f;
+                        seat2[2] = Mesh[col2, j, 1] / 3.281f;
+                        col3 = col2 + nStep;
+                        seat3[1] = (0f - Mesh[col3, j, 0]) / 3.281f;
+                        seat3[2] = Mesh[col3, j, 1] / 3.281f;
+                        col4 = col3 + nStep;
+                        seat4[1] = (0f - Mesh[col4, j, 0]) / 3.281f;
+                        seat4[2] = Mesh[col4, j, 1] / 3.281f;
                     }
                     else
                     {
-                        num4 = i;
-                        array[1] = 0f - Mesh[num4, j, 0];
-                        array[2] = Mesh[num4, j, 1];
-                        num5 = num4 + nStep;
-                        x[1] = 0f - Mesh[num5, j, 0];
-                        x[2] = Mesh[num5, j, 1];
-                        num6 = num5 + nStep;
-                        array2[1] = 0f - Mesh[num6, j, 0];
-                        array2[2] = Mesh[num6, j, 1];
-                        num7 = num6 + nStep;
-                        xarg[1] = 0f - Mesh[num7, j, 0];
-                        xarg[2] = Mesh[num7, j, 1];
+                        col1 = i;
+                        seat1[1] = 0f - Mesh[col1, j, 0];
+                        seat1[2] = Mesh[col1, j, 1];
+                        col2 = col1 + nStep;
+                        seat2[1] = 0f - Mesh[col2, j, 0];
+                        seat2[2] = Mesh[col2, j, 1];
+                        col3 = col2 + nStep;
+                        seat3[1] = 0f - Mesh[col3, j, 0];
+                        seat3[2] = Mesh[col3, j, 1];
+                        col4 = col3 + nStep;
+                        seat4[1] = 0f - Mesh[col4, j, 0];
+                        seat4[2] = Mesh[col4, j, 1];
                     }
-                    Set4SeatPosition?.Invoke(array, x, array2, xarg);
+                    Set4SeatPosition?.Invoke(seat1, seat2, seat3, seat4);
                     _lev4[0] = 0f;
                     _lev4[1] = 0f;
                     _lev4[2] = 0f;
@@ -327,10 +327,10 @@ namespace BRATEMEX
                     }
                     float[] ArrivalTime = new float[4];
                     GetCompFR4?.Invoke(1, iFr0, iFrSub, iFrTop, _lev4, phases, ArrivalTime);
-                    SPL[num4, j, iFr0] = _lev4[0];
-                    SPL[num5, j, iFr0] = _lev4[1];
-                    SPL[num6, j, iFr0] = _lev4[2];
-                    SPL[num7, j, iFr0] = _lev4[3];
+                    SPL[col1, j, iFr0] = _lev4[0];
+                    SPL[col2, j, iFr0] = _lev4[1];
+                    SPL[col3, j, iFr0] = _lev4[2];
+                    SPL[col4, j, iFr0] = _lev4[3];
                     // Pmax and Pmin track only coarse results, and only when nStep is greater than
                     // 1. Interpolated values lie between coarse values, so the range stays valid
                     // for them.
@@ -338,11 +338,11 @@ namespace BRATEMEX
                     {
                         // The first result seeds both bounds, so the range never includes a
                         // leftover value from an earlier run.
-                        if (flag)
+                        if (firstResult)
                         {
                             Pmax = _lev4[0];
                             Pmin = _lev4[0];
-                            flag = false;
+                            firstResult = false;
                         }
                         if (Pmax < _lev4[0])
                         {
@@ -381,38 +381,38 @@ namespace BRATEMEX
                     // the slope is 1 per point, so the three points between get 81, 82 and 83.
                     if (nStep > 1)
                     {
-                        float num8 = (SPL[num5, j, iFr0] - SPL[num4, j, iFr0]) / (float)nStep;
-                        float num9 = (SPL[num6, j, iFr0] - SPL[num5, j, iFr0]) / (float)nStep;
-                        float num10 = (SPL[num7, j, iFr0] - SPL[num6, j, iFr0]) / (float)nStep;
-                        int num11 = 1;
-                        int num12 = 0;
-                        // Each point is built from the one before it (num12 trails num11 by one),
+                        float slope1 = (SPL[col2, j, iFr0] - SPL[col1, j, iFr0]) / (float)nStep;
+                        float slope2 = (SPL[col3, j, iFr0] - SPL[col2, j, iFr0]) / (float)nStep;
+                        float slope3 = (SPL[col4, j, iFr0] - SPL[col3, j, iFr0]) / (float)nStep;
+                        int offset = 1;
+                        int prevOffset = 0;
+                        // Each point is built from the one before it (prevOffset trails offset by one),
                         // so the fill runs left to right from the computed coarse value.
-                        while (num11 < nStep)
+                        while (offset < nStep)
                         {
-                            SPL[num4 + num11, j, iFr0] = SPL[num4 + num12, j, iFr0] + num8;
-                            SPL[num5 + num11, j, iFr0] = SPL[num5 + num12, j, iFr0] + num9;
-                            SPL[num6 + num11, j, iFr0] = SPL[num6 + num12, j, iFr0] + num10;
-                            num11++;
-                            num12++;
+                            SPL[col1 + offset, j, iFr0] = SPL[col1 + prevOffset, j, iFr0] + slope1;
+                            SPL[col2 + offset, j, iFr0] = SPL[col2 + prevOffset, j, iFr0] + slope2;
+                            SPL[col3 + offset, j, iFr0] = SPL[col3 + prevOffset, j, iFr0] + slope3;
+                            offset++;
+                            prevOffset++;
                         }
-                        int num14;
+                        int fillStart;
                         // The first column group has no left neighbour, so back-filling is skipped
                         // there and only the three spans inside the group are filled.
                         if (i > nXb1)
                         {
-                            float num13 = (SPL[num4, j, iFr0] - SPL[num4 - nStep, j, iFr0]) / (float)nStep;
+                            float backSlope = (SPL[col1, j, iFr0] - SPL[col1 - nStep, j, iFr0]) / (float)nStep;
                             // Steps back one coarse column so the span between the previous column
                             // group and this one is also filled; without it the gap at every group
                             // boundary stays unset.
-                            num14 = num4 - nStep;
-                            num11 = 1;
-                            num12 = 0;
-                            while (num11 < nStep)
+                            fillStart = col1 - nStep;
+                            offset = 1;
+                            prevOffset = 0;
+                            while (offset < nStep)
                             {
-                                SPL[num14 + num11, j, iFr0] = SPL[num14 + num12, j, iFr0] + num13;
-                                num11++;
-                                num12++;
+                                SPL[fillStart + offset, j, iFr0] = SPL[fillStart + prevOffset, j, iFr0] + backSlope;
+                                offset++;
+                                prevOffset++;
                             }
                         }
                         // Vertical fill needs the row one coarse step below, which exists only
@@ -420,24 +420,24 @@ namespace BRATEMEX
                         // row 1 be filled as the mean of the two.
                         if (j > nZb1)
                         {
-                            num14 = num4;
+                            fillStart = col1;
                             if (i > nXb1)
                             {
-                                num14 -= nStep;
+                                fillStart -= nStep;
                             }
                             // The range covers every column already filled horizontally, including
                             // the back-filled span, so vertical filling happens after horizontal
                             // filling; swapping the order would interpolate from unset columns.
-                            for (int l = num14; l < num7; l++)
+                            for (int l = fillStart; l < col4; l++)
                             {
-                                num8 = (SPL[l, j, iFr0] - SPL[l, j - nStep, iFr0]) / (float)nStep;
-                                num11 = 1;
-                                num12 = 0;
-                                while (num11 < nStep)
+                                slope1 = (SPL[l, j, iFr0] - SPL[l, j - nStep, iFr0]) / (float)nStep;
+                                offset = 1;
+                                prevOffset = 0;
+                                while (offset < nStep)
                                 {
-                                    SPL[l, j - nStep + num11, iFr0] = SPL[l, j - nStep + num12, iFr0] + num8;
-                                    num11++;
-                                    num12++;
+                                    SPL[l, j - nStep + offset, iFr0] = SPL[l, j - nStep + prevOffset, iFr0] + slope1;
+                                    offset++;
+                                    prevOffset++;
                                 }
                             }
                         }
@@ -459,27 +459,27 @@ namespace BRATEMEX
             {
                 return;
             }
-            int num = 0;
+            int band = 0;
             // Fine indices are coarse indices doubled. Example: coarse column 5 is fine column 10,
             // and fine column 11 lies between coarse columns 5 and 6.
-            int num2 = nXb1 * 2;
-            int num3 = nXb2 * 2;
-            int num4 = nZb1 * 2;
-            int num5 = nZb2 * 2;
+            int xFirst = nXb1 * 2;
+            int xLast = nXb2 * 2;
+            int zFirst = nZb1 * 2;
+            int zLast = nZb2 * 2;
             SetFreqs?.Invoke(iFr0, iFrSub, iFrTop);
             SetDSP_dll();
-            for (int i = num2; i <= num3; i++)
+            for (int i = xFirst; i <= xLast; i++)
             {
                 if (npXrm > 0)
                 {
-                    int num6 = (i / 2 - nXb1) * 100 / npXrm;
-                    if (num6 / 5 > num)
+                    int percent = (i / 2 - nXb1) * 100 / npXrm;
+                    if (percent / 5 > band)
                     {
-                        bgWorker.ReportProgress(num6);
-                        num = num6 / 5;
+                        bgWorker.ReportProgress(percent);
+                        band = percent / 5;
                     }
                 }
-                for (int j = num4; j <= num5; j++)
+                for (int j = zFirst; j <= zLast; j++)
                 {
                     if (bgWorker.CancellationPending)
                     {
@@ -500,12 +500,12 @@ namespace BRATEMEX
                         bCalc2[i, j] = true;
                         continue;
                     }
-                    float[] array = new float[3];
+                    float[] seat = new float[3];
                     // Mesh2 coordinates go to the seat position call without the feet conversion
                     // used in SPL_DllRD.
-                    array[1] = 0f - Mesh2[i, j, 0];
-                    array[2] = Mesh2[i, j, 1];
-                    SetSeatPosition?.Invoke(array);
+                    seat[1] = 0f - Mesh2[i, j, 0];
+                    seat[2] = Mesh2[i, j, 1];
+                    SetSeatPosition?.Invoke(seat);
                     for (int k = 0; k < 27; k++)
                     {
                         levels[k] = 0f;
@@ -537,8 +537,8 @@ namespace BRATEMEX
         private float CalcPlanesSPLmax(int nFr)
         {
             float result = 0f;
-            float[] array = new float[27];
-            float[] array2 = new float[27];
+            float[] levels = new float[27];
+            float[] phases = new float[27];
             SetFreqs?.Invoke(nFr, iFrSub, iFrTop);
             SetDSP_dll();
             for (int i = 0; i < 4; i++)
@@ -549,7 +549,7 @@ namespace BRATEMEX
                 }
                 PointF p = new PointF(PlaneCoords[i, 0], PlaneCoords[i, 2]);
                 PointF p2 = new PointF(PlaneCoords[i, 1], PlaneCoords[i, 3]);
-                bool flag = false;
+                bool hitPlane = false;
                 // Boxes are walked in order. Once a box's ray has hit the plane, the first box
                 // that misses ends the search, so only one run of boxes in a row is counted on
                 // each plane.
@@ -557,42 +557,42 @@ namespace BRATEMEX
                 {
                     // Angles are negated and turned into radians. The ray is 1000 units long, so
                     // planes beyond that distance are not crossed.
-                    float num = (0f - BoxAngles[j]) / _data.RadDeg;
-                    PointF pointF = new PointF(_horDist + BoxPoints[j].X, _verDist + BoxPoints[j].Y);
-                    PointF p3 = new PointF(pointF.X + (float)(1000.0 * Math.Cos(num)), pointF.Y + (float)(1000.0 * Math.Sin(num)));
-                    if (!LineSLineS(pointF, p3, p, p2, out var _, out var u))
+                    float angle = (0f - BoxAngles[j]) / _data.RadDeg;
+                    PointF rayStart = new PointF(_horDist + BoxPoints[j].X, _verDist + BoxPoints[j].Y);
+                    PointF rayEnd = new PointF(rayStart.X + (float)(1000.0 * Math.Cos(angle)), rayStart.Y + (float)(1000.0 * Math.Sin(angle)));
+                    if (!LineSLineS(rayStart, rayEnd, p, p2, out var _, out var u))
                     {
-                        if (!flag)
+                        if (!hitPlane)
                         {
                             continue;
                         }
                         break;
                     }
-                    if (!flag)
+                    if (!hitPlane)
                     {
-                        flag = true;
+                        hitPlane = true;
                     }
                     // The crossing point is found along the plane from u, made relative to the
                     // array origin, then turned from feet to metres. Example: u 0.5 gives the
                     // plane's midpoint.
-                    float[] xarg = new float[3]
+                    float[] seat = new float[3]
                     {
                     0f,
                     (float)(0.0 - ((double)p.X + (double)u * ((double)p2.X - (double)p.X) - (double)_horDist)) / 3.281f,
                     (float)((double)p.Y + (double)u * ((double)p2.Y - (double)p.Y) - (double)_verDist) / 3.281f
                     };
-                    SetSeatPosition?.Invoke(xarg);
-                    array[nFr] = 0f;
-                    array2[nFr] = 0f;
+                    SetSeatPosition?.Invoke(seat);
+                    levels[nFr] = 0f;
+                    phases[nFr] = 0f;
                     float ArrivalTime;
                     float Level = 0f;
                     float Phase = 0f;
                     GetCompFR1?.Invoke(1, nFr, iFrSub, iFrTop, out Level, out Phase, out ArrivalTime);
-                    array[nFr] = Level;
-                    array2[nFr] = Phase;
-                    if (result < array[nFr])
+                    levels[nFr] = Level;
+                    phases[nFr] = Phase;
+                    if (result < levels[nFr])
                     {
-                        result = array[nFr];
+                        result = levels[nFr];
                     }
                 }
             }
