@@ -160,15 +160,15 @@ namespace BRATEMEX
                 return;
             if (this._bSetDataPM)
                 return;
-            // index1 and num1 bound the span of boxes whose orientation and polarity may be
-            // edited. index1 = -1 means no such box exists. num1 defaults to the last box.
-            int index1 = -1;
-            int num1 = this._nBoxNum - 1;
-            // In a GSoE cluster the span starts at the first box whatever its type. num1 then
+            // firstEditable and lastEditable bound the span of boxes whose orientation and polarity may be
+            // edited. firstEditable = -1 means no such box exists. lastEditable defaults to the last box.
+            int firstEditable = -1;
+            int lastEditable = this._nBoxNum - 1;
+            // In a GSoE cluster the span starts at the first box whatever its type. lastEditable then
             // stays at the last box, because the backward scan is skipped.
             if (this._clusterType == ClusterType.GSoE)
             {
-                index1 = 0;
+                firstEditable = 0;
             }
             else
             {
@@ -179,18 +179,18 @@ namespace BRATEMEX
                         this._dataTM[index2] == BoxTypes.VTX_G28 ||
                         this._dataTM[index2] == BoxTypes.VTX_S25)
                     {
-                        index1 = index2;
+                        firstEditable = index2;
                         break;
                     }
                 }
                 // Scans backward for the last box of the same four types, but never below the
-                // first one found. If none was found, index1 is -1 and the loop is stopped by the
-                // -1 guard below, so num1 keeps its default of the last box.
+                // first one found. If none was found, firstEditable is -1 and the loop is stopped by the
+                // -1 guard below, so lastEditable keeps its default of the last box.
                 for (int index2 = this._nBoxNum - 1;
-                     index2 >= index1;
+                     index2 >= firstEditable;
                      --index2)
                 {
-                    // Guards the loop when no matching box exists, because the lower bound index1
+                    // Guards the loop when no matching box exists, because the lower bound firstEditable
                     // is then -1 and the index would otherwise reach -1.
                     if (index2 == -1)
                         break;
@@ -199,7 +199,7 @@ namespace BRATEMEX
                         this._dataTM[index2] == BoxTypes.VTX_G28 ||
                         this._dataTM[index2] == BoxTypes.VTX_S25)
                     {
-                        num1 = index2;
+                        lastEditable = index2;
                         break;
                     }
                 }
@@ -207,7 +207,7 @@ namespace BRATEMEX
 
             // With no editable span, every box is forced to front-facing and positive polarity. In
             // both modes its field shows the fixed value.
-            if (index1 == -1)
+            if (firstEditable == -1)
             {
                 for (int index2 = 0; index2 < this._nBoxNum; ++index2)
                 {
@@ -229,9 +229,9 @@ namespace BRATEMEX
             {
                 // Boxes above the span are always forced to front-facing and positive polarity,
                 // and their controls are locked.
-                if (index1 > 0)
+                if (firstEditable > 0)
                 {
-                    for (int index2 = 0; index2 < index1; ++index2)
+                    for (int index2 = 0; index2 < firstEditable; ++index2)
                     {
                         this._bdat.bOrientation[index2] = true;
                         this._bdat.bPolarity[index2] = true;
@@ -252,24 +252,24 @@ namespace BRATEMEX
                 // A span of one box leaves nothing to adjust relative to it, so its control is
                 // locked and shows the fixed symbol. Its stored orientation and polarity are left
                 // unchanged.
-                if (index1 == num1)
+                if (firstEditable == lastEditable)
                 {
                     if (this.rbFR.Checked)
                     {
-                        this._tbBoxAttEdArr[index1].Text = "F";
-                        this._tbBoxAttEdArr[index1].Enabled = false;
-                        this.vsbBoxAttArr[index1].Enabled = false;
+                        this._tbBoxAttEdArr[firstEditable].Text = "F";
+                        this._tbBoxAttEdArr[firstEditable].Enabled = false;
+                        this.vsbBoxAttArr[firstEditable].Enabled = false;
                     }
                     else if (this.rbPolar.Checked)
                     {
-                        this._tbBoxAttEdArr[index1].Text = "+";
-                        this._tbBoxAttEdArr[index1].Enabled = false;
-                        this.vsbBoxAttArr[index1].Enabled = false;
+                        this._tbBoxAttEdArr[firstEditable].Text = "+";
+                        this._tbBoxAttEdArr[firstEditable].Enabled = false;
+                        this.vsbBoxAttArr[firstEditable].Enabled = false;
                     }
                 }
                 else
                 {
-                    for (int index2 = index1; index2 <= num1; ++index2)
+                    for (int index2 = firstEditable; index2 <= lastEditable; ++index2)
                     {
                         // Top boxes are skipped entirely here, so their fields keep whatever state
                         // they had before.
@@ -285,14 +285,14 @@ namespace BRATEMEX
                                 // front-facing. The exception is a VTX S28 directly under a box
                                 // whose enum value is in 18..22, with more boxes following: it
                                 // stays editable.
-                                if (index2 == index1)
+                                if (index2 == firstEditable)
                                 {
                                     if (index2 > 0 &&
                                         this._dataTM[index2] ==
                                         BoxTypes.VTX_S28 &&
                                         (int) this._dataTM[index2 - 1] >= 18 &&
                                         (int) this._dataTM[index2 - 1] <= 22 &&
-                                        num1 > index1)
+                                        lastEditable > firstEditable)
                                     {
                                         if (this.rbFR.Checked ||
                                             this.rbPolar.Checked)
@@ -321,7 +321,7 @@ namespace BRATEMEX
                                     // Only boxes after the reference become editable, and only
                                     // while the host has not fixed orientation. The field text is
                                     // refreshed in every case.
-                                    if (index2 > index1 &&
+                                    if (index2 > firstEditable &&
                                         !this.bPM_IsOrientationFixed)
                                     {
                                         this._tbBoxAttEdArr[index2].Enabled =
@@ -336,7 +336,7 @@ namespace BRATEMEX
                                 }
                                 else if (this.rbPolar.Checked)
                                 {
-                                    if (index2 > index1 &&
+                                    if (index2 > firstEditable &&
                                         !this.bPM_IsPolarityFixed)
                                     {
                                         this._tbBoxAttEdArr[index2].Enabled =
@@ -383,7 +383,7 @@ namespace BRATEMEX
                             }
                             // The last box of the span gets extra handling that depends on the
                             // cluster type.
-                            if (index2 == num1)
+                            if (index2 == lastEditable)
                             {
                                 if (this._clusterType == ClusterType.GroundStack
                                 )
@@ -401,12 +401,12 @@ namespace BRATEMEX
                                             // if it is also the last box of the whole array, the
                                             // array has more than one box, and its enum value is
                                             // outside 18..22.
-                                            if (num1 == this._nBoxNum - 1 &&
+                                            if (lastEditable == this._nBoxNum - 1 &&
                                                 this._nBoxNum > 1)
                                             {
-                                                if ((int) this._dataTM[num1] >=
+                                                if ((int) this._dataTM[lastEditable] >=
                                                     18 &&
-                                                    (int) this._dataTM[num1] <=
+                                                    (int) this._dataTM[lastEditable] <=
                                                     22)
                                                 {
                                                     this._tbBoxAttEdArr[index2]
@@ -446,12 +446,12 @@ namespace BRATEMEX
                                             : "-";
                                         if (!this.bPM_IsPolarityFixed)
                                         {
-                                            if (num1 == this._nBoxNum - 1 &&
+                                            if (lastEditable == this._nBoxNum - 1 &&
                                                 this._nBoxNum > 1)
                                             {
-                                                if ((int) this._dataTM[num1] >=
+                                                if ((int) this._dataTM[lastEditable] >=
                                                     18 &&
-                                                    (int) this._dataTM[num1] <=
+                                                    (int) this._dataTM[lastEditable] <=
                                                     22)
                                                 {
                                                     this._tbBoxAttEdArr[index2]
@@ -491,7 +491,7 @@ namespace BRATEMEX
                                         BoxTypes.VTX_S28 &&
                                         (int) this._dataTM[index2 + 1] >= 18 &&
                                         (int) this._dataTM[index2 + 1] <= 22 &&
-                                        num1 > index1 &&
+                                        lastEditable > firstEditable &&
                                         (this.rbFR.Checked ||
                                          this.rbPolar.Checked))
                                     {
@@ -516,7 +516,7 @@ namespace BRATEMEX
                                         BoxTypes.VTX_S28 &&
                                         (int) this._dataTM[index2 + 1] >= 18 &&
                                         (int) this._dataTM[index2 + 1] <= 22 &&
-                                        num1 > index1)
+                                        lastEditable > firstEditable)
                                     {
                                         if (this.rbFR.Checked ||
                                             this.rbPolar.Checked)
@@ -588,9 +588,9 @@ namespace BRATEMEX
                 // Slots after the span, up to the fixed 24, are reset to front-facing and positive
                 // polarity. Only slots past the box count are left editable, and only while the
                 // matching property is not fixed by the host.
-                if (num1 < 23)
+                if (lastEditable < 23)
                 {
-                    for (int index2 = num1 + 1; index2 < 24; ++index2)
+                    for (int index2 = lastEditable + 1; index2 < 24; ++index2)
                     {
                         this._bdat.bOrientation[index2] = true;
                         this._bdat.bPolarity[index2] = true;
@@ -717,40 +717,40 @@ namespace BRATEMEX
             {
                 if (this.bDrawPL[index])
                 {
-                    float num = this.Distance(this.SLockX, this.SLockY,
+                    float distance = this.Distance(this.SLockX, this.SLockY,
                         this.PlaneCoords[index, 0],
                         this.PlaneCoords[index, 2]);
                     if (this._nUnits != 1)
-                        num /= this.M2Ft;
-                    this.tbPlArr[index, 0].Text = (int) (double) num == (double) num
-                        ? num.ToString()
-                        : num.ToString(this.Form01);
-                    num = this.Distance(this.SLockX, this.SLockY,
+                        distance /= this.M2Ft;
+                    this.tbPlArr[index, 0].Text = (int) (double) distance == (double) distance
+                        ? distance.ToString()
+                        : distance.ToString(this.Form01);
+                    distance = this.Distance(this.SLockX, this.SLockY,
                         this.PlaneCoords[index, 1],
                         this.PlaneCoords[index, 3]);
                     if (this._nUnits != 1)
-                        num /= this.M2Ft;
-                    this.tbPlArr[index, 1].Text = (int) (double) num == (double) num
-                        ? num.ToString()
-                        : num.ToString(this.Form01);
-                    float num1 = (float) Math.Atan2(
+                        distance /= this.M2Ft;
+                    this.tbPlArr[index, 1].Text = (int) (double) distance == (double) distance
+                        ? distance.ToString()
+                        : distance.ToString(this.Form01);
+                    float angle1 = (float) Math.Atan2(
                                      (double) (this.PlaneCoords[index, 2] -
                                      this.SLockY),
                                      (double) (this.PlaneCoords[index, 0] -
                                      this.SLockX)) *
                                  this._data.RadDeg;
-                    this.tbPlArr[index, 2].Text = (int) (double) num1 == (double) num1
-                        ? num1.ToString()
-                        : num1.ToString(this.Form01);
-                    float num2 = (float) Math.Atan2(
+                    this.tbPlArr[index, 2].Text = (int) (double) angle1 == (double) angle1
+                        ? angle1.ToString()
+                        : angle1.ToString(this.Form01);
+                    float angle2 = (float) Math.Atan2(
                                      (double) (this.PlaneCoords[index, 3] -
                                      this.SLockY),
                                      (double) (this.PlaneCoords[index, 1] -
                                      this.SLockX)) *
                                  this._data.RadDeg;
-                    this.tbPlArr[index, 3].Text = (int) (double) num2 == (double) num2
-                        ? num2.ToString()
-                        : num2.ToString(this.Form01);
+                    this.tbPlArr[index, 3].Text = (int) (double) angle2 == (double) angle2
+                        ? angle2.ToString()
+                        : angle2.ToString(this.Form01);
                 }
             }
         }
