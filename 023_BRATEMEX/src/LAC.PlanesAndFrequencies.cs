@@ -10,12 +10,12 @@ namespace BRATEMEX
     {
         private void addPlaneToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            double x;
-            int num;
-            int num2;
+            double offsetAngle;
+            int plane;
+            int coord;
             if (this.PlaneCoords[this.nSelPlane, 1] == this.PlaneCoords[this.nSelPlane, 0])
             {
-                x = 0.0;
+                offsetAngle = 0.0;
             }
             else
             {
@@ -23,55 +23,55 @@ namespace BRATEMEX
                 // plane is offset sideways from it rather than along it. A vertical plane, where
                 // both X ends are equal, would divide by zero, so the branch above gives it an
                 // angle of 0 instead.
-                x = Math.Atan((double)((this.PlaneCoords[this.nSelPlane, 3] - this.PlaneCoords[this.nSelPlane, 2]) / (this.PlaneCoords[this.nSelPlane, 1] - this.PlaneCoords[this.nSelPlane, 0]))) - 1.5707963267948966;
+                offsetAngle = Math.Atan((double)((this.PlaneCoords[this.nSelPlane, 3] - this.PlaneCoords[this.nSelPlane, 2]) / (this.PlaneCoords[this.nSelPlane, 1] - this.PlaneCoords[this.nSelPlane, 0]))) - 1.5707963267948966;
             }
             // The offset is 1/64 of _rw. For example, with _rw = 32 the new plane lies 0.5 units
             // away from the selected one.
-            float num4 = this._rw / 64f;
-            float num5 = (float)(num4 * Math.Cos(x));
-            float num6 = (float)(num4 * Math.Sin(x));
+            float offset = this._rw / 64f;
+            float dx = (float)(offset * Math.Cos(offsetAngle));
+            float dy = (float)(offset * Math.Sin(offsetAngle));
             // Plane coordinates are stored scaled by M2Ft, so a metric offset is scaled the same
             // way before it is added.
             if (this._nUnits == 2)
             {
-                num5 *= this.M2Ft;
-                num6 *= this.M2Ft;
+                dx *= this.M2Ft;
+                dy *= this.M2Ft;
             }
             // Only the first free slot of the four is filled. The break below stops the loop, so
             // with all four planes in use nothing is added.
-            for (num = 0; num < 4; num++)
+            for (plane = 0; plane < 4; plane++)
             {
-                if (!this.bDrawPL[num])
+                if (!this.bDrawPL[plane])
                 {
                     // Columns 0 and 1 hold the two X ends and columns 2 and 3 the two Y ends. Both
                     // ends move by the same offset, so the copy stays parallel to the original.
-                    this.PlaneCoords[num, 0] = this.PlaneCoords[this.nSelPlane, 0] + num5;
-                    this.PlaneCoords[num, 1] = this.PlaneCoords[this.nSelPlane, 1] + num5;
-                    this.PlaneCoords[num, 2] = this.PlaneCoords[this.nSelPlane, 2] + num6;
-                    this.PlaneCoords[num, 3] = this.PlaneCoords[this.nSelPlane, 3] + num6;
-                    num2 = 0;
-                    while (num2 < 4)
+                    this.PlaneCoords[plane, 0] = this.PlaneCoords[this.nSelPlane, 0] + dx;
+                    this.PlaneCoords[plane, 1] = this.PlaneCoords[this.nSelPlane, 1] + dx;
+                    this.PlaneCoords[plane, 2] = this.PlaneCoords[this.nSelPlane, 2] + dy;
+                    this.PlaneCoords[plane, 3] = this.PlaneCoords[this.nSelPlane, 3] + dy;
+                    coord = 0;
+                    while (coord < 4)
                     {
-                        float num3;
+                        float shown;
                         if (this.UnitsFeet)
                         {
-                            num3 = this.PlaneCoords[num, num2];
+                            shown = this.PlaneCoords[plane, coord];
                         }
                         else
                         {
                             // The text boxes show values in the user's units, so stored values are
                             // divided by M2Ft when feet are not selected.
-                            num3 = this.PlaneCoords[num, num2] / this.M2Ft;
+                            shown = this.PlaneCoords[plane, coord] / this.M2Ft;
                         }
                         // Whole numbers are shown without decimals; any other value uses the
                         // Form01 format.
-                        this.tbPlArr[num, num2].Text = (int)num3 == num3 ? num3.ToString() : num3.ToString(this.Form01);
-                        num2++;
+                        this.tbPlArr[plane, coord].Text = (int)shown == shown ? shown.ToString() : shown.ToString(this.Form01);
+                        coord++;
                     }
                     // This is the midpoint of the plane. For example, with X ends of 4 and 2 it
                     // gives (4 - 2) / 2 + 2 = 3.
-                    this.CntrPlX[num] = (this.PlaneCoords[num, 0] - this.PlaneCoords[num, 1]) / 2f + this.PlaneCoords[num, 1];
-                    this.CntrPlY[num] = (this.PlaneCoords[num, 2] - this.PlaneCoords[num, 3]) / 2f + this.PlaneCoords[num, 3];
+                    this.CntrPlX[plane] = (this.PlaneCoords[plane, 0] - this.PlaneCoords[plane, 1]) / 2f + this.PlaneCoords[plane, 1];
+                    this.CntrPlY[plane] = (this.PlaneCoords[plane, 2] - this.PlaneCoords[plane, 3]) / 2f + this.PlaneCoords[plane, 3];
                     this.AcousticRestart();
                     break;
                 }
@@ -86,8 +86,8 @@ namespace BRATEMEX
         private void deletePlaneToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int index;
-            int num2;
-            int num = 0;
+            int plane;
+            int planesInUse = 0;
             this.DataChanged();
             index = 0;
             // Response markers that sit on the deleted plane are switched off before the other
@@ -106,45 +106,45 @@ namespace BRATEMEX
             {
                 if (this.bDrawPL[index])
                 {
-                    num++;
+                    planesInUse++;
                 }
                 index++;
             }
-            // Planes in use are packed at the start, so num - 1 is the last one. Deleting any
+            // Planes in use are packed at the start, so planesInUse - 1 is the last one. Deleting any
             // earlier plane needs the higher slots shifted down.
-            if (this.nSelPlane < (num - 1))
+            if (this.nSelPlane < (planesInUse - 1))
             {
-                for (num2 = this.nSelPlane; num2 < (num - 1); num2++)
+                for (plane = this.nSelPlane; plane < (planesInUse - 1); plane++)
                 {
                     index = 0;
                     while (index < 4)
                     {
-                        this.PlaneCoords[num2, index] = this.PlaneCoords[num2 + 1, index];
-                        this.tbPlArr[num2, index].Text = this.tbPlArr[num2 + 1, index].Text;
+                        this.PlaneCoords[plane, index] = this.PlaneCoords[plane + 1, index];
+                        this.tbPlArr[plane, index].Text = this.tbPlArr[plane + 1, index].Text;
                         index++;
                     }
                     index = 0;
                     // Markers that were on the moved plane follow it to its new index.
                     while (index < 6)
                     {
-                        if (this._bFR[index] && (this.nNumPlane[index] == (num2 + 1)))
+                        if (this._bFR[index] && (this.nNumPlane[index] == (plane + 1)))
                         {
-                            this.nNumPlane[index] = num2;
+                            this.nNumPlane[index] = plane;
                         }
                         index++;
                     }
                 }
                 // After the shift, the last slot now holds a duplicate, so it is cleared and
                 // hidden.
-                num2 = num - 1;
+                plane = planesInUse - 1;
                 index = 0;
                 while (index < 4)
                 {
-                    this.PlaneCoords[num2, index] = 0f;
-                    this.tbPlArr[num2, index].Text = "0";
+                    this.PlaneCoords[plane, index] = 0f;
+                    this.tbPlArr[plane, index].Text = "0";
                     index++;
                 }
-                this.bDrawPL[num2] = false;
+                this.bDrawPL[plane] = false;
             }
             else
             {
@@ -201,10 +201,10 @@ namespace BRATEMEX
             {
                 this.strBuf = this.strBuf.Replace(this._ngs, this.chBad);
             }
-            float num;
+            float weight;
             try
             {
-                num = float.Parse(this.strBuf);
+                weight = float.Parse(this.strBuf);
             }
             catch (Exception exception)
             {
@@ -216,7 +216,7 @@ namespace BRATEMEX
             // The weight is rounded to the nearest integer; for example, 12.5 becomes 13. A
             // negative entry such as -3.7 gives (int)(-3.2) = -3, so the sign check below still
             // catches it.
-            this.CableWeight = (int)(num + 0.5f);
+            this.CableWeight = (int)(weight + 0.5f);
             if (this.CableWeight < 0.0)
             {
                 MessageBox.Show("Wrong input data. Cable Weight can not be negative.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -359,17 +359,17 @@ namespace BRATEMEX
             // There are 27 gain bands. A disabled box gets a gain of 0 in every band.
             for (int k = 0; k < 0x1b; k++)
             {
-                float num3 = this.bEnableAllBtn[this.nDlgEq] ? this.Dat48[k] : 0f;
-                this.GainEQ[this.nDlgEq, k] = num3;
+                float gain = this.bEnableAllBtn[this.nDlgEq] ? this.Dat48[k] : 0f;
+                this.GainEQ[this.nDlgEq, k] = gain;
                 // The value is rounded half away from zero to a whole step: 2.6 becomes 3 and -2.6
                 // becomes -3. It is stored as an sbyte, so it has to stay between -128 and 127.
-                if (num3 >= 0f)
+                if (gain >= 0f)
                 {
-                    this.nEqAttFr[this.nDlgEq, k] = (sbyte)(num3 + 0.5f);
+                    this.nEqAttFr[this.nDlgEq, k] = (sbyte)(gain + 0.5f);
                 }
                 else
                 {
-                    this.nEqAttFr[this.nDlgEq, k] = (sbyte)(num3 - 0.5f);
+                    this.nEqAttFr[this.nDlgEq, k] = (sbyte)(gain - 0.5f);
                 }
             }
             this.AcousticRestartGEQ();
@@ -588,29 +588,29 @@ namespace BRATEMEX
 
         private void cbBoxA_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int num;
-            int num2;
-            int num3;
+            int otherBox;
+            int lowerBox;
+            int boxIdx;
             BoxTypes selectedItem;
             if (!this._bSetAll)
             {
-                num3 = (int)((ComboBox)sender).Tag;
-                if (num3 >= this._nBoxNum)
+                boxIdx = (int)((ComboBox)sender).Tag;
+                if (boxIdx >= this._nBoxNum)
                 {
-                    this.cbBoxArrA[num3].SelectedIndex = -1;
-                    this.cbBoxArr[num3].SelectedIndex = -1;
+                    this.cbBoxArrA[boxIdx].SelectedIndex = -1;
+                    this.cbBoxArr[boxIdx].SelectedIndex = -1;
                 }
                 else
                 {
-                    this._boxN = num3;
-                    selectedItem = this.GetBT((string)this.cbBoxArrA[num3].SelectedItem);
-                    if (num3 == 0)
+                    this._boxN = boxIdx;
+                    selectedItem = this.GetBT((string)this.cbBoxArrA[boxIdx].SelectedItem);
+                    if (boxIdx == 0)
                     {
                         this.lbBoxA.SelectedItem = this.lbBoxA.Items[this.GetItemNum(this._dataTM[0])];
                     }
                     if (this._clusterType == ClusterType.GSoE)
                     {
-                        if (num3 == 0)
+                        if (boxIdx == 0)
                         {
                             // In the ground-stack-on-end layout, the type of the first box decides
                             // whether positions 1 to 23 can be edited. With these types they are
@@ -623,25 +623,25 @@ namespace BRATEMEX
                                 case BoxTypes.VTX_S28:
                                     if (this.LAC_OpensBy != this.StrPM)
                                     {
-                                        for (num = 1; num < 0x18; num++)
+                                        for (otherBox = 1; otherBox < 0x18; otherBox++)
                                         {
-                                            this.cbBoxArr[num].Enabled = true;
-                                            this.cbBoxArrA[num].Enabled = true;
+                                            this.cbBoxArr[otherBox].Enabled = true;
+                                            this.cbBoxArrA[otherBox].Enabled = true;
                                         }
                                         break;
                                     }
-                                    for (num = 1; num < 0x18; num++)
+                                    for (otherBox = 1; otherBox < 0x18; otherBox++)
                                     {
-                                        this.cbBoxArr[num].Enabled = !this._bTMIsBoxTypeFixed;
-                                        this.cbBoxArrA[num].Enabled = !this._bTMIsBoxTypeFixed;
+                                        this.cbBoxArr[otherBox].Enabled = !this._bTMIsBoxTypeFixed;
+                                        this.cbBoxArrA[otherBox].Enabled = !this._bTMIsBoxTypeFixed;
                                     }
                                     break;
 
                                 default:
-                                    for (num = 1; num < 0x18; num++)
+                                    for (otherBox = 1; otherBox < 0x18; otherBox++)
                                     {
-                                        this.cbBoxArr[num].Enabled = false;
-                                        this.cbBoxArrA[num].Enabled = false;
+                                        this.cbBoxArr[otherBox].Enabled = false;
+                                        this.cbBoxArrA[otherBox].Enabled = false;
                                     }
                                     break;
                             }
@@ -657,42 +657,42 @@ namespace BRATEMEX
                             {
                                 this._bMessOnEnd = true;
                             }
-                            this.lbBoxA.SelectedItem = this.cbBoxArr[num3].SelectedItem;
-                            this.cbBoxArrA[num3].SelectedIndex = this.cbBoxArr[num3].SelectedIndex;
-                            this._dataTM[num3] = this.GetBT((string)this.cbBoxArrA[num3].SelectedItem);
+                            this.lbBoxA.SelectedItem = this.cbBoxArr[boxIdx].SelectedItem;
+                            this.cbBoxArrA[boxIdx].SelectedIndex = this.cbBoxArr[boxIdx].SelectedIndex;
+                            this._dataTM[boxIdx] = this.GetBT((string)this.cbBoxArrA[boxIdx].SelectedItem);
                             return;
                         }
                         // A valid non-top box resets the flag, so the next refusal shows the
                         // warning.
                         this._bMessOnEnd = true;
                     }
-                    if (this.cbBoxArr[num3].SelectedIndex == this.cbBoxArrA[num3].SelectedIndex)
+                    if (this.cbBoxArr[boxIdx].SelectedIndex == this.cbBoxArrA[boxIdx].SelectedIndex)
                     {
                         return;
                     }
                     if (this._clusterType != ClusterType.GSoE)
                     {
-                        this.WarningVTX(num3, selectedItem);
+                        this.WarningVTX(boxIdx, selectedItem);
                         if (this.bPM_IsInTorbevelMode)
                         {
-                            this.CheckTorbevelMode(num3, selectedItem);
+                            this.CheckTorbevelMode(boxIdx, selectedItem);
                         }
                     }
-                    int selectedIndex = this.cbBoxArrA[num3].SelectedIndex;
+                    int selectedIndex = this.cbBoxArrA[boxIdx].SelectedIndex;
                     if (selectedIndex >= 0)
                     {
                         this.lbBox.Items[selectedIndex] = this.lbBoxA.Items[selectedIndex];
                     }
-                    this.cbBoxArr[num3].SelectedIndex = this.cbBoxArrA[num3].SelectedIndex;
-                    this.CBBoxChanged(num3, this.cbBoxArrA);
-                    if (num3 == 0)
+                    this.cbBoxArr[boxIdx].SelectedIndex = this.cbBoxArrA[boxIdx].SelectedIndex;
+                    this.CBBoxChanged(boxIdx, this.cbBoxArrA);
+                    if (boxIdx == 0)
                     {
                         if ((this._clusterType == ClusterType.GSoE) && this.bSetAllSubs)
                         {
-                            for (num2 = 1; num2 < this._nBoxNum; num2++)
+                            for (lowerBox = 1; lowerBox < this._nBoxNum; lowerBox++)
                             {
-                                this.cbBoxArr[num2].SelectedIndex = this.cbBoxArrA[0].SelectedIndex;
-                                this.cbBoxArrA[num2].SelectedIndex = this.cbBoxArrA[0].SelectedIndex;
+                                this.cbBoxArr[lowerBox].SelectedIndex = this.cbBoxArrA[0].SelectedIndex;
+                                this.cbBoxArrA[lowerBox].SelectedIndex = this.cbBoxArrA[0].SelectedIndex;
                             }
                         }
                         if (this._dataTM[0] == BoxTypes.VT4883)
@@ -710,7 +710,7 @@ namespace BRATEMEX
                         }
                         this.FrameTypeChanged();
                     }
-                    this.CheckGroups(num3);
+                    this.CheckGroups(boxIdx);
                     this.FRcheck();
                     this.BoxesInit();
                     this.CalcBoxes();
@@ -725,7 +725,7 @@ namespace BRATEMEX
                     if (this.Visible)
                     {
                         this.panelRoom.Refresh();
-                        this.FiltersInitInd(num3);
+                        this.FiltersInitInd(boxIdx);
                         this.AcousticRestart();
                         this.panFRtxt.Refresh();
                         if (this.bRecalc)
@@ -743,30 +743,30 @@ namespace BRATEMEX
             // Pmax equals Pmin, the step per pixel would divide by zero.
             if (this.rbColMap.Checked && ((this.Pmax != 0f) && (this.Pmax != this.Pmin)))
             {
-                float num2;
-                float num3;
-                float num4;
-                int num5;
+                float red;
+                float green;
+                float blue;
+                int y;
                 int height = this.panelLegend.Height;
                 int width = this.panelLegend.Width;
                 // Each pixel row steps down by an equal share of the range. For example, with Pmax
                 // = 100, Pmin = 40 and a height of 300, each row is 0.2 lower; the top row is Pmax
                 // and the bottom row is Pmin.
-                float num7 = (this.Pmax - this.Pmin) / ((float)height);
+                float levelStep = (this.Pmax - this.Pmin) / ((float)height);
                 float pw = this.Pmax;
                 Graphics graphics = e.Graphics;
                 using (Pen pen = new Pen(Color.Blue))
                 {
-                    num5 = 0;
+                    y = 0;
                     // The loop goes up to and including height, so the last row is exactly Pmin.
-                    while (num5 <= height)
+                    while (y <= height)
                     {
-                        this.GetFillColor3(pw, out num2, out num3, out num4);
+                        this.GetFillColor3(pw, out red, out green, out blue);
                         // GetFillColor3 returns channels from 0 to 1, which are scaled to bytes.
-                        pen.Color = Color.FromArgb((int)(num2 * 255f), (int)(num3 * 255f), (int)(num4 * 255f));
-                        graphics.DrawLine(pen, 0, num5, width, num5);
-                        pw -= num7;
-                        num5++;
+                        pen.Color = Color.FromArgb((int)(red * 255f), (int)(green * 255f), (int)(blue * 255f));
+                        graphics.DrawLine(pen, 0, y, width, y);
+                        pw -= levelStep;
+                        y++;
                     }
                 }
             }
@@ -1168,89 +1168,89 @@ namespace BRATEMEX
 
         private void panelRoom_MouseDown(object sender, MouseEventArgs e)
         {
-            int num;
-            int num2;
-            float num3;
-            float num4;
+            int plane;
+            int planesInUse;
+            float clickX;
+            float clickY;
             // The click point is converted to plane coordinates first. A drag that is already
             // active on a plane's centre or ends takes priority over the hit tests below.
             this.XYCoords(e.X, e.Y, out this.mX0, out this.mY0);
-            num = 0;
-            while (num < 4)
+            plane = 0;
+            while (plane < 4)
             {
-                if (this.bCntrPl[num])
+                if (this.bCntrPl[plane])
                 {
-                    this.PlX1 = this.PlaneCoords[num, 0];
-                    this.PlY1 = this.PlaneCoords[num, 2];
-                    this.PlX2 = this.PlaneCoords[num, 1];
-                    this.PlY2 = this.PlaneCoords[num, 3];
+                    this.PlX1 = this.PlaneCoords[plane, 0];
+                    this.PlY1 = this.PlaneCoords[plane, 2];
+                    this.PlX2 = this.PlaneCoords[plane, 1];
+                    this.PlY2 = this.PlaneCoords[plane, 3];
                     return;
                 }
-                if (this.bFrPl[num] || this.bRrPl[num])
+                if (this.bFrPl[plane] || this.bRrPl[plane])
                 {
                     return;
                 }
-                num++;
+                plane++;
             }
             // The hit tolerance is 1/100 of _rw, scaled like the stored coordinates.
-            float num5 = this._rw / 100f;
+            float tolerance = this._rw / 100f;
             if (this._nUnits == 2)
             {
-                num5 *= this.M2Ft;
+                tolerance *= this.M2Ft;
             }
             this.nNmove = -1;
-            num2 = 0;
-            num = 0;
-            while (num < 4)
+            planesInUse = 0;
+            plane = 0;
+            while (plane < 4)
             {
-                if (this.bDrawPL[num])
+                if (this.bDrawPL[plane])
                 {
-                    num2++;
+                    planesInUse++;
                 }
-                num++;
+                plane++;
             }
-            for (num = 0; num < 4; num++)
+            for (plane = 0; plane < 4; plane++)
             {
-                float num8;
-                if (!this.bDrawPL[num])
+                float dy;
+                if (!this.bDrawPL[plane])
                 {
                     continue;
                 }
                 if (this.UnitsFeet)
                 {
-                    num3 = this.mX0;
-                    num4 = this.mY0;
+                    clickX = this.mX0;
+                    clickY = this.mY0;
                 }
                 else
                 {
-                    num3 = this.mX0 * this.M2Ft;
-                    num4 = this.mY0 * this.M2Ft;
+                    clickX = this.mX0 * this.M2Ft;
+                    clickY = this.mY0 * this.M2Ft;
                 }
                 // A plane is hit only if the click lies within the tolerance of its segment.
-                if (this.PntToSegmentDistance(num3, num4, this.PlaneCoords[num, 0], this.PlaneCoords[num, 2], this.PlaneCoords[num, 1], this.PlaneCoords[num, 3]) >= num5)
+                if (this.PntToSegmentDistance(clickX, clickY, this.PlaneCoords[plane, 0], this.PlaneCoords[plane, 2], this.PlaneCoords[plane, 1], this.PlaneCoords[plane, 3]) >= tolerance)
                 {
                     continue;
                 }
-                this.mXw0 = num3;
+                this.mXw0 = clickX;
                 // The click is projected onto the plane line. For steep lines the X value is
                 // solved from Y, which avoids a large error in the slope; vertical lines use their
                 // fixed X.
-                if (this.PlaneCoords[num, 0] == this.PlaneCoords[num, 1])
+                if (this.PlaneCoords[plane, 0] == this.PlaneCoords[plane, 1])
                 {
-                    this.mXw0 = this.PlaneCoords[num, 0];
-                    this.mYw0 = num4;
+                    this.mXw0 = this.PlaneCoords[plane, 0];
+                    this.mYw0 = clickY;
                 }
-                else if (((this.PlaneCoords[num, 2] - this.PlaneCoords[num, 3]) / (this.PlaneCoords[num, 0] - this.PlaneCoords[num, 1])) > 1f)
+                else if (((this.PlaneCoords[plane, 2] - this.PlaneCoords[plane, 3]) / (this.PlaneCoords[plane, 0] - this.PlaneCoords[plane, 1])) > 1f)
                 {
-                    this.mYw0 = num4;
-                    this.mXw0 = this.GetXcoord(num, num4);
+                    this.mYw0 = clickY;
+                    this.mXw0 = this.GetXcoord(plane, clickY);
                 }
                 else
                 {
-                    this.mYw0 = this.GetYcoord(num, num3);
+                    this.mYw0 = this.GetYcoord(plane, clickX);
                 }
                 int index;
-                int num6;
+                int markersInUse;
                 if (e.Button != MouseButtons.Right)
                 {
                     if (e.Button == MouseButtons.Left)
@@ -1261,9 +1261,9 @@ namespace BRATEMEX
                             {
                                 // A marker's position is an offset from its plane's first end
                                 // point.
-                                float num9 = (this._mXw[index] + this.PlaneCoords[this.nNumPlane[index], 0]) - this.mXw0;
-                                num8 = (this._mYw[index] + this.PlaneCoords[this.nNumPlane[index], 2]) - this.mYw0;
-                                if (((float)Math.Sqrt((double)((num9 * num9) + (num8 * num8)))) < num5)
+                                float dx = (this._mXw[index] + this.PlaneCoords[this.nNumPlane[index], 0]) - this.mXw0;
+                                dy = (this._mYw[index] + this.PlaneCoords[this.nNumPlane[index], 2]) - this.mYw0;
+                                if (((float)Math.Sqrt((double)((dx * dx) + (dy * dy)))) < tolerance)
                                 {
                                     this.nNmove = index;
                                     this.nSelPlane = this.nNumPlane[index];
@@ -1284,38 +1284,38 @@ namespace BRATEMEX
                     }
                     return;
                 }
-                bool flag = false;
+                bool hitMarker = false;
                 this.nNrem = -1;
                 for (index = 0; index < 6; index++)
                 {
                     if (this._bFR[index])
                     {
-                        float v = (this._mXw[index] + this.PlaneCoords[this.nNumPlane[index], 0]) - this.mXw0;
-                        num8 = (this._mYw[index] + this.PlaneCoords[this.nNumPlane[index], 2]) - this.mYw0;
-                        if (((float)Math.Sqrt((double)((v * v) + (num8 * num8)))) < num5)
+                        float dx = (this._mXw[index] + this.PlaneCoords[this.nNumPlane[index], 0]) - this.mXw0;
+                        dy = (this._mYw[index] + this.PlaneCoords[this.nNumPlane[index], 2]) - this.mYw0;
+                        if (((float)Math.Sqrt((double)((dx * dx) + (dy * dy)))) < tolerance)
                         {
-                            flag = true;
+                            hitMarker = true;
                             this.nNrem = index;
                             break;
                         }
                     }
                 }
-                this.nSelPlane = num;
-                num6 = 0;
+                this.nSelPlane = plane;
+                markersInUse = 0;
                 for (index = 0; index < 6; index++)
                 {
                     if (this._bFR[index])
                     {
-                        num6++;
+                        markersInUse++;
                     }
                 }
                 // Menu entries are matched by index. Adding is disabled when all 6 markers are
                 // used, deleting a plane when only one is left, adding a plane when all 4 are
                 // used, and removing a marker unless the click hit one.
-                this.contMenuFR1.Items[0].Enabled = num6 != 6;
-                this.contMenuFR1.Items[5].Enabled = num2 != 1;
-                this.contMenuFR1.Items[4].Enabled = num2 != 4;
-                this.contMenuFR1.Items[1].Enabled = flag;
+                this.contMenuFR1.Items[0].Enabled = markersInUse != 6;
+                this.contMenuFR1.Items[5].Enabled = planesInUse != 1;
+                this.contMenuFR1.Items[4].Enabled = planesInUse != 4;
+                this.contMenuFR1.Items[1].Enabled = hitMarker;
                 this.contMenuFR1.Show(this.panelRoom, e.Location);
                 return;
             }
@@ -1323,12 +1323,12 @@ namespace BRATEMEX
             // only when there are boxes.
             if (e.Button == MouseButtons.Right)
             {
-                if (num2 == 4)
+                if (planesInUse == 4)
                 {
                     this.contMenuPlanes.Items[0].Enabled = false;
                 }
-                int num11 = this.contMenuPlanes.Items.Count - 1;
-                this.contMenuPlanes.Items[num11].Enabled = this._nBoxNum != 0;
+                int lastItem = this.contMenuPlanes.Items.Count - 1;
+                this.contMenuPlanes.Items[lastItem].Enabled = this._nBoxNum != 0;
                 this.contMenuPlanes.Show(this.panelRoom, e.Location);
             }
         }
