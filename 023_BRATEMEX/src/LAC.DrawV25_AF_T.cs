@@ -9,8 +9,8 @@ namespace BRATEMEX
 	{
 		private void Check86()
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool hasVT4886 = false;
+			bool hasVT4883 = false;
 			// Both error flags are reset on every call, so a stack that has since become valid
 			// clears the red warning.
 			this.bErr86 = false;
@@ -19,7 +19,7 @@ namespace BRATEMEX
 			{
 				if (this._dataTM[i] == BoxTypes.VT4886)
 				{
-					flag = true;
+					hasVT4886 = true;
 					break;
 				}
 			}
@@ -27,11 +27,11 @@ namespace BRATEMEX
 			{
 				if (this._dataTM[i] == BoxTypes.VT4883)
 				{
-					flag2 = true;
+					hasVT4883 = true;
 					break;
 				}
 			}
-			if (!flag && !flag2)
+			if (!hasVT4886 && !hasVT4883)
 			{
 				return;
 			}
@@ -39,7 +39,7 @@ namespace BRATEMEX
             {
                 // A VT4883 anywhere takes priority: this branch returns, so the VT4886 rules are
                 // not applied and bErr86 stays false.
-                if (flag2)
+                if (hasVT4883)
                 {
                     for (int i = 0; i < _nBoxNum; i++)
                     {
@@ -81,7 +81,7 @@ namespace BRATEMEX
             // Ground-stacked (any other cluster type): once a VT4883 is present, every box in the
             // stack must be size 5. The first box that is not size 5 loses its adapter, and the
             // scan stops there.
-            if (flag2)
+            if (hasVT4883)
             {
                 for (int i = 0; i < _nBoxNum; i++)
                 {
@@ -199,116 +199,116 @@ namespace BRATEMEX
 		private void DrawV25_AF_T(Graphics gr, Rectangle rect, StringFormat strForm, bool bPrint)
 		{
 			strForm.Alignment = StringAlignment.Center;
-			float num = 0.45f * panelTopFrame.Height;
+			float frameHeight = 0.45f * panelTopFrame.Height;
 			if (bPrint)
 			{
-				num = 0.4f * panelTopFrame.Height;
+				frameHeight = 0.4f * panelTopFrame.Height;
 			}
-			// num2 is the drawing scale per frame unit, with the frame depth taken as 0.5575
-			// units. Example: a panel 200 px high gives num = 90, num2 ≈ 161.4 and frame width
-			// num3 ≈ 403.6 px.
-			float num2 = num / 0.5575f;
-			float num3 = 2.5f * num2;
-			float x = (rect.Width - num3) / 2f + rect.X;
-			float num4 = rect.Height / 2 - 1 + rect.Y;
-			float num5 = rect.Height / 4 + 2 + rect.Y;
+			// scale is the drawing scale per frame unit, with the frame depth taken as 0.5575
+			// units. Example: a panel 200 px high gives frameHeight = 90, scale ≈ 161.4 and
+			// frameWidth ≈ 403.6 px.
+			float scale = frameHeight / 0.5575f;
+			float frameWidth = 2.5f * scale;
+			float frameLeft = (rect.Width - frameWidth) / 2f + rect.X;
+			float frameTop = rect.Height / 2 - 1 + rect.Y;
+			float labelY = rect.Height / 4 + 2 + rect.Y;
 			using ( Pen pen = new Pen(Color.Black))
 			{
 				pen.Width = 2f;
-				// Offsets written as k * num2 / 12 are k twelfths of one frame unit; num6 is 2.5
+				// Offsets written as k * scale / 12 are k twelfths of one frame unit; capHeight is 2.5
 				// of them.
-				float num6 = 2.5f * num2 / 12f;
-				gr.DrawRectangle(pen, x, num4 + num6, num3, num - num6);
-				PointF[] array = new PointF[6];
-				float num7 = 0.5f * num2 / 12f;
-				float num8 = x + num7;
-				array[0] = new PointF(num8, num4 + num6);
-				array[1] = new PointF(num8, num4 + num7);
-				array[2] = new PointF(num8 + num7, num4);
-				array[3] = new PointF(num8 + num3 - 3f * num7 - 1f, num4);
-				array[4] = new PointF(num8 + num3 - 2f * num7 - 1f, num4 + num7);
-				array[5] = new PointF(num8 + num3 - 2f * num7 - 1f, num4 + num6);
-				gr.DrawLines(pen, array);
-				int num9;
-				int num10;
+				float capHeight = 2.5f * scale / 12f;
+				gr.DrawRectangle(pen, frameLeft, frameTop + capHeight, frameWidth, frameHeight - capHeight);
+				PointF[] outline = new PointF[6];
+				float chamfer = 0.5f * scale / 12f;
+				float capLeft = frameLeft + chamfer;
+				outline[0] = new PointF(capLeft, frameTop + capHeight);
+				outline[1] = new PointF(capLeft, frameTop + chamfer);
+				outline[2] = new PointF(capLeft + chamfer, frameTop);
+				outline[3] = new PointF(capLeft + frameWidth - 3f * chamfer - 1f, frameTop);
+				outline[4] = new PointF(capLeft + frameWidth - 2f * chamfer - 1f, frameTop + chamfer);
+				outline[5] = new PointF(capLeft + frameWidth - 2f * chamfer - 1f, frameTop + capHeight);
+				gr.DrawLines(pen, outline);
+				int frontHole;
+				int rearHole;
                 // Rig point numbers are 1-based hole labels. With a front extension bar, holes 1
                 // and 2 sit on the bar and frame hole i is labelled i + 3, so the index offset
                 // becomes 3.
                 if (RiggingTop == Rigging.VTX_V25_AF || RiggingTop == Rigging.VTX_V25_AF_EXT_REAR || RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
 				{
-					num9 = FrontRigPoint - 1;
-					num10 = RearRigPoint - 1;
+					frontHole = FrontRigPoint - 1;
+					rearHole = RearRigPoint - 1;
 				}
 				else
 				{
-					num9 = FrontRigPoint - 3;
-					num10 = RearRigPoint - 3;
+					frontHole = FrontRigPoint - 3;
+					rearHole = RearRigPoint - 3;
 				}
 				using ( Font font = new Font("Arial", 8f, FontStyle.Bold) )
 				{
-					float num11 = num4 + _data.FrameChartTopHolesY[0] * num2;
-					float num12;
-					int num13;
-					int num14;
+					float holeY = frameTop + _data.FrameChartTopHolesY[0] * scale;
+					float holeX;
+					int px;
+					int py;
                     for (int i=0; i< 9; i++)
 					{
-						// rect.Width + 2 * rect.X - x is the right edge of the frame, so hole X
+						// rect.Width + 2 * rect.X - frameLeft is the right edge of the frame, so hole X
 						// offsets are measured from that edge.
-						num12 = (float)rect.Width - x + _data.FrameChartTopHolesX[i] * num2 + 2 * rect.X;
-						num13 = (int)num12;
-						num14 = (int)num11;
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
+						holeX = (float)rect.Width - frameLeft + _data.FrameChartTopHolesX[i] * scale + 2 * rect.X;
+						px = (int)holeX;
+						py = (int)holeY;
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
 						if (RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT || RiggingTop == Rigging.VTX_V25_AF_2_EXT_FRONT || RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT_REAR)
 						{
 							if (i > 2)
 							{
 								if (i == this.nErrHole1 || i == this.nErrHole2)
 								{
-									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
+									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, holeX, labelY, strForm);
 								}
 								else
 								{
-									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Black, num12, num5, strForm);
+									gr.DrawString((i + 3).ToString(CultureInfo.InvariantCulture), font, Brushes.Black, holeX, labelY, strForm);
 								}
 							}
 							else
 							{
-								gr.DrawString((i + 3).ToString(), font, Brushes.Black, num12, num5, strForm);
+								gr.DrawString((i + 3).ToString(), font, Brushes.Black, holeX, labelY, strForm);
 							}
 						}
 						else if (i == this.nErrHole1 || i == this.nErrHole2)
 						{
-							gr.DrawString((i + 1).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, num12, num5, strForm);
+							gr.DrawString((i + 1).ToString(CultureInfo.InvariantCulture), font, Brushes.Red, holeX, labelY, strForm);
 						}
 						else
 						{
-							gr.DrawString((i + 1).ToString(), font, Brushes.Black, num12, num5, strForm);
+							gr.DrawString((i + 1).ToString(), font, Brushes.Black, holeX, labelY, strForm);
 						}
 						if (this.rbSinglePointYes.Checked)
 						{
-							float num15 = 0.0f;
+							float cgX = 0.0f;
 							if (UnitsFeet)
 							{
-								num15 = _cgXaxis1;
+								cgX = _cgXaxis1;
 							}
 							else
 							{
 								// _cgXaxis1 is converted to feet when the display is metric (1 m ≈
-								// 3.281 ft), because the scale num2 is applied in feet.
-								num15 = _cgXaxis1 * 3.281f;
+								// 3.281 ft), because scale is applied in feet.
+								cgX = _cgXaxis1 * 3.281f;
 							}
-							float num16 = 0.1875f;
+							float refOffset = 0.1875f;
 							// Box types whose enum values lie in 1–5 or 18–22 shift the reference
 							// point by a further 0.2708 units.
 							if ((int)this._dataTM[0] >= 1 && (int)this._dataTM[0] <= 5)
 							{
-								num16 += 0.270833343f;
+								refOffset += 0.270833343f;
 							}
 							if ((int)this._dataTM[0] >= 18 && (int)this._dataTM[0] <= 22)
 							{
-								num16 += 0.270833343f;
+								refOffset += 0.270833343f;
 							}
 							// Near ±90° the cosine approaches zero and the position blows up, so
 							// no single-point marker is drawn in that range.
@@ -317,237 +317,237 @@ namespace BRATEMEX
 								// The centre of gravity is projected along the frame tilted by
 								// SA1, minus the reference offset, plus a tilt term 0.5058 ·
 								// tan(SA1).
-								float num17 = (float)((double)num15 / Math.Cos((double)(SA1 / _data.RadDeg)) - (double)num16 + 0.505833328f * Math.Tan((double)(SA1 / _data.RadDeg)));
-								num13 = (int)((float)rect.Width - x + num17 * num2 + 2 * rect.X);
-								num14 = (int)num11;
+								float cgPos = (float)((double)cgX / Math.Cos((double)(SA1 / _data.RadDeg)) - (double)refOffset + 0.505833328f * Math.Tan((double)(SA1 / _data.RadDeg)));
+								px = (int)((float)rect.Width - frameLeft + cgPos * scale + 2 * rect.X);
+								py = (int)holeY;
 								PointF[] points = new PointF[4]
 								{
-									new PointF( num13, (num14 + 6)),
-									new PointF(num13 + 6, num14),
-									new PointF(num13, num14 - 6),
-									new PointF(num13 - 6, num14)
+									new PointF( px, (py + 6)),
+									new PointF(px + 6, py),
+									new PointF(px, py - 6),
+									new PointF(px - 6, py)
 								};
 								gr.FillPolygon(Brushes.Blue, points);
 							}
 						}
-						else if (i == num9 || i == num10)
+						else if (i == frontHole || i == rearHole)
 						{
 							PointF[] points2 = new PointF[4]
 							{
-								new PointF( num13, (num14 + 6)),
-								new PointF(num13 + 6, num14),
-								new PointF(num13, num14 - 6),
-								new PointF(num13 - 6, num14)
+								new PointF( px, (py + 6)),
+								new PointF(px + 6, py),
+								new PointF(px, py - 6),
+								new PointF(px - 6, py)
 							};
 							gr.FillPolygon(Brushes.Blue, points2);
 						}
 					}
                     if (RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT || RiggingTop == Rigging.VTX_V25_AF_2_EXT_FRONT || RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT_REAR)
 					{
-						PointF[] array2 = new PointF[4];
+						PointF[] barOutline = new PointF[4];
 						// Bar length in twelfths shrinks by 2.5 per position step: _extBarPos 1
 						// gives 18, and 6 gives 5.5.
-						float num18 = (18f - (float)(this._extBarPos - 1) * 2.5f) * num2 / 12f;
-						float num19 = x + num3;
-						float num20 = num19 + num18;
-						float num21 = num4 + num6 + 2f;
-						float num22 = num21 + num - num6 - 4f;
-						array2[0] = new PointF(num19, num21);
-						array2[1] = new PointF(num20, num21);
-						array2[2] = new PointF(num20, num22);
-						array2[3] = new PointF(num19, num22);
-						gr.DrawLines(pen, array2);
-						PointF[] array3 = new PointF[8];
-						float num23 = 0.208333328f * num2;
-						float num24 = 0.291666657f * num2;
-						array3[0] = new PointF(num20 - num23, num21);
-						array3[1] = new PointF(num20 - num23, num4 + num7);
-						array3[2] = new PointF(num20 - num23 + num7, num4);
-						array3[3] = new PointF(num20 + num24 - num7, num4);
-						array3[4] = new PointF(num20 + num24, num4 + num7);
-						array3[5] = new PointF(num20 + num24, num22 - num7);
-						array3[6] = new PointF(num20 + num24 - num7, num22);
-						array3[7] = new PointF(num20, num22);
-						gr.DrawLines(pen, array3);
-						float num25 = 0.0416666679f * num2;
-						num12 = num20 - num25;
-						num11 = num4 + _data.FrameChartTopHolesY[1] * num2;
+						float barLength = (18f - (float)(this._extBarPos - 1) * 2.5f) * scale / 12f;
+						float barStart = frameLeft + frameWidth;
+						float barEnd = barStart + barLength;
+						float barTop = frameTop + capHeight + 2f;
+						float barBottom = barTop + frameHeight - capHeight - 4f;
+						barOutline[0] = new PointF(barStart, barTop);
+						barOutline[1] = new PointF(barEnd, barTop);
+						barOutline[2] = new PointF(barEnd, barBottom);
+						barOutline[3] = new PointF(barStart, barBottom);
+						gr.DrawLines(pen, barOutline);
+						PointF[] barCap = new PointF[8];
+						float capInset = 0.208333328f * scale;
+						float capOutset = 0.291666657f * scale;
+						barCap[0] = new PointF(barEnd - capInset, barTop);
+						barCap[1] = new PointF(barEnd - capInset, frameTop + chamfer);
+						barCap[2] = new PointF(barEnd - capInset + chamfer, frameTop);
+						barCap[3] = new PointF(barEnd + capOutset - chamfer, frameTop);
+						barCap[4] = new PointF(barEnd + capOutset, frameTop + chamfer);
+						barCap[5] = new PointF(barEnd + capOutset, barBottom - chamfer);
+						barCap[6] = new PointF(barEnd + capOutset - chamfer, barBottom);
+						barCap[7] = new PointF(barEnd, barBottom);
+						gr.DrawLines(pen, barCap);
+						float holeInset = 0.0416666679f * scale;
+						holeX = barEnd - holeInset;
+						holeY = frameTop + _data.FrameChartTopHolesY[1] * scale;
 						// Adding 0.5 before the int cast rounds to the nearest pixel instead of
 						// truncating.
-						num13 = (int)(num12 + 0.5f);
-						num14 = (int)(num11 + 0.5f);
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
+						px = (int)(holeX + 0.5f);
+						py = (int)(holeY + 0.5f);
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
 						// On the front bar, nErrHole1 values 0 and 1 refer to bar holes "1" and
 						// "2", not to frame holes.
-						gr.DrawString("2", font, (this.nErrHole1 == 1) ? Brushes.Red : Brushes.Black, num12, num5, strForm);
+						gr.DrawString("2", font, (this.nErrHole1 == 1) ? Brushes.Red : Brushes.Black, holeX, labelY, strForm);
 						if (this.FrontRigPoint == 2 && this.rbSinglePointNo.Checked)
 						{
 							PointF[] points3 = new PointF[4]
 							{
-								new PointF( num13, (num14 + 6)),
-								new PointF(num13 + 6, num14),
-								new PointF(num13, num14 - 6),
-								new PointF(num13 - 6, num14)
+								new PointF( px, (py + 6)),
+								new PointF(px + 6, py),
+								new PointF(px, py - 6),
+								new PointF(px - 6, py)
 							};
 							gr.FillPolygon(Brushes.Blue, points3);
 						}
-						num12 += num23;
-						num13 = (int)(num12 + 0.5f);
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
-						gr.DrawString("1", font, (this.nErrHole1 == 0) ? Brushes.Red : Brushes.Black, num12, num5, strForm);
+						holeX += capInset;
+						px = (int)(holeX + 0.5f);
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
+						gr.DrawString("1", font, (this.nErrHole1 == 0) ? Brushes.Red : Brushes.Black, holeX, labelY, strForm);
 						if (this.FrontRigPoint == 1 && this.rbSinglePointNo.Checked)
 						{
 							PointF[] points4 = new PointF[4]
 							{
-								new PointF( num13, (num14 + 6)),
-								new PointF(num13 + 6, num14),
-								new PointF(num13, num14 - 6),
-								new PointF(num13 - 6, num14)
+								new PointF( px, (py + 6)),
+								new PointF(px + 6, py),
+								new PointF(px, py - 6),
+								new PointF(px - 6, py)
 							};
 							gr.FillPolygon(Brushes.Blue, points4);
 						}
-						num11 += num23;
-						num14 = (int)(num11 + 0.5f);
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
+						holeY += capInset;
+						py = (int)(holeY + 0.5f);
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
 						// The two fixed crosses mark the bar's mounting holes on the frame side.
-						float num26 = num22 - 1.75f * num2 / 12f;
-						float num27 = num19 - 11.25f * num2 / 12f - 1f;
-						gr.DrawLine(pen, num27, num26 - 2f, num27, num26 + 2f);
-						gr.DrawLine(pen, num27 - 2f, num26, num27 + 2f, num26);
-						num27 = num19 - 1.25f * num2 / 12f - 1f;
-						gr.DrawLine(pen, num27, num26 - 2f, num27, num26 + 2f);
-						gr.DrawLine(pen, num27 - 2f, num26, num27 + 2f, num26);
+						float crossY = barBottom - 1.75f * scale / 12f;
+						float crossX = barStart - 11.25f * scale / 12f - 1f;
+						gr.DrawLine(pen, crossX, crossY - 2f, crossX, crossY + 2f);
+						gr.DrawLine(pen, crossX - 2f, crossY, crossX + 2f, crossY);
+						crossX = barStart - 1.25f * scale / 12f - 1f;
+						gr.DrawLine(pen, crossX, crossY - 2f, crossX, crossY + 2f);
+						gr.DrawLine(pen, crossX - 2f, crossY, crossX + 2f, crossY);
 						// Unused bar holes are shown as crosses, 6 - _extBarPos of them. At
 						// position 6 none are drawn; at position 1 five are drawn, 2.5 twelfths
 						// apart.
 						if (this._extBarPos < 6)
 						{
-							num27 = num20 - 6.75f * num2 / 12f - 1f;
-							int num28 = 6 - this._extBarPos;
-                            for (int i = 0; i < num28; i++)
+							crossX = barEnd - 6.75f * scale / 12f - 1f;
+							int unusedHoles = 6 - this._extBarPos;
+                            for (int i = 0; i < unusedHoles; i++)
 							{
-								gr.DrawLine(pen, num27, num26 - 2f, num27, num26 + 2f);
-								gr.DrawLine(pen, num27 - 2f, num26, num27 + 2f, num26);
-								num27 -= 2.5f * num2 / 12f;
+								gr.DrawLine(pen, crossX, crossY - 2f, crossX, crossY + 2f);
+								gr.DrawLine(pen, crossX - 2f, crossY, crossX + 2f, crossY);
+								crossX -= 2.5f * scale / 12f;
 							}
 						}
 					}
 					if (RiggingTop == Rigging.VTX_V25_AF_EXT_REAR || RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR || RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT_REAR)
 					{
-						PointF[] array4 = new PointF[4];
-						float num29 = (18f - (float)(this._extBarPos - 1) * 2.5f) * num2 / 12f;
-						float num30 = x;
-						float num31 = num30 - num29;
-						float num32 = num4 + num6 + 2f;
-						float num33 = num32 + num - num6 - 4f;
-						array4[0] = new PointF(num30, num32);
-						array4[1] = new PointF(num31, num32);
-						array4[2] = new PointF(num31, num33);
-						array4[3] = new PointF(num30, num33);
-						gr.DrawLines(pen, array4);
-						PointF[] array5 = new PointF[8];
-						float num34 = 0.208333328f * num2;
-						float num35 = 0.291666657f * num2;
-						array5[0] = new PointF(num31 + num34, num32);
-						array5[1] = new PointF(num31 + num34, num4 + num7);
-						array5[2] = new PointF(num31 + num34 - num7, num4);
-						array5[3] = new PointF(num31 - num35 + num7, num4);
-						array5[4] = new PointF(num31 - num35, num4 + num7);
-						array5[5] = new PointF(num31 - num35, num33 - num7);
-						array5[6] = new PointF(num31 - num35 + num7, num33);
-						array5[7] = new PointF(num31, num33);
-						gr.DrawLines(pen, array5);
-						float num36 = 0.041666668f * num2;
-						num12 = num31 + num36;
-						num11 = num4 + _data.FrameChartTopHolesY[1] * num2;
+						PointF[] rearBarOutline = new PointF[4];
+						float rearBarLength = (18f - (float)(this._extBarPos - 1) * 2.5f) * scale / 12f;
+						float rearBarStart = frameLeft;
+						float rearBarEnd = rearBarStart - rearBarLength;
+						float rearBarTop = frameTop + capHeight + 2f;
+						float rearBarBottom = rearBarTop + frameHeight - capHeight - 4f;
+						rearBarOutline[0] = new PointF(rearBarStart, rearBarTop);
+						rearBarOutline[1] = new PointF(rearBarEnd, rearBarTop);
+						rearBarOutline[2] = new PointF(rearBarEnd, rearBarBottom);
+						rearBarOutline[3] = new PointF(rearBarStart, rearBarBottom);
+						gr.DrawLines(pen, rearBarOutline);
+						PointF[] rearBarCap = new PointF[8];
+						float rearCapInset = 0.208333328f * scale;
+						float rearCapOutset = 0.291666657f * scale;
+						rearBarCap[0] = new PointF(rearBarEnd + rearCapInset, rearBarTop);
+						rearBarCap[1] = new PointF(rearBarEnd + rearCapInset, frameTop + chamfer);
+						rearBarCap[2] = new PointF(rearBarEnd + rearCapInset - chamfer, frameTop);
+						rearBarCap[3] = new PointF(rearBarEnd - rearCapOutset + chamfer, frameTop);
+						rearBarCap[4] = new PointF(rearBarEnd - rearCapOutset, frameTop + chamfer);
+						rearBarCap[5] = new PointF(rearBarEnd - rearCapOutset, rearBarBottom - chamfer);
+						rearBarCap[6] = new PointF(rearBarEnd - rearCapOutset + chamfer, rearBarBottom);
+						rearBarCap[7] = new PointF(rearBarEnd, rearBarBottom);
+						gr.DrawLines(pen, rearBarCap);
+						float rearHoleInset = 0.041666668f * scale;
+						holeX = rearBarEnd + rearHoleInset;
+						holeY = frameTop + _data.FrameChartTopHolesY[1] * scale;
 						// The extra pixel on the rear side offsets the hole toward the frame.
-						num13 = (int)(num12 + 0.5f) + 1;
-						num14 = (int)(num11 + 0.5f);
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
-						int num37;
+						px = (int)(holeX + 0.5f) + 1;
+						py = (int)(holeY + 0.5f);
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
+						int holeLabel;
 						// When a front bar is also fitted, the frame labels already run to 11, so
 						// the rear bar holes become 12 and 13 instead of 10 and 11. nErrHole2
 						// values 9 and 10 still select them.
 						if (RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT_REAR)
 						{
-							gr.DrawString("12", font, (this.nErrHole2 == 9) ? Brushes.Red : Brushes.Black, num12, num5, strForm);
-							num37 = 12;
+							gr.DrawString("12", font, (this.nErrHole2 == 9) ? Brushes.Red : Brushes.Black, holeX, labelY, strForm);
+							holeLabel = 12;
 						}
 						else
 						{
-							gr.DrawString("10", font, (this.nErrHole2 == 9) ? Brushes.Red : Brushes.Black, num12, num5, strForm);
-							num37 = 10;
+							gr.DrawString("10", font, (this.nErrHole2 == 9) ? Brushes.Red : Brushes.Black, holeX, labelY, strForm);
+							holeLabel = 10;
 						}
 						// A rear bar hole can be chosen as either the front or the rear pick, so
 						// both are compared.
-						if ((this.FrontRigPoint == num37 || this.RearRigPoint == num37) && this.rbSinglePointNo.Checked)
+						if ((this.FrontRigPoint == holeLabel || this.RearRigPoint == holeLabel) && this.rbSinglePointNo.Checked)
 						{
 							PointF[] points5 = new PointF[4]
 							{
-								new PointF( num13, (num14 + 6)),
-								new PointF(num13 + 6, num14),
-								new PointF(num13, num14 - 6),
-								new PointF(num13 - 6, num14)
+								new PointF( px, (py + 6)),
+								new PointF(px + 6, py),
+								new PointF(px, py - 6),
+								new PointF(px - 6, py)
 							};
 							gr.FillPolygon(Brushes.Blue, points5);
 						}
-						num12 -= num34;
-						num13 = (int)(num12 + 0.5f) + 1;
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
+						holeX -= rearCapInset;
+						px = (int)(holeX + 0.5f) + 1;
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
 						if (RiggingTop == Rigging.VTX_V25_AF_EXT_FRONT_REAR)
 						{
-							gr.DrawString("13", font, (this.nErrHole2 == 10) ? Brushes.Red : Brushes.Black, num12 - 2f, num5, strForm);
-							num37 = 13;
+							gr.DrawString("13", font, (this.nErrHole2 == 10) ? Brushes.Red : Brushes.Black, holeX - 2f, labelY, strForm);
+							holeLabel = 13;
 						}
 						else
 						{
-							gr.DrawString("11", font, (this.nErrHole2 == 10) ? Brushes.Red : Brushes.Black, num12 - 2f, num5, strForm);
-							num37 = 11;
+							gr.DrawString("11", font, (this.nErrHole2 == 10) ? Brushes.Red : Brushes.Black, holeX - 2f, labelY, strForm);
+							holeLabel = 11;
 						}
-						if ((this.FrontRigPoint == num37 || this.RearRigPoint == num37) && this.rbSinglePointNo.Checked)
+						if ((this.FrontRigPoint == holeLabel || this.RearRigPoint == holeLabel) && this.rbSinglePointNo.Checked)
 						{
 							PointF[] points6 = new PointF[4]
 							{
-								new PointF( num13, (num14 + 6)),
-								new PointF(num13 + 6, num14),
-								new PointF(num13, num14 - 6),
-								new PointF(num13 - 6, num14)
+								new PointF( px, (py + 6)),
+								new PointF(px + 6, py),
+								new PointF(px, py - 6),
+								new PointF(px - 6, py)
 							};
 							gr.FillPolygon(Brushes.Blue, points6);
 						}
-						num11 += num34;
-						num14 = (int)(num11 + 0.5f);
-						gr.FillRectangle(Brushes.Black, num13 - 2, num14 - 2, 4, 4);
-						gr.DrawLine(pen, num13, num14 - 3, num13, num14 + 3);
-						gr.DrawLine(pen, num13 - 3, num14, num13 + 3, num14);
-						float num38 = num33 - 1.75f * num2 / 12f;
-						float num39 = num30 + 11.25f * num2 / 12f - 1f;
-						gr.DrawLine(pen, num39, num38 - 2f, num39, num38 + 2f);
-						gr.DrawLine(pen, num39 - 2f, num38, num39 + 2f, num38);
-						num39 = num30 + 1.25f * num2 / 12f - 1f;
-						gr.DrawLine(pen, num39, num38 - 2f, num39, num38 + 2f);
-						gr.DrawLine(pen, num39 - 2f, num38, num39 + 2f, num38);
+						holeY += rearCapInset;
+						py = (int)(holeY + 0.5f);
+						gr.FillRectangle(Brushes.Black, px - 2, py - 2, 4, 4);
+						gr.DrawLine(pen, px, py - 3, px, py + 3);
+						gr.DrawLine(pen, px - 3, py, px + 3, py);
+						float rearCrossY = rearBarBottom - 1.75f * scale / 12f;
+						float rearCrossX = rearBarStart + 11.25f * scale / 12f - 1f;
+						gr.DrawLine(pen, rearCrossX, rearCrossY - 2f, rearCrossX, rearCrossY + 2f);
+						gr.DrawLine(pen, rearCrossX - 2f, rearCrossY, rearCrossX + 2f, rearCrossY);
+						rearCrossX = rearBarStart + 1.25f * scale / 12f - 1f;
+						gr.DrawLine(pen, rearCrossX, rearCrossY - 2f, rearCrossX, rearCrossY + 2f);
+						gr.DrawLine(pen, rearCrossX - 2f, rearCrossY, rearCrossX + 2f, rearCrossY);
 						// This mirrors the front bar: crosses start near the outer end and step
 						// back toward the frame.
 						if (this._extBarPos < 6)
 						{
-							num39 = num31 + 6.75f * num2 / 12f - 1f;
-							int num40 = 6 - this._extBarPos;
-                            for (int i = 0; i < num40; i++)
+							rearCrossX = rearBarEnd + 6.75f * scale / 12f - 1f;
+							int rearUnusedHoles = 6 - this._extBarPos;
+                            for (int i = 0; i < rearUnusedHoles; i++)
 							{
-								gr.DrawLine(pen, num39, num38 - 2f, num39, num38 + 2f);
-								gr.DrawLine(pen, num39 - 2f, num38, num39 + 2f, num38);
-								num39 += 2.5f * num2 / 12f;
+								gr.DrawLine(pen, rearCrossX, rearCrossY - 2f, rearCrossX, rearCrossY + 2f);
+								gr.DrawLine(pen, rearCrossX - 2f, rearCrossY, rearCrossX + 2f, rearCrossY);
+								rearCrossX += 2.5f * scale / 12f;
 							}
 						}
 					}
