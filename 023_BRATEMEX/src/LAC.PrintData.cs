@@ -493,23 +493,23 @@ namespace BRATEMEX
             {
                 gr.DrawString(Copyright, font, Brushes.Black, PrOut.pntCopyright, sf);
             }
-            using (Font font1 = new Font("Arial", 10f, FontStyle.Bold))
+            using (Font titleFont = new Font("Arial", 10f, FontStyle.Bold))
             {
-                gr.DrawString(Title, font1, Brushes.Black, PrOut.pntTitle, sf);
+                gr.DrawString(Title, titleFont, Brushes.Black, PrOut.pntTitle, sf);
             }
-            using (Font font2 = new Font("Arial", 9f))
+            using (Font projectFont = new Font("Arial", 9f))
             {
-                gr.DrawString(stProject, font2, Brushes.Black, PrOut.pntProjectP, sf);
+                gr.DrawString(stProject, projectFont, Brushes.Black, PrOut.pntProjectP, sf);
             }
             if (bPrFileName)
             {
                 string fileName = FileName.Trim();
-                using (Font font3 = new Font("Arial", 8f))
+                using (Font fileNameFont = new Font("Arial", 8f))
                 {
                     // With ModifyString, MeasureText shortens fileName in place to fit the
                     // rectangle, using a path ellipsis. DrawString then prints the shortened text.
-                    TextRenderer.MeasureText(fileName, font3, new Size(PrOut.rFileName.Width, PrOut.rFileName.Height), TextFormatFlags.ModifyString | TextFormatFlags.PathEllipsis);
-                    gr.DrawString(fileName, font3, Brushes.Black, PrOut.pntFileName, sf);
+                    TextRenderer.MeasureText(fileName, fileNameFont, new Size(PrOut.rFileName.Width, PrOut.rFileName.Height), TextFormatFlags.ModifyString | TextFormatFlags.PathEllipsis);
+                    gr.DrawString(fileName, fileNameFont, Brushes.Black, PrOut.pntFileName, sf);
                 }
             }
             // Everything drawn from here on is right-aligned, so X is the right edge. Labels start
@@ -517,50 +517,50 @@ namespace BRATEMEX
             sf.Alignment = StringAlignment.Far;
             if (bPrDate)
             {
-                string str = DateTime.Now.ToString("g");
-                using (Font font4 = new Font("Arial", 8f))
+                string dateText = DateTime.Now.ToString("g");
+                using (Font dateFont = new Font("Arial", 8f))
                 {
-                    gr.DrawString(str, font4, Brushes.Black, PrOut.pntDate, sf);
+                    gr.DrawString(dateText, dateFont, Brushes.Black, PrOut.pntDate, sf);
                 }
             }
-            int num = PrOut.pntProjectP.X - 5;
-            using (Font font5 = new Font("Arial", 9f, FontStyle.Bold))
+            int labelRight = PrOut.pntProjectP.X - 5;
+            using (Font labelFont = new Font("Arial", 9f, FontStyle.Bold))
             {
-                gr.DrawString(PrOut.Project.Text, font5, Brushes.Black, new Point(num, PrOut.Project.Location.Y), sf);
-                gr.DrawString(PrOut.BoxNumber.Text, font5, Brushes.Black, new Point(num, PrOut.BoxNumber.Location.Y), sf);
-                gr.DrawString(PrOut.FrPoint.Text, font5, Brushes.Black, new Point(num, PrOut.FrPoint.Location.Y), sf);
-                gr.DrawString(PrOut.RrPoint.Text, font5, Brushes.Black, new Point(num, PrOut.RrPoint.Location.Y), sf);
-                gr.DrawString(PrOut.RevTopFr.Text, font5, Brushes.Black, new Point(num, PrOut.RevTopFr.Location.Y), sf);
-                gr.DrawString(PrOut.SinglePoint.Text, font5, Brushes.Black, new Point(num, PrOut.SinglePoint.Location.Y), sf);
-                num = PrOut.rTopFrType.Location.X - 5;
-                gr.DrawString(PrOut.TopFrType.Text, font5, Brushes.Black, new Point(num, PrOut.TopFrType.Location.Y), sf);
-                gr.DrawString(PrOut.BottomFrType.Text, font5, Brushes.Black, new Point(num, PrOut.BottomFrType.Location.Y), sf);
-                gr.DrawString(PrOut.ExtBarExt.Text, font5, Brushes.Black, new Point(num, PrOut.ExtBarExt.Location.Y), sf);
-                gr.DrawString(PrOut.TopBoxSA.Text, font5, Brushes.Black, new Point(num, PrOut.TopBoxSA.Location.Y), sf);
-                gr.DrawString(PrOut.BotBoxSA.Text, font5, Brushes.Black, new Point(num, PrOut.BotBoxSA.Location.Y), sf);
-                num = PrOut.rTotalArrSize.Location.X - 5;
-                gr.DrawString(PrOut.TotalArrSize.Text, font5, Brushes.Black, new Point(num, PrOut.TotalArrSize.Location.Y), sf);
-                gr.DrawString(PrOut.TotalArrDepth.Text, font5, Brushes.Black, new Point(num, PrOut.TotalArrDepth.Location.Y), sf);
-                gr.DrawString(PrOut.FrPointLoad.Text, font5, Brushes.Black, new Point(num, PrOut.FrPointLoad.Location.Y), sf);
-                gr.DrawString(PrOut.RrPointLoad.Text, font5, Brushes.Black, new Point(num, PrOut.RrPointLoad.Location.Y), sf);
-                gr.DrawString(PrOut.TotalWeight.Text, font5, Brushes.Black, new Point(num, PrOut.TotalWeight.Location.Y), sf);
-                gr.DrawString(PrOut.AttachSpan.Text, font5, Brushes.Black, new Point(num, PrOut.AttachSpan.Location.Y), sf);
-                gr.DrawString(PrOut.HighPoint.Text, font5, Brushes.Black, new Point(num, PrOut.HighPoint.Location.Y), sf);
-                gr.DrawString(PrOut.BottomElev.Text, font5, Brushes.Black, new Point(num, PrOut.BottomElev.Location.Y), sf);
-                num = PrOut.pntUpperPin.X - 5;
+                gr.DrawString(PrOut.Project.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.Project.Location.Y), sf);
+                gr.DrawString(PrOut.BoxNumber.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BoxNumber.Location.Y), sf);
+                gr.DrawString(PrOut.FrPoint.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.FrPoint.Location.Y), sf);
+                gr.DrawString(PrOut.RrPoint.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.RrPoint.Location.Y), sf);
+                gr.DrawString(PrOut.RevTopFr.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.RevTopFr.Location.Y), sf);
+                gr.DrawString(PrOut.SinglePoint.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.SinglePoint.Location.Y), sf);
+                labelRight = PrOut.rTopFrType.Location.X - 5;
+                gr.DrawString(PrOut.TopFrType.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.TopFrType.Location.Y), sf);
+                gr.DrawString(PrOut.BottomFrType.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BottomFrType.Location.Y), sf);
+                gr.DrawString(PrOut.ExtBarExt.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.ExtBarExt.Location.Y), sf);
+                gr.DrawString(PrOut.TopBoxSA.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.TopBoxSA.Location.Y), sf);
+                gr.DrawString(PrOut.BotBoxSA.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BotBoxSA.Location.Y), sf);
+                labelRight = PrOut.rTotalArrSize.Location.X - 5;
+                gr.DrawString(PrOut.TotalArrSize.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.TotalArrSize.Location.Y), sf);
+                gr.DrawString(PrOut.TotalArrDepth.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.TotalArrDepth.Location.Y), sf);
+                gr.DrawString(PrOut.FrPointLoad.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.FrPointLoad.Location.Y), sf);
+                gr.DrawString(PrOut.RrPointLoad.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.RrPointLoad.Location.Y), sf);
+                gr.DrawString(PrOut.TotalWeight.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.TotalWeight.Location.Y), sf);
+                gr.DrawString(PrOut.AttachSpan.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.AttachSpan.Location.Y), sf);
+                gr.DrawString(PrOut.HighPoint.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.HighPoint.Location.Y), sf);
+                gr.DrawString(PrOut.BottomElev.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BottomElev.Location.Y), sf);
+                labelRight = PrOut.pntUpperPin.X - 5;
                 // The sheet always draws 24 rows, so the PrOut arrays must have at least 24
                 // entries.
                 for (int i = 0; i < 24; i++)
                 {
-                    gr.DrawString(PrOut.BoxArr[i].Text, font5, Brushes.Black, new Point(num, PrOut.BoxArr[i].Location.Y), sf);
+                    gr.DrawString(PrOut.BoxArr[i].Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BoxArr[i].Location.Y), sf);
                 }
-                gr.DrawString(PrOut.LastBox.Text, font5, Brushes.Black, new Point(num, PrOut.LastBox.Location.Y), sf);
-                num = PrOut.pntBoxModel1.X - 5;
+                gr.DrawString(PrOut.LastBox.Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.LastBox.Location.Y), sf);
+                labelRight = PrOut.pntBoxModel1.X - 5;
                 for (int i = 0; i < 24; i++)
                 {
-                    gr.DrawString(PrOut.BoxModelArr[i].Text, font5, Brushes.Black, new Point(num, PrOut.BoxModelArr[i].Location.Y), sf);
+                    gr.DrawString(PrOut.BoxModelArr[i].Text, labelFont, Brushes.Black, new Point(labelRight, PrOut.BoxModelArr[i].Location.Y), sf);
                 }
-                gr.DrawString(PrOut.Notes.Text, font5, Brushes.Black, new Point(PrOut.Notes.Location.X + PrOut.Notes.Width, PrOut.Notes.Location.Y), sf);
+                gr.DrawString(PrOut.Notes.Text, labelFont, Brushes.Black, new Point(PrOut.Notes.Location.X + PrOut.Notes.Width, PrOut.Notes.Location.Y), sf);
 
                 // This alignment carries on into the notes and the message below.
                 sf.Alignment = StringAlignment.Center;
@@ -568,39 +568,39 @@ namespace BRATEMEX
                 // in place of the hinge bar and lower-pin header.
                 if (_dataTM[0] == BoxTypes.VTX_V20 || _dataTM[0] == BoxTypes.VTX_S25)
                 {
-                    gr.DrawString("Attachment Points:", font5, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.HingeBar.Location.Y), sf);
+                    gr.DrawString("Attachment Points:", labelFont, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.HingeBar.Location.Y), sf);
                 }
                 else if (_dataTM[0] == BoxTypes.VTX_V25_CS || _dataTM[0] == BoxTypes.VTX_V25_II_CS)
                 {
-                    gr.DrawString("Attachment Points:", font5, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.HingeBar.Location.Y), sf);
+                    gr.DrawString("Attachment Points:", labelFont, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.HingeBar.Location.Y), sf);
                 }
                 else
                 {
-                    gr.DrawString(PrOut.HingeBar.Text, font5, Brushes.Black, new Point(PrOut.pntLowerPin.X, PrOut.HingeBar.Location.Y), sf);
-                    gr.DrawString(Resources.Printout21, font5, Brushes.Black, new Point(PrOut.pntLowerPin.X + (PrOut.LowerPinWidth / 2), PrOut.pntLowerPin.Y), sf);
+                    gr.DrawString(PrOut.HingeBar.Text, labelFont, Brushes.Black, new Point(PrOut.pntLowerPin.X, PrOut.HingeBar.Location.Y), sf);
+                    gr.DrawString(Resources.Printout21, labelFont, Brushes.Black, new Point(PrOut.pntLowerPin.X + (PrOut.LowerPinWidth / 2), PrOut.pntLowerPin.Y), sf);
                 }
-                gr.DrawString(Resources.Printout20, font5, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.pntUpperPin.Y), sf);
+                gr.DrawString(Resources.Printout20, labelFont, Brushes.Black, new Point(PrOut.pntUpperPin.X + (PrOut.UpperPinWidth / 2), PrOut.pntUpperPin.Y), sf);
 
             }
 
-            using (Font font6 = new Font("Arial", 8.5f))
+            using (Font noteFont = new Font("Arial", 8.5f))
             {
-                gr.DrawString(PrOut.Mess1.Text, font6, Brushes.Black, new Point(PrOut.pntNotes.X + PrOut.NotesWidth / 2, PrOut.Mess1.Location.Y), sf);
-                gr.DrawString(PrOut.Mess2.Text, font6, Brushes.Black, new Point(PrOut.pntNotes.X + PrOut.NotesWidth / 2, PrOut.Mess2.Location.Y), sf);
+                gr.DrawString(PrOut.Mess1.Text, noteFont, Brushes.Black, new Point(PrOut.pntNotes.X + PrOut.NotesWidth / 2, PrOut.Mess1.Location.Y), sf);
+                gr.DrawString(PrOut.Mess2.Text, noteFont, Brushes.Black, new Point(PrOut.pntNotes.X + PrOut.NotesWidth / 2, PrOut.Mess2.Location.Y), sf);
             }
 
             // An empty Message draws nothing. Every branch above sets it, using "" when there is
             // no note.
             if (Message.Length > 0)
             {
-                using (Font font7 = new Font("Arial", 8f, FontStyle.Bold))
+                using (Font messageFont = new Font("Arial", 8f, FontStyle.Bold))
                 {
                     // The two-part VT4886 AF/SF note is longer, so it is centred further along the
                     // row, under the box-model column.
                     if (_dataTM[0] == BoxTypes.VT4886 && RiggingTop == Rigging.AF && RiggingBot == Rigging.SF)
-                        gr.DrawString(Message, font7, Brushes.Red, new Point(PrOut.tbBoxModel24.Location.X, PrOut.pntMessage.Y), sf);
+                        gr.DrawString(Message, messageFont, Brushes.Red, new Point(PrOut.tbBoxModel24.Location.X, PrOut.pntMessage.Y), sf);
                     else
-                        gr.DrawString(Message, font7, Brushes.Red, new Point(PrOut.tbBoxLArr[18].Location.X, PrOut.pntMessage.Y), sf);
+                        gr.DrawString(Message, messageFont, Brushes.Red, new Point(PrOut.tbBoxLArr[18].Location.X, PrOut.pntMessage.Y), sf);
                 }
             }
         }
