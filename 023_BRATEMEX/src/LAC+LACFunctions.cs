@@ -163,7 +163,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = PlaneCoords[i, 1];
                 else
-                    tf = PlaneCoords[i, 1] / 3.281f;
+                    tf = PlaneCoords[i, 1] / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -184,7 +184,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = PlaneCoords[i, 0];
                 else
-                    tf = PlaneCoords[i, 0] / 3.281f;
+                    tf = PlaneCoords[i, 0] / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -202,7 +202,7 @@ namespace BRATEMEX
             if (UnitsFeet)
                 tf = _horDist;
             else
-                tf = _horDist / 3.281f;
+                tf = _horDist / M2Ft;
 
             if (tf >= 0)
             {
@@ -220,7 +220,7 @@ namespace BRATEMEX
             if (UnitsFeet)
                 tf = _horDist + _arrayMinX;
             else
-                tf = _horDist / 3.281f + _arrayMinX;
+                tf = _horDist / M2Ft + _arrayMinX;
 
             if (tf >= 0)
             {
@@ -241,7 +241,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = SLockX;
                 else
-                    tf = SLockX / 3.281f;
+                    tf = SLockX / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -267,7 +267,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = PlaneCoords[i, 2];
                 else
-                    tf = PlaneCoords[i, 2] / 3.281f;
+                    tf = PlaneCoords[i, 2] / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -285,7 +285,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = PlaneCoords[i, 3];
                 else
-                    tf = PlaneCoords[i, 3] / 3.281f;
+                    tf = PlaneCoords[i, 3] / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -303,7 +303,7 @@ namespace BRATEMEX
             if (UnitsFeet)
                 tf = _verDist;
             else
-                tf = _verDist / 3.281f;
+                tf = _verDist / M2Ft;
 
             if (tf >= 0)
             {
@@ -328,7 +328,7 @@ namespace BRATEMEX
                 if (UnitsFeet)
                     tf = SLockY;
                 else
-                    tf = SLockY / 3.281f;
+                    tf = SLockY / M2Ft;
 
                 if (tf >= 0)
                 {
@@ -354,7 +354,7 @@ namespace BRATEMEX
             if (UnitsFeet)
                 tf = _verDist + _arrayMinY;
             else
-                tf = _verDist / 3.281f + _arrayMinY;
+                tf = _verDist / M2Ft + _arrayMinY;
 
             if (tf >= 0)
             {
@@ -463,13 +463,13 @@ namespace BRATEMEX
                 lblPl4.Text = "(m)";
                 lblSp.Text = "(m)";
                 lblSpBot.Text = "(m)";
-                tf = _horDist / 3.281f;
+                tf = _horDist / M2Ft;
                 tbHorDist.Text = ((int)(tf) == tf) ? tf.ToString(CultureInfo.InvariantCulture) : tf.ToString(Form01);
-                tf = _verDist / 3.281f;
+                tf = _verDist / M2Ft;
                 tbVerDist.Text = ((int)(tf) == tf) ? tf.ToString(CultureInfo.InvariantCulture) : tf.ToString(Form01);
-                tf = _horDistBot / 3.281f;
+                tf = _horDistBot / M2Ft;
                 tbHorDistBot.Text = ((int)(tf) == tf) ? tf.ToString(CultureInfo.InvariantCulture) : tf.ToString(Form01);
-                tf = _verDistBot / 3.281f;
+                tf = _verDistBot / M2Ft;
                 tbVerDistBot.Text = ((int)(tf) == tf) ? tf.ToString(CultureInfo.InvariantCulture) : tf.ToString(Form01);
                 for (int i = 0; i < 4; i++)
                     for (int j = 0; j < 4; j++)
@@ -478,7 +478,7 @@ namespace BRATEMEX
                             tbPlArr[i, j].Text = "0";
                         else
                         {
-                            tf = PlaneCoords[i, j] / 3.281f;
+                            tf = PlaneCoords[i, j] / M2Ft;
                             tbPlArr[i, j].Text = ((int)(tf) == tf) ? tf.ToString(CultureInfo.InvariantCulture) : tf.ToString(Form01);
                         }
                     }
@@ -507,8 +507,8 @@ namespace BRATEMEX
             }
             else
             {
-                _mXb = _horDist / 3.281f;
-                _mYb = _verDist / 3.281f;
+                _mXb = _horDist / M2Ft;
+                _mYb = _verDist / M2Ft;
             }
 
             if (rbColMap.Checked)

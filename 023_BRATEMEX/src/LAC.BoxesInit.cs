@@ -485,7 +485,7 @@ namespace BRATEMEX
                                     {
                                         double lxx3 = 2.708333333333333E-1 * Math.Cos(5 * Math.PI / 180);
                                         if (_nUnits == 2)
-                                            lxx3 /= 3.281f;
+                                            lxx3 /= M2Ft;
 
                                         double baxx1 = ba + (5 * Math.PI / 180);
                                         Boxes[i].X_top_of_box -= (float)(lxx3 * Math.Cos(baxx1));
@@ -590,7 +590,7 @@ namespace BRATEMEX
                                     {
                                         double lxx3 = 2.708333333333333E-1 * Math.Cos(5 * Math.PI / 180);
                                         if (_nUnits == 2)
-                                            lxx3 /= 3.281f;
+                                            lxx3 /= M2Ft;
 
                                         double baxx1 = -ba + (5 * Math.PI / 180);
                                         Boxes[i].X_top_of_box += (float)(lxx3 * Math.Cos(baxx1));

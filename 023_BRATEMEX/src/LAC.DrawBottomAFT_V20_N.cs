@@ -35,7 +35,7 @@ namespace BRATEMEX
                 float unitScale = 12f;
                 if (_nUnits == 2)
                 {
-                    unitScale *= 3.281f;
+                    unitScale *= M2Ft;
                 }
                 // Anchors the frame on the last box. _nBoxNum must be at least 1, or the index is
                 // out of range.

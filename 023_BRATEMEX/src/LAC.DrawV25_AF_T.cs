@@ -297,7 +297,7 @@ namespace BRATEMEX
 							{
 								// _cgXaxis1 is converted to feet when the display is metric (1 m ≈
 								// 3.281 ft), because scale is applied in feet.
-								cgX = _cgXaxis1 * 3.281f;
+								cgX = _cgXaxis1 * M2Ft;
 							}
 							float refOffset = 0.1875f;
 							// Box types whose enum values lie in 1–5 or 18–22 shift the reference

@@ -392,7 +392,7 @@ namespace BRATEMEX
             // Lever height is the depth of the lowest box bottom, made positive and converted from
             // metres to feet in metric mode.
             float fZc = -Boxes[_nBoxNum - 1].X_bottom_of_box;
-            if (_nUnits == 2) fZc = fZc * 3.281f;  // convert to feet for formulas
+            if (_nUnits == 2) fZc = fZc * M2Ft;  // convert to feet for formulas
             // Hinge spacing and limit are chosen from the top box type and the RDF setting; if no
             // RDF option is checked the limit stays 0 and any positive load fails.
             BoxTypes btBoxType = _dataTM[0];

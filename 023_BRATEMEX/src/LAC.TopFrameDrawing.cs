@@ -130,7 +130,7 @@ namespace BRATEMEX
               if (UnitsFeet)
                 cgX = _cgXaxis1;
               else
-                cgX = _cgXaxis1*3.281F;
+                cgX = _cgXaxis1*M2Ft;
 
               // The angle stays strictly within ±89°, so cos never reaches zero and tan does not
               // blow up.
@@ -719,7 +719,7 @@ namespace BRATEMEX
           arrowX = _cgXaxis1;
         else
           arrowX =
-            _cgXaxis1*3.281F; // converting from meters to feet
+            _cgXaxis1*M2Ft; // converting from meters to feet
 
         // Box model index chooses the row in the per-model offset tables.
         int i = GetBoxModelNum(_dataTM[0]);

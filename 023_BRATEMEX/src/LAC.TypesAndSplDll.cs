@@ -214,8 +214,8 @@ namespace BRATEMEX
             float[] array = new float[3];
             // Slot 0 is left at 0, so only the horizontal and vertical positions are passed, in
             // metres.
-            array[1] = (0f - (pnt.X - _x0)) / 3.281f;
-            array[2] = (pnt.Y - _y0) / 3.281f;
+            array[1] = (0f - (pnt.X - _x0)) / M2Ft;
+            array[2] = (pnt.Y - _y0) / M2Ft;
             float[] xarg = array;
             SetSeatPosition?.Invoke(xarg);
             levSPL[iFr] = 0f;
@@ -287,17 +287,17 @@ namespace BRATEMEX
                     if (UnitsFeet)
                     {
                         col1 = i;
-                        seat1[1] = (0f - Mesh[col1, j, 0]) / 3.281f;
-                        seat1[2] = Mesh[col1, j, 1] / 3.281f;
+                        seat1[1] = (0f - Mesh[col1, j, 0]) / M2Ft;
+                        seat1[2] = Mesh[col1, j, 1] / M2Ft;
                         col2 = col1 + nStep;
-                        seat2[1] = (0f - Mesh[col2, j, 0]) / 3.281f;
-                        seat2[2] = Mesh[col2, j, 1] / 3.281f;
+                        seat2[1] = (0f - Mesh[col2, j, 0]) / M2Ft;
+                        seat2[2] = Mesh[col2, j, 1] / M2Ft;
                         col3 = col2 + nStep;
-                        seat3[1] = (0f - Mesh[col3, j, 0]) / 3.281f;
-                        seat3[2] = Mesh[col3, j, 1] / 3.281f;
+                        seat3[1] = (0f - Mesh[col3, j, 0]) / M2Ft;
+                        seat3[2] = Mesh[col3, j, 1] / M2Ft;
                         col4 = col3 + nStep;
-                        seat4[1] = (0f - Mesh[col4, j, 0]) / 3.281f;
-                        seat4[2] = Mesh[col4, j, 1] / 3.281f;
+                        seat4[1] = (0f - Mesh[col4, j, 0]) / M2Ft;
+                        seat4[2] = Mesh[col4, j, 1] / M2Ft;
                     }
                     else
                     {
@@ -578,8 +578,8 @@ namespace BRATEMEX
                     float[] seat = new float[3]
                     {
                     0f,
-                    (float)(0.0 - ((double)p.X + (double)u * ((double)p2.X - (double)p.X) - (double)_horDist)) / 3.281f,
-                    (float)((double)p.Y + (double)u * ((double)p2.Y - (double)p.Y) - (double)_verDist) / 3.281f
+                    (float)(0.0 - ((double)p.X + (double)u * ((double)p2.X - (double)p.X) - (double)_horDist)) / M2Ft,
+                    (float)((double)p.Y + (double)u * ((double)p2.Y - (double)p.Y) - (double)_verDist) / M2Ft
                     };
                     SetSeatPosition?.Invoke(seat);
                     levels[nFr] = 0f;
