@@ -1271,7 +1271,7 @@ namespace BRATEMEX
                                     // with π for vertical planes.
                                     if (this.PlaneCoords[this.nSelPlane, 1] == this.PlaneCoords[this.nSelPlane, 0])
                                     {
-                                        this.PlaneAng = 3.141592653589793;
+                                        this.PlaneAng = Math.PI;
                                     }
                                     else
                                     {
