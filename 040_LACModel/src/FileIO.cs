@@ -1718,35 +1718,35 @@ namespace LACModel
                 case BoxTypes.VTX_A12:
                 case BoxTypes.VTX_A12W:
                     speakerName = BoxTypes.VTX_A12.GetDescription();
-                    Boolean found = false, found2 = false;
+                    Boolean hasA12 = false, hasA12W = false;
                     foreach (var s in ArrayMdl.Speakers.Take(ArrayMdl.NumBoxes))
                     {
-                        found |= (s.Type == BoxTypes.VTX_A12);
-                        found2 |= (s.Type == BoxTypes.VTX_A12W);
-                        if (found && found2)
+                        hasA12 |= (s.Type == BoxTypes.VTX_A12);
+                        hasA12W |= (s.Type == BoxTypes.VTX_A12W);
+                        if (hasA12 && hasA12W)
                             break;
                     }
                     // When both A12 and A12W boxes are present, the name becomes a combined
                     // "A12/A12W" form.
-                    if (found && found2)
+                    if (hasA12 && hasA12W)
                         speakerName += string.Format("/{0}", BoxTypes.VTX_A12W.GetDescription());
                     containsAutoPos = true;
                     presets.Add(presetTwo);
                     break;
             }
 
-            var temp = new List<string>();
+            var names = new List<string>();
 
             if (containsAutoPos)
             {
-                temp.Add(speakerName);
+                names.Add(speakerName);
             }
 
             foreach (var preset in presets)
             {
-                temp.Add(string.Format("{0} {1}", speakerName, preset));
+                names.Add(string.Format("{0} {1}", speakerName, preset));
             }
-            return (index >= 0 && index < temp.Count) ? temp[index] : string.Empty;
+            return (index >= 0 && index < names.Count) ? names[index] : string.Empty;
         }
 
         /// <summary>
