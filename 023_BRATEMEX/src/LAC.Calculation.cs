@@ -255,7 +255,7 @@ namespace BRATEMEX
                         float f2 = SPL[i + nStep, j + nStep, iFr0];
                         float f3 = SPL[i, j + nStep, iFr0];
                         float newP = (f0 + f1 + f2 + f3) / 4;
-                        GetFillColor3(newP, out R, out G, out B);
+                        GetFillColor(newP, out R, out G, out B);
                         Rp[i, j] = R; Bp[i, j] = B; Gp[i, j] = G;
                     }
             }
@@ -268,7 +268,7 @@ namespace BRATEMEX
                             return;
                         if (bgWorker.CancellationPending)
                             return;
-                        GetFillColor3(SPL[i, j, iFr0], out R, out G, out B);
+                        GetFillColor(SPL[i, j, iFr0], out R, out G, out B);
                         Rp[i, j] = R; Bp[i, j] = B; Gp[i, j] = G;
                     }
             }
@@ -303,7 +303,7 @@ namespace BRATEMEX
                         float f2 = SPL2[i + 1, j + 1, iFr0];
                         float f3 = SPL2[i, j + 1, iFr0];
                         float newP = (f0 + f1 + f2 + f3) / 4;
-                        GetFillColor3(newP, out R, out G, out B);
+                        GetFillColor(newP, out R, out G, out B);
                         Rp2[i, j] = R; Bp2[i, j] = B; Gp2[i, j] = G;
                     }
             }
@@ -312,7 +312,7 @@ namespace BRATEMEX
                 for (i = nXb12; i <= nXb22; i++)
                     for (j = nZb12; j <= nZb22; j++)
                     {
-                        GetFillColor3(SPL2[i, j, iFr0], out R, out G, out B);
+                        GetFillColor(SPL2[i, j, iFr0], out R, out G, out B);
                         Rp2[i, j] = R; Bp2[i, j] = B; Gp2[i, j] = G;
                     }
             }
@@ -321,7 +321,7 @@ namespace BRATEMEX
         /// <summary>
         /// Calculation of color parameters by SPLs magnitude
         /// </summary>
-        private void GetFillColor3(float fP, out float fR, out float fG, out float fB)
+        private void GetFillColor(float fP, out float fR, out float fG, out float fB)
         {
             fR = 0; fG = 0; fB = 0;
             // A level that is near zero marks an empty cell and is drawn black. This is also why a

@@ -761,8 +761,8 @@ namespace BRATEMEX
                     // The loop goes up to and including height, so the last row is exactly Pmin.
                     while (y <= height)
                     {
-                        this.GetFillColor3(pw, out red, out green, out blue);
-                        // GetFillColor3 returns channels from 0 to 1, which are scaled to bytes.
+                        this.GetFillColor(pw, out red, out green, out blue);
+                        // GetFillColor returns channels from 0 to 1, which are scaled to bytes.
                         pen.Color = Color.FromArgb((int)(red * 255f), (int)(green * 255f), (int)(blue * 255f));
                         graphics.DrawLine(pen, 0, y, width, y);
                         pw -= levelStep;
