@@ -653,31 +653,31 @@ namespace BRATEMEX
                 this.lblFrontY.Text = "Vert.(Y)";
                 this.lblRearX.Text = "Horiz.(X)";
                 this.lblRearY.Text = "Vert.(Y)";
-                for (int index1 = 0; index1 < 4; ++index1)
+                for (int plane = 0; plane < 4; ++plane)
                 {
-                    for (int index2 = 0; index2 < 4; ++index2)
+                    for (int coord = 0; coord < 4; ++coord)
                     {
                         // Zero is shown as "0" without conversion. Other values are divided by
                         // M2Ft unless the units are feet, and whole numbers print without the
                         // fixed format.
-                        if ((double) this.PlaneCoords[index1, index2] ==
+                        if ((double) this.PlaneCoords[plane, coord] ==
                             0.0)
                         {
-                            this.tbPlArr[index1, index2].Text = "0";
+                            this.tbPlArr[plane, coord].Text = "0";
                         }
                         else
                         {
-                            float num;
+                            float shown;
                             if (this.UnitsFeet)
-                                num = this.PlaneCoords[index1, index2];
+                                shown = this.PlaneCoords[plane, coord];
                             else
-                                num = this.PlaneCoords[index1, index2] /
+                                shown = this.PlaneCoords[plane, coord] /
                                       this.M2Ft;
                             // Whole values print without decimals, others with Form01.
-                            this.tbPlArr[index1, index2]
-                                    .Text = (int) (double) num == (double) num
-                                    ? num.ToString()
-                                    : num.ToString(this.Form01);
+                            this.tbPlArr[plane, coord]
+                                    .Text = (int) (double) shown == (double) shown
+                                    ? shown.ToString()
+                                    : shown.ToString(this.Form01);
                         }
                     }
                 }
@@ -768,8 +768,8 @@ namespace BRATEMEX
             }
             else
             {
-                int index;
-                int num;
+                int subFreq;
+                int topFreq;
                 // Combo positions map to internal frequency indices, and the first three entries
                 // use a table that depends on the top box type. For later entries the index is
                 // SelectedIndex - 4, so entry 5 gives 1.
@@ -777,43 +777,43 @@ namespace BRATEMEX
                     this._dataTM[0] == BoxTypes.VTX_S25)
                 {
                     if (this.cbFreqSub.SelectedIndex == 0)
-                        index = 4;
+                        subFreq = 4;
                     else if (this.cbFreqSub.SelectedIndex == 1)
-                        index = 5;
+                        subFreq = 5;
                     else if (this.cbFreqSub.SelectedIndex == 2)
-                        index = 7;
+                        subFreq = 7;
                     else
-                        index = this.cbFreqSub.SelectedIndex - 4;
+                        subFreq = this.cbFreqSub.SelectedIndex - 4;
                     if (this.cbFreqTop.SelectedIndex == 0)
-                        num = 4;
+                        topFreq = 4;
                     else if (this.cbFreqTop.SelectedIndex == 1)
-                        num = 5;
+                        topFreq = 5;
                     else if (this.cbFreqTop.SelectedIndex == 2)
-                        num = 7;
+                        topFreq = 7;
                     else
-                        num = this.cbFreqTop.SelectedIndex - 4;
+                        topFreq = this.cbFreqTop.SelectedIndex - 4;
                 }
                 else
                 {
                     if (this.cbFreqSub.SelectedIndex == 0)
-                        index = 5;
+                        subFreq = 5;
                     else if (this.cbFreqSub.SelectedIndex == 1)
-                        index = 4;
+                        subFreq = 4;
                     else if (this.cbFreqSub.SelectedIndex == 2)
-                        index = 5;
+                        subFreq = 5;
                     else
-                        index = this.cbFreqSub.SelectedIndex - 4;
+                        subFreq = this.cbFreqSub.SelectedIndex - 4;
                     if (this.cbFreqTop.SelectedIndex == 0)
-                        num = 1;
+                        topFreq = 1;
                     else if (this.cbFreqTop.SelectedIndex == 1)
-                        num = 4;
+                        topFreq = 4;
                     else if (this.cbFreqTop.SelectedIndex == 2)
-                        num = 5;
+                        topFreq = 5;
                     else
-                        num = this.cbFreqTop.SelectedIndex - 4;
+                        topFreq = this.cbFreqTop.SelectedIndex - 4;
                 }
-                this.iFrSub = index;
-                this.iFrTop = num;
+                this.iFrSub = subFreq;
+                this.iFrTop = topFreq;
                 // Only when opened by the host are the crossover frequencies checked before the
                 // run.
                 if (this.LAC_OpensBy == this.StrPM)
@@ -1140,26 +1140,26 @@ namespace BRATEMEX
         /// </summary>
         public void SetCrossFreqsPM(int subFr, int topFr)
         {
-            string str1;
-            string str2;
+            string subText;
+            string topText;
             // This exact pair selects mode "X" in both combos instead of numeric entries.
             if (subFr == 80 && topFr == 31)
             {
-                str1 = "X";
-                str2 = "X";
+                subText = "X";
+                topText = "X";
             }
             else
             {
-                str1 = subFr.ToString();
-                str2 = topFr.ToString();
+                subText = subFr.ToString();
+                topText = topFr.ToString();
             }
             if (subFr == 63)
-                str1 = "60";
+                subText = "60";
             if (topFr == 63)
-                str2 = "60";
+                topText = "60";
             for (int index = 0; index < this.cbFreqSub.Items.Count; ++index)
             {
-                if (str1 == this.cbFreqSub.Items[index].ToString())
+                if (subText == this.cbFreqSub.Items[index].ToString())
                 {
                     this.cbFreqSub.SelectedIndex = index;
                     this.iFrSub0 = index;
@@ -1169,7 +1169,7 @@ namespace BRATEMEX
            
             for (int index = 0; index < this.cbFreqTop.Items.Count; ++index)
             {
-                if (str2 == this.cbFreqTop.Items[index].ToString())
+                if (topText == this.cbFreqTop.Items[index].ToString())
                 {
                     this.cbFreqTop.SelectedIndex = index;
                     this.iFrTop0 = index;
