@@ -460,23 +460,23 @@ namespace BRATEMEX
 
         private void cbBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int num;
+            int boxIdx;
             BoxTypes selectedItem;
             // _bSetAll suppresses this handler during bulk updates, so the changes they make do
             // not cascade.
             if (!this._bSetAll)
             {
-                num = (int)((ComboBox)sender).Tag;
-                if (num >= this._nBoxNum)
+                boxIdx = (int)((ComboBox)sender).Tag;
+                if (boxIdx >= this._nBoxNum)
                 {
-                    this.cbBoxArrA[num].SelectedIndex = -1;
-                    this.cbBoxArr[num].SelectedIndex = -1;
+                    this.cbBoxArrA[boxIdx].SelectedIndex = -1;
+                    this.cbBoxArr[boxIdx].SelectedIndex = -1;
                 }
                 else
                 {
-                    this._boxN = num;
-                    selectedItem = this.GetBT((string)this.cbBoxArr[num].SelectedItem);
-                    if (num == 0)
+                    this._boxN = boxIdx;
+                    selectedItem = this.GetBT((string)this.cbBoxArr[boxIdx].SelectedItem);
+                    if (boxIdx == 0)
                     {
                         this.lbBox.SelectedItem = this.lbBox.Items[this.GetItemNum(this._dataTM[0])];
                     }
@@ -495,37 +495,37 @@ namespace BRATEMEX
                         {
                             this._bMessOnEnd = true;
                         }
-                        this.lbBox.SelectedItem = this.cbBoxArrA[num].SelectedItem;
-                        this.cbBoxArr[num].SelectedIndex = this.cbBoxArrA[num].SelectedIndex;
-                        this._dataTM[num] = this.GetBT((string)this.cbBoxArrA[num].SelectedItem);
+                        this.lbBox.SelectedItem = this.cbBoxArrA[boxIdx].SelectedItem;
+                        this.cbBoxArr[boxIdx].SelectedIndex = this.cbBoxArrA[boxIdx].SelectedIndex;
+                        this._dataTM[boxIdx] = this.GetBT((string)this.cbBoxArrA[boxIdx].SelectedItem);
                     }
                     else
                     {
                         // Equal indexes mean the change has already been mirrored from the other
                         // combo box, so returning here stops the two handlers from calling each
                         // other.
-                        if (this.cbBoxArrA[num].SelectedIndex == this.cbBoxArr[num].SelectedIndex)
+                        if (this.cbBoxArrA[boxIdx].SelectedIndex == this.cbBoxArr[boxIdx].SelectedIndex)
                         {
                             return;
                         }
                         if (this._clusterType != ClusterType.GSoE)
                         {
-                            this.WarningVTX(num, selectedItem);
+                            this.WarningVTX(boxIdx, selectedItem);
                             if (this.bPM_IsInTorbevelMode)
                             {
-                                this.CheckTorbevelMode(num, selectedItem);
+                                this.CheckTorbevelMode(boxIdx, selectedItem);
                             }
                         }
-                        int selectedIndex = this.cbBoxArr[num].SelectedIndex;
+                        int selectedIndex = this.cbBoxArr[boxIdx].SelectedIndex;
                         if (selectedIndex >= 0)
                         {
                             this.lbBoxA.Items[selectedIndex] = this.lbBox.Items[selectedIndex];
                         }
                         // The twin combo box is set before CBBoxChanged. Its own
                         // SelectedIndexChanged then sees equal indexes and returns early.
-                        this.cbBoxArrA[num].SelectedIndex = this.cbBoxArr[num].SelectedIndex;
-                        this.CBBoxChanged(num, this.cbBoxArr);
-                        if (num == 0)
+                        this.cbBoxArrA[boxIdx].SelectedIndex = this.cbBoxArr[boxIdx].SelectedIndex;
+                        this.CBBoxChanged(boxIdx, this.cbBoxArr);
+                        if (boxIdx == 0)
                         {
                             if ((this._clusterType == ClusterType.GSoE) && this.bSetAllSubs)
                             {
@@ -546,13 +546,13 @@ namespace BRATEMEX
                         }
                         // Order matters: groups, frequency response, box init and box calculation
                         // run before the repaint and the per-box filter reset.
-                        this.CheckGroups(num);
+                        this.CheckGroups(boxIdx);
                         this.FRcheck();
                         this.BoxesInit();
                         this.CalcBoxes();
                         this.CheckSubs();
                         this.panelTopFrame.Refresh();
-                        this.FiltersInitInd(num);
+                        this.FiltersInitInd(boxIdx);
                         if (this.bRecalc)
                         {
                             this.DataChanged();
