@@ -172,34 +172,34 @@ namespace BRATEMEX
             }
             else
             {
-                for (int index2 = 0; index2 < this._nBoxNum; ++index2)
+                for (int box = 0; box < this._nBoxNum; ++box)
                 {
-                    if (this._dataTM[index2] == BoxTypes.VT4883 ||
-                        this._dataTM[index2] == BoxTypes.VTX_S28 ||
-                        this._dataTM[index2] == BoxTypes.VTX_G28 ||
-                        this._dataTM[index2] == BoxTypes.VTX_S25)
+                    if (this._dataTM[box] == BoxTypes.VT4883 ||
+                        this._dataTM[box] == BoxTypes.VTX_S28 ||
+                        this._dataTM[box] == BoxTypes.VTX_G28 ||
+                        this._dataTM[box] == BoxTypes.VTX_S25)
                     {
-                        firstEditable = index2;
+                        firstEditable = box;
                         break;
                     }
                 }
                 // Scans backward for the last box of the same four types, but never below the
                 // first one found. If none was found, firstEditable is -1 and the loop is stopped by the
                 // -1 guard below, so lastEditable keeps its default of the last box.
-                for (int index2 = this._nBoxNum - 1;
-                     index2 >= firstEditable;
-                     --index2)
+                for (int box = this._nBoxNum - 1;
+                     box >= firstEditable;
+                     --box)
                 {
                     // Guards the loop when no matching box exists, because the lower bound firstEditable
                     // is then -1 and the index would otherwise reach -1.
-                    if (index2 == -1)
+                    if (box == -1)
                         break;
-                    if (this._dataTM[index2] == BoxTypes.VT4883 ||
-                        this._dataTM[index2] == BoxTypes.VTX_S28 ||
-                        this._dataTM[index2] == BoxTypes.VTX_G28 ||
-                        this._dataTM[index2] == BoxTypes.VTX_S25)
+                    if (this._dataTM[box] == BoxTypes.VT4883 ||
+                        this._dataTM[box] == BoxTypes.VTX_S28 ||
+                        this._dataTM[box] == BoxTypes.VTX_G28 ||
+                        this._dataTM[box] == BoxTypes.VTX_S25)
                     {
-                        lastEditable = index2;
+                        lastEditable = box;
                         break;
                     }
                 }
@@ -209,19 +209,19 @@ namespace BRATEMEX
             // both modes its field shows the fixed value.
             if (firstEditable == -1)
             {
-                for (int index2 = 0; index2 < this._nBoxNum; ++index2)
+                for (int box = 0; box < this._nBoxNum; ++box)
                 {
-                    this._bdat.bOrientation[index2] = true;
-                    this._bdat.bPolarity[index2] = true;
+                    this._bdat.bOrientation[box] = true;
+                    this._bdat.bPolarity[box] = true;
                     if (this.rbFR.Checked)
                     { 
-                        this._tbBoxAttEdArr[index2].Text = "F";
-                        this._tbBoxAttEdArr[index2].Enabled = false;
-                        this.vsbBoxAttArr[index2].Enabled = false;
+                        this._tbBoxAttEdArr[box].Text = "F";
+                        this._tbBoxAttEdArr[box].Enabled = false;
+                        this.vsbBoxAttArr[box].Enabled = false;
                     }
                     else if (this.rbPolar.Checked)
                     {
-                        this._tbBoxAttEdArr[index2].Text = "+";
+                        this._tbBoxAttEdArr[box].Text = "+";
                     }
                 }
             }
@@ -231,21 +231,21 @@ namespace BRATEMEX
                 // and their controls are locked.
                 if (firstEditable > 0)
                 {
-                    for (int index2 = 0; index2 < firstEditable; ++index2)
+                    for (int box = 0; box < firstEditable; ++box)
                     {
-                        this._bdat.bOrientation[index2] = true;
-                        this._bdat.bPolarity[index2] = true;
+                        this._bdat.bOrientation[box] = true;
+                        this._bdat.bPolarity[box] = true;
                         if (this.rbFR.Checked)
                         {
-                            this._tbBoxAttEdArr[index2].Text = "F";
-                            this._tbBoxAttEdArr[index2].Enabled = false;
-                            this.vsbBoxAttArr[index2].Enabled = false;
+                            this._tbBoxAttEdArr[box].Text = "F";
+                            this._tbBoxAttEdArr[box].Enabled = false;
+                            this.vsbBoxAttArr[box].Enabled = false;
                         }
                         else if (this.rbPolar.Checked)
                         {
-                            this._tbBoxAttEdArr[index2].Text = "+";
-                            this._tbBoxAttEdArr[index2].Enabled = false;
-                            this.vsbBoxAttArr[index2].Enabled = false;
+                            this._tbBoxAttEdArr[box].Text = "+";
+                            this._tbBoxAttEdArr[box].Enabled = false;
+                            this.vsbBoxAttArr[box].Enabled = false;
                         }
                     }
                 }
@@ -269,49 +269,49 @@ namespace BRATEMEX
                 }
                 else
                 {
-                    for (int index2 = firstEditable; index2 <= lastEditable; ++index2)
+                    for (int box = firstEditable; box <= lastEditable; ++box)
                     {
                         // Top boxes are skipped entirely here, so their fields keep whatever state
                         // they had before.
-                        if (!this.IsTopBox(this._dataTM[index2]))
+                        if (!this.IsTopBox(this._dataTM[box]))
                         {
-                            if (this._dataTM[index2] == BoxTypes.VT4883 ||
-                                this._dataTM[index2] == BoxTypes.VTX_S28 ||
-                                this._dataTM[index2] == BoxTypes.VTX_G28 ||
-                                this._dataTM[index2] == BoxTypes.VTX_S25 ||
+                            if (this._dataTM[box] == BoxTypes.VT4883 ||
+                                this._dataTM[box] == BoxTypes.VTX_S28 ||
+                                this._dataTM[box] == BoxTypes.VTX_G28 ||
+                                this._dataTM[box] == BoxTypes.VTX_S25 ||
                                 this._clusterType == ClusterType.GSoE)
                             {
                                 // The first box of the span is the reference and normally stays
                                 // front-facing. The exception is a VTX S28 directly under a box
                                 // whose enum value is in 18..22, with more boxes following: it
                                 // stays editable.
-                                if (index2 == firstEditable)
+                                if (box == firstEditable)
                                 {
-                                    if (index2 > 0 &&
-                                        this._dataTM[index2] ==
+                                    if (box > 0 &&
+                                        this._dataTM[box] ==
                                         BoxTypes.VTX_S28 &&
-                                        (int) this._dataTM[index2 - 1] >= 18 &&
-                                        (int) this._dataTM[index2 - 1] <= 22 &&
+                                        (int) this._dataTM[box - 1] >= 18 &&
+                                        (int) this._dataTM[box - 1] <= 22 &&
                                         lastEditable > firstEditable)
                                     {
                                         if (this.rbFR.Checked ||
                                             this.rbPolar.Checked)
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = true;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = true;
                                         }
                                     }
                                     else
                                     {
-                                        this._bdat.bOrientation[index2] = true;
+                                        this._bdat.bOrientation[box] = true;
                                         if (this.rbFR.Checked ||
                                             this.rbPolar.Checked)
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = false;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = false;
                                         }
                                     }
@@ -321,31 +321,31 @@ namespace BRATEMEX
                                     // Only boxes after the reference become editable, and only
                                     // while the host has not fixed orientation. The field text is
                                     // refreshed in every case.
-                                    if (index2 > firstEditable &&
+                                    if (box > firstEditable &&
                                         !this.bPM_IsOrientationFixed)
                                     {
-                                        this._tbBoxAttEdArr[index2].Enabled =
+                                        this._tbBoxAttEdArr[box].Enabled =
                                             true;
-                                        this.vsbBoxAttArr[index2]
+                                        this.vsbBoxAttArr[box]
                                             .Enabled = true;
                                     }
-                                    this._tbBoxAttEdArr[index2]
-                                        .Text = this._bdat.bOrientation[index2]
+                                    this._tbBoxAttEdArr[box]
+                                        .Text = this._bdat.bOrientation[box]
                                         ? "F"
                                         : "R";
                                 }
                                 else if (this.rbPolar.Checked)
                                 {
-                                    if (index2 > firstEditable &&
+                                    if (box > firstEditable &&
                                         !this.bPM_IsPolarityFixed)
                                     {
-                                        this._tbBoxAttEdArr[index2].Enabled =
+                                        this._tbBoxAttEdArr[box].Enabled =
                                             true;
-                                        this.vsbBoxAttArr[index2]
+                                        this.vsbBoxAttArr[box]
                                             .Enabled = true;
                                     }
-                                    this._tbBoxAttEdArr[index2]
-                                        .Text = this._bdat.bPolarity[index2]
+                                    this._tbBoxAttEdArr[box]
+                                        .Text = this._bdat.bPolarity[box]
                                         ? "+"
                                         : "-";
                                 }
@@ -355,44 +355,44 @@ namespace BRATEMEX
                                 // Boxes inside the span that are not of the listed types are
                                 // forced front-facing. Their polarity follows the sub crossover
                                 // mode: mode "X" inverts it.
-                                this._bdat.bOrientation[index2] = true;
+                                this._bdat.bOrientation[box] = true;
                                 if (this._subMode == "X")
-                                    this._bdat.bPolarity[index2] = false;
+                                    this._bdat.bPolarity[box] = false;
                                 else
-                                    this._bdat.bPolarity[index2] = true;
+                                    this._bdat.bPolarity[box] = true;
 
                                 if (this.rbFR.Checked)
                                 {
-                                    this._tbBoxAttEdArr[index2].Text = "F";
-                                    this._tbBoxAttEdArr[index2]
+                                    this._tbBoxAttEdArr[box].Text = "F";
+                                    this._tbBoxAttEdArr[box]
                                         .Enabled = false;
-                                    this.vsbBoxAttArr[index2]
+                                    this.vsbBoxAttArr[box]
                                         .Enabled = false;
                                 }
                                 else if (this.rbPolar.Checked)
                                 {
-                                    this._tbBoxAttEdArr[index2]
-                                        .Text = this._bdat.bPolarity[index2]
+                                    this._tbBoxAttEdArr[box]
+                                        .Text = this._bdat.bPolarity[box]
                                         ? "+"
                                         : "-";
-                                    this._tbBoxAttEdArr[index2]
+                                    this._tbBoxAttEdArr[box]
                                         .Enabled = false;
-                                    this.vsbBoxAttArr[index2]
+                                    this.vsbBoxAttArr[box]
                                         .Enabled = false;
                                 }
                             }
                             // The last box of the span gets extra handling that depends on the
                             // cluster type.
-                            if (index2 == lastEditable)
+                            if (box == lastEditable)
                             {
                                 if (this._clusterType == ClusterType.GroundStack
                                 )
                                 {
                                     if (this.rbFR.Checked)
                                     {
-                                        this._tbBoxAttEdArr[index2]
+                                        this._tbBoxAttEdArr[box]
                                             .Text = this._bdat
-                                                .bOrientation[index2]
+                                                .bOrientation[box]
                                             ? "F"
                                             : "R";
                                         if (!this.bPM_IsOrientationFixed)
@@ -409,39 +409,39 @@ namespace BRATEMEX
                                                     (int) this._dataTM[lastEditable] <=
                                                     22)
                                                 {
-                                                    this._tbBoxAttEdArr[index2]
+                                                    this._tbBoxAttEdArr[box]
                                                         .Enabled = false;
-                                                    this.vsbBoxAttArr[index2]
+                                                    this.vsbBoxAttArr[box]
                                                         .Enabled = false;
                                                 }
                                                 else
                                                 {
-                                                    this._tbBoxAttEdArr[index2]
+                                                    this._tbBoxAttEdArr[box]
                                                         .Enabled = true;
-                                                    this.vsbBoxAttArr[index2]
+                                                    this.vsbBoxAttArr[box]
                                                         .Enabled = true;
                                                 }
                                             }
                                             else
                                             {
-                                                this._tbBoxAttEdArr[index2]
+                                                this._tbBoxAttEdArr[box]
                                                     .Enabled = false;
-                                                this.vsbBoxAttArr[index2]
+                                                this.vsbBoxAttArr[box]
                                                     .Enabled = false;
                                             }
                                         }
                                         else
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = false;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = false;
                                         }
                                     }
                                     else if (this.rbPolar.Checked)
                                     {
-                                        this._tbBoxAttEdArr[index2]
-                                            .Text = this._bdat.bPolarity[index2]
+                                        this._tbBoxAttEdArr[box]
+                                            .Text = this._bdat.bPolarity[box]
                                             ? "+"
                                             : "-";
                                         if (!this.bPM_IsPolarityFixed)
@@ -454,130 +454,130 @@ namespace BRATEMEX
                                                     (int) this._dataTM[lastEditable] <=
                                                     22)
                                                 {
-                                                    this._tbBoxAttEdArr[index2]
+                                                    this._tbBoxAttEdArr[box]
                                                         .Enabled = false;
-                                                    this.vsbBoxAttArr[index2]
+                                                    this.vsbBoxAttArr[box]
                                                         .Enabled = false;
                                                 }
                                                 else
                                                 {
-                                                    this._tbBoxAttEdArr[index2]
+                                                    this._tbBoxAttEdArr[box]
                                                         .Enabled = true;
-                                                    this.vsbBoxAttArr[index2]
+                                                    this.vsbBoxAttArr[box]
                                                         .Enabled = true;
                                                 }
                                             }
                                             else
                                             {
-                                                this._tbBoxAttEdArr[index2]
+                                                this._tbBoxAttEdArr[box]
                                                     .Enabled = false;
-                                                this.vsbBoxAttArr[index2]
+                                                this.vsbBoxAttArr[box]
                                                     .Enabled = false;
                                             }
                                         }
                                         else
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = false;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = false;
                                         }
                                     }
                                     // This runs after the branch above and can re-enable the
                                     // control. A VTX S28 with a box in the 18..22 enum range
                                     // directly below it stays adjustable.
-                                    if (index2 < this._nBoxNum - 1 &&
-                                        this._dataTM[index2] ==
+                                    if (box < this._nBoxNum - 1 &&
+                                        this._dataTM[box] ==
                                         BoxTypes.VTX_S28 &&
-                                        (int) this._dataTM[index2 + 1] >= 18 &&
-                                        (int) this._dataTM[index2 + 1] <= 22 &&
+                                        (int) this._dataTM[box + 1] >= 18 &&
+                                        (int) this._dataTM[box + 1] <= 22 &&
                                         lastEditable > firstEditable &&
                                         (this.rbFR.Checked ||
                                          this.rbPolar.Checked))
                                     {
-                                        this._tbBoxAttEdArr[index2]
+                                        this._tbBoxAttEdArr[box]
                                             .Enabled = true;
-                                        this.vsbBoxAttArr[index2]
+                                        this.vsbBoxAttArr[box]
                                             .Enabled = true;
                                     }
                                 }
-                                else if (this._dataTM[index2] ==
+                                else if (this._dataTM[box] ==
                                          BoxTypes.VT4883 ||
-                                         this._dataTM[index2] ==
+                                         this._dataTM[box] ==
                                          BoxTypes.VTX_S28 ||
-                                         this._dataTM[index2] ==
+                                         this._dataTM[box] ==
                                          BoxTypes.VTX_G28 ||
-                                         this._dataTM[index2] ==
+                                         this._dataTM[box] ==
                                          BoxTypes.VTX_S25 ||
                                          this._clusterType == ClusterType.GSoE)
                                 {
-                                    if (index2 < this._nBoxNum - 1 &&
-                                        this._dataTM[index2] ==
+                                    if (box < this._nBoxNum - 1 &&
+                                        this._dataTM[box] ==
                                         BoxTypes.VTX_S28 &&
-                                        (int) this._dataTM[index2 + 1] >= 18 &&
-                                        (int) this._dataTM[index2 + 1] <= 22 &&
+                                        (int) this._dataTM[box + 1] >= 18 &&
+                                        (int) this._dataTM[box + 1] <= 22 &&
                                         lastEditable > firstEditable)
                                     {
                                         if (this.rbFR.Checked ||
                                             this.rbPolar.Checked)
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = true;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = true;
                                         }
                                     }
                                     else
                                     {
-                                        this._bdat.bOrientation[index2] = true;
+                                        this._bdat.bOrientation[box] = true;
                                         if (this.rbFR.Checked)
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Text = "F";
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = false;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = false;
                                         }
                                         else if (this.rbPolar.Checked)
                                         {
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Text = this._bdat
-                                                    .bPolarity[index2]
+                                                    .bPolarity[box]
                                                 ? "+"
                                                 : "-";
-                                            this._tbBoxAttEdArr[index2]
+                                            this._tbBoxAttEdArr[box]
                                                 .Enabled = false;
-                                            this.vsbBoxAttArr[index2]
+                                            this.vsbBoxAttArr[box]
                                                 .Enabled = false;
                                         }
                                     }
                                 }
                                 else if (this.rbFR.Checked)
                                 {
-                                    this._tbBoxAttEdArr[index2]
-                                        .Text = this._bdat.bOrientation[index2]
+                                    this._tbBoxAttEdArr[box]
+                                        .Text = this._bdat.bOrientation[box]
                                         ? "F"
                                         : "R";
                                     if (!this.bPM_IsOrientationFixed)
                                     {
-                                        this._tbBoxAttEdArr[index2]
+                                        this._tbBoxAttEdArr[box]
                                             .Enabled = false;
-                                        this.vsbBoxAttArr[index2]
+                                        this.vsbBoxAttArr[box]
                                             .Enabled = false;
                                     }
                                 }
                                 else if (this.rbPolar.Checked)
                                 {
-                                    this._tbBoxAttEdArr[index2]
-                                        .Text = this._bdat.bPolarity[index2]
+                                    this._tbBoxAttEdArr[box]
+                                        .Text = this._bdat.bPolarity[box]
                                         ? "+"
                                         : "-";
                                     if (!this.bPM_IsPolarityFixed)
                                     {
-                                        this._tbBoxAttEdArr[index2]
+                                        this._tbBoxAttEdArr[box]
                                             .Enabled = false;
-                                        this.vsbBoxAttArr[index2]
+                                        this.vsbBoxAttArr[box]
                                             .Enabled = false;
                                     }
                                 }
@@ -590,50 +590,50 @@ namespace BRATEMEX
                 // matching property is not fixed by the host.
                 if (lastEditable < 23)
                 {
-                    for (int index2 = lastEditable + 1; index2 < 24; ++index2)
+                    for (int box = lastEditable + 1; box < 24; ++box)
                     {
-                        this._bdat.bOrientation[index2] = true;
-                        this._bdat.bPolarity[index2] = true;
+                        this._bdat.bOrientation[box] = true;
+                        this._bdat.bPolarity[box] = true;
                         if (this.rbFR.Checked)
                         {
-                            this._tbBoxAttEdArr[index2].Text = "F";
+                            this._tbBoxAttEdArr[box].Text = "F";
                         }
                         else if (this.rbPolar.Checked)
                         {
-                            this._tbBoxAttEdArr[index2].Text = "+";
+                            this._tbBoxAttEdArr[box].Text = "+";
                         }
                         if (this.rbFR.Checked)
                         {
-                            if (index2 >= this._nBoxNum)
+                            if (box >= this._nBoxNum)
                             {
                                 if (!this.bPM_IsOrientationFixed)
                                 {
-                                    this._tbBoxAttEdArr[index2]
+                                    this._tbBoxAttEdArr[box]
                                         .Enabled = true;
-                                    this.vsbBoxAttArr[index2].Enabled = true;
+                                    this.vsbBoxAttArr[box].Enabled = true;
                                 }
                             }
                             else
                             {
-                                this._tbBoxAttEdArr[index2].Enabled = false;
-                                this.vsbBoxAttArr[index2].Enabled = false;
+                                this._tbBoxAttEdArr[box].Enabled = false;
+                                this.vsbBoxAttArr[box].Enabled = false;
                             }
                         }
                         else if (this.rbPolar.Checked)
                         {
-                            if (index2 >= this._nBoxNum)
+                            if (box >= this._nBoxNum)
                             {
                                 if (!this.bPM_IsPolarityFixed)
                                 {
-                                    this._tbBoxAttEdArr[index2]
+                                    this._tbBoxAttEdArr[box]
                                         .Enabled = true;
-                                    this.vsbBoxAttArr[index2].Enabled = true;
+                                    this.vsbBoxAttArr[box].Enabled = true;
                                 }
                             }
                             else
                             {
-                                this._tbBoxAttEdArr[index2].Enabled = false;
-                                this.vsbBoxAttArr[index2].Enabled = false;
+                                this._tbBoxAttEdArr[box].Enabled = false;
+                                this.vsbBoxAttArr[box].Enabled = false;
                             }
                         }
                     }
