@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace PMComponents.Views
 {
     /// <summary>
-    /// Interaction logic for AddAmplifiersView.xaml (its constructor; the group handler is in AddAmplifiersView.xaml.1.cs)
+    /// Interaction logic for AddAmplifiersView.xaml (its constructor; the group handler is in AddAmplifiersView.GroupSelection.cs)
     /// </summary>
     public partial class AddAmplifiersView : UserControl
     {

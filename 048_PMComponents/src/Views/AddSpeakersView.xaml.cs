@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace PMComponents.Views
 {
     /// <summary>
-    /// Interaction logic for AddSpeakersView.xaml (its constructor; the group handler is in AddSpeakersView.xaml.1.cs)
+    /// Interaction logic for AddSpeakersView.xaml (its constructor; the group handler is in AddSpeakersView.GroupSelection.cs)
     /// </summary>
     public partial class AddSpeakersView : UserControl
     {

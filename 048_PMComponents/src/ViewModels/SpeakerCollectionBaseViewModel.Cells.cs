@@ -14,7 +14,7 @@ using TELTANEX.VALRIBEX.Storage.Interfaces;
 namespace PMComponents.ViewModels
 {
     /// <summary>
-    /// The second part of the speaker collection view model: its stacks of cells, the array
+    /// This part of the speaker collection view model holds its stacks of cells, the array
     /// configuration dialog, the circuit drawing canvas, delays, muting and the LAC columns.
     /// </summary>
     public partial class SpeakerCollectionBaseViewModel : ISpeakerCollectionBaseViewModel
