@@ -360,7 +360,7 @@ namespace EQGraphControl
 
 				float startx = (float)(Width - s.Width) / 2.0f;
 
-				xs.Add((float)Math.Max(startx, 0));   // In case it's negative...
+				xs.Add(Math.Max(startx, 0));   // In case it's negative...
 
 				// Only the last measured height is kept; all lines are assumed to share the one
 				// BlockFont height.

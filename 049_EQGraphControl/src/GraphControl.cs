@@ -184,8 +184,8 @@ namespace EQGraphControl
                     // In design mode a move is rejected when the control's centre would leave the
                     // parent. For example, with Width 100, X = -60 gives cx = -10, so the move is
                     // refused. A rejected move is silently ignored.
-                    int cx = (int)value.X + (int)this.Width / 2;
-                    int cy = (int)value.Y + (int)this.Height / 2;
+                    int cx = value.X + this.Width / 2;
+                    int cy = value.Y + this.Height / 2;
                     if (cx < 0 || cy < 0)
                         doChange = false;
                     else if (Parent != null)
@@ -217,8 +217,8 @@ namespace EQGraphControl
                 {
                     // This uses the same centre-in-parent rule as ControlLocation, so both setters
                     // accept and reject the same positions.
-                    int cx = (int)value.X + (int)this.Width / 2;
-                    int cy = (int)value.Y + (int)this.Height / 2;
+                    int cx = value.X + this.Width / 2;
+                    int cy = value.Y + this.Height / 2;
                     if (cx < 0 || cy < 0)
                         doChange = false;
                     else if (Parent != null)
@@ -691,8 +691,8 @@ namespace EQGraphControl
                     imageAttributes.SetWrapMode(System.Drawing.Drawing2D.WrapMode.Clamp);
                     // Draw only part of the parent image starting in upper left corner and ending in lower
                     // right.
-                    int xDelta = (int)((parCtrl.BackgroundImage.Width - dispRect.Width) / 2);
-                    int yDelta = (int)((parCtrl.BackgroundImage.Height - dispRect.Height) / 2);
+                    int xDelta = (parCtrl.BackgroundImage.Width - dispRect.Width) / 2;
+                    int yDelta = (parCtrl.BackgroundImage.Height - dispRect.Height) / 2;
 
                     g.DrawImage(parCtrl.BackgroundImage, dstRect, xDelta, yDelta,
                         dispRect.Width, dispRect.Height, GraphicsUnit.Pixel,
