@@ -80,7 +80,7 @@ namespace PMComponents
                                         string circuitInfo = string.Format("C{0}", circuitGroupId);
 
                                         string associatedBandpassType = rackBandpass.Type.ToString();
-                                        var node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                                        var node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
 
                                         if (node != null)
                                         {

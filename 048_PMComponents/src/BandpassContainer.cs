@@ -361,7 +361,7 @@ namespace PMComponents
                 {
                     if (bp as PoweredSpeakerBandpass != null)
                     {
-                        var node = NodeCollectionManager.Instance.GetNodeByKey(((PoweredSpeakerBandpass) bp).DeviceKey) as Node;
+                        var node = NodeCollectionManager.Instance.GetNodeByKey(((PoweredSpeakerBandpass) bp).DeviceKey);
                         // HashSet.Add returns false for a device that is already watched, so each
                         // node's handler is attached once even when several bands share a device.
                         if (node != null && _onlineMonitoredNodes.Add(node.Address))
@@ -371,7 +371,7 @@ namespace PMComponents
                     }
                     else if (bp as RackBandpass != null)
                     {
-                        var node = NodeCollectionManager.Instance.GetNodeByKey(((RackBandpass)bp).DeviceKey) as Node;
+                        var node = NodeCollectionManager.Instance.GetNodeByKey(((RackBandpass)bp).DeviceKey);
                         if (node != null && _onlineMonitoredNodes.Add(node.Address))
                         {
                             node.NodeOnlineStatusChanged += new Node.NodeOnlineStatusChangedHandler(BandpassContainer_NodeOnlineStatusChanged);
@@ -676,7 +676,7 @@ namespace PMComponents
                                 {
                                     TelnetLog.Assert(items[i] is ChannelData);
                                     var vertChanData = items[i] as ChannelData;
-                                    var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(vertChanData.DeviceKey) as Node;
+                                    var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(vertChanData.DeviceKey);
                                     var rack = deviceNode.Parent as PMRackModel;
                                     TelnetLog.Assert(rack != null);
 
@@ -740,7 +740,7 @@ namespace PMComponents
                 var deviceData = items[0];
                 if (deviceData != null)
                 {
-                    var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(deviceData.DeviceKey) as Node;
+                    var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(deviceData.DeviceKey);
                     if (_circuits[0].Bandpasses[SelectedIndex] as PoweredSpeakerBandpass == null)
                     {
                         if (SelectedIndex + deviceNode.NumberOfChannels <= _bandpassControls.Count && SpeakerArrayHelpers.GenericSpeakerConditionsSatisfied(_circuits[0].Bandpasses[0].ParentContainer, deviceNode))
@@ -1092,7 +1092,7 @@ namespace PMComponents
         {
             if (deviceData != null)
             {
-                var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(deviceData.DeviceKey) as Node;
+                var deviceNode = NodeCollectionManager.Instance.GetNodeByKey(deviceData.DeviceKey);
                 var position = 0;
                 foreach (var channel in deviceNode.NodeManager.ChannelTable)
                 {
@@ -1104,7 +1104,7 @@ namespace PMComponents
                         // this when SelectedIndex + NumberOfChannels fits within the strip.
                         var draggedBandpass = _bandpassControls[SelectedIndex + position++].Bandpass;
                         var outputChannel = new ChannelData(deviceNode.Key, channel.Number);
-                        var node = NodeCollectionManager.Instance.GetNodeByKey(outputChannel.DeviceKey) as Node;
+                        var node = NodeCollectionManager.Instance.GetNodeByKey(outputChannel.DeviceKey);
                         if (node != null)
                         {
                             var rack = node.Parent as PMRackModel;
@@ -1129,7 +1129,7 @@ namespace PMComponents
                 var outputChannel = outputChannelList[i] as ChannelData;
                 if (outputChannel != null)
                 {
-                    var node = NodeCollectionManager.Instance.GetNodeByKey(outputChannel.DeviceKey) as Node;
+                    var node = NodeCollectionManager.Instance.GetNodeByKey(outputChannel.DeviceKey);
                     if (node != null)
                     {
                         var rack = node.Parent as PMRackModel;
@@ -1303,7 +1303,7 @@ namespace PMComponents
             IChannelData channelData = bandpass as IChannelData;
             TelnetLog.Assert(channelData != null);
 
-            var node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+            var node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
             if (node is IDoImpedance)
             {
                 var sv = (node as IDoImpedance).GetImpedance(channelData.ChannelNumber);
@@ -1353,7 +1353,7 @@ namespace PMComponents
             // lookup for an existing row will not find it.
             test.CircuitName = string.Format("{0} C{1} {2}", rackCircuitName, bandpassGroup, bandpassType);
 
-            test.ID = (ushort)NodeCollectionManager.Instance.GetAddressFromKey(deviceKey);
+            test.ID = NodeCollectionManager.Instance.GetAddressFromKey(deviceKey);
             test.ChannelNum = channelNum;
             test.Impedance = impedance;
 
@@ -1384,21 +1384,21 @@ namespace PMComponents
                 SpeakerBandpass speakerBP = bandpass as SpeakerBandpass;
                 if (speakerBP == null) return;
 
-                IChannelData dataChannel = (speakerBP as Bandpass).AssociatedBandpass as IChannelData;
+                IChannelData dataChannel = speakerBP.AssociatedBandpass as IChannelData;
                 if (dataChannel == null) return;
 
-                Node node = NodeCollectionManager.Instance.GetNodeByKey(dataChannel.DeviceKey) as Node;
+                Node node = NodeCollectionManager.Instance.GetNodeByKey(dataChannel.DeviceKey);
                 if (node is IDoImpedance)
                 {
                     var circuitText = "C" + MuteMediator.Instance.GroupingToolboxVM.FindCircuitGroupId(speakerBP);
-                    var speakerType = (speakerBP as Bandpass).Type.ToString();
-                    var circuitName = (speakerBP as Bandpass).ParentContainer.Name;
+                    var speakerType = speakerBP.Type.ToString();
+                    var circuitName = speakerBP.ParentContainer.Name;
 
                     var circuitImpedanceData = new CircuitImpedanceData();
                     // This must build the same name as AddToTestSystemReport so that IndexOf finds
                     // the row. Rows that do not exist yet are never added here.
                     circuitImpedanceData.CircuitName = string.Format("{0} {1} {2}", circuitName, circuitText, speakerType);
-                    circuitImpedanceData.ID = (ushort)NodeCollectionManager.Instance.GetAddressFromKey(dataChannel.DeviceKey);
+                    circuitImpedanceData.ID = NodeCollectionManager.Instance.GetAddressFromKey(dataChannel.DeviceKey);
                     // A linked channel is reported with the number its row was added with. Otherwise
                     // the channel number of the associated rack channel is used.
                     circuitImpedanceData.ChannelNum = isLinkedChannel ? linkedChannelNum : dataChannel.ChannelNumber;

@@ -52,8 +52,7 @@ namespace PMComponents
 
 		private static bool Contains(IVenueElementKey key)
 		{
-			bool found = _circuitAssociation.Any(c => c.ArrayKey == key);
-			return found;
+			return _circuitAssociation.Any(c => c.ArrayKey == key);
 		}
 
 		public static void Clear()

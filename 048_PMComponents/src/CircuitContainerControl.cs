@@ -617,7 +617,7 @@ namespace PMComponents
 					if (assoc != null)
 					{
 
-						var node = NodeCollectionManager.Instance.GetNodeByKey(assoc.DeviceKey) as Node;
+						var node = NodeCollectionManager.Instance.GetNodeByKey(assoc.DeviceKey);
 
 						// "one" logic with offline, warning, fault and every fault name of the
 						// node, so the region switches to its on colour when any one of those
@@ -862,7 +862,7 @@ namespace PMComponents
 				}
 			}
 
-			var node = firstCircuitKey != null ? NodeCollectionManager.Instance.GetNodeByKey(firstCircuitKey) as Node : null;
+			var node = firstCircuitKey != null ? NodeCollectionManager.Instance.GetNodeByKey(firstCircuitKey) : null;
 
 			// With no associated node, the view model gets a null state variable and an empty
 			// name.
@@ -1171,7 +1171,7 @@ namespace PMComponents
 							continue;
 						}
 
-						var node = (NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node);
+						var node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
 
 						var data = PMAmplifierSVTableBasic.GetInputStatusData(node, channelData.ChannelNumber);
 

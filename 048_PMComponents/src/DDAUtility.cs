@@ -128,7 +128,7 @@ namespace PMComponents
 								ErrorMsg("Can't find circuit in venue");
 								continue;
 							}
-							IChannelData pmBandpassCoreData = (IChannelData) pmBandpass;
+							IChannelData pmBandpassCoreData = pmBandpass;
 
 							int paramIdx = 0;
 							foreach(XElement peq in ch.Descendants("PEQ")){
@@ -215,7 +215,7 @@ namespace PMComponents
 								UInt32 blockLen = 4;
 								// The table starts with a 4-byte word holding 1, stored
 								// byte-reversed like every coefficient that follows.
-								System.Buffer.BlockCopy(SwapBytes(BitConverter.GetBytes((Int32)1),0,blockLen),0,dspBytes,(int)pos,(int)blockLen);
+								System.Buffer.BlockCopy(SwapBytes(BitConverter.GetBytes(1),0,blockLen),0,dspBytes,(int)pos,(int)blockLen);
 								pos += blockLen;
 								blockLen = 4;
 								for(int cn = 0; cn < numCoefs; cn++){
@@ -303,7 +303,7 @@ namespace PMComponents
 					foreach(IBandpass pmSpBandpass in pmSpCircuit.Bandpasses){
 						RackBandpass pmBandpass = pmSpBandpass.AssociatedBandpass as RackBandpass;
 						if(pmBandpass != null){
-							IChannelData pmBandpassCoreData = (IChannelData) pmBandpass;
+							IChannelData pmBandpassCoreData = pmBandpass;
 							StateVariable pmState = PMAmplifierSVTableBasic.GetMonitorParameter(pmBandpassCoreData.DeviceKey,pmBandpassCoreData.ChannelNumber,pmType);
 							if(pmState != null){
 								pmState.SetUnitString(pmUnits,attrVal);
@@ -342,7 +342,7 @@ namespace PMComponents
 				if(pmBandpass == null){
 					return;
 				}
-				IChannelData pmBandpassCoreData = (IChannelData) pmBandpass;
+				IChannelData pmBandpassCoreData = pmBandpass;
 				StateVariable pmState = PMAmplifierSVTableBasic.GetMonitorParameter(pmBandpassCoreData.DeviceKey,pmBandpassCoreData.ChannelNumber,pmType);
 				if(pmState == null){
 					return;

@@ -122,7 +122,7 @@ namespace PMComponents
                     var channel = bp.AssociatedBandpass as IChannelData;
                     if (channel != null)
                     {
-                        var node = NodeCollectionManager.Instance.GetNodeByKey(channel.DeviceKey) as Node;
+                        var node = NodeCollectionManager.Instance.GetNodeByKey(channel.DeviceKey);
                         if (node != null)
                         {
                             BandGroup band = PMAmplifierSVTable.GetBandsForChannel(node, channel.ChannelNumber);
@@ -598,7 +598,7 @@ namespace PMComponents
                     // already present are skipped. The array itself is added only if it is among
                     // its own aliases.
                     var aliases = arrayViewModel.GetAliasedViewModels().Select(x => x as PMSpeakerArrayViewModel);
-                    temp.AddRange(aliases.Where(x => !temp.Contains(x as IVenueObject)));
+                    temp.AddRange(aliases.Where(x => !temp.Contains(x)));
                     continue;
                 }
 
@@ -606,7 +606,7 @@ namespace PMComponents
                 if (fillViewModel != null)
                 {
                     var fills = fillViewModel.GetAliasedViewModels().Select(x => x as DistributedFillViewModel);
-                    temp.AddRange(fills.Where(x => !temp.Contains(x as IVenueObject)));
+                    temp.AddRange(fills.Where(x => !temp.Contains(x)));
                     continue;
                 }
 

@@ -438,7 +438,7 @@ namespace PMComponents
                var groupChannelData = (bpInUserGroup.AssociatedBandpass as IChannelData);
                if ( groupChannelData != null )
                {
-                  var node = NodeCollectionManager.Instance.GetNodeByKey(groupChannelData.DeviceKey) as Node;
+                  var node = NodeCollectionManager.Instance.GetNodeByKey(groupChannelData.DeviceKey);
                   var ascForDPDA    = TeltaNexApplication.DPDAClassIDs.Contains(node.ClassID);
                   var numberOfFilters = PMAmplifierSVTableBasic.GetFilterParamsCount(node, groupChannelData.ChannelNumber);
                   //collecting filters for a single user bandpass
@@ -623,7 +623,7 @@ namespace PMComponents
                   IChannelData rbp = bp.AssociatedBandpass as IChannelData;
                   if ( rbp != null )
                   {
-                     var node = NodeCollectionManager.Instance.GetNodeByKey(rbp.DeviceKey) as Node;
+                     var node = NodeCollectionManager.Instance.GetNodeByKey(rbp.DeviceKey);
                      var ascForDPDA = TeltaNexApplication.DPDAClassIDs.Contains(node.ClassID);
                      int num_peqs = PMAmplifierSVTableBasic.GetFilterParamsCount(node, rbp.ChannelNumber);
                      for ( int i = 0; i < num_peqs; i++ )

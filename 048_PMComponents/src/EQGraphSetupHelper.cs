@@ -178,7 +178,7 @@ namespace PMComponents
             var key = new BandGroupIndex(cd);
             if (!eqBandData.ContainsKey(key))
             {
-                var node = NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey) as Node;
+                var node = NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey);
                 var bandGroup = PMAmplifierSVTable.GetBandsForChannel(node, cd.ChannelNumber);
                 if (bandGroup.Count > 0)
                 {
@@ -203,7 +203,7 @@ namespace PMComponents
             var key = new BandGroupIndex(cd);
             if (!eqBandData.ContainsKey(key))
             {
-                var node = NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey) as Node;
+                var node = NodeCollectionManager.Instance.GetNodeByKey(cd.DeviceKey);
                 var bandGroup = PMAmplifierSVTable.GetCalibratoinBandsForChannel(node, cd.ChannelNumber);
                 if (bandGroup.Count > 0)
                 {

@@ -122,8 +122,8 @@ namespace PMComponents
                 }
                 if (isvm.ParamIndex == VdriveIndex)
                 {
-                    ((QDiscreteViewModel)isvm.ViewModel).Items[0].Display = "XLR";
-                    ((QDiscreteViewModel)isvm.ViewModel).Items[1].Display = "VDrive";
+                    isvm.ViewModel.Items[0].Display = "XLR";
+                    isvm.ViewModel.Items[1].Display = "VDrive";
                 }
             }
 
@@ -158,7 +158,7 @@ namespace PMComponents
                         Node node;
                         if (band.AssociatedBandpass is IChannelData channelData)
                         {
-                            node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                            node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
                             if (node != null)
                             {
                                 if (isAliased && ViewModels.Exists(vm => vm.AmpClassId == node.ClassID) == false)
@@ -200,9 +200,9 @@ namespace PMComponents
             var theIsvm = ViewModels.Find(mm => mm.AmpClassId == ampClassId && mm.ParamIndex == paramIdx);
             if (theIsvm != null)
             {
-                if (((QMultiParameterViewModel)theIsvm.ViewModel).StateVariableItems.Find(ss => ss.SV.Equals(theSVI.SV)) == null)
+                if (theIsvm.ViewModel.StateVariableItems.Find(ss => ss.SV.Equals(theSVI.SV)) == null)
                 {
-                    ((QMultiParameterViewModel)theIsvm.ViewModel).Attach(theSVI);
+                    theIsvm.ViewModel.Attach(theSVI);
                 }
             }
             else
@@ -243,7 +243,7 @@ namespace PMComponents
                     {
                         if (band.AssociatedBandpass is IChannelData channelData)
                         {
-                            Node node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                            Node node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
                             if (node != null && node.Model != null)
                             {
                                 if (node.Model.EndsWith("AN"))
@@ -261,7 +261,7 @@ namespace PMComponents
         {
             foreach (InputSourceViewModel isvm in ViewModels)
             {
-                ((QViewModel)isvm.ViewModel).Dispose();
+                isvm.ViewModel.Dispose();
             }
         }
 

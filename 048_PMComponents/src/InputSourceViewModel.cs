@@ -33,10 +33,6 @@ namespace PMComponents
         private string _level;
         private string _circuitIdentifier;
 
-        /// <summary>
-        /// viewModel must be a QDiscreteViewModel, otherwise the cast below throws
-        /// InvalidCastException.
-        /// </summary>
         public InputSourceViewModel(QComboViewModel viewModel, string label, ushort ampClassId, int paramIdx)
         {
             ViewModel = viewModel;
@@ -50,7 +46,7 @@ namespace PMComponents
             _loggingEnabled = false;
             
             // Subscribe to selection change events; they are only logged once logging is enabled
-            ((QDiscreteViewModel)ViewModel).UserSelectionChanged += OnUserSelectionChanged;
+            ViewModel.UserSelectionChanged += OnUserSelectionChanged;
         }
 
         // Method to enable logging for this ViewModel (only call for actual user-selectable inputs)
@@ -62,12 +58,12 @@ namespace PMComponents
             _loggingEnabled = true;
             
             // Reset the logged value to ensure we catch the current selection
-            if (((QDiscreteViewModel)ViewModel)?.SelectedItem != null)
+            if (ViewModel?.SelectedItem != null)
             {
                 // Seeds the last value with the current selection. A re-selection of the same item
                 // within 100 ms after enabling is therefore not logged. Display must be a string
                 // or the cast throws.
-                _lastLoggedValue = (string)((QDiscreteViewModel)ViewModel).SelectedItem.Display;
+                _lastLoggedValue = (string)ViewModel.SelectedItem.Display;
                 _lastLoggedTime = DateTime.Now;
             }
         }

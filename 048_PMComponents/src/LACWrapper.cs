@@ -440,7 +440,7 @@ namespace PMComponents
                 // row already exists.
                 if ((SpeakerModel.IsSubModel(ProductNameFromBoxType2(LACInstance2.GetBoxType(row)))) && (GetBoxFacing(row) == BoxOrientation.Rear))
                 {
-                    IPMDeviceBaseViewModel speaker = Surface.FindDevice(((IHaveKey<IVenueElementKey>)CurrentArray.GetDeviceAtPosition(new Point(0, row))).Key) as IPMDeviceBaseViewModel;
+                    IPMDeviceBaseViewModel speaker = Surface.FindDevice(CurrentArray.GetDeviceAtPosition(new Point(0, row)).Key) as IPMDeviceBaseViewModel;
                     if (speaker != null)
                     {
                         speaker.IsRearFiring = true; //network takes care of updating subwoofer cardioids in circuits
@@ -485,7 +485,7 @@ namespace PMComponents
                 IEnumerable<IConfigByLAC> allItems = ((IAliasable)CurrentArray).GetAliasedItemsAndSelf();
                 foreach (var item in allItems) {
                     IVenueElementKey arrayKey = item.Path;
-                    List<ICircuit> circuits = ((IHaveICircuits)item).GetCircuits();
+                    List<ICircuit> circuits = item.GetCircuits();
                     // Only circuit 0 is null-checked. A null later in the list is not guarded and
                     // will throw, which the catch swallows.
                     if (circuits?[0] != null)
@@ -528,7 +528,7 @@ namespace PMComponents
                     IEnumerable<IConfigByLAC> allItems = ((IAliasable)CurrentArray).GetAliasedItemsAndSelf();
                     foreach (var item in allItems) {
                         IVenueElementKey arrayKey = item.Path;
-                        List<ICircuit> circuits = ((IHaveICircuits)item).GetCircuits();
+                        List<ICircuit> circuits = item.GetCircuits();
                         for (int cIdx = 0; cIdx < circuits.Count; cIdx++) {
                             SpeakerCircuit spCirc = circuits[cIdx] as SpeakerCircuit;
                             for (int bIdx = 0; bIdx < circuits[cIdx].Bandpasses.Count; bIdx++) {
@@ -632,7 +632,7 @@ namespace PMComponents
                 if(item != null)
                 {
                     int idx = 0;
-                    foreach(var ckt in ((IHaveICircuits)item).GetCircuits())
+                    foreach(var ckt in item.GetCircuits())
                     {
                         if (ckt == null)
                         {
@@ -672,7 +672,7 @@ namespace PMComponents
                 {
                     // The circuits always come from CurrentArray rather than item, so every
                     // aliased item receives CurrentArray's circuit data.
-                    List<ICircuit> circuits = ((IHaveICircuits)CurrentArray).GetCircuits();
+                    List<ICircuit> circuits = CurrentArray.GetCircuits();
                     for (int idx = 0; idx < circuits.Count; idx++)
                     {
                         if(circuits[idx] == null)
@@ -1021,7 +1021,7 @@ namespace PMComponents
                 // up by its grid row.
                 if ((SpeakerModel.IsSubModel(ProductNameFromBoxType3(LAC3FileIO.ArrayMdl.Speakers[boxType].Type))) && (GetBoxFacing(boxType) == BoxOrientation.Rear))
                 {
-                    IPMDeviceBaseViewModel speaker = Surface.FindDevice(((IHaveKey<IVenueElementKey>)CurrentArray.GetDeviceAtPosition(new Point(0, row))).Key) as IPMDeviceBaseViewModel;
+                    IPMDeviceBaseViewModel speaker = Surface.FindDevice(CurrentArray.GetDeviceAtPosition(new Point(0, row)).Key) as IPMDeviceBaseViewModel;
                     if (speaker != null)
                     {
                         // The rack orientation is switched to Outdoor only while IsRearFiring is
@@ -1271,7 +1271,7 @@ namespace PMComponents
         private Collection<Collection<int>> BuildCircuitListSet(int offset = 0)
         {
             var circuitListSet = new List<List<int>>();
-            foreach (ICircuit circuit in ((IHaveICircuits)CurrentArray).GetCircuits())
+            foreach (ICircuit circuit in CurrentArray.GetCircuits())
             {
                 if (circuit == null)
                 {

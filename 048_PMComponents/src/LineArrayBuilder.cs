@@ -151,7 +151,7 @@ namespace PMComponents
         SpeakerTemplate newTemplate = GroupingToolboxViewModel.GetTemplate( guid );
         if( newTemplate != null )
         {
-          newTemplate.ArrayChildrenKeys.AddRange( addedVms.Select( vm => vm.Model.Key as IVenueElementKey ) );
+          newTemplate.ArrayChildrenKeys.AddRange( addedVms.Select( vm => vm.Model.Key ) );
         }
       }
     }

@@ -314,7 +314,7 @@ namespace PMComponents
                 }
                 else
                 {
-                    Object o = ((VirtualDevice)n.VirtualDevices[(byte)0]).Objects[ObjValue];
+                    Object o = n.VirtualDevices[(byte)0].Objects[ObjValue];
                     ObjName = o.Name;
                     sv = o.StateVariables[SVValue];
                 }
@@ -598,7 +598,7 @@ namespace PMComponents
                         addr.b1 = byte.Parse(aparts[1]);
                         addr.b0 = byte.Parse(aparts[2]);
                         uint objAddr = addr.uval;
-                        Object o = ((VirtualDevice)n.VirtualDevices[vdID]).Objects[objAddr];
+                        Object o = n.VirtualDevices[vdID].Objects[objAddr];
                         string objName = o.Name;
 
                         // sv

@@ -844,7 +844,7 @@ namespace PMComponents
 				// every column.
 				byte version = 42;
 				SpeakerModel s1 = SpeakerModels.VT4889;
-				SpeakerModel s2 = (SpeakerModel)SpeakerModels.Empty;
+				SpeakerModel s2 = SpeakerModels.Empty;
 				Throw t1 = Throw.LongNominal;
 				Crossover cross = Crossover.FullRange;
 				ParserCardioid card = ParserCardioid.Null;
@@ -1055,7 +1055,7 @@ namespace PMComponents
 				string line;
 
 				SpeakerModel s1 = SpeakerModels.VT4889;
-				SpeakerModel s2 = (SpeakerModel)SpeakerModels.Empty;
+				SpeakerModel s2 = SpeakerModels.Empty;
 				Throw t1 = Throw.NotApplicable;
 				Crossover cross = Crossover.FullRange;
 				ParserCardioid card = ParserCardioid.Null;

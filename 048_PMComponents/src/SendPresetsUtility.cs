@@ -663,7 +663,7 @@ namespace PMComponents
             {
                 TelnetLog.Assert(model.IsDPDA || model.IsSRXSeries);
 
-                Node node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                Node node = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
 
                 Throw throwType = isSub ? Throw.Subcompact : tuningData.Throw;
                 ParserBandpass currentBandpass = isSub ? ParserBandpass.Low : ParserBandpass.Mono;
@@ -949,8 +949,8 @@ namespace PMComponents
                 RackBandpass rackBandpass = bandpass.AssociatedBandpass as RackBandpass;
                 if (rackBandpass != null)
                 {
-                    IChannelData channelData = rackBandpass as IChannelData;
-                    Node ampNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                    IChannelData channelData = rackBandpass;
+                    Node ampNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
                     PMRackModel rack = rackBandpass.ParentContainer as PMRackModel;
                     if (rack != null && ampNode != null)
                     {

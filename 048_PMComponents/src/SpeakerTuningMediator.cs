@@ -256,7 +256,7 @@ namespace PMComponents
                             IChannelData theData = ourBp;
                             // The "as Node" cast yields null for a key that matches no Node. Such
                             // a null is not added to the list.
-                            Node theNode = NodeCollectionManager.Instance.GetNodeByKey(theData.DeviceKey) as Node;
+                            Node theNode = NodeCollectionManager.Instance.GetNodeByKey(theData.DeviceKey);
                             if (theNode != null && !nodeList.Contains(theNode))
                             {
                                 nodeList.Add(theNode);
@@ -346,7 +346,7 @@ namespace PMComponents
                             {
                                 PresetLogger.Debug(() => string.Format("UpdatePresets: BandpassData - DeviceKey={0}, ChannelNumber={1}", bandpassData.DeviceKey, bandpassData.ChannelNumber));
                                 // Find the device node - GetNodeByKey returns NodeCollection?, need to cast to Node
-                                Node theDeviceNode = NodeCollectionManager.Instance.GetNodeByKey(bandpassData.DeviceKey) as Node;
+                                Node theDeviceNode = NodeCollectionManager.Instance.GetNodeByKey(bandpassData.DeviceKey);
                                 if (theDeviceNode != null)
                                 {
                                     PresetLogger.Debug(() => string.Format("UpdatePresets: Found device node '{0}' for DeviceKey={1}", theDeviceNode.Name, bandpassData.DeviceKey));

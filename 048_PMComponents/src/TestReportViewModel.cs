@@ -27,7 +27,7 @@ namespace PMComponents
                     // A null value is ignored, leaving the old list in place; no change
                     // notification is raised for the new list.
                     _circuitData = value;
-                    ICollectionView collection = (ICollectionView)CollectionViewSource.GetDefaultView(_circuitData);
+                    ICollectionView collection = CollectionViewSource.GetDefaultView(_circuitData);
                     if (collection != null)
                     {
                         collection.Refresh();

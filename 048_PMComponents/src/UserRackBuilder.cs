@@ -29,7 +29,7 @@ namespace PMComponents
         {
             // The template is held as XML and rebuilt on every drop, so each drop gets its own
             // RackTemplate rather than sharing the caller's object.
-            _xmlString = ((ILinqXml)template).ToXml().ToString();
+            _xmlString = template.ToXml().ToString();
             _windowGoverner = windowGoverner;
             _events = events;
             _addressRacksViewModel = addressRacksViewModel;
@@ -122,7 +122,7 @@ namespace PMComponents
                     // only while no template slot is dropped from the rack.
                     var device = rack.AllNodes[i];
                     TelnetLog.Assert(device != null && device.ProductName == "I-Tech HD Series");
-                    SetAmpPowerModel(modelStr,(Node) device);
+                    SetAmpPowerModel(modelStr, device);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace PMComponents
                 // Zero means no readdressing; it stays zero when the preference is off.
                 ushort assocHouseNoneAddress = 0;
 
-                if (((IHaveAutoAmplifyPreferences)TeltaNexApplication.PMPreferences).SpecifyHiQnetAddOnAutoAmp)
+                if (TeltaNexApplication.PMPreferences.SpecifyHiQnetAddOnAutoAmp)
                 {
                     var info = new PMRackAddressInformation() {HouseNoneAmplifiersCount = productNames.Count};
                     _addressRacksViewModel.Initialize(info, null);
@@ -351,7 +351,7 @@ namespace PMComponents
                     throw new Exception("Amp viewModel not known");
             }
 
-            var stateVariable = ((TELTANEX.VALRIBEX.Storage.Object)device.NodeManager).Objects[1703936].StateVariables[0];
+            var stateVariable = device.NodeManager.Objects[1703936].StateVariables[0];
             stateVariable.SetValue(null, powerEnumValue);
             // The value is set, then a change notification is fired as Internal so listeners see
             // the new power model.

@@ -88,7 +88,7 @@ namespace PMComponents.CacheManager
 								var bandgroup = mapping[grpKey];
 								// Assumes every band's PEQCurveParameters is a PEQ_Params; any
 								// other type gives a null and throws here.
-								var targetBand = bandgroup.FirstOrDefault(b => (b.PEQCurveParameters as PEQ_Params).PrimarySVKey == parameter.PrimarySVKey);
+								var targetBand = bandgroup.FirstOrDefault(b => b.PEQCurveParameters.PrimarySVKey == parameter.PrimarySVKey);
 								if (targetBand != null)
 								{
 									// Filter number is the band's position within its group.

@@ -81,7 +81,7 @@ namespace PMComponents.RepeatingArrayTemplateHelper
                             {
                                 // The cast result is used without a null check, so the key must
                                 // resolve to a Node.
-                                var node = NodeCollectionManager.Instance.GetNodeByKey(ad.DeviceKey) as Node;
+                                var node = NodeCollectionManager.Instance.GetNodeByKey(ad.DeviceKey);
 
                                 UpdateDelay(node.Key, ad.ChannelNumber);
                                 UpdateGain(node.Key, ad.ChannelNumber);

@@ -89,7 +89,7 @@ namespace PMComponents.ViewModels
             this._groupingToolboxVM = groupingToolboxVM;
             this._pmNCM = pmNCM;
 
-            this._model = ((PMComponents.Interfaces.ICircuitableContainerViewModel)collectionVM).CircuitGridModel;
+            this._model = collectionVM.CircuitGridModel;
             this._viewModel = collectionVM;
             Foundation.HLogger.Trace("Constructor: Model initialized - Name=" + this._model?.Name);
 
@@ -1278,7 +1278,7 @@ namespace PMComponents.ViewModels
                 // re-circuits it.
                 if (object.Equals(aliasedViewModel, this._viewModel)) { continue; }
 
-                if (!(((IRackOrSpeakerCollectionViewModel)aliasedViewModel).Model is CircuitableGriddedNodeCollection griddedNodeCollection)) {
+                if (!(aliasedViewModel.Model is CircuitableGriddedNodeCollection griddedNodeCollection)) {
                     continue;
                 }
 

@@ -400,7 +400,7 @@ namespace PMComponents.ViewModels
             // This happens because when I mute something. Once the SV gets the value set it raises the event.
             // Then when the hardware reports back the new value, another event occurs after the hardware sees a change
             // in the SVs value.
-            if ((object)sender != this && type == eSvChangeType.DeviceRead)
+            if (sender != this && type == eSvChangeType.DeviceRead)
             {
                 bool isMuted = (byte)sv.Value == 1;
                 // Compared first so that an unchanged value never reaches the IsMuted setter with
@@ -414,7 +414,7 @@ namespace PMComponents.ViewModels
 
         private void SignalGeneratorActive_SvChanged(object sender, TELTANEX.VALRIBEX.Storage.StateVariable sv, eSvChangeType type)
         {
-            if ((object)sender != this && type == eSvChangeType.DeviceRead)
+            if (sender != this && type == eSvChangeType.DeviceRead)
             {
                 bool isSignalGeneratorOn = (byte)sv.Value == 1;
                 if (IsSignalGeneratorOn != isSignalGeneratorOn)
@@ -428,7 +428,7 @@ namespace PMComponents.ViewModels
         {
             // Clip updates are skipped during zoom animations to avoid re-rendering while the
             // canvas moves.
-            if (!ZoomDragCanvas.IsBusyInZoomingAnimation && (object)sender != this && type == eSvChangeType.DeviceRead)
+            if (!ZoomDragCanvas.IsBusyInZoomingAnimation && sender != this && type == eSvChangeType.DeviceRead)
             {
                 OnPropertyChanged("BandpassBrush");
             }
@@ -1333,7 +1333,7 @@ namespace PMComponents.ViewModels
                 // the same variables.
                 UnsubscribeStateVariableEvents();
 
-                Node n = NodeCollectionManager.Instance.GetNodeByKey(c.DeviceKey) as Node;
+                Node n = NodeCollectionManager.Instance.GetNodeByKey(c.DeviceKey);
                 if (n != null)
                 {
                     _muteSv = PMAmplifierSVTableBasic.GetMonitorParameter(n, c.ChannelNumber, PMMonitorParameterType.Mute);

@@ -108,7 +108,7 @@ namespace PMComponents.ViewModels
                     {
                         if (band.BandNumber == BAND_NUMBER_TDC || band.BandNumber == BAND_NUMBER_PEQ1 || band.BandNumber == BAND_NUMBER_PEQ2)
                         {
-                            var pegQParams = band.PEQCurveParameters as PEQ_Params;
+                            var pegQParams = band.PEQCurveParameters;
                             if (pegQParams != null && pegQParams.IsActiveFromStateVariables)
                             {
                                 return IsFilterEnabled(pegQParams);

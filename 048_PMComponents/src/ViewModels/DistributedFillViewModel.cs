@@ -189,7 +189,7 @@ namespace PMComponents.ViewModels
             {
                 // Null entries are skipped. Every non-null contained VM must implement IDisposable
                 // or this cast throws.
-                if (item != null) ((IDisposable)item).Dispose();
+                if (item != null) item.Dispose();
             }
             _mediator.UnRegister(this);
             base.Dispose();

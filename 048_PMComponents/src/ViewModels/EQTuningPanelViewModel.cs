@@ -964,7 +964,7 @@ namespace PMComponents.ViewModels
                             var paramData = bandGroup[band].PEQCurveParameters;
                             // The cast yields null when the band's parameters are not PEQ_Params,
                             // which then replaces the stored entry.
-                            GroupEQMapping[cacheData.GroupItemKey][cacheData.CurveIndex][cacheData.ParamIndex] = paramData as PEQ_Params;
+                            GroupEQMapping[cacheData.GroupItemKey][cacheData.CurveIndex][cacheData.ParamIndex] = paramData;
                             groupsChanged.Add(cacheData.GroupItemKey);
                         }
                         catch { }
@@ -1044,7 +1044,7 @@ namespace PMComponents.ViewModels
                         // they vanish from the rebuilt mapping.
                         if (peqparams.ActiveSVI != null)
                         {
-                            var peqSV = peqparams.ActiveSVI as StateVariableItem;
+                            var peqSV = peqparams.ActiveSVI;
                             // A parameter is reset and dropped only when it sits on the given node
                             // and its object address matches a band in bandGrp; everything else is
                             // kept.
@@ -1094,7 +1094,7 @@ namespace PMComponents.ViewModels
                     {
                         try
                         {
-                            var peqparams = availableBand.PEQCurveParameters as PEQ_Params;
+                            var peqparams = availableBand.PEQCurveParameters;
                             var activeParams = eqCurveParams.FirstOrDefault(x => x.IsActiveFromStateVariables);
                             if (activeParams != null)
                             {
@@ -1624,7 +1624,7 @@ namespace PMComponents.ViewModels
             {
                 // A missing Guid or CurveIndex attribute throws, and the mapping was already
                 // cleared above.
-                Guid guid = new Guid((string)e.Attribute("Guid").Value);
+                Guid guid = new Guid(e.Attribute("Guid").Value);
                 var eqCurveMapping = new Dictionary<int, PEQ_Params[]>();
                 foreach (var eqlist in e.Elements("CurveMapping"))
                 {

@@ -195,7 +195,7 @@ namespace PMComponents.ViewModels
 
             if (selectedModel.Bandpasses.First().AssociatedBandpass is IChannelData)
             {
-                var node = NodeCollectionManager.Instance.GetNodeByKey((selectedModel.Bandpasses.First().AssociatedBandpass as IChannelData)!.DeviceKey) as Node;
+                var node = NodeCollectionManager.Instance.GetNodeByKey((selectedModel.Bandpasses.First().AssociatedBandpass as IChannelData)!.DeviceKey);
                 if (node != null)
                 {
                     // These class ids select the HD2_HD4 behaviour; any other device not in
@@ -285,7 +285,7 @@ namespace PMComponents.ViewModels
                     var bandGroupIndex = bandGroup.Key;
                     foreach (var band in bandGroup.Value)
                     {
-                        var eqBand = (EqBand)band;
+                        var eqBand = band;
                         try
                         {
                             var peqParams = eqBand.Parameters;
@@ -589,14 +589,14 @@ namespace PMComponents.ViewModels
             {
                 foreach (var eqBand in bandGroup)
                 {
-                    ((EqBand)eqBand).Dispose();
+                    eqBand.Dispose();
                 }
             }
             foreach (var bandGroup in _eqBandDataCircuitLevel.Values)
             {
                 foreach (var eqBand in bandGroup)
                 {
-                    ((EqBand)eqBand).Dispose();
+                    eqBand.Dispose();
                 }
             }
             _eqBandDataArrayLevel.Clear();
@@ -629,7 +629,7 @@ namespace PMComponents.ViewModels
             {
                 foreach (var eqBand in bandGroup.Value)
                 {
-                    EqBand band = (EqBand)eqBand;
+                    EqBand band = eqBand;
                     if (band.Parameters != null)
                     {
                         band.Parameters._GainSVI?.SV?.SetToDefault();
@@ -758,31 +758,31 @@ namespace PMComponents.ViewModels
             if (editor.BypassViewModel != null)
             {
                 cache[editor.BypassViewModel] = filterName;
-                ((QViewModel)editor.BypassViewModel).PropertyChanged += FilterBypassViewModel_PropertyChanged;
+                editor.BypassViewModel.PropertyChanged += FilterBypassViewModel_PropertyChanged;
             }
 
             if (editor.TypeViewModel != null)
             {
                 cache[editor.TypeViewModel] = filterName;
-                ((QViewModel)editor.TypeViewModel).PropertyChanged += FilterTypeViewModel_PropertyChanged;
+                editor.TypeViewModel.PropertyChanged += FilterTypeViewModel_PropertyChanged;
             }
 
             if (editor.FrequencyViewModel != null)
             {
                 cache[editor.FrequencyViewModel] = filterName;
-                ((QViewModel)editor.FrequencyViewModel).PropertyChanged += FilterFrequencyViewModel_PropertyChanged;
+                editor.FrequencyViewModel.PropertyChanged += FilterFrequencyViewModel_PropertyChanged;
             }
 
             if (editor.GainViewModel != null)
             {
                 cache[editor.GainViewModel] = filterName;
-                ((QViewModel)editor.GainViewModel).PropertyChanged += FilterGainViewModel_PropertyChanged;
+                editor.GainViewModel.PropertyChanged += FilterGainViewModel_PropertyChanged;
             }
 
             if (editor.QViewModel != null)
             {
                 cache[editor.QViewModel] = filterName;
-                ((QViewModel)editor.QViewModel).PropertyChanged += FilterQViewModel_PropertyChanged;
+                editor.QViewModel.PropertyChanged += FilterQViewModel_PropertyChanged;
             }
         }
 
@@ -806,19 +806,19 @@ namespace PMComponents.ViewModels
                 return;
 
             if (editor.BypassViewModel != null)
-                ((QViewModel)editor.BypassViewModel).PropertyChanged -= FilterBypassViewModel_PropertyChanged;
+                editor.BypassViewModel.PropertyChanged -= FilterBypassViewModel_PropertyChanged;
 
             if (editor.TypeViewModel != null)
-                ((QViewModel)editor.TypeViewModel).PropertyChanged -= FilterTypeViewModel_PropertyChanged;
+                editor.TypeViewModel.PropertyChanged -= FilterTypeViewModel_PropertyChanged;
 
             if (editor.FrequencyViewModel != null)
-                ((QViewModel)editor.FrequencyViewModel).PropertyChanged -= FilterFrequencyViewModel_PropertyChanged;
+                editor.FrequencyViewModel.PropertyChanged -= FilterFrequencyViewModel_PropertyChanged;
 
             if (editor.GainViewModel != null)
-                ((QViewModel)editor.GainViewModel).PropertyChanged -= FilterGainViewModel_PropertyChanged;
+                editor.GainViewModel.PropertyChanged -= FilterGainViewModel_PropertyChanged;
 
             if (editor.QViewModel != null)
-                ((QViewModel)editor.QViewModel).PropertyChanged -= FilterQViewModel_PropertyChanged;
+                editor.QViewModel.PropertyChanged -= FilterQViewModel_PropertyChanged;
         }
 
         private void GraphButtons_UpdateGraph()

@@ -176,7 +176,7 @@ namespace PMComponents.ViewModels
                         // instead.
                         if (band.BandNumber == BAND_NUMBER_ASC || band.BandNumber == BAND_NUMBER_AAC)
                         {
-                            var pegQParams = band.PEQCurveParameters as PEQ_Params;
+                            var pegQParams = band.PEQCurveParameters;
                             if (pegQParams != null && pegQParams.IsActiveFromStateVariables)
                             {
                                 return IsFilterEnabled(pegQParams);

@@ -1662,7 +1662,7 @@ namespace PMComponents.ViewModels
             var speakerBandpass = bandpass.AssociatedBandpass as IChannelData;
             if (speakerBandpass == null)
                 return false;
-            var node = NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey) as Node;
+            var node = NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey);
             return node != null;
         }
 
@@ -1701,7 +1701,7 @@ namespace PMComponents.ViewModels
                         Instructions = "Select Items For New User Group";
                         NewEnabled = DelEnabled = OkEnabled = EditEnabled = DupEnabled = RenameEnabled = false;
                         CancelEnabled = true;
-                        ((ISurface)_pmVenueViewModel).UnselectAll();
+                        _pmVenueViewModel.UnselectAll();
                         EnableVenueItemSelection(false);
                         ClearVenueSelectionAndHighlight();
                         break;
@@ -1797,7 +1797,7 @@ namespace PMComponents.ViewModels
         private void ClearVenueSelectionAndHighlight()
         {
             _pmVenueViewModel.UnselectAllBandpasses(true);
-            ((ISurface)_pmVenueViewModel).UnselectAll();
+            _pmVenueViewModel.UnselectAll();
             UpdateRibbonButtons();
         }
 
@@ -1998,7 +1998,7 @@ namespace PMComponents.ViewModels
                         if (speakerBandpass == null)
                             continue;
 
-                        var node = NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey) as Node;
+                        var node = NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey);
                         var bandGroup = PMAmplifierSVTable.GetBandsForChannel(node, speakerBandpass.ChannelNumber);
                         // First throws when the channel has no bands.
                         var gainSvi = bandGroup.First().PEQCurveParameters.GainSVI;
@@ -2028,7 +2028,7 @@ namespace PMComponents.ViewModels
                         if (speakerBandpass == null)
                             continue;
                         var bandGroup = PMAmplifierSVTable.GetBandsForChannel(
-                            NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey) as Node,
+                            NodeCollectionManager.Instance.GetNodeByKey(speakerBandpass.DeviceKey),
                             speakerBandpass.ChannelNumber);
 
                         var eqVm = ServiceLocator.Instance.GetService<IEQTuningPanelViewModel>() as EQTuningPanelViewModel;

@@ -17,7 +17,7 @@ namespace PMComponents.ViewModels
 		{
 			// Only HorizandalBottomRight rotates by -90 degrees; every other value, including
 			// null, rotates by 90.
-			return !Equals(value, HouseOrientation.HorizandalBottomRight) ? (object) new RotateTransform(90.0) : (object) new RotateTransform(-90.0);
+			return !Equals(value, HouseOrientation.HorizandalBottomRight) ? new RotateTransform(90.0) : new RotateTransform(-90.0);
 		}
 
 		public object ConvertBack(

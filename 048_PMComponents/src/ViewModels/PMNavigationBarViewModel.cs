@@ -403,7 +403,7 @@ namespace PMComponents.ViewModels
             _selectedGroups.Clear();
 
             // The cast throws if SelectedItems is not an object array.
-            _selectedItems.AddRange((object[])message.SelectedItems);
+            _selectedItems.AddRange(message.SelectedItems);
 
             foreach (var item in _selectedItems)
             {

@@ -388,8 +388,7 @@ namespace PMComponents.ViewModels
         {
             // Uses culture-sensitive ordinal-free comparison; null names sort before non-null
             // ones.
-            int result = string.Compare(x.ProductName, y.ProductName);
-            return result;
+            return string.Compare(x.ProductName, y.ProductName);
         }
 
     }

@@ -505,7 +505,7 @@ namespace PMComponents.ViewModels
 					return;
 				}
 
-				Node device = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+				Node device = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
 
 				// With the check off, the update method still receives devices without signal
 				// generation; every update method shown returns early for them.
@@ -660,7 +660,7 @@ namespace PMComponents.ViewModels
             }
 
             IQNetAddress address = new IQNetAddress(device.Address, 1509120u);
-            TELTANEX.VALRIBEX.Storage.Object dpdaOut = device.FindObjectByAddress(address) as TELTANEX.VALRIBEX.Storage.Object;
+            TELTANEX.VALRIBEX.Storage.Object dpdaOut = device.FindObjectByAddress(address);
 
             if (dpdaOut != null)
             {
@@ -746,7 +746,7 @@ namespace PMComponents.ViewModels
 									var id = band.AssociatedBandpass as IChannelData;
 									if(id != null)
 									{
-										Node device = manager.GetNodeByKey(id.DeviceKey) as Node;
+										Node device = manager.GetNodeByKey(id.DeviceKey);
 										bool isSignalGenerationDevice = device is IDoSignalGeneration;
 										var channels = new List<int> { id.ChannelNumber };
 										if(id.HasLinkedChannels)

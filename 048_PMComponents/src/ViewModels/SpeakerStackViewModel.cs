@@ -325,7 +325,7 @@ namespace PMComponents.ViewModels
 
 		public void ConfigureLac()
 		{
-			( this._pmVenueViewModel as ISupportLAC )?.LaunchLacInConfigureMode( ( ILACSpeaker )this._arrayViewModel,
+			( this._pmVenueViewModel as ISupportLAC )?.LaunchLacInConfigureMode( this._arrayViewModel,
 				this.Index );
 		}
 

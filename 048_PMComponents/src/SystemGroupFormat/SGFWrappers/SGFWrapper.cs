@@ -583,7 +583,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
                 Config = singleArray.Key.Config;
                 Array = singleArray.Key.Model;
 
-                AddDevicesToArray(surface, ((VenueItemViewModel<INodeCollection>)singleArray.Key.ViewModel).Location, false, singleArray.Key.ViewModel.CircuitGridModel.RepeatingArrayOptions);
+                AddDevicesToArray(surface, singleArray.Key.ViewModel.Location, false, singleArray.Key.ViewModel.CircuitGridModel.RepeatingArrayOptions);
             }
         }
 
