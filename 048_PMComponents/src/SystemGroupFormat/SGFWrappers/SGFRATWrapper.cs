@@ -26,7 +26,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       List<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>> result = new List<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>>();
       // Keys of every array belonging to child templates of this template. Their count must equal
       // the imported array count.
-      List<IVenueElementKey> list = Enumerable.ToList<IVenueElementKey>(Enumerable.SelectMany<SpeakerTemplate, IVenueElementKey>((IEnumerable<SpeakerTemplate>) Enumerable.Where<SpeakerTemplate>((IEnumerable<SpeakerTemplate>) GroupingToolboxViewModel.AllTemplates, (Func<SpeakerTemplate, bool>) (t => t.ParentGuid == template.GuidId)), (Func<SpeakerTemplate, IEnumerable<IVenueElementKey>>) (t => (IEnumerable<IVenueElementKey>) t.ArrayChildrenKeys)));
+      List<IVenueElementKey> list = Enumerable.ToList<IVenueElementKey>(Enumerable.SelectMany<SpeakerTemplate, IVenueElementKey>(Enumerable.Where<SpeakerTemplate>(GroupingToolboxViewModel.AllTemplates, t => t.ParentGuid == template.GuidId), t => t.ArrayChildrenKeys));
       if (list == null || list.Count != model.ArrayCount)
       {
         message = SGFWrapper.ErrorMessage.QuantiyOfArray;
@@ -35,14 +35,14 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       {
         foreach (IVenueElementKey key in list)
         {
-          Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel> pair = (Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>) null;
+          Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel> pair = null;
           if (venueViewModel.Find(key) is ContainerPanelViewModel containerPanel)
           {
             // An array matches only when it has a circuit grid with devices and an SGF identity.
             // The identity must also name an imported array.
-            if (containerPanel is SpeakerCollectionBaseViewModel speakerCollection && speakerCollection.CircuitGridModel != null && ((NodeCollection) speakerCollection.CircuitGridModel).AllVenueDevices != null && containerPanel is IHaveSGFIdentity identity && identity.SGFIdentifier != null)
+            if (containerPanel is SpeakerCollectionBaseViewModel speakerCollection && speakerCollection.CircuitGridModel != null && speakerCollection.CircuitGridModel.AllVenueDevices != null && containerPanel is IHaveSGFIdentity identity && identity.SGFIdentifier != null)
             {
-              SGFPMArrayModel sgfpmArrayModel = Enumerable.FirstOrDefault<SGFPMArrayModel>((IEnumerable<SGFPMArrayModel>) model.Arrays, (Func<SGFPMArrayModel, bool>) (a => a.Id == identity.SGFIdentifier.SGFIdentity));
+              SGFPMArrayModel sgfpmArrayModel = Enumerable.FirstOrDefault<SGFPMArrayModel>(model.Arrays, a => a.Id == identity.SGFIdentifier.SGFIdentity);
               if (sgfpmArrayModel != null)
                 pair = new Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>(sgfpmArrayModel, speakerCollection);
             }
@@ -58,7 +58,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
           result.Add(pair);
         }
       }
-      return (IEnumerable<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>>) result;
+      return result;
     }
 
     /// <summary>
@@ -95,7 +95,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       if (flag)
       {
         for (int index = 0; index < viewModels.Count; ++index)
-          (((VenueItemViewModel<INodeCollection>) viewModels[index]).Model as ISupportSGF)?.SetSGFIdentity(sgfModel.Arrays[index].Id);
+          (viewModels[index].Model as ISupportSGF)?.SetSGFIdentity(sgfModel.Arrays[index].Id);
       }
       return flag;
     }
@@ -114,26 +114,26 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
           {
             // Config and Array are shared instance state that the Set* helpers read, so they must
             // be assigned before those calls.
-            this.Config = ((ILACSpeaker) viewModel).GetLacColumnHelper(0);
-            this.Array = (SGFPMArrayModel) Enumerable.FirstOrDefault<SGFPMArrayModel>((IEnumerable<SGFPMArrayModel>) sgfModel.Arrays, (Func<SGFPMArrayModel, bool>) (a => a.Id == identity.SGFIdentifier.SGFIdentity));
+            this.Config = viewModel.GetLacColumnHelper(0);
+            this.Array = Enumerable.FirstOrDefault<SGFPMArrayModel>(sgfModel.Arrays, a => a.Id == identity.SGFIdentifier.SGFIdentity);
             if (this.Config != null && this.Array != null)
             {
               // Devices are added once per linked set. Linked view models are recorded so later
               // members skip device creation but still receive the settings.
               if (!collectionBaseViewModelList.Contains(viewModel))
               {
-                this.AddDevicesToArray(surface, ((IHaveRackRegions) viewModel).Location, true, ((ICircuitableContainerViewModel) viewModel).CircuitGridModel.RepeatingArrayOptions);
-                collectionBaseViewModelList.AddRange(Enumerable.Select<ICircuitableContainerViewModel, ISpeakerCollectionBaseViewModel>((IEnumerable<ICircuitableContainerViewModel>) ((ICircuitableContainerViewModel) viewModel).GetLinkedViewModels(false), (Func<ICircuitableContainerViewModel, ISpeakerCollectionBaseViewModel>) (v => v as ISpeakerCollectionBaseViewModel)));
+                this.AddDevicesToArray(surface, viewModel.Location, true, viewModel.CircuitGridModel.RepeatingArrayOptions);
+                collectionBaseViewModelList.AddRange(Enumerable.Select<ICircuitableContainerViewModel, ISpeakerCollectionBaseViewModel>(viewModel.GetLinkedViewModels(false), v => v as ISpeakerCollectionBaseViewModel));
               }
               // Modes are set before circuits and orientation because the later steps read circuit
               // layout and rack orientation from Config.
               this.SetSubwooferMode();
               this.SetV20Mode();
               this.SetCircuitMode();
-              this.SetCrossoversAndThrow((ISGFUpdateOptions) null);
+              this.SetCrossoversAndThrow(null);
               this.SetSubwooferOrientation(surface);
               this.SetCircuitInfo();
-              this.SetFilterDelayAndGain((ISGFUpdateOptions) null);
+              this.SetFilterDelayAndGain(null);
               // Settings are pushed before the original data is stored, so the stored baseline
               // includes the imported values.
               this.PushSettingsToArray();
@@ -166,7 +166,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         this.StoreData(collection);
         this.ReconfigureRepeatingArrayOptions(collection);
         this.ReconfigureArray(surface, collection, deleteContainer);
-        foreach (SGFUpdateItem sgfUpdateItem in (IEnumerable<SGFUpdateItem>) collection)
+        foreach (SGFUpdateItem sgfUpdateItem in collection)
         {
           this.Config = sgfUpdateItem.Config;
           this.Array = sgfUpdateItem.Model;
@@ -204,14 +204,14 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
 
     private void ReconfigureRepeatingArrayOptions(SGFUpdateCollection collection)
     {
-      IEnumerable<PMRATArrayModel> source = Enumerable.Select<SGFUpdateItem, PMRATArrayModel>((IEnumerable<SGFUpdateItem>) collection, (Func<SGFUpdateItem, PMRATArrayModel>) (i => i.ViewModel.CircuitGridModel as PMRATArrayModel));
+      IEnumerable<PMRATArrayModel> source = Enumerable.Select<SGFUpdateItem, PMRATArrayModel>(collection, i => i.ViewModel.CircuitGridModel as PMRATArrayModel);
       SGFPMGroupModel model = collection.Model;
-      bool symmetryChanged = Enumerable.Any<PMRATArrayModel>(source, (Func<PMRATArrayModel, bool>) (m => ((CircuitableGriddedNodeCollection) m).RepeatingArrayOptions.Symmetry != model.Symmetry));
-      bool linkChanged = Enumerable.Any<PMRATArrayModel>(source, (Func<PMRATArrayModel, bool>) (m => ((CircuitableGriddedNodeCollection) m).RepeatingArrayOptions.LinkHardwareConfiguration != model.LinkHardwareConfiguration));
+      bool symmetryChanged = Enumerable.Any<PMRATArrayModel>(source, m => m.RepeatingArrayOptions.Symmetry != model.Symmetry);
+      bool linkChanged = Enumerable.Any<PMRATArrayModel>(source, m => m.RepeatingArrayOptions.LinkHardwareConfiguration != model.LinkHardwareConfiguration);
       bool hasMixedOrientation = model.HasMixedOrientation;
       foreach (PMRATArrayModel pmratArrayModel in source)
       {
-        IRepeatingArrayOptions repeatingArrayOptions = ((CircuitableGriddedNodeCollection) pmratArrayModel).RepeatingArrayOptions;
+        IRepeatingArrayOptions repeatingArrayOptions = pmratArrayModel.RepeatingArrayOptions;
         if (linkChanged)
           repeatingArrayOptions.LinkHardwareConfiguration = model.LinkHardwareConfiguration;
         if (repeatingArrayOptions.IsMixedOrientation != hasMixedOrientation)
@@ -233,7 +233,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
 
     protected override void RefreshCircuits(SGFUpdateCollection collection)
     {
-      foreach (SGFUpdateItem sgfUpdateItem in (IEnumerable<SGFUpdateItem>) collection)
+      foreach (SGFUpdateItem sgfUpdateItem in collection)
       {
         CircuitableGriddedNodeCollection circuitGridModel = sgfUpdateItem.ViewModel.CircuitGridModel;
         if (circuitGridModel != null)
@@ -246,7 +246,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
               // Assumes the imported array carries a DSW orientation whenever OrientationChanged
               // is set, because Value throws on null.
               DistributedSubwooferOrientation? nullable = model.DSWOrientation;
-              ((CircuitableGriddedNodeCollection) circuitGridModel).RepeatingArrayOptions.DistributedSubwooferOrientation = nullable.Value;
+              circuitGridModel.RepeatingArrayOptions.DistributedSubwooferOrientation = nullable.Value;
               viewModel.SetDistributedSubwooferOrientation(nullable.Value);
             }
           }
@@ -286,7 +286,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         }
       }
       this.EvaluateSpeakerCollection<KeyValuePair<string, int>>(repeatingArrayOptions, collection);
-      return (IEnumerable<KeyValuePair<string, int>>) collection;
+      return collection;
     }
 
     private void SetSubwooferMode()
@@ -311,7 +311,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         this.Config.SubWooferCircuitMode = this.Subwoofer.CircuitMode;
         // When every speaker is a sub and subs are not on a single circuit, top boxes get no
         // circuit. A non-null Speaker below still overrides this.
-        if (this.Subwoofer.CircuitMode != BasicCircuitModes.SingleCircuit && Enumerable.All<SGFPMSpeakerModel>((IEnumerable<SGFPMSpeakerModel>) this.Speakers, (Func<SGFPMSpeakerModel, bool>) (s => s.Type.IsSub)))
+        if (this.Subwoofer.CircuitMode != BasicCircuitModes.SingleCircuit && Enumerable.All<SGFPMSpeakerModel>(this.Speakers, s => s.Type.IsSub))
           this.Config.TopBoxCircuitMode = BasicCircuitModes.NoCircuit;
       }
       if (this.Speaker == null)
@@ -351,7 +351,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       Point position = new Point(0, index);
       // Only a sub whose rear-firing state differs from the imported one is touched. A missing
       // device, or one that is not a PM device view model, is skipped.
-      if (!(((IFindDevice) surface).FindDevice(((IHaveKey<IVenueElementKey>) this.Config.GetDeviceAtPosition(position)).Key) is IPMDeviceBaseViewModel deviceBaseViewModel) || speaker.IsRear == deviceBaseViewModel.IsRearFiring)
+      if (!(surface.FindDevice(this.Config.GetDeviceAtPosition(position).Key) is IPMDeviceBaseViewModel deviceBaseViewModel) || speaker.IsRear == deviceBaseViewModel.IsRearFiring)
         return;
       // The rack orientation is cleared while the rear-firing flag changes and is then put back.
       // The device change happens with no associated orientation, and the stored orientation is
@@ -380,7 +380,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       }
       // The flag is set only when one circuit has more than one speaker and some sub is
       // rear-firing. The two conditions need not refer to the same circuit.
-      return new SGFWrapper.CircuitInfoCollection(Enumerable.ToList<Tuple<SpeakerModel, List<int>>>(Enumerable.Select<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>((IEnumerable<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>>) source, (Func<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>) (c => c.Value))), hasSharedCircuit & hasRearSub);
+      return new SGFWrapper.CircuitInfoCollection(Enumerable.ToList<Tuple<SpeakerModel, List<int>>>(Enumerable.Select<KeyValuePair<int, Tuple<SpeakerModel, List<int>>>, Tuple<SpeakerModel, List<int>>>(source, c => c.Value)), hasSharedCircuit & hasRearSub);
     }
 
     protected override void SetFilterDelayAndGain(
@@ -390,7 +390,7 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       bool setMasterDelay,
       bool setMasterGain)
     {
-      List<ICircuit> circuits = ((IHaveICircuits) this.Config).GetCircuits();
+      List<ICircuit> circuits = this.Config.GetCircuits();
       bool reverseOrder = this.Array.DSWOrientation == DistributedSubwooferOrientation.Ping_Pong && this.Config.AssociatedRackOrientation == HouseOrientation.FrontOfHouse;
       // A null circuit ends the loop as well, so nothing after it is configured.
       for (int index = 0; index < circuits.Count && circuits[index] != null; ++index)
@@ -399,13 +399,13 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
         // With 5 circuits, index 0 maps to circuit 5 and index 4 to circuit 1; otherwise index 0
         // maps to circuit 1.
         int circuitId = reverseOrder ? circuits.Count - index : index + 1;
-        SGFPMSpeakerModel speaker = Enumerable.FirstOrDefault<SGFPMSpeakerModel>((IEnumerable<SGFPMSpeakerModel>) this.Speakers, (Func<SGFPMSpeakerModel, bool>) (s => s.CircuitId == circuitId));
+        SGFPMSpeakerModel speaker = Enumerable.FirstOrDefault<SGFPMSpeakerModel>(this.Speakers, s => s.CircuitId == circuitId);
         // Stops at the first circuit with no matching speaker, so circuits after a gap in circuit
         // ids get no imported filters, gain or delay.
         if (speaker == null)
           break;
         ICircuit circuit = circuits[index];
-        List<FilterDataSet> filters = setFilters ? this.GetFilters(speaker.CircuitId) : (List<FilterDataSet>) null;
+        List<FilterDataSet> filters = setFilters ? this.GetFilters(speaker.CircuitId) : null;
         TELTANEX.VALRIBEX.Storage.Model model = speaker.Type.Model;
         double? gain = setGain ? new double?(speaker.Gain) : new double?();
         double? delay = setDelay ? new double?(SGFWrapper.ConvertDelay(speaker.Delay)) : new double?();
