@@ -935,16 +935,16 @@ namespace PMComponents
 
             if (outputChannelDataRecords != null)
             {
-                var list1 = new List<IDeviceChannelData>();
+                var outputChannels = new List<IDeviceChannelData>();
                 foreach (var dataRecord in outputChannelDataRecords)
                 {
                     var vertChanData = dataRecord.DataItem as IDeviceChannelData;
                     if (vertChanData == null)
                         continue;
 
-                    list1.Add(vertChanData);
+                    outputChannels.Add(vertChanData);
                 }
-                HandleOutputChannelDrop(associations, list1);
+                HandleOutputChannelDrop(associations, outputChannels);
             }
             else if (deviceOutputChannelDataRecords != null)
             {

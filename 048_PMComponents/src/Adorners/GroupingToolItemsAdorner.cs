@@ -22,8 +22,8 @@ namespace PMComponents.Adorners
 		{
 			var rend = new Rect(AdornedElement.DesiredSize);
 
-			var myPen3 = new System.Windows.Media.Pen(new SolidColorBrush(Color.FromRgb(200, 227, 247)), 5);
-			drawingContext.DrawLine(myPen3, StartPoint, EndPoint); //draw a line
+			var pen = new System.Windows.Media.Pen(new SolidColorBrush(Color.FromRgb(200, 227, 247)), 5);
+			drawingContext.DrawLine(pen, StartPoint, EndPoint); //draw a line
 		}
 	}
 }

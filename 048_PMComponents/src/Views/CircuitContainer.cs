@@ -3358,14 +3358,14 @@ namespace PMComponents.Views
                 return;
             }
 
-            // Outside Program mode the cache is bypassed entirely. OldRefresh tears down and
+            // Outside Program mode the cache is bypassed entirely. RefreshWithoutCache tears down and
             // rebuilds the controls on every call.
             var cacheCheckEnabled = this._stateMachine.IsInMode(PMPreShowWorkflow.Program);
             CircuitIndications circuitType = CircuitTypeShown;
 
             if (!cacheCheckEnabled)
             {
-                OldRefresh(circuitType);
+                RefreshWithoutCache(circuitType);
                 return;
             }
 
@@ -3396,7 +3396,7 @@ namespace PMComponents.Views
 
             // ViewMatrix is rebuilt from scratch here, as one column per stack, each sized by
             // GetSlotCount. Every parameter builder reads ViewMatrix, so ContainSubWoofers must
-            // run before GetCircuitParameters. Both OldRefresh and InitializeCircuitControls keep
+            // run before GetCircuitParameters. Both RefreshWithoutCache and InitializeCircuitControls keep
             // that order.
             ViewMatrix = new ContainerCell[(int)ViewModel.StackCount][];
 
@@ -3434,7 +3434,7 @@ namespace PMComponents.Views
             return containSubWoofers;
         }
 
-        public void OldRefresh(CircuitIndications circuitType)
+        public void RefreshWithoutCache(CircuitIndications circuitType)
         {
             RemoveCircuitControls();
 
@@ -3553,9 +3553,9 @@ namespace PMComponents.Views
                 }
                 // On a cache miss, ContainSubWoofers also rebuilds ViewMatrix before any
                 // parameters are computed from it.
-                var params1 = GetCircuitParameters(circuitType, ContainSubWoofers());
+                var circuitParameters = GetCircuitParameters(circuitType, ContainSubWoofers());
 
-                if (params1.Count == 0)
+                if (circuitParameters.Count == 0)
                 {
                     return;
                 }
@@ -3566,11 +3566,11 @@ namespace PMComponents.Views
 
                 if (ViewModel is IPMRackViewModel)
                 {
-                    AddRackCircuitControls(circuitType, params1);
+                    AddRackCircuitControls(circuitType, circuitParameters);
                 }
                 else if (!_stateMachine.IsInMode(PMDeviceMode.Design))
                 {
-                    AddSpeakerControls(circuitType, params1, false, out meterMap, out meterMaps);
+                    AddSpeakerControls(circuitType, circuitParameters, false, out meterMap, out meterMaps);
                 }
                 else
                 {
@@ -3581,7 +3581,7 @@ namespace PMComponents.Views
                 {
                     // A newly built entry is cached only when controls were actually built. SetKey
                     // marks it as displayed, so the next Refresh with the same kind does nothing.
-                    _cache.Set(circuitType, Children, TopControlContainer, params1, meterMap, meterMaps);
+                    _cache.Set(circuitType, Children, TopControlContainer, circuitParameters, meterMap, meterMaps);
                     _cache.SetKey(circuitType);
                 }
             }
