@@ -91,13 +91,13 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
     {
       // Identities are paired by index, so the view model order must match the order of the
       // imported arrays. On a count mismatch nothing is attached.
-      bool flag = viewModels.Count == sgfModel.ArrayCount;
-      if (flag)
+      bool countsMatch = viewModels.Count == sgfModel.ArrayCount;
+      if (countsMatch)
       {
         for (int index = 0; index < viewModels.Count; ++index)
           (viewModels[index].Model as ISupportSGF)?.SetSGFIdentity(sgfModel.Arrays[index].Id);
       }
-      return flag;
+      return countsMatch;
     }
 
     public void BuildArrays(
@@ -245,9 +245,9 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
             {
               // Assumes the imported array carries a DSW orientation whenever OrientationChanged
               // is set, because Value throws on null.
-              DistributedSubwooferOrientation? nullable = model.DSWOrientation;
-              circuitGridModel.RepeatingArrayOptions.DistributedSubwooferOrientation = nullable.Value;
-              viewModel.SetDistributedSubwooferOrientation(nullable.Value);
+              DistributedSubwooferOrientation? orientation = model.DSWOrientation;
+              circuitGridModel.RepeatingArrayOptions.DistributedSubwooferOrientation = orientation.Value;
+              viewModel.SetDistributedSubwooferOrientation(orientation.Value);
             }
           }
           // Circuits are refreshed after the per-item settings so that they reflect the
@@ -267,22 +267,22 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
     protected override IEnumerable<KeyValuePair<string, int>> GetSpeakerCombinationToAdd(
       IRepeatingArrayOptions repeatingArrayOptions = null)
     {
-      int num = -1;
+      int lastIndex = -1;
       List<KeyValuePair<string, int>> collection = new List<KeyValuePair<string, int>>();
       foreach (SGFPMSpeakerModel speaker in this.Speakers)
       {
-        string str = speaker.Type.ToString();
+        string speakerType = speaker.Type.ToString();
         // Run-length groups consecutive speakers of the same type, so Sub, Sub, Top, Sub gives
         // (Sub,2), (Top,1), (Sub,1). The same type is not merged across a gap.
-        if (num == -1 || collection[num].Key != str)
+        if (lastIndex == -1 || collection[lastIndex].Key != speakerType)
         {
-          collection.Add(new KeyValuePair<string, int>(str, 1));
-          ++num;
+          collection.Add(new KeyValuePair<string, int>(speakerType, 1));
+          ++lastIndex;
         }
         else
         {
-          KeyValuePair<string, int> keyValuePair = collection[num];
-          collection[num] = new KeyValuePair<string, int>(keyValuePair.Key, keyValuePair.Value + 1);
+          KeyValuePair<string, int> keyValuePair = collection[lastIndex];
+          collection[lastIndex] = new KeyValuePair<string, int>(keyValuePair.Key, keyValuePair.Value + 1);
         }
       }
       this.EvaluateSpeakerCollection<KeyValuePair<string, int>>(repeatingArrayOptions, collection);
@@ -323,14 +323,14 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
     {
       if (this.Array.DSWOrientation == DistributedSubwooferOrientation.Ping_Pong && this.Config.AssociatedRackOrientation == HouseOrientation.FrontOfHouse)
       {
-        for (int index1 = this.Speakers.Count - 1; index1 >= 0; --index1)
+        for (int index = this.Speakers.Count - 1; index >= 0; --index)
         {
           // Ping-pong front-of-house walks the speakers in mirrored order: speaker at position k
           // goes to grid row Count-1-k. With 4 speakers, speaker 0 lands in row 3 and speaker 3 in
           // row 0.
-          int index2 = this.Speakers.Count - index1 - 1;
-          SGFPMSpeakerModel speaker = this.Speakers[index2];
-          this.SetSubwooferOrientation(surface, speaker, index1);
+          int mirroredIndex = this.Speakers.Count - index - 1;
+          SGFPMSpeakerModel speaker = this.Speakers[mirroredIndex];
+          this.SetSubwooferOrientation(surface, speaker, index);
         }
         return;
       }
