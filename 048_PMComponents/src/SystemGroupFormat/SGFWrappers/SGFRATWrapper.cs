@@ -26,14 +26,14 @@ namespace PMComponents.SystemGroupFormat.SGFWrappers
       List<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>> result = new List<Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel>>();
       // Keys of every array belonging to child templates of this template. Their count must equal
       // the imported array count.
-      List<IVenueElementKey> list = Enumerable.ToList<IVenueElementKey>(Enumerable.SelectMany<SpeakerTemplate, IVenueElementKey>(Enumerable.Where<SpeakerTemplate>(GroupingToolboxViewModel.AllTemplates, t => t.ParentGuid == template.GuidId), t => t.ArrayChildrenKeys));
-      if (list == null || list.Count != model.ArrayCount)
+      List<IVenueElementKey> arrayKeys = Enumerable.ToList<IVenueElementKey>(Enumerable.SelectMany<SpeakerTemplate, IVenueElementKey>(Enumerable.Where<SpeakerTemplate>(GroupingToolboxViewModel.AllTemplates, t => t.ParentGuid == template.GuidId), t => t.ArrayChildrenKeys));
+      if (arrayKeys == null || arrayKeys.Count != model.ArrayCount)
       {
         message = SGFWrapper.ErrorMessage.QuantiyOfArray;
       }
       else
       {
-        foreach (IVenueElementKey key in list)
+        foreach (IVenueElementKey key in arrayKeys)
         {
           Tuple<SGFPMArrayModel, SpeakerCollectionBaseViewModel> pair = null;
           if (venueViewModel.Find(key) is ContainerPanelViewModel containerPanel)
