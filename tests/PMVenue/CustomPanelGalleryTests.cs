@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests.PMVenue
 {
-    // The custom panel gallery a panel file is loaded into (PMVenueViewModel.4.cs Import) and a
+    // The custom panel gallery a panel file is loaded into (PMVenueViewModel.PasteAndStartup.cs, LoadStartupFile) and a
     // new venue empties (044 PMCleanupDependencies).
     public class CustomPanelGalleryTests
     {

@@ -6,7 +6,7 @@ namespace Venue.ViewModels
     {
         /// <summary>
         /// Queued once pre-show is entered on a standard connection: the venue jumps straight to
-        /// device mode (PMVenueViewModel.5.cs, Handle(IModeEnteredMessage)).
+        /// device mode (PMVenueViewModel.ModeChanges.cs, Handle(IModeEnteredMessage)).
         /// </summary>
         private void StartNetworkPoll()
         {
