@@ -3,7 +3,7 @@ using ControlPanels.Factories;
 using ControlPanels.LegacyClasses.MasterPanels;
 using Xunit;
 
-namespace Tests.PMShellB
+namespace Tests.MasterPanels
 {
     public class MasterControlPanelFactoryTests
     {
