@@ -308,7 +308,7 @@ namespace Venue
 
             // Side-by-side arrays cannot be reversed. Re-raising the notification makes the toggle
             // go back to the stored value.
-            if ( parent != null && (((PMComponents.Interfaces.ICircuitableContainerViewModel)parent).CircuitGridModel).IsSideBySide )
+            if ( parent != null && parent.CircuitGridModel.IsSideBySide )
             {
                 UpdateRearFiringProperty();
                 return;
@@ -316,13 +316,13 @@ namespace Venue
 
             IEnumerable<CircuitableGriddedNodeCollection> dataModels = null;
 
-            if ( parent != null && (((PMComponents.Interfaces.ICircuitableContainerViewModel)parent).CircuitGridModel != null) )
+            if ( parent != null && (parent.CircuitGridModel != null) )
             {
                 // Custom racks collect their linked arrays. Other arrays collect their aliases
                 // plus themselves. These are the arrays whose EQ data the check below may delete.
-                dataModels     = (((PMComponents.Interfaces.ICircuitableContainerViewModel)parent).CircuitGridModel.DroppedArrayType == DroppedArrayType.CustomRack)
-                                     ? (((PMComponents.Interfaces.ICircuitableContainerViewModel)parent).CircuitGridModel).GetLinkedArrays( true )
-                                     : (((PMComponents.Interfaces.ICircuitableContainerViewModel)parent).CircuitGridModel).AliasedArraysPlusSelf;
+                dataModels     = (parent.CircuitGridModel.DroppedArrayType == DroppedArrayType.CustomRack)
+                                     ? parent.CircuitGridModel.GetLinkedArrays( true )
+                                     : parent.CircuitGridModel.AliasedArraysPlusSelf;
             }
 
             // If EQ deletion is refused, the state is not changed and the toggle is refreshed back
@@ -1154,7 +1154,7 @@ namespace Venue
                 // one (itemPos 1→3), then match the second.
                 if (itemPos < discoveredDevices[onlineIDX].VenueData.ContainerPosition.Y)
                 {
-                    itemPos += (int)nodes[vvIDX].RackHeightUnits;
+                    itemPos += nodes[vvIDX].RackHeightUnits;
                     vvIDX++;
                 }
                 else
@@ -1178,7 +1178,7 @@ namespace Venue
                     matchables.Add(new Tuple<IDiscoveredDeviceModel, IVenueDevice>(discoveredDevices[onlineIDX], nodes[vvIDX]));
                     // Advances by this amplifier's height so the next online device is compared
                     // against the right rack unit.
-                    itemPos += (int)nodes[vvIDX].RackHeightUnits;
+                    itemPos += nodes[vvIDX].RackHeightUnits;
                     onlineIDX++;
                     vvIDX++;
                 }

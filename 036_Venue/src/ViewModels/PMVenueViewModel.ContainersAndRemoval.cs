@@ -118,10 +118,9 @@ namespace Venue.ViewModels
 
         private static SpeakerContainers GetModelContainer(IVenueItem vi)
         {
-            var array = vi as PMArrayModel ;
-            if (array != null)
+            var pmArrayModel = vi as PMArrayModel ;
+            if (pmArrayModel != null)
             {
-                var pmArrayModel = array;
                 if (pmArrayModel.InvertYAxis)
                 {
                     // Inverted arrays map to the mirrored containers: horizontal when stacked on

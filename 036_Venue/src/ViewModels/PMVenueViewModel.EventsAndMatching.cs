@@ -563,7 +563,7 @@ namespace Venue.ViewModels
             foreach (IVenueObject item in collectionVM.Items)
             {
                 // Show pop up the first time a DPDA device is added to the venue
-                IBasicDeviceInfo node = collectionVM.Model.GetByElementKey((IVenueElementKey)item.Key) as IBasicDeviceInfo;
+                IBasicDeviceInfo node = collectionVM.Model.GetByElementKey(item.Key) as IBasicDeviceInfo;
 
                 // The preference must allow the dialog, and the item must map to a powered speaker
                 // model.

@@ -559,17 +559,17 @@ namespace Venue.ViewModels
                 }
             }
 
-            var message2 = message as ISubModeChangedMessage;
-            if (message2 != null)
+            var subModeMessage = message as ISubModeChangedMessage;
+            if (subModeMessage != null)
             {
                 // For a sub-mode change, analysis is turned back on only when run-show stays
                 // active after Look is left.
-                if (message2.ModesLeft.Contains(PMOnlineControl.Look) && _stateMachine.IsInMode(PMOnlineControl.RunShow))
+                if (subModeMessage.ModesLeft.Contains(PMOnlineControl.Look) && _stateMachine.IsInMode(PMOnlineControl.RunShow))
                 {
                     IoC.Get<IEQGraphAnalysisMediator>()
                         .SetDoAnalysis(true);
                 }
-                if (message2.ModesEntered.Contains(PMModeFunctions.Analyze))
+                if (subModeMessage.ModesEntered.Contains(PMModeFunctions.Analyze))
                 {
                     IoC.Get<IEQGraphAnalysisMediator>().TriggerAnalysis();
                 }
