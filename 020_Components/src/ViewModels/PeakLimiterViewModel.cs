@@ -62,7 +62,7 @@ namespace Components.ViewModels
 
                 // Add throws if the same state variable is stored twice, so this method should run
                 // only once per set of items.
-                _svLimiterMaxMap.Add(svi.SV as IDeviceStateVariable, maxLimiterValue);
+                _svLimiterMaxMap.Add(svi.SV, maxLimiterValue);
             }
         }
 

@@ -321,16 +321,16 @@ namespace RalreRex.ViewModels
 
                         // For stacked-on-end meters a row spans the whole length. Otherwise a row
                         // spans the meter width.
-                        stride = _bytesPerPixel * (IsGsoe ? (int)dipShadow : _pixelRowLength);
-                        pixelByteCount = stride * (IsGsoe ? (int)Size.Height : (int)Math.Abs(currentValue));
+                        stride = _bytesPerPixel * (IsGsoe ? dipShadow : _pixelRowLength);
+                        pixelByteCount = stride * (IsGsoe ? (int)Size.Height : Math.Abs(currentValue));
                         pixels = _pixels;
                         byte[] pushValues = currentValue > 0 ? _rowForeground : _rowBackground;
                         int x = 0;
-                        int width = (int)Math.Abs(currentValue);
+                        int width = Math.Abs(currentValue);
                         if (IsGsoe)
                         {
                             if (!IsLeftOrientation)
-                                x = (int)(dipShadow - width);
+                                x = dipShadow - width;
                             rect = new Int32Rect(x, 0, width, (int)Size.Height);
                         }
                         else
@@ -377,7 +377,7 @@ namespace RalreRex.ViewModels
                                 }
                                 // pixelByteHeight is the byte size of the red overlay area. A
                                 // Position of 0.5 gives 0, and then no overlay is painted.
-                                pixelByteHeight = Position.Equals(0.5) ? 0: stride * (int)Math.Abs(currentVal);
+                                pixelByteHeight = Position.Equals(0.5) ? 0: stride * Math.Abs(currentVal);
                                 // pixels1 holds one line of the overlay colour. The caller repeats
                                 // it for pixelByteHeight bytes.
                                 pixels1 = new byte[stride];
@@ -456,7 +456,7 @@ namespace RalreRex.ViewModels
                                     redcolors[i++] = Colors.Red.R;
                                     redcolors[i] = Colors.Red.A;
                                 }
-                                pixelByteHeight = Position.Equals(0.5) ? 0 : stride * (int)Math.Abs(currentVal);
+                                pixelByteHeight = Position.Equals(0.5) ? 0 : stride * Math.Abs(currentVal);
                                 pixels1 = new byte[stride];
                                 Buffer.BlockCopy(redcolors, 0, pixels1, 0, stride);
                             }
@@ -482,7 +482,7 @@ namespace RalreRex.ViewModels
                                     }
                                     // blackpixelByteHeight is the byte size of the black area.
                                     // blackpixels1 holds one line of it.
-                                    blackpixelByteHeight = stride * (int)Math.Abs(currentVal2);
+                                    blackpixelByteHeight = stride * Math.Abs(currentVal2);
                                     blackpixels1 = new byte[stride];
                                     Buffer.BlockCopy(blackcolors, 0, blackpixels1, 0, stride);
                                 }
@@ -586,7 +586,7 @@ namespace RalreRex.ViewModels
 
                             // At a display position of exactly 1, the whole meter is output, so no
                             // black area is needed.
-                            var currentVal = OutputMeterDisplayPosition.Equals(1d) ? 0 : dipShadow - (int)Math.Abs(currentValue);
+                            var currentVal = OutputMeterDisplayPosition.Equals(1d) ? 0 : dipShadow - Math.Abs(currentValue);
                             Buffer.BlockCopy(psuhtoallValues, 0, pixels, 0, stride);
                             if (currentVal != 0)
                             {
@@ -598,7 +598,7 @@ namespace RalreRex.ViewModels
                                     blackcolors[i++] = Colors.Black.R;
                                     blackcolors[i] = Colors.Black.A;
                                 }
-                                pixelByteHeight = stride * (int)Math.Abs(currentVal);
+                                pixelByteHeight = stride * Math.Abs(currentVal);
                                 pixels1 = new byte[stride];
                                 Buffer.BlockCopy(blackcolors, 0, pixels1, 0, stride);
                             }
@@ -608,7 +608,7 @@ namespace RalreRex.ViewModels
                         else
                         {
                             rect = new Int32Rect(x, 0, width, (int)Size.Height);
-                            int currentVal2 = _bytesPerPixel * Math.Abs((int)currentValue);
+                            int currentVal2 = _bytesPerPixel * Math.Abs(currentValue);
                             if (currentValue != 0)
                             {
                                 if (!IsLeftOrientation)
