@@ -303,7 +303,7 @@ namespace Explorer.ViewModels
                             bool containerExistInDiscoveredDevice = false;
                             foreach (var existingItem in list)
                             {
-                                IDiscoveredCollectionModel existingContainerItem = (existingItem as ITreeViewItem).Model as IDiscoveredCollectionModel;
+                                IDiscoveredCollectionModel existingContainerItem = existingItem.Model as IDiscoveredCollectionModel;
                                 if (existingContainerItem != null && existingContainerItem.Key.Equals(containerModel.Key))
                                 {
                                     containerExistInDiscoveredDevice = true;
@@ -379,7 +379,7 @@ namespace Explorer.ViewModels
             if (searchedItem == null)
             { return; }
 
-            var discoveredDevice = ((ITreeViewItem)searchedItem).Model as IDiscoveredDeviceModel;
+            var discoveredDevice = searchedItem.Model as IDiscoveredDeviceModel;
             if (discoveredDevice != null)
             {
                 if (discoveredDevice.Name == message.NewName)
@@ -478,7 +478,7 @@ namespace Explorer.ViewModels
 
                         if (model != null)
                         {
-                            IDiscoveredCollectionModel containerModel = ((ITreeViewItem)selectedItem).Parent.Model as IDiscoveredCollectionModel;
+                            IDiscoveredCollectionModel containerModel = selectedItem.Parent.Model as IDiscoveredCollectionModel;
                             if (containerModel != null)
                             {
                                 // Drag the container
@@ -704,10 +704,9 @@ namespace Explorer.ViewModels
         {
             foreach (var item in collection)
             {
-                ITreeViewItem exploerItem = item as ITreeViewItem;
-                if (exploerItem != null)
+                if (item != null)
                 {
-                    exploerItem.IsSelected = false;
+                    item.IsSelected = false;
                 }
                 if (item.Children != null && item.Children.Count > 0)
                 {
@@ -1056,15 +1055,14 @@ namespace Explorer.ViewModels
             {
                 foreach (IVenueExplorerItem item in DiscoveredDevices)
                 {
-                    IVenueExplorerItem explorerItem = item as IVenueExplorerItem;
-                    if (explorerItem != null && explorerItem.Model is IDiscoveredCollectionModel)
+                    if (item != null && item.Model is IDiscoveredCollectionModel)
                     {
                         foreach (ITreeViewItem child in item.Children)
                         {
                             var dDevice = child.Model as IDiscoveredDeviceModel;
                             if (dDevice != null)
                             {
-                                if (explorerItem.IsSelected || child.IsSelected)
+                                if (item.IsSelected || child.IsSelected)
                                 {
                                     var onlineNode = _discoveryManager.GetOnlineNode(dDevice.Address);
                                     _pmNCM.PMRemoveOnlineNodeFromContainer(onlineNode);

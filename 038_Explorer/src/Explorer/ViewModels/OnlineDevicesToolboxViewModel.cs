@@ -617,8 +617,7 @@ namespace Explorer.ViewModels
             // stay in the collection.
             foreach (ITreeViewItem explorerItem in collection)
             {
-                ITreeViewItem treeItem = explorerItem as ITreeViewItem;
-                if (treeItem != null) treeItem.IsSelected = false;
+                if (explorerItem != null) explorerItem.IsSelected = false;
                 // Children is checked for null before recursing, but a null entry in the list
                 // itself would throw here.
                 if (explorerItem.Children != null && explorerItem.Children.Count > 0)
