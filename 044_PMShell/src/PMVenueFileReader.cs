@@ -1139,7 +1139,7 @@ namespace PMShell
           newCollection.Add(vo);
 
           if(IsImporting)
-            VenueElementLocation.RepositionVenueObject((ISurface)venueViewModel, vo);
+            VenueElementLocation.RepositionVenueObject(venueViewModel, vo);
         }
       }
       finally

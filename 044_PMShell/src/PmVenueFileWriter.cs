@@ -235,7 +235,7 @@ namespace PMShell
                 // Write all device groups to disk..
                 foreach (var nodeCollection in nodeCollections)
                 {
-                    ((ILinqXml)nodeCollection).ToXml(writer);
+                    nodeCollection.ToXml(writer);
                     writer.Flush();
                     // Each device group becomes its own entry, so the file gets one DeviceGroup
                     // entry per collection passed in.

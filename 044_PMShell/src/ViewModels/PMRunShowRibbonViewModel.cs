@@ -609,7 +609,7 @@ namespace PMShell.ViewModels
 
                         // Get the StateVariable
                         IChannelData channelData = rackBandpass;
-                        Node tempNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                        Node tempNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
                         StateVariable aesStatusSV = PMAmplifierSVTableBasic.GetMonitorParameter(tempNode, channelData.ChannelNumber, PMMonitorParameterType.AES_INPUT_STATUS);
                         if (tempNode != null && aesStatusSV != null)
                         {
@@ -726,7 +726,7 @@ namespace PMShell.ViewModels
                             continue;
 
                         IChannelData channelData = rackBandpass;
-                        Node tempNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+                        Node tempNode = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
                         if (tempNode == null)
                         {
                             continue;

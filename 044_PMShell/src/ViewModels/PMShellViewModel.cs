@@ -69,7 +69,7 @@ namespace PMShell.ViewModels
         protected override void OnInitialize()
         {
             base.OnInitialize();
-            ActivateItem((IScreen)_venue);
+            ActivateItem(_venue);
         }
 
         public void DeviceCountChanged(DeviceState state, int count)
@@ -93,7 +93,7 @@ namespace PMShell.ViewModels
                     break;
                 case SystemAction.TabsClose:
                     if (ActiveItem != null && !ReferenceEquals(ActiveItem, _venue))
-                        ActivateItem((IScreen)_venue);
+                        ActivateItem(_venue);
                     break;
             }
         }
