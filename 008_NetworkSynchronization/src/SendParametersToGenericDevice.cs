@@ -50,7 +50,7 @@ namespace NetworkSynchronization
 			}
 			catch (Exception ex)
 			{
-				TeltaNexLog.Log(((IAddressableDevice)_node).Address, logType.NodeStatus, logCategory.Error, logPriority.Medium, DateTime.Now,
+				TeltaNexLog.Log(_node.Address, logType.NodeStatus, logCategory.Error, logPriority.Medium, DateTime.Now,
 							"SendParameters", ex.ToString());
 				// A failure records Exception as its last result, so the session does not bring
 				// this node online.
