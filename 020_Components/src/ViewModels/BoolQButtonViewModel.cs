@@ -64,7 +64,7 @@ namespace Components.ViewModels
 
                 // The selected item's value is read as a boolean, so the discrete items are
                 // expected to hold values convertible to true or false.
-                var value1 = System.Convert.ToBoolean(_selectedItem.Value);
+                var active = System.Convert.ToBoolean(_selectedItem.Value);
 
                 foreach (var sv in StateVariableItems.Where(svi => svi.SV != null))
                 {
@@ -72,7 +72,7 @@ namespace Components.ViewModels
                     // the rest all receive the same value.
                     if (CanSVIChange(sv) && sv.SV is ICrownBaseSV)
                     {
-                        (sv.SV as ICrownBaseSV).Active = value1;
+                        (sv.SV as ICrownBaseSV).Active = active;
                         sv.SV.FireChangeNotification(this, eSvChangeType.Execution);
                     }
                 }

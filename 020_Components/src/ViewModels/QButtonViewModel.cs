@@ -79,8 +79,8 @@ namespace Components.ViewModels
 
       // Defaults when Primary has no SV: OFF is 0 and ON is 1. The ON item is added first, so it
       // sits at index 0.
-      ButtonItem item2 = new ButtonItem(Colors.Gray, "OFF", "Control Label", 0);
-      ButtonItem item1 = new ButtonItem(Colors.Green, "ON", "Control Label", 1);
+      ButtonItem offItem = new ButtonItem(Colors.Gray, "OFF", "Control Label", 0);
+      ButtonItem onItem = new ButtonItem(Colors.Green, "ON", "Control Label", 1);
 
       // With an SV, the labels and values come from the SV's unit positions 0 and 1, but the
       // colours and captions stay as the defaults.
@@ -88,28 +88,28 @@ namespace Components.ViewModels
       {
         //  use the corresponding SV, but correct for specific default list preference
 
-        double value2 = Convert.ToDouble(Primary.SV.UnitPosToVal(0));
-        String label2 = Primary.SV.UnitPosToString(0, Primary.SV.UnitType,
+        double offValue = Convert.ToDouble(Primary.SV.UnitPosToVal(0));
+        String offLabel = Primary.SV.UnitPosToString(0, Primary.SV.UnitType,
                                                  Primary.SV.UnitStringFormat, true);
 
-        item2.Label = label2;
-        item2.Value = value2;
+        offItem.Label = offLabel;
+        offItem.Value = offValue;
 
-        double value1 = Convert.ToDouble(Primary.SV.UnitPosToVal(1));
-        String label1 = Primary.SV.UnitPosToString(1, Primary.SV.UnitType,
+        double onValue = Convert.ToDouble(Primary.SV.UnitPosToVal(1));
+        String onLabel = Primary.SV.UnitPosToString(1, Primary.SV.UnitType,
                                                  Primary.SV.UnitStringFormat, true);
-        item1.Label = label1;
-        item1.Value = value1;
+        onItem.Label = onLabel;
+        onItem.Value = onValue;
       }
 
-      _items.Add(item1);
-      _items.Add(item2);
+      _items.Add(onItem);
+      _items.Add(offItem);
 
       //  these are apart from what gets serialized
 
 
-      _unsluggedLabels.Add(item1.Label);
-      _unsluggedLabels.Add(item2.Label);
+      _unsluggedLabels.Add(onItem.Label);
+      _unsluggedLabels.Add(offItem.Label);
 
     }
 
