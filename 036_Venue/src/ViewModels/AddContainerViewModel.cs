@@ -133,8 +133,8 @@ namespace Venue.ViewModels
     private void GenerateImages(IProductInfo info)
     {
       //Set image sources
-      BitmapImage bi3 = new BitmapImage();
-      bi3.BeginInit();
+      BitmapImage toolboxImage = new BitmapImage();
+      toolboxImage.BeginInit();
       //Save the bitmap to a MemoryStream.
       _bitmapMemoryStream?.Dispose();
       _bitmapMemoryStream = new MemoryStream();
@@ -142,33 +142,33 @@ namespace Venue.ViewModels
       // BitmapImage reads it; without the seek the image gets no data.
       info.ToolBoxImage.Save(_bitmapMemoryStream, ImageFormat.Bmp);
       _bitmapMemoryStream.Seek(0, SeekOrigin.Begin);
-      bi3.StreamSource = _bitmapMemoryStream;
-      bi3.EndInit();
+      toolboxImage.StreamSource = _bitmapMemoryStream;
+      toolboxImage.EndInit();
       // The same bitmap instance fills all three slots; the view shows one picture per speaker
       // position, so three entries give three identical pictures.
-      _images = new ObservableCollection<ImageSource>() { bi3, bi3, bi3 };
+      _images = new ObservableCollection<ImageSource>() { toolboxImage, toolboxImage, toolboxImage };
       //Set rotated image source
-      TransformedBitmap BitmapSource = new TransformedBitmap();
-      BitmapSource.BeginInit();
-      BitmapSource.Source = bi3;
+      TransformedBitmap rotatedImage = new TransformedBitmap();
+      rotatedImage.BeginInit();
+      rotatedImage.Source = toolboxImage;
       // A 90 degree turn shows the speaker lying on its side for the rotated layouts; the rotated
       // bitmap shares the stream-backed source, so that stream must stay open while it is in use.
       RotateTransform transform = new RotateTransform(90);
-      BitmapSource.Transform = transform;
-      BitmapSource.EndInit();
-      _rotatedimages = new ObservableCollection<ImageSource>() { BitmapSource, BitmapSource, BitmapSource };
+      rotatedImage.Transform = transform;
+      rotatedImage.EndInit();
+      _rotatedimages = new ObservableCollection<ImageSource>() { rotatedImage, rotatedImage, rotatedImage };
 
       // Monitor pictures are only rebuilt when an alternate image path exists; otherwise
       // MonitorImages keeps the previous value, which is null if no earlier call set it.
       if (!string.IsNullOrEmpty(info.AlternateImage))
       {
-        BitmapImage bi4 = new BitmapImage();
-        bi4.BeginInit();
+        BitmapImage monitorImage = new BitmapImage();
+        monitorImage.BeginInit();
         // RelativeOrAbsolute accepts both a pack or relative path and a full URI, so the string is
         // not rejected for lacking a scheme.
-        bi4.UriSource = new Uri(info.AlternateImage, UriKind.RelativeOrAbsolute);
-        bi4.EndInit();
-        _monitorimages = new ObservableCollection<ImageSource>() { bi4, bi4 };
+        monitorImage.UriSource = new Uri(info.AlternateImage, UriKind.RelativeOrAbsolute);
+        monitorImage.EndInit();
+        _monitorimages = new ObservableCollection<ImageSource>() { monitorImage, monitorImage };
       }
     }
     #endregion
