@@ -372,7 +372,7 @@ namespace PMShell
             if (!UserObjectInterop.HaveAvailableUserResources())
                 return FileOperationResult.Error;
 
-            FileOperationResult result1 = FileOperationResult.None;
+            FileOperationResult saveResult = FileOperationResult.None;
             bool lockTaken = false;
 
             try
@@ -459,7 +459,7 @@ namespace PMShell
 
                 // NOTE: If adding more save objects, need update GetVenueEntryCount() to reflect correct count.
 
-                result1 = FileOperationResult.Success;
+                saveResult = FileOperationResult.Success;
 
             }
             catch (IOException exp)
@@ -469,7 +469,7 @@ namespace PMShell
                     ExceptionTracker.Send(exp);
                     LogFileException("An IO exception is thrown while writing to the file", exp);
                 }
-                result1 = FileOperationResult.Error;
+                saveResult = FileOperationResult.Error;
             }
             catch (Exception exp)
             {
@@ -478,7 +478,7 @@ namespace PMShell
                     ExceptionTracker.Send(exp);
                     LogFileException("An exception is thrown while writing to the file ", exp);
                 }
-                result1 = FileOperationResult.Error;
+                saveResult = FileOperationResult.Error;
             }
             finally
             {
@@ -487,14 +487,14 @@ namespace PMShell
                     try // - move file operation will throw on success because no files in the temp space.
                     {
                         if (!_venueWriter.Close())
-                            result1 = FileOperationResult.Error;
+                            saveResult = FileOperationResult.Error;
 
                         // The writer is closed and released before the move, so the temp file is
                         // no longer held open when it replaces the original.
                         _fileFactory.Release(_venueWriter);
 
                         // if operation is successful, replace the original file with the temporary file
-                        if (result1 == FileOperationResult.Success)
+                        if (saveResult == FileOperationResult.Success)
                         {
                             try
                             {
@@ -509,7 +509,7 @@ namespace PMShell
                                     ExceptionTracker.Send(exp);
                                     LogFileException("Save File Failed - ", exp);
                                 }
-                                result1 = FileOperationResult.Error;
+                                saveResult = FileOperationResult.Error;
                             }
                         }
 
@@ -523,7 +523,7 @@ namespace PMShell
                             ExceptionTracker.Send(exp);
                             LogFileException("Cannot close file ", exp);
                         }
-                        result1 = FileOperationResult.Error;
+                        saveResult = FileOperationResult.Error;
                     }
                     finally
                     {
@@ -547,7 +547,7 @@ namespace PMShell
                 }
             }
 
-            return result1;
+            return saveResult;
         }
 
 

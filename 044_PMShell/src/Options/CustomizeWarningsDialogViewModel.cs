@@ -46,10 +46,9 @@ namespace PMShell.Options
         /// </summary>
         public static bool EvalBits(WarningOptions value, WarningOptions mask)
         {
-            uint mask1 = (uint)(value & mask);
-            uint mask2 = (uint)mask;
-            bool retVal = mask1 == mask2;
-            return retVal;
+            uint setBits = (uint)(value & mask);
+            uint maskBits = (uint)mask;
+            return setBits == maskBits;
         }
 
         #region Radio Buttons
