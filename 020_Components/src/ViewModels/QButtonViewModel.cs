@@ -301,10 +301,10 @@ namespace Components.ViewModels
 
         // Assumes every item is a ButtonItem and that _unsluggedLabels lines up with _items index
         // by index.
-        foreach (ButtonItem buttonItem1 in _items)
+        foreach (ButtonItem buttonItem in _items)
         {
-          itemsClone.Add(new ButtonItem(buttonItem1.Display, buttonItem1.Caption,
-                                        _unsluggedLabels[++i], buttonItem1.Value));
+          itemsClone.Add(new ButtonItem(buttonItem.Display, buttonItem.Caption,
+                                        _unsluggedLabels[++i], buttonItem.Value));
         }
         return itemsClone;
       }
