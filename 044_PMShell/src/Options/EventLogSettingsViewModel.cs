@@ -229,7 +229,7 @@ namespace PMShell.Options
                    "Please enter a value between " + MIN_VENUE_EVENTS + " and " + MAX_VENUE_EVENTS,
                    new Answer[] { Answer.Ok });
 
-                   maxVenueEvents = _maxVenueEvents < MIN_VENUE_EVENTS || _maxVenueEvents > MAX_VENUE_EVENTS ? 2000 : _maxVenueEvents; //default is 2000
+                   maxVenueEvents = _maxVenueEvents < MIN_VENUE_EVENTS || _maxVenueEvents > MAX_VENUE_EVENTS ? DEFAULT_VENUE_EVENTS : _maxVenueEvents; //default is 2000
             }
             return maxVenueEvents;
         }
