@@ -413,19 +413,19 @@ namespace Venue.ViewModels
             List<ushort> nodesArr = _model.GetNewNodeAddresses(productInfo.ProductName, (quantity * (linkedArrayCount + 1)));
             for (int i = 0; i < (quantity * (linkedArrayCount + 1)); i++)
             {
-                var obj = new DeviceToCreate();
+                var deviceToCreate = new DeviceToCreate();
                 if (pmPref != null && pmPref.SpecifyHiQnetAddOnAutoAmp && new SpeakerModel(productInfo.ProductName).IsPoweredSpeaker)
                 {
-                    obj.id = (ushort)(actualItem.StartNodeAddress + i);
+                    deviceToCreate.id = (ushort)(actualItem.StartNodeAddress + i);
                 }
                 else
                 {
-                    obj.id = nodesArr[i];
+                    deviceToCreate.id = nodesArr[i];
                 }
 
-                obj.productName = productInfo.ProductName;
-                obj.Name = actualItem.Data.ProductName;
-                deviceToCreateList.Add(obj);
+                deviceToCreate.productName = productInfo.ProductName;
+                deviceToCreate.Name = actualItem.Data.ProductName;
+                deviceToCreateList.Add(deviceToCreate);
             }
 
             parallelCreateDevicesHelper = new ParallelCreateDevices();

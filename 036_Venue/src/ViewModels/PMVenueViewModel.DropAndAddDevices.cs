@@ -681,13 +681,13 @@ namespace Venue.ViewModels
             IPMSupportOptions pmPrefContainer = _prefContainer as IPMSupportOptions;
 
             ICollectionViewModel collectionViewModel = null;
-            bool flag = false;
+            bool added = false;
 
             // Speakers are recognised by product name and checked before the rack types; any other
-            // product leaves flag false, so nothing is added.
+            // product leaves it false, so nothing is added.
             if (SpeakerModel.IsSpeaker(productInfo.ProductName))
             {
-                flag = AddSpeakersFromToolBox(productInfo, collectionViewModelList, dropPoint, key, containerKey, actualItem, ref creationSettings, suppressReAdrressing,
+                added = AddSpeakersFromToolBox(productInfo, collectionViewModelList, dropPoint, key, containerKey, actualItem, ref creationSettings, suppressReAdrressing,
                     pmPrefContainer, ref collectionViewModel, addSpeakersToEmptyArrayFromLAC);
             }
             else if (productInfo.ContainerType == DeviceContainerType.PowerRack || productInfo.ContainerType == DeviceContainerType.PowerComponents)
@@ -699,10 +699,10 @@ namespace Venue.ViewModels
                     actualItem.Quantity = 1;
                 }
 
-                flag = AddRackFromToolBox(productInfo, dropPoint, key, containerKey, actualItem, ref creationSettings, pmPrefContainer, ref collectionViewModel);
+                added = AddRackFromToolBox(productInfo, dropPoint, key, containerKey, actualItem, ref creationSettings, pmPrefContainer, ref collectionViewModel);
             }
 
-            if (!flag)
+            if (!added)
             {
                 return false;
             }
