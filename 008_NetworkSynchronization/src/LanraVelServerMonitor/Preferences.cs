@@ -33,17 +33,3 @@ namespace NetworkSynchronization.LanraVelServerMonitor
         }
     }
 }
-
-namespace NetworkSynchronization
-{
-    public enum PMProcessingState
-    {
-        StartPrepareOnline,
-        WaitForPrepareOnlineToFinish,
-        SetDefaultConfig,
-        StartMatchAndSyncDialog,
-        ProcessSyncRequests,
-        JoinSyncingThreads,
-        Stop
-    }
-}

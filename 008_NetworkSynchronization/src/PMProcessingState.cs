@@ -1,0 +1,13 @@
+namespace NetworkSynchronization
+{
+    public enum PMProcessingState
+    {
+        StartPrepareOnline,
+        WaitForPrepareOnlineToFinish,
+        SetDefaultConfig,
+        StartMatchAndSyncDialog,
+        ProcessSyncRequests,
+        JoinSyncingThreads,
+        Stop
+    }
+}
