@@ -195,8 +195,7 @@ namespace PMAccessControl
 
         private static SelectPermissionsViewModel GetRunShowModesPermissions()
         {
-            var runShowPermissions = new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.RunShowModes), true);
-            return runShowPermissions;
+            return new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.RunShowModes), true);
         }
 
         private static SelectPermissionsViewModel GetSubModesPermissions()
@@ -236,14 +235,12 @@ namespace PMAccessControl
 
         private SelectPermissionsViewModel GetCalibrateArrayModesPermissions()
         {
-            var calibrateArrayModesPermissions = new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.CalibrateArrays), true);
-            return calibrateArrayModesPermissions;
+            return new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.CalibrateArrays), true);
         }
 
         private static SelectPermissionsViewModel GetTuneSystemModesPermissions()
         {
-            var tuneSystemModesPermissions = new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.TuneSystem), true);
-            return tuneSystemModesPermissions;
+            return new SelectPermissionsViewModel(PMUser.GetEnumerationDescription(PMAccessFunctions.TuneSystem), true);
         }
     }
 }
