@@ -419,8 +419,7 @@ namespace Venue.ViewModels
             {
                 // Creates the collection under the recorded parent key, reusing the given key so
                 // child commands that refer to it still match.
-                var collection = _venueViewModel._model.CreateAndAdd(type, key, _parentKey, null, false);
-                return collection;
+                return _venueViewModel._model.CreateAndAdd(type, key, _parentKey, null, false);
             }
 
             protected virtual void RemoveCollection()
