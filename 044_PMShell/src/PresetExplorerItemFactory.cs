@@ -35,8 +35,7 @@ namespace PMShell
         public IVenueExplorerItem CreateNewPresetGroupItem(string presetName, IRalrarexPresetKey groupKey, IVenueExplorerItem parent, IExplorer explorer)
         {
             ExplorerPresetGroupModel model = new ExplorerPresetGroupModel(presetName, groupKey, "Parameter Presets");
-            PresetGroupExplorerItem viewModel = new PresetGroupExplorerItem(model, parent, explorer);
-            return viewModel;
+            return new PresetGroupExplorerItem(model, parent, explorer);
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace PMShell
         public IVenueExplorerItem CreateNewPresetColumnItem(string presetName, IRalrarexPresetKey groupKey, IVenueExplorerItem parent, IRalrarexPresetKey ralraRexKey, IExplorer explorer)
         {
             ExplorerPresetColumnModel model = new ExplorerPresetColumnModel(presetName, ralraRexKey, groupKey, ((ITreeViewItem)parent).DisplayName);
-            PresetColumnExplorerItem viewModel = new PresetColumnExplorerItem(model, parent, explorer, ralraRexKey);
-            return viewModel;
+            return new PresetColumnExplorerItem(model, parent, explorer, ralraRexKey);
         }
     }
 }
