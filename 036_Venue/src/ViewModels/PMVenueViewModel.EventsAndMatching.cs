@@ -617,18 +617,18 @@ namespace Venue.ViewModels
                                 INode matchedOfflineDevice = NodeCollectionManager.Instance.GetByHiQnetAddress(offlineAddressableDevice.Address);
                                 if (matchedOfflineDevice != null && matchedOfflineDevice.IsMatched)
                                 {
-                                    var Preferences = _prefContainer as IPMSupportOptions;
-                                    if (Preferences != null)
+                                    var pmSupportOptions = _prefContainer as IPMSupportOptions;
+                                    if (pmSupportOptions != null)
                                     {
                                         // The online container name replaces the local rack name
                                         // only when the preference to keep venue rack names is
                                         // off, and only if the name is non-empty and differs.
-                                        if (Preferences.PMPrefs != null && !Preferences.PMPrefs.MatchDevicesUsesVenueRackNames)
+                                        if (pmSupportOptions.PMPrefs != null && !pmSupportOptions.PMPrefs.MatchDevicesUsesVenueRackNames)
                                         {
-                                            string Name = ((OnlineNode)onlineNode).VenueData.ContainerName;
-                                            if (!string.IsNullOrEmpty(Name) && Name != matchedOfflineDevice.Parent.Name)
+                                            string containerName = ((OnlineNode)onlineNode).VenueData.ContainerName;
+                                            if (!string.IsNullOrEmpty(containerName) && containerName != matchedOfflineDevice.Parent.Name)
                                             {
-                                                matchedOfflineDevice.Parent.Name = Name;
+                                                matchedOfflineDevice.Parent.Name = containerName;
                                                 matchedOfflineDevice.Parent.NotifyOfPropertyChange("Name");
                                             }
                                         }
