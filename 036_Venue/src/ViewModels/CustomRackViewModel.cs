@@ -71,10 +71,10 @@ namespace Venue.ViewModels
         public System.Windows.Controls.Border SelectionBorder { get; set; }
         public System.Windows.Controls.Grid RackGrid { get; set; }
         string NameLabelText2 { get; set; }
-        CircuitContainer Controls2 { get { return RackView2.ControlCanvas; } }
-        Border SelectionBorder2 { get { return RackView2.SelectionBorder; } }
-        Grid RackGrid2 { get { return RackView2.RackGrid; } }
-        CustomRackView RackView2 { get { return this.GetView() as CustomRackView; } }
+        CircuitContainer ViewControlCanvas { get { return RackView.ControlCanvas; } }
+        Border ViewSelectionBorder { get { return RackView.SelectionBorder; } }
+        Grid ViewRackGrid { get { return RackView.RackGrid; } }
+        CustomRackView RackView { get { return this.GetView() as CustomRackView; } }
         PMRackModel _pmmodel { get { return _model as PMRackModel; } }
 
         PMVenueViewModel _surface;
@@ -650,7 +650,7 @@ namespace Venue.ViewModels
 
         UIElement GetElementFromGrid(int gridRow, RackColumnType columnType)
         {
-            var found = (from UIElement child in RackGrid2.Children
+            var found = (from UIElement child in ViewRackGrid.Children
                          where Grid.GetRow(child) == gridRow && Grid.GetColumn(child) == (int)columnType
                          select child);
             if (found.Count() == 0)
@@ -691,12 +691,12 @@ namespace Venue.ViewModels
         /// </summary>
         public int UnboundedSpaceIndexFromPoint(System.Windows.Point pt)
         {
-            double topHeight = RackGrid2.RowDefinitions[0].ActualHeight;
-            double bottomHeight = RackGrid2.RowDefinitions[RackGrid2.RowDefinitions.Count - 1].ActualHeight;
+            double topHeight = ViewRackGrid.RowDefinitions[0].ActualHeight;
+            double bottomHeight = ViewRackGrid.RowDefinitions[ViewRackGrid.RowDefinitions.Count - 1].ActualHeight;
        
             if (pt.Y <= topHeight)
                 return 0;
-            double rackSpaceHeight = (RackGrid2.ActualHeight - (topHeight + bottomHeight)) / NumViewSpaces;
+            double rackSpaceHeight = (ViewRackGrid.ActualHeight - (topHeight + bottomHeight)) / NumViewSpaces;
             return (int)((pt.Y - topHeight) / rackSpaceHeight);
         }
 
@@ -711,13 +711,13 @@ namespace Venue.ViewModels
         /// </summary>
         public int SpaceIndexFromPoint(System.Windows.Point pt)
         {
-            double topHeight = RackGrid2.RowDefinitions[0].ActualHeight;
-            double bottomHeight = RackGrid2.RowDefinitions[RackGrid2.RowDefinitions.Count-1].ActualHeight;
+            double topHeight = ViewRackGrid.RowDefinitions[0].ActualHeight;
+            double bottomHeight = ViewRackGrid.RowDefinitions[ViewRackGrid.RowDefinitions.Count-1].ActualHeight;
             if (pt.Y <= topHeight)
                 return 0;
-            if (pt.Y >= RackGrid2.ActualHeight - bottomHeight)
+            if (pt.Y >= ViewRackGrid.ActualHeight - bottomHeight)
                 return GetNumSpaces(0) - 1;
-            double rackSpaceHeight = (RackGrid2.ActualHeight - (topHeight + bottomHeight) ) / NumViewSpaces;
+            double rackSpaceHeight = (ViewRackGrid.ActualHeight - (topHeight + bottomHeight) ) / NumViewSpaces;
             return (int)((pt.Y - topHeight) / rackSpaceHeight);
         }
 
@@ -737,7 +737,7 @@ namespace Venue.ViewModels
             get 
             { 
                 // This will break if we allow the rackColumnType enum to have more values, or if there are other elements in rackGrid.
-                return RackGrid2.RowDefinitions.Count - 3; 
+                return ViewRackGrid.RowDefinitions.Count - 3; 
             }
         }
 
@@ -758,7 +758,7 @@ namespace Venue.ViewModels
             InitializeColumnElementAtSpace(spaceIndex, RackColumnType.DeviceName);
             AdjustBorderElements();
             // The selection border is stretched over every row, including newly inserted ones.
-            Grid.SetRowSpan(SelectionBorder2, RackGrid2.RowDefinitions.Count);
+            Grid.SetRowSpan(ViewSelectionBorder, ViewRackGrid.RowDefinitions.Count);
         }
 
         private void AdjustBorderElements()
@@ -778,7 +778,7 @@ namespace Venue.ViewModels
                     // view spaces.
                     int rackOffset = 1;
                     UIElement borderElement = GetElementFromGrid(rackOffset, columnType);
-                    while (borderElement == null && rackOffset < RackGrid2.ColumnDefinitions.Count)
+                    while (borderElement == null && rackOffset < ViewRackGrid.ColumnDefinitions.Count)
                         borderElement = GetElementFromGrid(rackOffset++, columnType);
                     if (borderElement != null)
                     {
@@ -795,7 +795,7 @@ namespace Venue.ViewModels
              UIElement element = null;
             if (element != null)
             {
-                RackGrid2.Children.Add(element);
+                ViewRackGrid.Children.Add(element);
                 Grid.SetRow(element, spaceIndex + GridOffset);
                 Grid.SetColumn(element, (int)columnType);
             }
@@ -805,13 +805,13 @@ namespace Venue.ViewModels
         {
             // Rows are shifted bottom-up so that an element is never moved onto a row that has not
             // been moved yet.
-            for (int idx = RackGrid2.RowDefinitions.Count - 1; idx >= gridRowIndex; idx--)
+            for (int idx = ViewRackGrid.RowDefinitions.Count - 1; idx >= gridRowIndex; idx--)
                 SetColumnIndicesAtRow(idx, idx + 1);
         }
 
         protected void DecrementRowIndices(int gridRowIndex)
         {
-            int numDefinitions = RackGrid2.RowDefinitions.Count;
+            int numDefinitions = ViewRackGrid.RowDefinitions.Count;
             // Rows are shifted top-down starting at the removed row, filling the gap it left.
             for (int idx = gridRowIndex; idx < numDefinitions; idx++)
                 SetColumnIndicesAtRow(idx, idx - 1);
@@ -940,13 +940,13 @@ namespace Venue.ViewModels
             int index = spaceIndex + GridOffset;
             // An index past the end appends the row instead of inserting it. Later rows are
             // shifted down by one before the new space is filled in.
-            if (index > RackGrid2.RowDefinitions.Count)
+            if (index > ViewRackGrid.RowDefinitions.Count)
             {
-                RackGrid2.RowDefinitions.Add(rowDefinition);
+                ViewRackGrid.RowDefinitions.Add(rowDefinition);
             }
             else
             {
-                RackGrid2.RowDefinitions.Insert(index, rowDefinition);
+                ViewRackGrid.RowDefinitions.Insert(index, rowDefinition);
             }
             IncrementRowIndices(index);
             InitializeRowForSpace(spaceIndex);
@@ -974,14 +974,14 @@ namespace Venue.ViewModels
             {
                 UIElement element = GetElementFromGrid(gridRow, column);
                 if (element != null)
-                    RackGrid2.Children.Remove(element);
+                    ViewRackGrid.Children.Remove(element);
             }
             // The row definition is removed before the later rows are shifted up, so the indices
             // match the remaining definitions.
-            RackGrid2.RowDefinitions.Remove(RackGrid2.RowDefinitions[gridRow]);
+            ViewRackGrid.RowDefinitions.Remove(ViewRackGrid.RowDefinitions[gridRow]);
             DecrementRowIndices(gridRow);
             AdjustBorderElements();
-            RackView2.Height -= SpaceHeight;
+            RackView.Height -= SpaceHeight;
         }
 
         private void MoveSideBorderElementToNextRow(RackColumnType columnType)
@@ -1063,12 +1063,12 @@ namespace Venue.ViewModels
                     visibility = Visibility.Visible;
                     // The selection border spans 6 columns when device names show and 4 when they
                     // are hidden, so it covers the name column only while it is visible.
-                    SelectionBorder2.SetValue(Grid.ColumnSpanProperty, 6);
+                    ViewSelectionBorder.SetValue(Grid.ColumnSpanProperty, 6);
                 }
                 else
                 {
                     visibility = Visibility.Collapsed;
-                    SelectionBorder2.SetValue(Grid.ColumnSpanProperty, 4);
+                    ViewSelectionBorder.SetValue(Grid.ColumnSpanProperty, 4);
                 }
                 UpdateDeviceNameVisibilities(visibility);
             }
@@ -1099,7 +1099,7 @@ namespace Venue.ViewModels
         /// </summary>
         public void Select()
         {
-            bool WasClickedOnOtherControl = this.Controls2.IsMouseOver;
+            bool WasClickedOnOtherControl = this.ViewControlCanvas.IsMouseOver;
             bool MouseOverAnyControl = Mouse.DirectlyOver != null;
             bool ShouldSelect = !WasClickedOnOtherControl && MouseOverAnyControl;
 
@@ -1110,8 +1110,8 @@ namespace Venue.ViewModels
             {
                 IsSelected = true;
                 // Switch to selecion color.
-                SelectionBorder2.Background = new SolidColorBrush(PMComponents.Utils.SelectedColor);
-                SelectionBorder2.Background.Freeze();
+                ViewSelectionBorder.Background = new SolidColorBrush(PMComponents.Utils.SelectedColor);
+                ViewSelectionBorder.Background.Freeze();
             }
         }
 
