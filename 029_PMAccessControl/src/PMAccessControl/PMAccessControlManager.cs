@@ -323,8 +323,8 @@ namespace PMAccessControl
             {
                 CreateInstance();
             }
-            List<PMUser> files = new List<PMUser> { Instance.SystemEngineer, Instance.FoHEngineer, Instance.Guest1, Instance.Guest2, Instance.CurrentUser };
-            bf.Serialize(ms, files);
+            List<PMUser> users = new List<PMUser> { Instance.SystemEngineer, Instance.FoHEngineer, Instance.Guest1, Instance.Guest2, Instance.CurrentUser };
+            bf.Serialize(ms, users);
 
             // Append a keyed hash
             byte[] key = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
@@ -343,8 +343,8 @@ namespace PMAccessControl
                     MemoryStream ms = new MemoryStream(inputData);
                     ms.Seek(0, SeekOrigin.Begin);
                     BinaryFormatter bf = new BinaryFormatter();
-                    List<PMUser> files = (List<PMUser>) bf.Deserialize(ms);
-                    foreach (PMUser usr in files)
+                    List<PMUser> users = (List<PMUser>) bf.Deserialize(ms);
+                    foreach (PMUser usr in users)
                     {
                         if (usr != null)
                         {
@@ -369,7 +369,7 @@ namespace PMAccessControl
                             }
                         }
                     }
-                    Instance.CurrentUser = files[files.Count - 1];
+                    Instance.CurrentUser = users[users.Count - 1];
 
                     // Check the keyed hash
                     byte[] key = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
@@ -377,7 +377,7 @@ namespace PMAccessControl
                     ms.Read(sha1Original, 0, 20);
 
                     ms = new MemoryStream();
-                    bf.Serialize(ms, files);
+                    bf.Serialize(ms, users);
                     HMACSHA1 sha = new HMACSHA1(key);
                     if(!MD5HashPassword.AreEqual(sha.ComputeHash(ms.ToArray()), sha1Original, 20))
                     {
