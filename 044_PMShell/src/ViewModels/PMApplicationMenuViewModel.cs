@@ -421,8 +421,8 @@ namespace PMShell.ViewModels
             // Only a dialog result of exactly true counts as a login. Both false and null are
             // treated as cancelled.
             SwitchUserDialog loginWin = new SwitchUserDialog();
-            bool? result2 = loginWin.ShowDialog();
-            bool isLoginSuccessful = result2 == true;
+            bool? dialogResult = loginWin.ShowDialog();
+            bool isLoginSuccessful = dialogResult == true;
             HLogger.Debug(string.Format("SwitchUser: Switch User dialog result - isLoginSuccessful={0}", isLoginSuccessful), "FileMenu");
             if (isLoginSuccessful == true)
             {
