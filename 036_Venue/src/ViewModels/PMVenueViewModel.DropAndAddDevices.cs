@@ -331,10 +331,10 @@ namespace Venue.ViewModels
 
                 // SingleOrDefault throws if two items share the key; if no item has it, the result
                 // is null and the is-check skips the remove.
-                var ivenobj = Items.SingleOrDefault(o => o.Key.Equals(key));
-                if (ivenobj is IContainerChild)
+                var venueObject = Items.SingleOrDefault(o => o.Key.Equals(key));
+                if (venueObject is IContainerChild)
                 {
-                    Remove(ivenobj, removeModel: false); // the model sent this removal: it no longer holds the item
+                    Remove(venueObject, removeModel: false); // the model sent this removal: it no longer holds the item
                 }
 
                 return;

@@ -366,12 +366,12 @@ namespace Venue.ViewModels
         {
             if (!dataObject.GetDataPresent(typeof(DeviceToolboxItem))) return;
 
-            DeviceToolboxItem dti = dataObject.GetData(typeof(DeviceToolboxItem)) as DeviceToolboxItem;
-            if (dti == null || dti.ProductInfo == null) return;
+            DeviceToolboxItem toolboxItem = dataObject.GetData(typeof(DeviceToolboxItem)) as DeviceToolboxItem;
+            if (toolboxItem == null || toolboxItem.ProductInfo == null) return;
 
-            //dti name used only from imported file/ and for files that are not synchronized to devices.
+            //toolboxItem name used only from imported file/ and for files that are not synchronized to devices.
             //If synchronized HandleDeviceSyncComplete will reset .Name
-            var productInfo = new QuantityItem<IProductInfo>(dti.ProductInfo) { Quantity = dti.ProductQuantity };
+            var productInfo = new QuantityItem<IProductInfo>(toolboxItem.ProductInfo) { Quantity = toolboxItem.ProductQuantity };
             IDeviceCreationSettings settings = null;
             DisablingWindowWaitCursor disablingCursor = null;
             try
