@@ -31,7 +31,7 @@ namespace PrinoMex
             // Get Help Touchpoint
             helpContents = ((CrownBaseNode)(node as CrownNode)).GetHelpFileName(250);
 
-            // Item #293 Send commands to the device for all objects in the Workspace on Transition from Offline to Online
+            // Send commands to the device for all objects in the Workspace on Transition from Offline to Online
             miTools.Visible = (formType != FormTypes.Workspace);
 
             // Shows the copy and paste speaker items on the Edit menu; the drop-down handler only
@@ -197,7 +197,7 @@ namespace PrinoMex
                 // this device's own objects rather than into new ones.
                 Object obj = BuildInputProcessingObject();
                 obj.PasteFromClipboard();
-                // Send the commands (Item #91) to make the pasted object go online
+                // Send the commands to make the pasted object go online
                 // If this is an offline device we’ll just send it to the Store
                 foreach (Object item in obj.Objects.Collection)
                 {
@@ -230,7 +230,7 @@ namespace PrinoMex
                 // then notify so the values go out.
                 Object obj = BuildSpeakerProcessingObject();
                 obj.PasteFromClipboard();
-                // Send the commands (Item #91) to make the pasted object go online
+                // Send the commands to make the pasted object go online
                 // If this is an offline device we’ll just send it to the Store
                 foreach (Object item in obj.Objects.Collection)
                 {
