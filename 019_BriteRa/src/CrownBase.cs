@@ -658,7 +658,7 @@ namespace BriteRa
             if ((type == eSvChangeType.SVCT_Written) && (sv.ID == 101))
             {
                 // Just want to get the string of the version
-                string easyVersion = (string)sv.GetUnitString(eSvUnits.None, null, false);
+                string easyVersion = sv.GetUnitString(eSvUnits.None, null, false);
 
                 // Any version string of two or more characters sets ProductIndex to 0. A shorter
                 // string leaves ProductIndex as it was.

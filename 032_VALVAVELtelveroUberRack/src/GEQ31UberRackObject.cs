@@ -226,7 +226,7 @@ namespace VALVAVEL.telvero.UberRack
                     ushort k = (ushort)UberRackTables.eSvIds.svGEQ31FdrVal;
 
                     // Copy flat-referenced gain to the actual gain and include the FlatRef enable in the process.
-                    while (i < (int)UberRackTables.virtual_geq31_len)
+                    while (i < UberRackTables.virtual_geq31_len)
                     {
                         StateVariable slider = StateVariables[j];
                         StateVariable val = StateVariables[k];

@@ -199,7 +199,7 @@ namespace VALVAVEL.telvero.UberRack
                 ushort fileSize = (ushort)(_Data.ReadUshort(offsetTable[i], true) - 1);
                 if ( _Data.ReadByte( offsetTable[i] + 2 ) == (byte) VDFileTypes.VDAttributes && fileSize > 0 )
                 {
-                    IVenueElementKey key = (IVenueElementKey)VenueElementKeyFactory.Instance.MakeNewKey(VenueElementKeyType.UberRackSRC);
+                    IVenueElementKey key = VenueElementKeyFactory.Instance.MakeNewKey(VenueElementKeyType.UberRackSRC);
                     UberRackVirtualDevice vd = new UberRackVirtualDevice(0, 0, (Node)null, key);
                     ParseVDAttributes(_Data, offsetTable[i] + 3, fileSize, vd);
                     string strRet = vd.Name;
@@ -824,7 +824,7 @@ namespace VALVAVEL.telvero.UberRack
 		public void SetSubscriptions( SubscriptionCollection subs )
 		{
 			// Reload the VD from this
-			UberRackVirtualDevice vd = (UberRackVirtualDevice)CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
 			vd.Subscriptions.Clear();
 			vd.Subscriptions.AddRange( subs );
 
@@ -835,7 +835,7 @@ namespace VALVAVEL.telvero.UberRack
 		public bool ClearSubscriptions()
 		{
 			// Reload the VD from this
-			UberRackVirtualDevice vd = (UberRackVirtualDevice)CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
 			if ( vd.Subscriptions.Count == 0 )
 				return false;
 
@@ -852,7 +852,7 @@ namespace VALVAVEL.telvero.UberRack
 			bool rVal = false;
 
 			// Reload the VD from this
-			UberRackVirtualDevice vd = (UberRackVirtualDevice)CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
 			if ( vd.Subscriptions.Count == 0 )
 				return rVal;
 

@@ -1623,15 +1623,15 @@ namespace VALVAVEL.telvero.UberRack
                                     break;
                                 tempPacket.RemoveFromFront(2);
                                 if (_Presets.Contains (presetNum))
-                                    _Presets.RemovePreset((int) presetNum);
+                                    _Presets.RemovePreset(presetNum);
                                 if (tempPacket.Size > 0)
                                 {                                    
-                                    _Presets.Insert((int)presetNum, 
+                                    _Presets.Insert(presetNum, 
                                                 Preset.CreatePresetFromNetwork(tempPacket));
                                 }
                                 else
                                 {
-                                    _Presets.Insert((int)presetNum, 
+                                    _Presets.Insert(presetNum, 
                                         new Preset(FactoryTable.EMPTY_DSP_PROGRAM));
                                 }
                                 _Presets.Sort();

@@ -203,7 +203,7 @@ namespace VALVAVEL.telvero.UberRack
          if ((_AttachedSensorCount == 1) && (Node.Online) && (Messaging != null))
          {
             Messaging.SendSvSubscribeAll(Messaging.MyAddress,
-                                             (byte)UberRackVirtualDevice._Index,
+                                             UberRackVirtualDevice._Index,
                                              (ushort)(byte)eSvs.ObjSV_Reserved,
                                              true, IQAddress, Messaging.MyAddress);
          }
@@ -218,7 +218,7 @@ namespace VALVAVEL.telvero.UberRack
          if ((_AttachedSensorCount == 0) && (Node.Online) && (Messaging != null))
          {
             Messaging.SendSvUnSubscribeAll(Messaging.MyAddress,
-                                             (byte)UberRackVirtualDevice._Index,
+                                             UberRackVirtualDevice._Index,
                                              IQAddress, Messaging.MyAddress);
          }
       }
@@ -232,7 +232,7 @@ namespace VALVAVEL.telvero.UberRack
          if ((_AttachedSensorCount > 0) && (Node.Online) && (Messaging != null))
          {
             Messaging.SendSvSubscribeAll(Messaging.MyAddress,
-                                             (byte)UberRackVirtualDevice._Index,
+                                             UberRackVirtualDevice._Index,
                                              (ushort)(byte)eSvs.ObjSV_Reserved,
                                              true, IQAddress, Messaging.MyAddress);
          }
@@ -835,7 +835,7 @@ namespace VALVAVEL.telvero.UberRack
             else
                subs.Add(new Subscription(data.SubscriberAddr.node, data.SubscriberAddr.obj, data.SubscriberID, 0, IQAddress.obj, data.SubscribeeID));
          }
-         ((UberRackVirtualDevice)this.Node.VirtualDevices[(byte)UberRackVirtualDevice._Index]).Subscriptions.AddRange(subs);
+         ((UberRackVirtualDevice)this.Node.VirtualDevices[UberRackVirtualDevice._Index]).Subscriptions.AddRange(subs);
       }
       #endregion
       #region Buddy list functions

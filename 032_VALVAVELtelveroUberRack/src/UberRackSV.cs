@@ -96,7 +96,7 @@ namespace VALVAVEL.telvero.UberRack
             // the assert stops execution.
             TelnetLog.Assert(_ClassIdIndexTable[type] != null, "SV Class ID couldn't be mapped to an index in the UberRackTables.");
             int index = (int)_ClassIdIndexTable[type];
-            eSvValueTypes dataType = (eSvValueTypes)UberRackTables.SvDataTypes[index];
+            eSvValueTypes dataType = UberRackTables.SvDataTypes[index];
             // The name, default and flags rows are looked up by the parent's Index and then by
             // svID; both must be in range for the tables.
             string name = UberRackTables.ObjSvNames[((UberRackObject)parent).Index][svID];

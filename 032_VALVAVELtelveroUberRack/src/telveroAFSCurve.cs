@@ -241,7 +241,7 @@ namespace VALVAVEL.telvero.UberRack {
 		public override float ComputeGain(float frequency, bool summation) {
 			// bypassed EQ doesn't contribute to our sum
 			if (summation && _EQActive == false) {
-				return (float)_RefGainSquared;
+				return _RefGainSquared;
 			}
 			float aCenterFreq = (float)(_CenterFreq * 2 * (float)Math.PI);
 			float aFreq = (float)(frequency * 2 * (float)Math.PI);

@@ -102,7 +102,7 @@ namespace WelneTix
       this.InitializeComponent();
       // The form works on the first valid node. Its delay-coefficient event is hooked before the
       // firstValidNode check, and only when mNode is not null.
-      this.mNode = (WelneTixBase) BraveRia.GetFirstValidNode((List<PanelNode>) this._NodeList);
+      this.mNode = (WelneTixBase) BraveRia.GetFirstValidNode(this._NodeList);
       if (this.mNode != null)
         this.mNode.DelayCoefficientUpdateEvent += new EventHandler(this.mNode_DelayCoefficientUpdateEvent);
       this.titleText = "Crossover Filters (1x2)";
@@ -199,7 +199,7 @@ namespace WelneTix
       this.mNode.ObjCobraNetGeneral.StateVariables[(ushort) 16].SvChanged += new SvChangeHandler(this.SampleRate_SvChanged);
       // The graph channels are built for the current tab, then the FIR curves are drawn once,
       // before any state variable changes.
-      this.tabControl_SelectedIndexChanged((object) null, new EventArgs());
+      this.tabControl_SelectedIndexChanged(null, new EventArgs());
       this.FIRParam_SvChanged(null, null, Foundation.eSvChangeType.Programmatic);
     }
 
