@@ -74,19 +74,19 @@ namespace PrinoMex
 		{
 			base.InitializeChangeHandlers();
 
-			var obj_5_0 = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
-			obj_5_0.StateVariables[0].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[1].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[2].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[3].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			var channelLabels = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
+			channelLabels.StateVariables[0].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[1].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[2].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[3].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
 			// Only the KV2 class has eight channel labels; all other classes expose four, so
 			// indexes 4 to 7 are used only for KV2.
 			if (node.ClassID == (UInt16)PrinoMex.ZClassIds.KV2)
 			{
-				obj_5_0.StateVariables[4].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[5].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[6].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[7].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[4].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[5].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[6].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[7].SvChanged += new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
 			}
 		}
 
@@ -96,17 +96,17 @@ namespace PrinoMex
 
 			// Unsubscribing must follow the same class check as subscribing, so that the handlers
 			// attached earlier are the ones removed.
-			var obj_5_0 = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
-			obj_5_0.StateVariables[0].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[1].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[2].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-			obj_5_0.StateVariables[3].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			var channelLabels = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
+			channelLabels.StateVariables[0].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[1].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[2].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+			channelLabels.StateVariables[3].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
 			if (node.ClassID == (UInt16)PrinoMex.ZClassIds.KV2)
 			{
-				obj_5_0.StateVariables[4].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[5].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[6].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
-				obj_5_0.StateVariables[7].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[4].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[5].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[6].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
+				channelLabels.StateVariables[7].SvChanged -= new TELTANEX.VALRIBEX.Storage.SvChangeHandler(ChannelLabelChanged);
 			}
 		}
 
@@ -158,17 +158,17 @@ namespace PrinoMex
 
 		private void SetChannelLabels()
 		{
-			var obj_5_0 = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
-			this.TitleCh1 = obj_5_0.StateVariables[0].GetUnitString(eSvUnits.eUnitEnum);
-			this.TitleCh2 = obj_5_0.StateVariables[1].GetUnitString(eSvUnits.eUnitEnum);
-			this.TitleCh3 = obj_5_0.StateVariables[2].GetUnitString(eSvUnits.eUnitEnum);
-			this.TitleCh4 = obj_5_0.StateVariables[3].GetUnitString(eSvUnits.eUnitEnum);
+			var channelLabels = (node as CrownMCBase).GetObject((byte)MCPanels.General, (byte)MCObjects.ChannelLabels, (byte)0);
+			this.TitleCh1 = channelLabels.StateVariables[0].GetUnitString(eSvUnits.eUnitEnum);
+			this.TitleCh2 = channelLabels.StateVariables[1].GetUnitString(eSvUnits.eUnitEnum);
+			this.TitleCh3 = channelLabels.StateVariables[2].GetUnitString(eSvUnits.eUnitEnum);
+			this.TitleCh4 = channelLabels.StateVariables[3].GetUnitString(eSvUnits.eUnitEnum);
 			if (node.ClassID == (UInt16)PrinoMex.ZClassIds.KV2)
 			{
-				this.TitleCh5 = obj_5_0.StateVariables[4].GetUnitString(eSvUnits.eUnitEnum);
-				this.TitleCh6 = obj_5_0.StateVariables[5].GetUnitString(eSvUnits.eUnitEnum);
-				this.TitleCh7 = obj_5_0.StateVariables[6].GetUnitString(eSvUnits.eUnitEnum);
-				this.TitleCh8 = obj_5_0.StateVariables[7].GetUnitString(eSvUnits.eUnitEnum);
+				this.TitleCh5 = channelLabels.StateVariables[4].GetUnitString(eSvUnits.eUnitEnum);
+				this.TitleCh6 = channelLabels.StateVariables[5].GetUnitString(eSvUnits.eUnitEnum);
+				this.TitleCh7 = channelLabels.StateVariables[6].GetUnitString(eSvUnits.eUnitEnum);
+				this.TitleCh8 = channelLabels.StateVariables[7].GetUnitString(eSvUnits.eUnitEnum);
 			}
 		}
 		#endregion // Misc Object Members
