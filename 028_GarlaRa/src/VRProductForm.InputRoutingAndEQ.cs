@@ -42,8 +42,8 @@ namespace GarlaRa
                         // so the as-cast does not yield null here.
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         // The combo box is passed as the change source. The amp-global writes
                         // below pass null instead.
                         sv.SetValue(cbSecondaryInput, 1);
@@ -59,8 +59,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 2);
                         sv2.SetValue(cbSecondaryInput, 2);
                     }
@@ -76,8 +76,8 @@ namespace GarlaRa
 
                         // Index 2 splits the routers: router 0 gets 1 and router 1 gets 2. The
                         // other whole-rack options write the same value to both routers.
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 1);
                         sv2.SetValue(cbSecondaryInput, 2);
                     }
@@ -91,8 +91,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 3);
                         sv2.SetValue(cbSecondaryInput, 3);
                     }
@@ -106,8 +106,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 1);
                         sv2.SetValue(cbSecondaryInput, 1);
                     }
@@ -121,8 +121,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 1);
                         sv2.SetValue(cbSecondaryInput, 1);
                     }
@@ -136,8 +136,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 2);
                         sv2.SetValue(cbSecondaryInput, 2);
                     }
@@ -151,8 +151,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 4);
                         sv2.SetValue(cbSecondaryInput, 4);
                     }
@@ -166,8 +166,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 5);
                         sv2.SetValue(cbSecondaryInput, 5);
                     }
@@ -181,8 +181,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         // Index 9 splits the routers again: router 0 gets 4 and router 1 gets 5.
                         sv.SetValue(cbSecondaryInput, 4);
                         sv2.SetValue(cbSecondaryInput, 5);
@@ -197,8 +197,8 @@ namespace GarlaRa
                     {
                         CrownBeneluxBase cNode = _NodeList[i].GetNode() as CrownBeneluxBase;
 
-                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                        StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                        StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                         sv.SetValue(cbSecondaryInput, 6);
                         sv2.SetValue(cbSecondaryInput, 6);
                     }
@@ -212,8 +212,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
@@ -221,8 +221,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
@@ -230,8 +230,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 1);
                     sv2.SetValue(cbSecondaryInput, 1);
                 }
@@ -243,8 +243,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
@@ -252,8 +252,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 4);
                     sv2.SetValue(cbSecondaryInput, 4);
                 }
@@ -261,8 +261,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 1);
                     sv2.SetValue(cbSecondaryInput, 1);
                 }
@@ -274,8 +274,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[0].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
@@ -283,8 +283,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[1].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 5);
                     sv2.SetValue(cbSecondaryInput, 5);
                 }
@@ -292,8 +292,8 @@ namespace GarlaRa
                 {
                     CrownBeneluxBase cNode = _NodeList[2].GetNode() as CrownBeneluxBase;
 
-                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[18];
-                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[18];
+                    StateVariable sv = cNode.ObjInputRouter[0].StateVariables[GarlaRa.RouterSecondarySVID];
+                    StateVariable sv2 = cNode.ObjInputRouter[1].StateVariables[GarlaRa.RouterSecondarySVID];
                     sv.SetValue(cbSecondaryInput, 1);
                     sv2.SetValue(cbSecondaryInput, 1);
                 }
@@ -343,7 +343,7 @@ namespace GarlaRa
                 CrownITechHD node = pNode.GetNode() as CrownITechHD;
                 if (node != null)
                 {
-                    StateVariable sv = node.ObjAmpGlobal.StateVariables[33];
+                    StateVariable sv = node.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID];
                     if (sv != null)
                     {
                         // UnitValue is cast straight to ushort. This throws if the boxed value is
@@ -367,7 +367,7 @@ namespace GarlaRa
                 CrownITechHD node = pNode.GetNode() as CrownITechHD;
                 if (node != null)
                 {
-                    StateVariable sv = node.ObjAmpGlobal.StateVariables[34];
+                    StateVariable sv = node.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID];
                     if (sv != null)
                     {
                         if ((ushort)sv.UnitValue != value)

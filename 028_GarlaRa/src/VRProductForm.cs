@@ -89,23 +89,23 @@ namespace GarlaRa
 
             // Only nodes that are CrownITechHD are registered here; any other node types in the
             // rack are left untouched.
-            foreach (CrownITechHD aaa in _NodeList.Select(pn => pn.GetNode()).OfType<CrownITechHD>())
+            foreach (CrownITechHD unit in _NodeList.Select(pn => pn.GetNode()).OfType<CrownITechHD>())
             {
-                aaa.ChildWindowList.Add(this);
+                unit.ChildWindowList.Add(this);
                 // State variables 33, 34 and 35 are shown only while this form is open; OnClosed
                 // restores DeveloperOnly on the same three, so any change to this list must be
                 // made there too.
-                if (aaa.ObjAmpGlobal.StateVariables[(ushort)33] is CrownBaseSV)
+                if (unit.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID] is CrownBaseSV)
                 {
-                    (aaa.ObjAmpGlobal.StateVariables[(ushort)33] as CrownBaseSV).DeveloperOnly = false;
+                    (unit.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID] as CrownBaseSV).DeveloperOnly = false;
                 }
-                if (aaa.ObjAmpGlobal.StateVariables[(ushort)34] is CrownBaseSV)
+                if (unit.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID] is CrownBaseSV)
                 {
-                    (aaa.ObjAmpGlobal.StateVariables[(ushort)34] as CrownBaseSV).DeveloperOnly = false;
+                    (unit.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID] as CrownBaseSV).DeveloperOnly = false;
                 }
-                if (aaa.ObjAmpGlobal.StateVariables[(ushort)35] is CrownBaseSV)
+                if (unit.ObjAmpGlobal.StateVariables[GarlaRa.OutputConfigSVID] is CrownBaseSV)
                 {
-                    (aaa.ObjAmpGlobal.StateVariables[(ushort)35] as CrownBaseSV).DeveloperOnly = false;
+                    (unit.ObjAmpGlobal.StateVariables[GarlaRa.OutputConfigSVID] as CrownBaseSV).DeveloperOnly = false;
                 }
             }
             if (cNode != null)
@@ -164,20 +164,20 @@ namespace GarlaRa
 			// Undoes the constructor: the form is taken off each iTech device's child window list,
 			// and state variables 33, 34 and 35 are set back to DeveloperOnly, so the extra
 			// settings are exposed only while this form is open.
-			foreach (CrownITechHD aaa in _NodeList.Select(pn => pn.GetNode()).OfType<CrownITechHD>() )
+			foreach (CrownITechHD unit in _NodeList.Select(pn => pn.GetNode()).OfType<CrownITechHD>() )
 			{
-				aaa.ChildWindowList.Remove(this);
-				if (aaa.ObjAmpGlobal.StateVariables[(ushort)33] is CrownBaseSV)
+				unit.ChildWindowList.Remove(this);
+				if (unit.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID] is CrownBaseSV)
 				{
-					(aaa.ObjAmpGlobal.StateVariables[(ushort)33] as CrownBaseSV).DeveloperOnly = true;
+					(unit.ObjAmpGlobal.StateVariables[GarlaRa.PrimaryInputSVID] as CrownBaseSV).DeveloperOnly = true;
 				}
-				if (aaa.ObjAmpGlobal.StateVariables[(ushort)34] is CrownBaseSV)
+				if (unit.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID] is CrownBaseSV)
 				{
-					(aaa.ObjAmpGlobal.StateVariables[(ushort)34] as CrownBaseSV).DeveloperOnly = true;
+					(unit.ObjAmpGlobal.StateVariables[GarlaRa.SecondaryInputSVID] as CrownBaseSV).DeveloperOnly = true;
 				}
-				if (aaa.ObjAmpGlobal.StateVariables[(ushort)35] is CrownBaseSV)
+				if (unit.ObjAmpGlobal.StateVariables[GarlaRa.OutputConfigSVID] is CrownBaseSV)
 				{
-					(aaa.ObjAmpGlobal.StateVariables[(ushort)35] as CrownBaseSV).DeveloperOnly = true;
+					(unit.ObjAmpGlobal.StateVariables[GarlaRa.OutputConfigSVID] as CrownBaseSV).DeveloperOnly = true;
 				}
 			}
             base.OnClosed(e);
