@@ -132,11 +132,11 @@ namespace VALVAVEL.telvero.UberRack
 			this.UserNameD = "Guest Engineer";
 
 			// Default Passwords
-			UberRackMD5 foo = new UberRackMD5();
+			UberRackMD5 md5 = new UberRackMD5();
 			// The default password is the digest of empty input, produced by Init followed
 			// directly by Finish with no data added.
-			foo.Init();
-			byte[] default_password = foo.Finish();
+			md5.Init();
+			byte[] default_password = md5.Finish();
 			this.AdminPassword = (byte[])default_password.Clone();
 			this.UserPasswordA = (byte[])default_password.Clone();
 			this.UserPasswordB = (byte[])default_password.Clone();
