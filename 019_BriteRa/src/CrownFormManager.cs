@@ -150,8 +150,7 @@ namespace BriteRa
             // The form id combines the node address, a fixed 0 and the requested form address.
             FormId id = new FormId( node.Address, (byte)0, anAddr );
             // Each call wraps the stored window in a new proxy, always typed as a control form.
-            FormProxy proxy = new FormProxy( ControlForms[ (int)anAddr ], id, forms, FormTypes.Control );
-            return proxy;
+            return new FormProxy( ControlForms[ (int)anAddr ], id, forms, FormTypes.Control );
         }
         #endregion
 
