@@ -241,29 +241,25 @@ namespace Storage.Database
 
         public PresetsDatabaseDataSetTableAdapters.SVValues_AE_CompactTableAdapter SVValues_AE_CompactTableAdapter { get { return _svValues_AE_Compact_TableAdapter; } }
 
-        /// <summary>
-        /// The casts assume each adapter's connection is a SQLiteConnection; any other provider
-        /// throws InvalidCastException here and the constructor fails.
-        /// </summary>
         private void SetConnectionString(string connectionString)
         {
-            ((System.Data.SQLite.SQLiteConnection)PresetTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)PresetDrivePackTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)PresetsSubcompactTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)PresetVTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)PresetIndirectionTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVAddressesTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)CountersTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)BlocksTableAdapter.Connection).ConnectionString = connectionString;
+            PresetTableAdapter.Connection.ConnectionString = connectionString;
+            PresetDrivePackTableAdapter.Connection.ConnectionString = connectionString;
+            PresetsSubcompactTableAdapter.Connection.ConnectionString = connectionString;
+            PresetVTXTableAdapter.Connection.ConnectionString = connectionString;
+            PresetIndirectionTableAdapter.Connection.ConnectionString = connectionString;
+            SVAddressesTableAdapter.Connection.ConnectionString = connectionString;
+            CountersTableAdapter.Connection.ConnectionString = connectionString;
+            BlocksTableAdapter.Connection.ConnectionString = connectionString;
 
-            ((System.Data.SQLite.SQLiteConnection)SVValues_ITech8KTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_DPDATableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_VTXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_VertecTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_STXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_VRXTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_VTX_FTableAdapter.Connection).ConnectionString = connectionString;
-            ((System.Data.SQLite.SQLiteConnection)SVValues_AE_CompactTableAdapter.Connection).ConnectionString = connectionString;
+            SVValues_ITech8KTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_DPDATableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_VTXTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_VertecTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_STXTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_VRXTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_VTX_FTableAdapter.Connection.ConnectionString = connectionString;
+            SVValues_AE_CompactTableAdapter.Connection.ConnectionString = connectionString;
         }
 
         private void FillDataset()

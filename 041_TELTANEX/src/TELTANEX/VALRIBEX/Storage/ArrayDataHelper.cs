@@ -752,7 +752,7 @@ namespace TELTANEX.VALRIBEX.Storage
       {
          FilterDataCollection filterData = null;
 
-         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
          if (node != null)
          {
@@ -793,7 +793,7 @@ namespace TELTANEX.VALRIBEX.Storage
       /// <returns></returns>
       private CircuitDataSet PullDataFromArray(IVenueElementKey nodeKey, ICircuit circuit, int bandpassIndex, int chNum, ArrayDataSet dataSet, bool bypassPolarity, bool byPassInputFromArray)
       {
-         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
          if (node == null)
          {
@@ -1034,7 +1034,7 @@ namespace TELTANEX.VALRIBEX.Storage
          {
             if (doReset)
             {
-               Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+               Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
                if (node != null)
                {
@@ -1064,7 +1064,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
       private void Push_EQData(ArrayDataSet dataSet, IVenueElementKey nodeKey, int circuitID, int bandpassIndex, int chNum, bool doReset)
       {
-         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
          if (node == null)
          {
@@ -1179,7 +1179,7 @@ namespace TELTANEX.VALRIBEX.Storage
       /// <param name="chNum">Channel number whose parameters are to be set to default</param>
       private void SetEQParamsToDefaultValues(IVenueElementKey nodeKey, int chNum)
       {
-         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
          if (node == null)
          {
@@ -1326,7 +1326,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
       public StateVariable GetPolaritySV(IVenueElementKey nodeKey, int channelNumber)
       {
-         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+         Node node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
 
          if (node is IDoSignalGeneration ampNode)
          {

@@ -374,7 +374,7 @@ namespace TELTANEX.VALRIBEX.Storage
             var channelData = rackBandpass as IChannelData;
             if (channelData == null) return null;
 
-            var amp = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey) as Node;
+            var amp = NodeCollectionManager.Instance.GetNodeByKey(channelData.DeviceKey);
             if (amp == null) return null;
             return PMAmplifierSVTableBasic.GetMonitorParameter(amp, channelData.ChannelNumber, PMMonitorParameterType.OutputMute);
         }

@@ -44,7 +44,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public bool IsGenericSpeakerConflict(IDeviceInfo info)
         {
             if (info == null || Model != info.Model) return false;
-            ILinqXml mine = GenericSpeaker as ILinqXml, theirs = info.GenericSpeaker as ILinqXml;
+            ILinqXml mine = GenericSpeaker, theirs = info.GenericSpeaker;
             if (mine == null || theirs == null) return mine != theirs;
             return !XNode.DeepEquals(mine.ToXml(), theirs.ToXml());
         }
@@ -63,7 +63,7 @@ namespace TELTANEX.VALRIBEX.Storage
             xel.Add(new XAttribute("containerType", ContainerType));
             if (PMSpeakerContainerConstraint != SpeakerContainers.None)
                 xel.Add(new XAttribute("speakerContainerConstraint", PMSpeakerContainerConstraint));
-            ILinqXml speaker = GenericSpeaker as ILinqXml;
+            ILinqXml speaker = GenericSpeaker;
             if (speaker != null) xel.Add(speaker.ToXml());
             return xel;
         }

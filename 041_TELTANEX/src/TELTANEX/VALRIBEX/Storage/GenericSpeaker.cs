@@ -112,7 +112,7 @@ namespace TELTANEX.VALRIBEX.Storage
                 // Each band starts with an empty name, which its own FromXml then fills in from
                 // the element.
                 IGenericSpeakerBand band = new GenericSpeakerBand(string.Empty);
-                ((ILinqXml)band).FromXml(gsb);
+                band.FromXml(gsb);
                 Bands.Add(band);
             }
         }

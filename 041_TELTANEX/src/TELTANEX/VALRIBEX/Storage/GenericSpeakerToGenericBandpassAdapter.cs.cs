@@ -154,7 +154,7 @@ namespace TELTANEX.VALRIBEX.Storage
         {
             // Catching errors sets the preset name to "error". PresetInfo is still assigned
             // afterwards, and a bandpass paired with this one shares that same PresetInfo.
-            Node ampNode = NodeCollectionManager.Instance.GetNodeByKey(ampNodeKey) as Node;
+            Node ampNode = NodeCollectionManager.Instance.GetNodeByKey(ampNodeKey);
             string name = string.Format("{0} {1}", genSpeaker.Name, bandpass.Type);
 
             try
@@ -175,7 +175,7 @@ namespace TELTANEX.VALRIBEX.Storage
                 name = "error";
             }
 
-            var node = NodeCollectionManager.Instance.GetNodeByKey(ampNode.Key) as Node;
+            var node = NodeCollectionManager.Instance.GetNodeByKey(ampNode.Key);
             bandpass.PresetInfo = new PresetInfo(node, ampChannel, name);
             IBandpass otherBP = bandpass.AssociatedBandpass;
             if (otherBP != null)

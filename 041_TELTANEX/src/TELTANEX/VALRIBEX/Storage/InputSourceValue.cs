@@ -82,7 +82,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         Node GetDevice(IVenueElementKey nodeKey)
         {
-            return NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+            return NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
         }
         Dictionary<string, StateVariable> GetInputSourceData(Node device, int chNum)
         {

@@ -263,7 +263,7 @@ namespace TELTANEX.VALRIBEX.Storage
             get
             {
                 string path = "\\" + Name;
-                for (INodeCollection c = Parent; c != null && c.Parent != null; c = c.Parent as INodeCollection)
+                for (INodeCollection c = Parent; c != null && c.Parent != null; c = c.Parent)
                 {
                     path = "\\" + c.Name + path;
                 }

@@ -95,7 +95,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// </summary>
         public static bool GenericSpeakerConditionsSatisfied(IVenueItem speakerContainer, IVenueElementKey deviceKey)
         {
-            return GenericSpeakerConditionsSatisfied(speakerContainer, NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node);
+            return GenericSpeakerConditionsSatisfied(speakerContainer, NodeCollectionManager.Instance.GetNodeByKey(deviceKey));
         }
 
         public static bool GenericSpeakerConditionsSatisfied(IVenueItem speakerContainer, Node device)
@@ -117,7 +117,7 @@ namespace TELTANEX.VALRIBEX.Storage
             if (amp == null || speakerBandpass == null) return true;
             IGenericSpeaker speaker = GenericSpeakerOf(ProductOf(speakerBandpass.ParentContainer));
             if (speaker == null) return true;
-            Node device = NodeCollectionManager.Instance.GetNodeByKey(amp.DeviceKey) as Node;
+            Node device = NodeCollectionManager.Instance.GetNodeByKey(amp.DeviceKey);
             IGenericSpeakerBand band = speaker.Bands.FirstOrDefault(b => b.Type == speakerBandpass.OrigType());
             return device != null && band != null && band.PresetDataDictionary.ContainsKey(device.ProductName);
         }
