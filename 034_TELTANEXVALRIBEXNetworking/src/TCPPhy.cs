@@ -53,8 +53,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 			int flags, object protocolPrimative) {
 			// protocolPrimative must be an accepted Socket; anything else makes the cast throw.
 			// src and flags are not used.
-			TCPStream aStream = new TCPStream(dest, (System.Net.Sockets.Socket)protocolPrimative);
-			return aStream;
+			return new TCPStream(dest, (System.Net.Sockets.Socket)protocolPrimative);
 		}
 	}
 }

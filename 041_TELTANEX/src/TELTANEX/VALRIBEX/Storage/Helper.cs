@@ -49,8 +49,7 @@ namespace TELTANEX.VALRIBEX.Storage
             {
                 // Appends the runtime type in parentheses, e.g. "Out of range" for an IntVariable
                 // gives "Out of range (IntVariable)".
-                string message = _Message + " (" + Type + ")";
-                return message;
+                return _Message + " (" + Type + ")";
             }
         }
     }

@@ -248,7 +248,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// </summary>
         public static int GetFilterParamsCount(IVenueElementKey deviceKey, int channelNumber)
         {
-            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node;
+            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey);
             return (GetFilterParamsCount(device, channelNumber));
         }
 
@@ -284,7 +284,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public static FilterParams GetFilterParams(IVenueElementKey deviceKey, int channelNumber, int filterNumber)
         {
-            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node;
+            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey);
             return (GetFilterParams(device, channelNumber, filterNumber));
         }
 
@@ -466,7 +466,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// </summary>
         public static FilterParams GetOutputFilterParams(IVenueElementKey deviceKey, int channelNumber, int filterNumber)
         {
-            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node;
+            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey);
             return (GetOutputFilterParams(device, channelNumber, filterNumber));
         }
 
@@ -606,7 +606,7 @@ namespace TELTANEX.VALRIBEX.Storage
                                                         PMMonitorParameterType type)
         {
 
-            var node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey) as Node;
+            var node = NodeCollectionManager.Instance.GetNodeByKey(nodeKey);
             // A missing node is asserted only when neither a venue reload nor a shutdown is
             // suspended. During those, the lookup returns null silently.
             if (node == null)
@@ -675,8 +675,7 @@ namespace TELTANEX.VALRIBEX.Storage
                 return null;
             }
 
-            StateVariable result = obj.StateVariables[svs.SVID];
-            return result;
+            return obj.StateVariables[svs.SVID];
         }
 
         /// <summary>
@@ -689,7 +688,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public static InputSourceData GetInputSourceData(IVenueElementKey deviceKey, int channelNumber, 
                                                          bool neglectFloatingChannel = false)
         {
-            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node;
+            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey);
             if (device == null)
             {
                 TelnetLog.Assert(false);
@@ -747,7 +746,7 @@ namespace TELTANEX.VALRIBEX.Storage
 
         public static BaseInputStatusData GetInputStatusData(IVenueElementKey deviceKey, int channelNumber)
         {
-            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey) as Node;
+            var device = NodeCollectionManager.Instance.GetNodeByKey(deviceKey);
             if (device == null)
             {
                 TelnetLog.Assert(false);
@@ -762,8 +761,7 @@ namespace TELTANEX.VALRIBEX.Storage
         /// </summary>
         public static BaseInputStatusData GetInputStatusData(Node device, int channelNumber)
         {
-            var statusData = BaseInputStatusData.CreateInputStatusData(device, channelNumber);
-            return statusData;
+            return BaseInputStatusData.CreateInputStatusData(device, channelNumber);
         }
 
         /// <summary>
@@ -914,8 +912,7 @@ namespace TELTANEX.VALRIBEX.Storage
             // channel) pair must appear only once.
             var tables = MonitorSVTable.Instance.NodeChannelTables;
             var deviceClassID = device.ClassID;
-            var result = tables.FirstOrDefault(t => t.NodeClassID == deviceClassID && t.ChannelNum == channelNumber);
-            return result;
+            return tables.FirstOrDefault(t => t.NodeClassID == deviceClassID && t.ChannelNum == channelNumber);
         }
 
         /// <summary>
