@@ -946,23 +946,23 @@ namespace Utilities.Canvases
       if (index < 0)
       {
         // A negative BinarySearch result is the bitwise complement of the insertion point, so
-        // index2 is the first key greater than roundedKey.
-        var index2 = ~index;
-        if (index2 == 0)
+        // insertionIndex is the index of the first key greater than roundedKey.
+        var insertionIndex = ~index;
+        if (insertionIndex == 0)
         {
           var found = sortedKeys[0];
           if (Math.Abs(found - roundedKey) > MIN_SNAP_DISTANCE) return null;
           return new Tuple<int, SortedSet<IContainerViewModel>>(found, axisMap[found]);
         }
-        else if (index2 == sortedKeys.Count)
+        else if (insertionIndex == sortedKeys.Count)
         {
-          var found = sortedKeys[index2 - 1];
+          var found = sortedKeys[insertionIndex - 1];
           if (Math.Abs(found - roundedKey) > MIN_SNAP_DISTANCE) return null;
           return new Tuple<int, SortedSet<IContainerViewModel>>(found, axisMap[found]);
         }
 
-        var closestLeft = sortedKeys[index2 - 1];
-        var closestRight = sortedKeys[index2];
+        var closestLeft = sortedKeys[insertionIndex - 1];
+        var closestRight = sortedKeys[insertionIndex];
 
         // When the key is exactly halfway between two keys, the right-hand key wins.
         if (Math.Abs(roundedKey - closestLeft) < Math.Abs(closestRight - roundedKey))

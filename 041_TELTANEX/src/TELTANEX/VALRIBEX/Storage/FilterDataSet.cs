@@ -49,14 +49,14 @@ namespace TELTANEX.VALRIBEX.Storage
         /// Every parameter has a default, so the parameterless struct value (all zero, null Type)
         /// differs from new FilterDataSet() with these defaults.
         /// </summary>
-        public FilterDataSet(bool en = true, double frq = 1000, double gn = 0, double qq = 4.0, double slp = 0, string tp1 = "Parametric EQ")
+        public FilterDataSet(bool enable = true, double freq = 1000, double gain = 0, double q = 4.0, double slope = 0, string type = "Parametric EQ")
         {
-            this.Enable = en;
-            this.Freq = frq;
-            this.Gain = gn;
-            this.Q = qq;
-            this.Slope = slp;
-            this.Type = tp1;
+            this.Enable = enable;
+            this.Freq = freq;
+            this.Gain = gain;
+            this.Q = q;
+            this.Slope = slope;
+            this.Type = type;
         }
 
         /// <summary>
@@ -127,14 +127,14 @@ namespace TELTANEX.VALRIBEX.Storage
                 return false;
             }
 
-            FilterDataSet fds2 = (FilterDataSet)obj;
+            FilterDataSet other = (FilterDataSet)obj;
 
-            return (fds2.Enable == this.Enable &&
-                string.Equals(fds2.Type, this.Type) &&                
-                fds2.Freq == this.Freq && 
-                Math.Abs(fds2.Gain - this.Gain) < EPSILON &&
-                Math.Abs(fds2.Q - this.Q) < EPSILON &&
-                Math.Abs(fds2.Slope - this.Slope) < EPSILON);
+            return (other.Enable == this.Enable &&
+                string.Equals(other.Type, this.Type) &&                
+                other.Freq == this.Freq && 
+                Math.Abs(other.Gain - this.Gain) < EPSILON &&
+                Math.Abs(other.Q - this.Q) < EPSILON &&
+                Math.Abs(other.Slope - this.Slope) < EPSILON);
         }
         /// <summary>
         /// Hashes raw doubles although equality uses a tolerance, so two values that compare equal
