@@ -63,7 +63,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 			lock (router._Connections)
 				ci = (ConnectionItem)router._Connections[router.OpenConnection()];
 			ci._Protocol = proto;
-			ci.NodeCostItemList.Add(new Router.NodeCostItem(candidate, 0, new byte[16]));
+			ci.NodeCostItemList.Add(new Router.NodeCostItem(candidate, 0, new byte[GUID_BLOCK_TYPE.SIZE]));
 			IQMessaging global = IQMessaging.GlobalMessaging;
 			IQMessaging messaging = new IQMessaging(null, proto.CreateGUIConnection(ci.NodeCostItemList));
 			IQMessaging.GlobalMessaging = global;

@@ -155,7 +155,7 @@ namespace TELTANEX.VALRIBEX.Networking {
 						continue;
 					TCPIPNetworkInfo info = new TCPIPNetworkInfo();
 					byte[] mac = nic.GetPhysicalAddress().GetAddressBytes();
-					Buffer.BlockCopy(mac, 0, info.MacAddr, 0, Math.Min(6, mac.Length));
+					Buffer.BlockCopy(mac, 0, info.MacAddr, 0, Math.Min(IQNetNodeKey.MACADDR_LEN, mac.Length));
 					info.IPAddr = ua.Address;
 					info.SubnetMask = ua.IPv4Mask ?? IPAddress.Any;
 					foreach (GatewayIPAddressInformation g in props.GatewayAddresses)
