@@ -99,16 +99,16 @@ namespace Storage.Models
             }
         }
 
-        private int TranslateVRackWiringMode(VRackOutputWiringModes tval)
+        private int TranslateVRackWiringMode(VRackOutputWiringModes wiringMode)
         {
             // The AutoMatch check reads the stored field, not the argument. While the current mode
             // is AutoMatch12000, any value passed in is mapped as ThreeWayPlusSubs, and under
             // AutoMatch4x3500 as ThreeWayPlusSubs_4CH.
             if (_outputWiringMode == VRackOutputWiringModes.AutoMatch12000)
-                tval = VRackOutputWiringModes.ThreeWayPlusSubs;
+                wiringMode = VRackOutputWiringModes.ThreeWayPlusSubs;
             else if (_outputWiringMode == VRackOutputWiringModes.AutoMatch4x3500)
-                tval = VRackOutputWiringModes.ThreeWayPlusSubs_4CH;
-            return PMAmplifierSVTableBasic.VRackWiringModeToCrownWiringModeIndex(tval);
+                wiringMode = VRackOutputWiringModes.ThreeWayPlusSubs_4CH;
+            return PMAmplifierSVTableBasic.VRackWiringModeToCrownWiringModeIndex(wiringMode);
         }
 
         public ObservableCollection<VRackOutputWiringModes> OutputWiringModeChoices { get; set; }

@@ -8,10 +8,10 @@ namespace TELTANEX.VALRIBEX.Controls.Graphs
     /// </summary>
     public static class CopyCurveUtility
     {
-        public static void CopyCurve(TeltaNexEQCurve eqCurve, IBaseCurveInfo tobeCopiedeq)
+        public static void CopyCurve(TeltaNexEQCurve eqCurve, IBaseCurveInfo copiedCurveInfo)
         {
             if (eqCurve is TeltaNexParametricEQCurve)
-                CopyPEQ.Copy(eqCurve as TeltaNexParametricEQCurve, tobeCopiedeq as ParametericEQCurveInfo);
+                CopyPEQ.Copy(eqCurve as TeltaNexParametricEQCurve, copiedCurveInfo as ParametericEQCurveInfo);
         }
     }
 }
