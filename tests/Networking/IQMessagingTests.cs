@@ -98,7 +98,7 @@ namespace Tests.Networking
             {
                 Assert.True(device.OpenHiQnetAppConnection(new Hashtable(), IPAddress.Loopback, true, null, false, false));
                 app.OpenTCPConnection("127.0.0.1", HiQnetListener.SockConst.HIQNET_PORT, 2000);
-                IQFRAME disco = IQMessaging.CreateFrame(METHODS.DISCO, new IQNetAddress(2), a.MyAddress, (ushort)FLAGS.IQMSGFLAG_INFORMATION);
+                IQFRAME disco = IQMessaging.CreateFrame(METHODS.DISCO, new IQNetAddress(2), a.MyAddress, FLAGS.IQMSGFLAG_INFORMATION);
                 Assert.True(a.SendFrame(disco, new M_IQDATA_DISCO { Node = 1, NetworkID = (byte)NETWORK_TYPE.IQNET_TCPIP }));
                 Assert.Equal("disco 1 True", Next(got));
             }
