@@ -35,9 +35,7 @@ namespace TELTANEX.VALRIBEX.Storage
         public override bool Equals(object obj)
         {
             Foundation.Interfaces.IMediaConfigItemKey castObj = obj as Foundation.Interfaces.IMediaConfigItemKey;
-            // The cast to object forces a reference null check, so an overloaded == on the
-            // interface type is not used.
-            if ((object)castObj == null)
+            if (castObj == null)
                 return false;
             // Equality depends only on the Guid, so any IMediaConfigItemKey implementation with
             // the same Guid matches.
