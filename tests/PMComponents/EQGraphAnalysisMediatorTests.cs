@@ -3,7 +3,7 @@ using Ninject;
 using PMComponents.Interfaces;
 using Xunit;
 
-namespace Tests.Stubs
+namespace Tests.PMComponents
 {
     public class EQGraphAnalysisMediatorTests
     {
