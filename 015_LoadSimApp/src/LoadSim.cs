@@ -372,8 +372,8 @@ namespace LoadSimApp
 			ATTRIB_DATA[] attritbuteList = new ATTRIB_DATA[1];
 			// Any nonzero Time maps to the fixed value 8, and Time zero maps to 0. The requested
 			// duration itself is not passed on to the bot.
-			attritbuteList[0] = new ATTRIB_DATA((eNmAttributes)eNmAttributes.NMATTR_ID_LOCATE_ON_OFF,
-				(eSvValueTypes)eSvValueTypes.SVTYPE_UINT32, (uint)(Time == 0 ? 0 : 8));
+			attritbuteList[0] = new ATTRIB_DATA(eNmAttributes.NMATTR_ID_LOCATE_ON_OFF,
+				eSvValueTypes.SVTYPE_UINT32, (uint)(Time == 0 ? 0 : 8));
 
 			// A unicast locate goes to the bot at that address. A broadcast locate goes only to
 			// the first bot whose serial number equals Guid.
@@ -1394,7 +1394,7 @@ namespace LoadSimApp
 				{
 					if ( this._nodeBotList.ContainsKey( guid ) )
 					{
-						return this._nodeBotList[guid] as NodeBot;
+						return this._nodeBotList[guid];
 					}
 					return null;
 				}

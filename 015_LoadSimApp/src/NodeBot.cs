@@ -479,7 +479,7 @@ namespace LoadSimApp
                     frame.Header.Src = new IQNetAddress(Device.Address, 0);  //From Device
                     frame.Header.Dest = new IQNetAddress(65535, 0);     //To the broadcast address
                     frame.Header.Method = 0;
-                    frame.Header.Flags = (ushort)FLAGS.IQMSGFLAG_INFORMATION; //UDP is unreliable! do not set guaranteed
+                    frame.Header.Flags = FLAGS.IQMSGFLAG_INFORMATION; //UDP is unreliable! do not set guaranteed
                     M_IQDATA_DISCO msg = new M_IQDATA_DISCO();
                     msg.Node = Device.Address;
                     msg.KeepAlivePeriod = 10000;
@@ -810,7 +810,7 @@ namespace LoadSimApp
 
             HiQnetAppProtocol.SetNodeBotBridging(NodeAddress, Time != 0);
 
-            _messaging.SendHiQnetBridging(Time, new GUID_BLOCK_TYPE(SerialNumber), Src, new IQNetAddress(NodeAddress), (ushort)FLAGS.IQMSGFLAG_INFORMATION);
+            _messaging.SendHiQnetBridging(Time, new GUID_BLOCK_TYPE(SerialNumber), Src, new IQNetAddress(NodeAddress), FLAGS.IQMSGFLAG_INFORMATION);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace LoadSimApp
             {
                 foreach (var state in _hiQnetAppState.Values)
                 {
-                    _messaging.SendGoodbye(new IQNetAddress(state.NodeID), fromNode != 0 && fromNode != 65535 ? new IQNetAddress(fromNode) : new IQNetAddress(NodeAddress), (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+                    _messaging.SendGoodbye(new IQNetAddress(state.NodeID), fromNode != 0 && fromNode != 65535 ? new IQNetAddress(fromNode) : new IQNetAddress(NodeAddress), FLAGS.IQMSGFLAG_GUARANTEED);
                 }
                 _hiQnetAppState.Clear();
             }
@@ -910,15 +910,15 @@ namespace LoadSimApp
                                 // The values reported for the container attributes come from the
                                 // VenueData_ fields, which only ReceiveSetAttributes writes.
                                 new VenueData().Deserialize(VenueData); // refresh the fields here.
-                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, (ushort)VenueData_ContainerId));
+                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, VenueData_ContainerId));
                                 continue;
                             case (ushort)eNmAttributes.NmDnstrmDevContainerPosition:
                                 new VenueData().Deserialize(VenueData); // refresh the fields here.
-                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, (ushort)VenueData_ContainerPosition));
+                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, VenueData_ContainerPosition));
                                 continue;
                             case (ushort)eNmAttributes.NmDnstrmDevContainerType:
                                 new VenueData().Deserialize(VenueData); // refresh the fields here.
-                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, (ushort)VenueData_ContainerType));
+                                list.Add(new ATTRIB_DATA((eNmAttributes)(byte)aid, eSvValueTypes.U16, VenueData_ContainerType));
                                 continue;
                             case (ushort)eNmAttributes.NmDnstrmDevContainerGuid:
                                 new VenueData().Deserialize(VenueData); // refresh the fields here.
@@ -937,8 +937,8 @@ namespace LoadSimApp
                         retAttributesBcast[i] = new ATTRIB_DATA((eNmAttributes)(byte)(((ATTRIB_DATA)list[i]).ID), ((ATTRIB_DATA)list[i]).Type, ((ATTRIB_DATA)list[i]).Val);
                     }
 
-                    _messaging.SendGetAttributesInfo(retAttributes, src, dest, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
-                    _messaging.SendGetAttributesInfo(retAttributesBcast, new IQNetAddress(65535), dest, (ushort)FLAGS.IQMSGFLAG_INFORMATION);
+                    _messaging.SendGetAttributesInfo(retAttributes, src, dest, FLAGS.IQMSGFLAG_GUARANTEED);
+                    _messaging.SendGetAttributesInfo(retAttributesBcast, new IQNetAddress(65535), dest, FLAGS.IQMSGFLAG_INFORMATION);
                 }
             }
             catch (Exception ex)
@@ -1360,7 +1360,7 @@ namespace LoadSimApp
                                 // don't include the number, or it will be sent point-to-point
                                 broadcastSVs[i] = new SV_DATA_VAL(SVs[i]);
                             }
-                            _messaging.SendMultiSvSet(broadcastSVs, brdAddr, Dest, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+                            _messaging.SendMultiSvSet(broadcastSVs, brdAddr, Dest, FLAGS.IQMSGFLAG_GUARANTEED);
                         }
                         else
                         {
@@ -1374,7 +1374,7 @@ namespace LoadSimApp
                             }
                             if (list.Count > 0)
                             {
-                                _messaging.SendMultiSvSet(list.ToArray(), brdAddr, Dest, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+                                _messaging.SendMultiSvSet(list.ToArray(), brdAddr, Dest, FLAGS.IQMSGFLAG_GUARANTEED);
                             }
                         }
                     }
@@ -1575,7 +1575,7 @@ namespace LoadSimApp
                         new SV_DATA_VAL(subscription.SubscribeeID, sv.DataType, sv.Value)
                             };
                             IQNetAddress brdAddr = new IQNetAddress(state.SubscribeAll.SubscriberAddress.node, Dest.vd, Dest.obj);
-                            _messaging.SendMultiSvSet(svs, brdAddr, Dest, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+                            _messaging.SendMultiSvSet(svs, brdAddr, Dest, FLAGS.IQMSGFLAG_GUARANTEED);
                         }
                     }
                 }
@@ -1749,7 +1749,7 @@ namespace LoadSimApp
                 svs[3] = new SV_DATA_VAL((ushort)17, eSvValueTypes.U8, dpdaInfo.DPDAMechAddrRotaryEnc4SVID);
 
                 IQNetAddress dest = new IQNetAddress(NodeAddress, 0x10100u);
-                ReceiveMultiSvSet(svs, dest, dest, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+                ReceiveMultiSvSet(svs, dest, dest, FLAGS.IQMSGFLAG_GUARANTEED);
                 DPDAPosition = dpdaInfo.Position;
             }
         }
@@ -1789,7 +1789,7 @@ namespace LoadSimApp
 
         public void SendMACAddrTable(DPDAMacAddrTableEntry macAddrTableEntry)
         {
-            ReceiveMultiSvSet(macAddrTableEntry.Svs, macAddrTableEntry.Addr, macAddrTableEntry.Addr, (ushort)FLAGS.IQMSGFLAG_GUARANTEED);
+            ReceiveMultiSvSet(macAddrTableEntry.Svs, macAddrTableEntry.Addr, macAddrTableEntry.Addr, FLAGS.IQMSGFLAG_GUARANTEED);
         }
 
         /// <summary>

@@ -822,7 +822,7 @@ namespace Measurement
 
                     trace.GroupType = SelectedChannel.GroupType;
                     trace.RawData = SelectedChannel.RawData;
-                    _eqTuningPanelVM.EQGraph.SetCaptureTraceData((ITrace)trace, _stateMachine.IsInMode(PMMeasurementShow.Phase), _msrmtSettingsModel.IsCohBlankingEnabled);
+                    _eqTuningPanelVM.EQGraph.SetCaptureTraceData(trace, _stateMachine.IsInMode(PMMeasurementShow.Phase), _msrmtSettingsModel.IsCohBlankingEnabled);
 
                     _capTraces.Add(trace);
                     NotifyOfPropertyChange(() => CanDeleteAllTraces);
@@ -995,7 +995,7 @@ namespace Measurement
             foreach (var trace in CapTraces)
             {
                 trace.SetDataCollection();
-                _eqTuningPanelVM.EQGraph.SetCaptureTraceData((ITrace)trace,
+                _eqTuningPanelVM.EQGraph.SetCaptureTraceData(trace,
                     _stateMachine.IsInMode(PMMeasurementShow.Phase), _msrmtSettingsModel.IsCohBlankingEnabled);
             }
         }

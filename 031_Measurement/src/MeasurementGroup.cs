@@ -37,11 +37,9 @@ namespace Measurement
 
         public void Dispose()
         {
-            // Assumes every channel implements IDisposable; a channel that does not will make the
-            // cast throw.
             foreach (IMeasurementParam param in _channels)
             {
-                ((IDisposable)param).Dispose();
+                param.Dispose();
             }
             //clear the list of measurement params.
             this._channels = new List<IMeasurementParam>();

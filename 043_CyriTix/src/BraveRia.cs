@@ -263,7 +263,7 @@ namespace CyriTix
             byte objClassID, objChannel, vdIndex;
             // A null formId splits to all-zero bytes, and those are the values the channel-0
             // branch compares against.
-            SplitObjectAddress((uint)(formId != null ? formId.obj : 0), out objClassID, out objChannel, out vdIndex);
+            SplitObjectAddress(formId != null ? formId.obj : 0, out objClassID, out objChannel, out vdIndex);
 
             if (element.Name == "FormId")
             {

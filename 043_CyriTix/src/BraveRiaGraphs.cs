@@ -664,22 +664,22 @@ namespace CyriTix
                 ++svid;
             }
             //Can only be done for EQ filter channles
-            SetOneFilterSVToDefault(obj, svid, (object)0);
+            SetOneFilterSVToDefault(obj, svid, 0);
             // When the SV at +3 cannot be written, +5 is set to 3 first, before the +3 reset and
             // the later write of 0 to +5 that is also attempted.
             if (!obj.StateVariables[(ushort)(svid + 3)].IsWriteable)
             {
-                SetOneFilterSVToDefault(obj, (ushort)(svid + 5), (object)3);
+                SetOneFilterSVToDefault(obj, (ushort)(svid + 5), 3);
             }
             // This overload restores the SV's own DefaultValue instead of a fixed number.
             SetOneFilterSVToDefault(obj, (ushort)(svid + 3));
-            SetOneFilterSVToDefault(obj, (ushort)(svid + 5), (object)0);
+            SetOneFilterSVToDefault(obj, (ushort)(svid + 5), 0);
             // The +1 SV is set to 1000, +4 to 0, and +2 to 4.0; every write is skipped for SVs
             // that are not writeable.
-            SetOneFilterSVToDefault(obj, (ushort)(svid + 1), (object)1000);
-            SetOneFilterSVToDefault(obj, (ushort)(svid + 4), (object)0);
+            SetOneFilterSVToDefault(obj, (ushort)(svid + 1), 1000);
+            SetOneFilterSVToDefault(obj, (ushort)(svid + 4), 0);
             //For Q
-            SetOneFilterSVToDefault(obj, (ushort)(svid + 2), (object)4.0);
+            SetOneFilterSVToDefault(obj, (ushort)(svid + 2), 4.0);
         }
 
 
@@ -898,18 +898,16 @@ namespace CyriTix
             // would be the defaults.
             for (ushort index = 0; index < filters.Filters.Length; index++)
             {
-                // UnitValue is cast directly to double here, so a frequency, Q, slope or gain SV
-                // whose UnitValue is not a boxed double throws InvalidCastException.
                 filters.Filters[index].Active =
                     Convert.ToBoolean(obj.StateVariables[((ushort)(index * 6))].UnitValue);
                 filters.Filters[index].Frequency =
-                    (double)obj.StateVariables[((ushort)((index * 6) + 1))].UnitValue;
+                    obj.StateVariables[((ushort)((index * 6) + 1))].UnitValue;
                 filters.Filters[index].Q =
-                    (double)obj.StateVariables[((ushort)((index * 6) + 2))].UnitValue;
+                    obj.StateVariables[((ushort)((index * 6) + 2))].UnitValue;
                 filters.Filters[index].Slope =
-                    (double)obj.StateVariables[((ushort)((index * 6) + 3))].UnitValue;
+                    obj.StateVariables[((ushort)((index * 6) + 3))].UnitValue;
                 filters.Filters[index].Gain =
-                    (double)obj.StateVariables[((ushort)((index * 6) + 4))].UnitValue;
+                    obj.StateVariables[((ushort)((index * 6) + 4))].UnitValue;
                 filters.Filters[index].FilterType =
                     Convert.ToByte(obj.StateVariables[((ushort)((index * 6) + 5))].UnitValue);
                 // SetEQFilterCurveToDefault may apply the one-SV shift, so the reset can target a

@@ -594,7 +594,7 @@ namespace CyriTix
             // Detaches the focused spinner before closing the window.
             if (window.ActiveControl is TeltaNexSpinner)
             {
-                ((window.ActiveControl as TeltaNexSpinner) as TeltaNexSVControl).Detach();
+                (window.ActiveControl as TeltaNexSpinner).Detach();
             }
             window.Close();
         }

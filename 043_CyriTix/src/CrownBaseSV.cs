@@ -593,7 +593,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.DevParam;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.DevParam;
+                    crownFlags &= ~CrownFlags.DevParam;
             }
         }
 
@@ -617,7 +617,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.ReadOnly;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.ReadOnly;
+                    crownFlags &= ~CrownFlags.ReadOnly;
             }
         }
 
@@ -630,7 +630,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.Momentary;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.Momentary;
+                    crownFlags &= ~CrownFlags.Momentary;
             }
         }
 
@@ -643,7 +643,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.CrowndB;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.CrowndB;
+                    crownFlags &= ~CrownFlags.CrowndB;
             }
         }
 
@@ -656,7 +656,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.FirmOnly;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.FirmOnly;
+                    crownFlags &= ~CrownFlags.FirmOnly;
             }
         }
 
@@ -922,7 +922,7 @@ namespace CyriTix
                 if (value)
                     crownFlags |= CrownFlags.DRADETIAParam;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.DRADETIAParam;
+                    crownFlags &= ~CrownFlags.DRADETIAParam;
             }
         }
 
@@ -934,7 +934,7 @@ namespace CyriTix
             {
                 if (value) crownFlags |= CrownFlags.GarvalioParam;
                 else
-                    crownFlags &= (CrownFlags) ~CrownFlags.GarvalioParam;
+                    crownFlags &= ~CrownFlags.GarvalioParam;
             }
         }
 

@@ -1055,7 +1055,7 @@ namespace CyriTix
 						// With no label, fMeasureString keeps its value from the last label
 						// measured, possibly from an earlier paint, and that width is used in the
 						// label points below.
-						fMeasureString =  dc.MeasureString(fMajorTickLabels[j], Font, (int)Width, new StringFormat());	
+						fMeasureString =  dc.MeasureString(fMajorTickLabels[j], Font, Width, new StringFormat());	
 							
 					}
 					fStringWidth = fMeasureString.Width;
@@ -1102,7 +1102,7 @@ namespace CyriTix
 					{
 						if (fMajorTickLabels.Length > i)
 						{
-							measureWidth = dc.MeasureString(fMajorTickLabels[i], Font, (int)Width, new StringFormat()).Width;
+							measureWidth = dc.MeasureString(fMajorTickLabels[i], Font, Width, new StringFormat()).Width;
 							if (measureWidth > maxWidth)
 							{
 								maxWidth    = measureWidth;
@@ -1118,7 +1118,7 @@ namespace CyriTix
 						SolidBrush textDrawBrush = new SolidBrush(this.ForeColor);
 						if (fDisplayLabels && fMajorTickLabels != null && fMajorTickLabels.Length > j)
 						{
-							stringWidth = dc.MeasureString(fMajorTickLabels[j], Font, (int)Width, new StringFormat()).Width;
+							stringWidth = dc.MeasureString(fMajorTickLabels[j], Font, Width, new StringFormat()).Width;
 							// Each label is centred on its own width about the centre line, which
 							// is moved by leftMargin minus rightMargin. The two FontHeight/2 terms
 							// cancel, so the top is the major tick row.

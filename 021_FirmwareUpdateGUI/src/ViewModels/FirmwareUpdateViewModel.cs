@@ -421,7 +421,7 @@ namespace FirmwareUpdateGUI.ViewModels
             _fwupdt = FirmwareUpdate.FirmwareUpdateBundle.FirmwareUpdate;
 
             _nodeMgr = NodeCollectionManager.Instance;
-            _discoveryManager = (DiscoveryManager)_nodeMgr.DiscoveryManager;
+            _discoveryManager = _nodeMgr.DiscoveryManager;
 
             FirmwareUpdateGUI_Loaded();
         }
