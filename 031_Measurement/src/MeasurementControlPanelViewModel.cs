@@ -1137,9 +1137,7 @@ namespace Measurement
             int count = _capTraces.Count;
             int index = count % TRACE_COLORS.Count();
 
-            var color = (Color)System.Windows.Media.ColorConverter.ConvertFromString(TRACE_COLORS[index]);
-
-            return color;
+            return (Color)System.Windows.Media.ColorConverter.ConvertFromString(TRACE_COLORS[index]);
         }
         /// <summary>
         /// The channel colour depends on how many channels exist before the new one is added. With
@@ -1151,9 +1149,7 @@ namespace Measurement
             int count = Channels.Count;
             int index = count % CHANNEL_COLORS.Count();
 
-            var color = (Color)System.Windows.Media.ColorConverter.ConvertFromString(CHANNEL_COLORS[index]);
-
-            return color;
+            return (Color)System.Windows.Media.ColorConverter.ConvertFromString(CHANNEL_COLORS[index]);
         }
 
         private void CreateAndPopulateBandingOptions()

@@ -1030,14 +1030,12 @@ namespace CyriTix
         {
             // The threshold and ratio SVs follow the enable SV at +1 and +2 on the same address.
             // Example: enable svID 40 gives threshold 41 and ratio 42.
-            var paramsComp = new DynProcessorGraphParams()
+            return new DynProcessorGraphParams()
             {
                 ActiveSVI = new StateVariableItem(addr, enableSV.svID, 1),
                 ThresholdSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 1), 5),
                 RatioSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 2), 4),
             };
-
-            return paramsComp;
         }
 
     }
