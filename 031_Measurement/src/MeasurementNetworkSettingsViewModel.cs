@@ -203,7 +203,7 @@ namespace Measurement
                 if (value != null && int.TryParse(value, out ip))
                 {
                     // The first octet must be between 1 and 254, so a leading 0 is rejected.
-                    if (ip != _firstIPAddr && ip >= 1 && ip <= MAX_IP_BOX_VALUE)
+                    if (ip != _firstIPAddr && ip >= MIN_IP_BOX_VALUE + 1 && ip <= MAX_IP_BOX_VALUE)
                     {
                         _firstIPAddr = ip;
                         NotifyOfPropertyChange(() => IsDirty);
@@ -224,7 +224,7 @@ namespace Measurement
                 int ip = 0;
                 if (value != null && int.TryParse(value, out ip))
                 {
-                    if (ip != _secondIPAddr && ip >= 0 && ip <= MAX_IP_BOX_VALUE)
+                    if (ip != _secondIPAddr && ip >= MIN_IP_BOX_VALUE && ip <= MAX_IP_BOX_VALUE)
                     {
                         _secondIPAddr = ip;
                         NotifyOfPropertyChange(() => IsDirty);
@@ -245,7 +245,7 @@ namespace Measurement
                 int ip = 0;
                 if (value != null && int.TryParse(value, out ip))
                 {
-                    if (ip != _thirdIPAddr && ip >= 0 && ip <= MAX_IP_BOX_VALUE)
+                    if (ip != _thirdIPAddr && ip >= MIN_IP_BOX_VALUE && ip <= MAX_IP_BOX_VALUE)
                     {
                         _thirdIPAddr = ip;
                         NotifyOfPropertyChange(() => IsDirty);
@@ -266,7 +266,7 @@ namespace Measurement
                 int ip = 0;
                 if (value != null && int.TryParse(value, out ip))
                 {
-                    if (ip != _fourthIPAddr && ip >= 0 && ip <= MAX_IP_BOX_VALUE)
+                    if (ip != _fourthIPAddr && ip >= MIN_IP_BOX_VALUE && ip <= MAX_IP_BOX_VALUE)
                     {
                         _fourthIPAddr = ip;
                         NotifyOfPropertyChange(() => IsDirty);
@@ -289,7 +289,7 @@ namespace Measurement
                 {
                     // The port must be between 1 and 65535. Zero is only ever set through
                     // SetAddressPort when no local address is available.
-                    if (port != _portNumber && port >= 1 && port <= MAX_PORT_NUMBER)
+                    if (port != _portNumber && port >= MIN_PORT_NUMBER && port <= MAX_PORT_NUMBER)
                     {
                         _portNumber = port;
                         NotifyOfPropertyChange(() => IsDirty);

@@ -810,7 +810,7 @@ namespace CyriTix
         void UpdateFaultAttributeValue(CrownNodeFaultAttribute cnfa, bool val)
         {
             // The attribute ID is 100 or 101, so the index is always 0 or 1.
-            int attrIndex = cnfa.AttributeID - 100;
+            int attrIndex = cnfa.AttributeID - CrownNodeFaultAttribute.FaultAttributeID;
             // Only this fault's bit changes, and the whole 32-bit word is sent so the other fault
             // bits keep their state.
             FaultAttributeVal[attrIndex] = Bit.Set(FaultAttributeVal[attrIndex], cnfa.AttributeMask, val);
