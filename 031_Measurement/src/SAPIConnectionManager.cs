@@ -416,22 +416,20 @@ namespace Measurement
 
                 // Allocate a byte array to hold values of 32bit values for Signature, Message Size,
                 // Header version, API version, Message ID, Command ID and Error ID
-                var sigByteArray = new byte[4];
-                var messgesByteArray = new byte[4];
-                var errorByteArray = new byte[4];
-                var apiByteArray = new byte[4];
-                var messageIDByteArray = new byte[4];
-                var paramSizeByteArray = new byte[4];
+                var headerVersionByteArray = new byte[INT_BYTE_SIZE];
+                var messageIDByteArray = new byte[INT_BYTE_SIZE];
+                var errorByteArray = new byte[INT_BYTE_SIZE];
+                var apiByteArray = new byte[INT_BYTE_SIZE];
+                var commandIDByteArray = new byte[INT_BYTE_SIZE];
+                var paramSizeByteArray = new byte[INT_BYTE_SIZE];
 
-                // Fixed offsets are read here. The names do not match the offsets: the field at
-                // offset 8 goes into messgesByteArray and the one at offset 12 into
-                // messageIDByteArray.
+                // Fixed offsets are read here.
                 for (int i = 0; i < INT_BYTE_SIZE; i++)
                 {
-                    sigByteArray[i] = dataReceived[i];
-                    messgesByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 2)];
+                    headerVersionByteArray[i] = dataReceived[i];
+                    messageIDByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 2)];
                     apiByteArray[i] = dataReceived[i + INT_BYTE_SIZE];
-                    messageIDByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 3)];
+                    commandIDByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 3)];
                     errorByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 4)];
                     paramSizeByteArray[i] = dataReceived[i + (INT_BYTE_SIZE * 5)];
                 }
@@ -541,10 +539,10 @@ namespace Measurement
                 var msgHeader = new SAPIMsgHeader
                 {
                     APIVersion = BitConverter.ToInt32(apiByteArray, 0),
-                    HaderVersion = BitConverter.ToInt32(sigByteArray, 0),
-                    CommandID = BitConverter.ToInt32(messageIDByteArray, 0),
+                    HaderVersion = BitConverter.ToInt32(headerVersionByteArray, 0),
+                    CommandID = BitConverter.ToInt32(commandIDByteArray, 0),
                     ErrorID = (SAPI_ERROR)BitConverter.ToInt32(errorByteArray, 0),
-                    MessageID = BitConverter.ToInt32(messgesByteArray, 0),
+                    MessageID = BitConverter.ToInt32(messageIDByteArray, 0),
                     ParamsSize = BitConverter.ToInt32(paramSizeByteArray, 0),
                     Parameters = System.Text.Encoding.UTF8.GetString(parameterByteArray)
                 };
