@@ -1390,7 +1390,7 @@ MessageBox.Show("Select a DPDA from the NodeBot list.", AppName + ": DPDA Settin
             return nodeID.ToString().PadLeft(5);
         }
 
-        internal void ClassNameChanged(ushort p, string p_2)
+        internal void ClassNameChanged(ushort nodeAddress, string className)
         {
         }
 

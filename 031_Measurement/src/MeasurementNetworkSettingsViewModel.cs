@@ -507,31 +507,31 @@ namespace Measurement
                 return true;
             }
 
-            bool error1 = true;
-            bool error2 = true;
+            bool ipAddressInvalid = true;
+            bool portInvalid = true;
 
             if (IsValidFirstIPBox() && IsValidIPBoxValue(_secondIPAddr) && IsValidIPBoxValue(_thirdIPAddr) && IsValidIPBoxValue(_fourthIPAddr))
             {
-                error1 = false;
+                ipAddressInvalid = false;
             }
             if (IsValidPortNumber(_portNumber))
             {
-                error2 = false;
+                portInvalid = false;
             }
 
             var error = new StringBuilder();
 
-            if (error1)
+            if (ipAddressInvalid)
             {
                 error.AppendLine("Invalid IP Address format");
             }
-            if (error2)
+            if (portInvalid)
             {
                 error.AppendLine("Incorrect/Empty Port Number entered");
             }
             errorMessage = error.ToString();
             // Both messages can be reported together, one per line.
-            return !(error1 || error2);
+            return !(ipAddressInvalid || portInvalid);
         }
 
         #region Override methods

@@ -194,9 +194,9 @@ namespace Measurement
 
             // The old values are kept so each event is published only when its settings really
             // changed. The three coherence fields share one MsrmtCohSettingsChanged.
-            bool val1 = _settingsModel.IsCohEnabled;
-            bool val2 = _settingsModel.IsCohBlankingEnabled;
-            int val3 = _settingsModel.CoherenceBlanking;
+            bool oldCohEnabled = _settingsModel.IsCohEnabled;
+            bool oldCohBlankingEnabled = _settingsModel.IsCohBlankingEnabled;
+            int oldCoherenceBlanking = _settingsModel.CoherenceBlanking;
             float delay = _settingsModel.DelayChange;
 
             _settingsModel.IsCohEnabled = IsCohEnabled;
@@ -208,9 +208,9 @@ namespace Measurement
                 _settingsModel.CoherenceBlanking = cohBlanking;
             }
 
-            if (!val1.Equals(_settingsModel.IsCohEnabled) ||
-                !val2.Equals(_settingsModel.IsCohBlankingEnabled) ||
-                !val3.Equals(_settingsModel.CoherenceBlanking))
+            if (!oldCohEnabled.Equals(_settingsModel.IsCohEnabled) ||
+                !oldCohBlankingEnabled.Equals(_settingsModel.IsCohBlankingEnabled) ||
+                !oldCoherenceBlanking.Equals(_settingsModel.CoherenceBlanking))
             {
                 _events.Publish(new MsrmtCohSettingsChanged());
             }
