@@ -94,8 +94,5 @@ namespace WiringUI
         OnOff
     }
 
-    /// <summary>
-    /// The delegate is named for width but its arguments are RowChangedHeightEventArgs.
-    /// </summary>
-    public delegate void RowChangedWidthEventHandler(object sender, RowChangedHeightEventArgs args);
+    public delegate void RowChangedHeightEventHandler(object sender, RowChangedHeightEventArgs args);
 }

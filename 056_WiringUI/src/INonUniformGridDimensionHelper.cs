@@ -13,9 +13,9 @@ namespace WiringUI
         /// them.
         /// </summary>
         void SubscribeForColumnWidthChanges(int column, ColumnChangedWidthEventHandler handler);
-        void SubscribeForRowHeightChanges(int row, RowChangedWidthEventHandler handler);
+        void SubscribeForRowHeightChanges(int row, RowChangedHeightEventHandler handler);
 
         void UnsubscribeForColumnWidthChanges(int column, ColumnChangedWidthEventHandler handler);
-        void UnsubscribeForRowHeightChanges(int row, RowChangedWidthEventHandler handler);
+        void UnsubscribeForRowHeightChanges(int row, RowChangedHeightEventHandler handler);
     }
 }
