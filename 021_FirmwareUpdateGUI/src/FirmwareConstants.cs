@@ -29,10 +29,7 @@ namespace FirmwareUpdateGUI
 
         public static string STRING_LOCKED = "Locked";
 
-        /// <summary>
-        /// The text says "Already Flashing", which differs from what the field name suggests.
-        /// </summary>
-        public static string STRING_FLASHING = "Already Flashing";
+        public static string STRING_ALREADY_FLASHING = "Already Flashing";
 
         public static string STRING_NEEDS_REBOOTING = "Needs Rebooting";
 

@@ -659,7 +659,7 @@ namespace FirmwareUpdateGUI.ViewModels
             }
             else if (isFlashing == true)
             {
-                statusText = FirmwareConstants.STRING_FLASHING;
+                statusText = FirmwareConstants.STRING_ALREADY_FLASHING;
             }
             else
             {
