@@ -215,7 +215,7 @@ namespace Measurement
 
             List<float> xValues = new List<float>();
             List<float> yValues = new List<float>();
-            List<float> xValuesCoh = new List<float>();
+            List<float> yValuesCoh = new List<float>();
             List<IDataPoint> data = new List<IDataPoint>();
 
             // CohDataCollection must already be set before this call. The constructor does not
@@ -238,11 +238,10 @@ namespace Measurement
                     yValues.AddRange(dataBlock.Data);
                 }
 
-                // Coherence blocks supply the Y values of the coherence curve, even though the
-                // list is named xValuesCoh.
+                // Coherence blocks supply the Y values of the coherence curve.
                 if (dataBlock.DataType == SAPI_DATA_TYPE.DATA_TYPE_FORMATTED_COHERENCE_Y_DATA)
                 {
-                    xValuesCoh.AddRange(dataBlock.Data);
+                    yValuesCoh.AddRange(dataBlock.Data);
                 }
             }
 
@@ -252,13 +251,13 @@ namespace Measurement
 
             // Points are paired by index, so a count mismatch skips the coherence curve entirely
             // rather than misaligning it.
-            if (xValues.Count == xValuesCoh.Count)
+            if (xValues.Count == yValuesCoh.Count)
             {
                 for (int i = 0; i < xValues.Count; i++)
                 {
                     DataPoint dataPoint = new DataPoint();
                     dataPoint.X = xValues[i];
-                    dataPoint.Y = xValuesCoh[i];
+                    dataPoint.Y = yValuesCoh[i];
 
                     if (MeasurementHelper.IsCoherenceBlankable(_msrmtSettingsModel.IsCohBlankingEnabled,
                                     _msrmtSettingsModel.CoherenceBlanking, dataPoint.Y))
