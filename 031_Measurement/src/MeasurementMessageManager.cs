@@ -326,14 +326,14 @@ namespace Measurement
         {
             SAPICmdGroupGetNames cmd = new SAPICmdGroupGetNames();
             cmd.GroupTypeInput = SAPI_GROUP_TYPE.SAPI_SPECTRUM_GROUP;
-            return this._commManager.SendSmaartRequest(100, cmd, true);
+            return this._commManager.SendSmaartRequest(cmd.CommandID, cmd, true);
         }
 
         public bool RequestXferFunGroup()
         {
             SAPICmdGroupGetNames cmd = new SAPICmdGroupGetNames();
             cmd.GroupTypeInput = SAPI_GROUP_TYPE.SAPI_TRANSFER_GROUP;
-            return this._commManager.SendSmaartRequest(100, cmd, true);
+            return this._commManager.SendSmaartRequest(cmd.CommandID, cmd, true);
         }
 
         public bool RequestAllGroupStatus()
@@ -356,14 +356,14 @@ namespace Measurement
             SAPICmdGroupGetStatus cmd = new SAPICmdGroupGetStatus();
             cmd.GroupTypeInput = groupType;
             cmd.GroupNameInput = groupName;
-            return this._commManager.SendSmaartRequest(101, cmd, false);
+            return this._commManager.SendSmaartRequest(cmd.CommandID, cmd, false);
         }
 
         public bool RequestActiveGroup(SAPI_GROUP_TYPE groupType)
         {
             SAPICmdGroupGetCurrent cmd = new SAPICmdGroupGetCurrent();
             cmd.GroupTypeInput = groupType;
-            return this._commManager.SendSmaartRequest(103, cmd, false);
+            return this._commManager.SendSmaartRequest(cmd.CommandID, cmd, false);
         }
 
         public bool SetActiveMeasGroup(SAPI_GROUP_TYPE groupType, string groupName)
@@ -375,7 +375,7 @@ namespace Measurement
             SAPICmdGroupSetCurrent cmd = new SAPICmdGroupSetCurrent();
             cmd.GroupTypeInput = groupType;
             cmd.CurrentGroupNameInOut = groupName;
-            return this._commManager.SendSmaartRequest(102, cmd, false);
+            return this._commManager.SendSmaartRequest(cmd.CommandID, cmd, false);
         }
 
         /// <summary>

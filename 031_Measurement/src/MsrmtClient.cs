@@ -108,7 +108,7 @@ namespace Measurement
         /// <param name="forced">not used</param>
         public void SendData(byte[] data, int commandID, bool forced = false)
         {
-            if (commandID == 203)
+            if (commandID == (short)SAPICommands.MEAS_GETDATA)
             {
                 _getGraphDataMessage = data;
                 return;
