@@ -18,6 +18,7 @@ using TELTANEX.VALRIBEX.Storage;
 using Foundation;
 using Foundation.Interfaces;
 using EventLog;
+using HiQnetListener;
 using Utilities;
 using Node = TELTANEX.VALRIBEX.Storage.Node;
 
@@ -275,7 +276,7 @@ namespace LoadSimApp
 		{
 			// GetNodeBot never matches 0xFFFF, so broadcasts must be fanned out here. Every bot
 			// receives the request.
-			if (Dest.node == 65535) //brdcst asking for guid
+			if (Dest.node == SockConst.BROADCAST_NODEADDR) //brdcst asking for guid
 			{
 				foreach( NodeBot nodeBot in this._nodeBots.GetList() )
 				{
@@ -377,7 +378,7 @@ namespace LoadSimApp
 
 			// A unicast locate goes to the bot at that address. A broadcast locate goes only to
 			// the first bot whose serial number equals Guid.
-			if( Dest.node != 65535 )
+			if( Dest.node != SockConst.BROADCAST_NODEADDR )
 			{
 				NodeBot node = this._nodeBots.GetNodeBot( Dest.node );
 				if (node != null)
@@ -429,7 +430,7 @@ namespace LoadSimApp
 
 		private void _messaging_ReceiveReset(GUID_BLOCK_TYPE Guid, IQNetAddress Dest, IQNetAddress Src, ushort Flags)
 		{
-			if( Dest.node != 65535 )
+			if( Dest.node != SockConst.BROADCAST_NODEADDR )
 			{
 				NodeBot node = this._nodeBots.GetNodeBot( Dest.node );
 				if (node != null)
@@ -1371,7 +1372,7 @@ namespace LoadSimApp
 			/// </summary>
 			public NodeBot GetNodeBot( ushort nodeID )
 			{
-				if ( nodeID != 0xFFFF )
+				if ( nodeID != SockConst.BROADCAST_NODEADDR )
 				{
 					lock ( this._nodeBotList )
 					{

@@ -1,6 +1,7 @@
 using AccessControl;
 using Foundation;
 using Foundation.Interfaces;
+using HiQnetListener;
 using TELTANEX.VALRIBEX.Networking;
 using static TELTANEX.VALRIBEX.Networking.Router;
 using TELTANEX.VALRIBEX.Storage;
@@ -477,7 +478,7 @@ namespace LoadSimApp
                     IQFRAME frame = new IQFRAME();
                     frame.Header.Version = IQTCP.IQNET_CURRENT_VERSION;
                     frame.Header.Src = new IQNetAddress(Device.Address, 0);  //From Device
-                    frame.Header.Dest = new IQNetAddress(65535, 0);     //To the broadcast address
+                    frame.Header.Dest = new IQNetAddress(SockConst.BROADCAST_NODEADDR, 0);     //To the broadcast address
                     frame.Header.Method = 0;
                     frame.Header.Flags = FLAGS.IQMSGFLAG_INFORMATION; //UDP is unreliable! do not set guaranteed
                     M_IQDATA_DISCO msg = new M_IQDATA_DISCO();
@@ -798,7 +799,7 @@ namespace LoadSimApp
                 return;
             }
 
-            if (Dest.node != NodeAddress && Dest.node != 0 && Dest.node != 65535)
+            if (Dest.node != NodeAddress && Dest.node != 0 && Dest.node != SockConst.BROADCAST_NODEADDR)
             {
                 return;
             }
@@ -823,7 +824,7 @@ namespace LoadSimApp
             {
                 foreach (var state in _hiQnetAppState.Values)
                 {
-                    _messaging.SendGoodbye(new IQNetAddress(state.NodeID), fromNode != 0 && fromNode != 65535 ? new IQNetAddress(fromNode) : new IQNetAddress(NodeAddress), FLAGS.IQMSGFLAG_GUARANTEED);
+                    _messaging.SendGoodbye(new IQNetAddress(state.NodeID), fromNode != 0 && fromNode != SockConst.BROADCAST_NODEADDR ? new IQNetAddress(fromNode) : new IQNetAddress(NodeAddress), FLAGS.IQMSGFLAG_GUARANTEED);
                 }
                 _hiQnetAppState.Clear();
             }
@@ -938,7 +939,7 @@ namespace LoadSimApp
                     }
 
                     _messaging.SendGetAttributesInfo(retAttributes, src, dest, FLAGS.IQMSGFLAG_GUARANTEED);
-                    _messaging.SendGetAttributesInfo(retAttributesBcast, new IQNetAddress(65535), dest, FLAGS.IQMSGFLAG_INFORMATION);
+                    _messaging.SendGetAttributesInfo(retAttributesBcast, new IQNetAddress(SockConst.BROADCAST_NODEADDR), dest, FLAGS.IQMSGFLAG_INFORMATION);
                 }
             }
             catch (Exception ex)
