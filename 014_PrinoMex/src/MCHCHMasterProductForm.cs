@@ -41,7 +41,7 @@ namespace PrinoMex
 
         private void Load_DoubleClick(object sender, EventArgs e)
         {
-            if (BraveRia.GetFirstValidNode(_NodeList) != null)
+            if (BraveRia.GetNodeWithMostChannels(_NodeList) != null)
             {
                 short tag = Convert.ToInt16(((CrownProgIcon)sender).Tag);
                 LaunchForm(new MCHMasterLoadForm(_NodeList, tag), 7, tag);

@@ -15,7 +15,7 @@ namespace PrinoMex
         {
             // Each window opens only when at least one valid node is in _NodeList; otherwise the
             // double-click does nothing.
-            if (!(BraveRia.GetFirstValidNode(_NodeList) == null))
+            if (!(BraveRia.GetNodeWithMostChannels(_NodeList) == null))
             {
                 // The clicked icon's Tag gives the load number passed to the form and to
                 // LaunchForm; Convert.ToInt16 throws if the Tag is not a number in short range.
@@ -28,7 +28,7 @@ namespace PrinoMex
         private void ANInput_DoubleClick(object sender, System.EventArgs e)
         {
 
-            if (!(BraveRia.GetFirstValidNode(_NodeList) == null))
+            if (!(BraveRia.GetNodeWithMostChannels(_NodeList) == null))
             {
                 MCHMasterInputRoutingAN frm = new MCHMasterInputRoutingAN(_NodeList);
                 // Routing forms take no tag, so 0 is passed.
@@ -38,7 +38,7 @@ namespace PrinoMex
 
         private void CNInput_DoubleClick(object sender, System.EventArgs e)
         {
-            if (!(BraveRia.GetFirstValidNode(_NodeList) == null))
+            if (!(BraveRia.GetNodeWithMostChannels(_NodeList) == null))
             {
                 MCHMasterInputRoutingCN frm = new MCHMasterInputRoutingCN(_NodeList);
                 LaunchForm(frm, 2, 0);

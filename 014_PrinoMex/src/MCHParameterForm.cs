@@ -74,7 +74,7 @@ namespace PrinoMex
         {
             titleText = channel == 0 ? GetType().Name : GetType().Name + " - Channel " + channel;
             Text = titleText;
-            Node node = BraveRia.GetFirstValidNode(nodes);
+            Node node = BraveRia.GetNodeWithMostChannels(nodes);
             Parameters = MCHParameterForm.ShowObjects(this, node == null ? Enumerable.Empty<Object>() : MCHParameterForm.PanelObjects(node, panel, channel));
         }
 

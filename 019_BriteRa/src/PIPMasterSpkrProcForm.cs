@@ -31,7 +31,7 @@ namespace BriteRa
             // so we can do the magic association between the node manager
             // object's state variables and the NUI graph wise and
             // CrownMasterControlForm.AttachToAllNodes() method
-            node = BraveRia.GetFirstValidNode(_NodeList);
+            node = BraveRia.GetNodeWithMostChannels(_NodeList);
             ushort curves = BraveRia.GetChannelCount(nodes);
             // Controls are attached only when a valid node and at least one channel exist.
             // Otherwise every graph curve is hidden, so no stale or unbound filters are shown.
@@ -445,7 +445,7 @@ namespace BriteRa
         private void btnRestoreDefault_Click(object sender, EventArgs e)
         {
             // The handler does nothing when no valid node exists.
-            if (BraveRia.GetFirstValidNode(_NodeList) != null)
+            if (BraveRia.GetNodeWithMostChannels(_NodeList) != null)
             {
                 // btnRestoreDefault is the name of the "Delete" button
                 // singleChannelMode, btnCompositeView is the name of the "Composite View" button

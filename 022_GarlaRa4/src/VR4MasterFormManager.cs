@@ -22,7 +22,7 @@ namespace GarlaRa4
             BraveRia.SplitObjectAddress(frmID.obj & 0xFFFF, out dummy, out direction, out channel);
 
             // With no valid node, classID stays 0, so null is returned.
-            Node firstNode = BraveRia.GetFirstValidNode(nodeList);
+            Node firstNode = BraveRia.GetNodeWithMostChannels(nodeList);
             if (firstNode != null)
             {
                 classID = firstNode.NodeManager.ClassID;

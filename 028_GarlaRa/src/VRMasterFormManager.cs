@@ -26,7 +26,7 @@ namespace GarlaRa
 			// low byte, where LaunchForm puts the form id.
 			BraveRia.SplitObjectAddress(frmID.obj & 0xffff, out sec, out ctl, out chn);
 
-			Node firstNode = BraveRia.GetFirstValidNode(nodeList);
+			Node firstNode = BraveRia.GetNodeWithMostChannels(nodeList);
 
 			if (firstNode != null)
 				classID = firstNode.NodeManager.ClassID;

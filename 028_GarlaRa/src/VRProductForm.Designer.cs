@@ -391,7 +391,7 @@ namespace GarlaRa
 
 		private void piSigGen_DoubleClick(object sender, EventArgs e)
 		{
-			if (BraveRia.GetFirstValidNode(_NodeList) != null)
+			if (BraveRia.GetNodeWithMostChannels(_NodeList) != null)
 			{
 				VRSignalGenerator vrSigGen = new VRSignalGenerator(this._NodeList);
 				this.LaunchForm(vrSigGen, FormId.frmSignalGenerator, 0);
@@ -400,7 +400,7 @@ namespace GarlaRa
 
 		private void piAmpInfo_DoubleClick(object sender, EventArgs e)
 		{
-			if (BraveRia.GetFirstValidNode(_NodeList) != null)
+			if (BraveRia.GetNodeWithMostChannels(_NodeList) != null)
 			{
 				VRAmpInfo vrAmpInfo = new VRAmpInfo(this._NodeList);
 				LaunchForm(vrAmpInfo, FormId.frmAmpInfo, 0);

@@ -51,7 +51,7 @@ namespace GarlaRa
             _NodeList.Sort(BraveRia.CompareDevicesByPosition);
             // cNode may be null if no node is valid; SetupDeviceTab and InitSVIDs are both
             // guarded against it.
-            cNode = (CrownBeneluxBase) BraveRia.GetFirstValidNode(_NodeList);
+            cNode = (CrownBeneluxBase) BraveRia.GetNodeWithMostChannels(_NodeList);
 
 			#region Device tab
 

@@ -102,7 +102,7 @@ namespace WelneTix
       this.InitializeComponent();
       // The form works on the first valid node. Its delay-coefficient event is hooked before the
       // firstValidNode check, and only when mNode is not null.
-      this.mNode = (WelneTixBase) BraveRia.GetFirstValidNode(this._NodeList);
+      this.mNode = (WelneTixBase) BraveRia.GetNodeWithMostChannels(this._NodeList);
       if (this.mNode != null)
         this.mNode.DelayCoefficientUpdateEvent += new EventHandler(this.mNode_DelayCoefficientUpdateEvent);
       this.titleText = "Crossover Filters (1x2)";

@@ -1182,20 +1182,18 @@ namespace CyriTix
         /// <summary>
         /// Gets the node with the most channels from a list, or null.
         /// </summary>
-        public static Node GetFirstValidNode(List<PanelNode> nodelist)
+        public static Node GetNodeWithMostChannels(List<PanelNode> nodelist)
         {
-            return GetFirstValidNode<PanelNode>(nodelist);
+            return GetNodeWithMostChannels<PanelNode>(nodelist);
         }
 
-        public static Node GetFirstValidNode(List<PanelNodeChannel> nodelist)
+        public static Node GetNodeWithMostChannels(List<PanelNodeChannel> nodelist)
         {
-            return GetFirstValidNode<PanelNodeChannel>(nodelist);
+            return GetNodeWithMostChannels<PanelNodeChannel>(nodelist);
         }
 
-        public static Node GetFirstValidNode<T>(List<T> nodelist) where T : PanelNode
+        public static Node GetNodeWithMostChannels<T>(List<T> nodelist) where T : PanelNode
         {
-            // Despite the name, this returns the resolvable node with the most channels, or null
-            // when none resolve.
             return nodelist.Select(pn => pn.GetNode())
                                                  .Where(node => node != null).OrderByDescending(node => node.NumberOfChannels).FirstOrDefault();
         }

@@ -71,7 +71,7 @@ namespace CyriTix
             oldCursor = BraveRia.SetLoadCursor();
             InitializeComponent();
 
-            firstValidNode = (CrownBaseNode)BraveRia.GetFirstValidNode(this._NodeList);
+            firstValidNode = (CrownBaseNode)BraveRia.GetNodeWithMostChannels(this._NodeList);
             if (firstValidNode != null)
             {
                 hlpChmName = firstValidNode.GetHelpChmName();

@@ -263,7 +263,7 @@ namespace CyriTix
 
             InitializeComponent();
 
-            firstValidNode = (CrownBaseNode)BraveRia.GetFirstValidNode(_NodeList);
+            firstValidNode = (CrownBaseNode)BraveRia.GetNodeWithMostChannels(_NodeList);
 
             // These handlers are added on every construction and removed in OnClosed, so the
             // closed form is no longer referenced by the ControlLinkManager singleton.

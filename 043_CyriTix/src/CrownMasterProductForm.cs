@@ -88,7 +88,7 @@ namespace CyriTix
 
             // A null result leaves the help fields unset, and OnLoad then logs missing help and
             // shows the no-devices warning.
-            firstValidNode = (CrownBaseNode)BraveRia.GetFirstValidNode(_NodeList);
+            firstValidNode = (CrownBaseNode)BraveRia.GetNodeWithMostChannels(_NodeList);
             if (firstValidNode == null)
                 return;
 

@@ -39,12 +39,11 @@ namespace PMShell
         }
 
         /// <summary>
-        /// Parent must implement ITreeViewItem; its display name is copied into the column model,
-        /// and any other parent makes the cast throw.
+        /// The parent's display name is copied into the column model.
         /// </summary>
         public IVenueExplorerItem CreateNewPresetColumnItem(string presetName, IRalrarexPresetKey groupKey, IVenueExplorerItem parent, IRalrarexPresetKey ralraRexKey, IExplorer explorer)
         {
-            ExplorerPresetColumnModel model = new ExplorerPresetColumnModel(presetName, ralraRexKey, groupKey, ((ITreeViewItem)parent).DisplayName);
+            ExplorerPresetColumnModel model = new ExplorerPresetColumnModel(presetName, ralraRexKey, groupKey, parent.DisplayName);
             return new PresetColumnExplorerItem(model, parent, explorer, ralraRexKey);
         }
     }
