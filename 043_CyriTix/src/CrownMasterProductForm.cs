@@ -1068,7 +1068,7 @@ namespace CyriTix
                     Object[] destObjs = progIcon.CopyPasteObjects.Select(
                         copyPasteObject => nd.VirtualDevices[0].Objects[copyPasteObject.Address]).ToArray();
 
-                    //because many of the SVs will be set DURING the paste, we need to set the SetFromXmlReason while pasting. See bug 19918.
+                    //because many of the SVs will be set DURING the paste, we need to set the SetFromXmlReason while pasting.
                     nd.SetFromXmlReason(SyncReasonType.FILELOAD, FileLoadReasonSubtype.RTRTRNSFER);
                     Object.PasteMultipleFromClipboard(destObjs);
                     nd.ClearFromXmlReason();
@@ -1238,7 +1238,7 @@ namespace CyriTix
                      _QSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 2), 4),
                      _SlopeSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 3), 5),
                      _GainSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 4), 3),
-                     _FilterTypeSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 5), 6), //Bug 49148 
+                     _FilterTypeSVI = new StateVariableItem(addr, (ushort)(enableSV.svID + 5), 6),
                 }
             };
         }
@@ -1256,7 +1256,7 @@ namespace CyriTix
                 SetStateVariableItem_Helper(node, oldParams[0]._GainSVI, ref newParamsArray[nodeIdx]._GainSVI);
                 SetStateVariableItem_Helper(node, oldParams[0]._QSVI, ref newParamsArray[nodeIdx]._QSVI);
                 SetStateVariableItem_Helper(node, oldParams[0]._SlopeSVI, ref newParamsArray[nodeIdx]._SlopeSVI);
-                SetStateVariableItem_Helper(node, oldParams[0]._FilterTypeSVI, ref newParamsArray[nodeIdx]._FilterTypeSVI); //Bug 49148 
+                SetStateVariableItem_Helper(node, oldParams[0]._FilterTypeSVI, ref newParamsArray[nodeIdx]._FilterTypeSVI);
             }
         }
 

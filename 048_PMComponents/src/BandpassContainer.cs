@@ -330,7 +330,7 @@ namespace PMComponents
                         foreach (var control in _bandpassControls)
                         {
                             control.SetSVChangedFromModeChange(false);
-                            // bug #2021 - Clear impedance SVs: If an existing online
+                            // Clear impedance SVs: If an existing online
                             // impedance test is closed and then another impedance test is run
                             // (within the open impedance workflow) the incorrect impedance data
                             // appears on the impedance test results screen before the test has
@@ -525,7 +525,7 @@ namespace PMComponents
         }
 
         // check bandpassControl.IsMuted based on SV mute state which always tracks
-        // the two-way association, including initialization. bug #1220
+        // the two-way association, including initialization.
         private bool GetMuteState(IBandpass bandpass)
         {
             // If the band carries no channel data, the mute state is read through its association.

@@ -262,7 +262,7 @@ namespace PMComponents.ViewModels
         /// <value>The width.</value>
         public int Width
         {
-            // CC BUG 498 request to be smaller if not enable -reorder to 8
+            // Request to be smaller if not enable -reorder to 8
             get { return Model.HasEnable ? (350 + 250) : (350); }
         }
 
@@ -283,7 +283,7 @@ namespace PMComponents.ViewModels
         /// </summary>
         [Browsable(false)]
         public bool HasEnable
-        { // CC BUG 498 request to be smaller if not enable
+        { // Request to be smaller if not enable
             // Width, ButtonWidth and ButtonVisibility all derive from this flag, but only
             // HasEnable is announced when it changes.
             get { return Model.HasEnable; }
