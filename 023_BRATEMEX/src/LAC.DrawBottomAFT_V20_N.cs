@@ -439,8 +439,8 @@ namespace BRATEMEX
                     worldY = originY - holeX * this.ApaSin + holeY * this.ApaCos;
                     markX = (worldX - this._xminPl) * K + X0;
                     markY = (this._ymaxPl - worldY) * K + Y0;
-                    this.THX[9] = worldX;
-                    this.THY[9] = worldY;
+                    this.THX[8] = worldX;
+                    this.THY[8] = worldY;
                     diamond = new PointF[]
                     {
                         new PointF(markX, markY + 3f),

@@ -168,6 +168,22 @@ namespace Tests.LAC
             Assert.True(Modals.Count == 0, string.Join("\n", Modals));
             eq.Close();
         });
+
+        [Fact]
+        public void RearExtensionBarPinsStoredInSlotsTenNineEight() => Ui.Run(() =>
+        {
+            Array(1, 4, "VTX V20");
+            Get<ComboBox>("cbFrameBot").SelectedItem = "V20-AF-EB";
+            Assert.Equal(Rigging.VTX_V20_AF_EXT_REAR, Get<Rigging>("RiggingBot"));
+            Recalculate();                                   // sets the tilt the frame is drawn at
+            using (var bmp = new Bitmap(400, 400))
+            using (Graphics g = Graphics.FromImage(bmp))
+                Call("DrawBottomAFT_V20_N", g, 50f, 0f, 0f);
+            float[] x = Get<float[]>("THX"), y = Get<float[]>("THY");
+            double Gap(int a, int b) => Math.Sqrt((x[a] - x[b]) * (x[a] - x[b]) + (y[a] - y[b]) * (y[a] - y[b]));
+            Assert.Equal(2 / 12.0, Gap(10, 9), 3);          // the three pins lie 2 in apart
+            Assert.Equal(2 / 12.0, Gap(9, 8), 3);
+        });
     }
 
     /// <summary>Aim (btnStart) with no audience plane.</summary>
