@@ -136,8 +136,8 @@ namespace BRATEMEX
           case 16:
             if (RiggingBot == Rigging.VTX_V25_PB_AF) return;
             RiggingBot = Rigging.VTX_V25_PB_AF;
-            // Together these tests match only a top frame of VTX_V25_AF_2_EXT_REAR.
-            if (RiggingTop >= Rigging.VTX_V25_AF && RiggingTop == Rigging.VTX_V25_AF_2_EXT_REAR)
+            // Any V25 AF top frame, from VTX_V25_AF to VTX_V25_AF_2_EXT_REAR, goes back to AF.
+            if (RiggingTop >= Rigging.VTX_V25_AF && RiggingTop <= Rigging.VTX_V25_AF_2_EXT_REAR)
             {
               cbFrameTop.SelectedItem = FramesOptions[1];
               rbRevTopFrNo.Checked = true;
