@@ -432,8 +432,8 @@ namespace BRATEMEX
         public bool DownloadSetup()
         {
             string FtpServer = "vendor.example";
-            string FtpUserName = "software";
-            string FtpPassword = "YOUR_FTP_PASSWORD";
+            string FtpUserName = Properties.Settings.Default.FtpUserName;
+            string FtpPassword = Properties.Settings.Default.FtpPassword;
             filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\DRADETIA Professional\\LACII\\Updates";
             fileSize = 0;
             FileStream OutputStream = null;

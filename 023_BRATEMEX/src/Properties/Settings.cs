@@ -43,5 +43,12 @@ namespace BRATEMEX.Properties
         /// <summary>SQL Server (host,port) that keeps registrations and versions; loopback here.</summary>
         [UserScopedSetting, DefaultSettingValue("127.0.0.1,8080")]
         public string SqlServer { get => (string)this[nameof(SqlServer)]; set => this[nameof(SqlServer)] = value; }
+
+        /// <summary>Account on the update FTP server that DownloadSetup signs in with.</summary>
+        [ApplicationScopedSetting, DefaultSettingValue("software")]
+        public string FtpUserName => (string)this[nameof(FtpUserName)];
+
+        [ApplicationScopedSetting, DefaultSettingValue("YOUR_FTP_PASSWORD")]
+        public string FtpPassword => (string)this[nameof(FtpPassword)];
     }
 }
