@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Collections.Concurrent;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using AccessControl;
 using Caliburn.Micro;
@@ -90,6 +92,28 @@ namespace Tests.PMParts
                 HLogger.SetLogSeverityThreshold(threshold);
             }
             return string.Join("\n", queue.ToArray());
+        }
+
+        [Serializable]
+        public class OtherData
+        {
+            public static bool Built;
+            [OnDeserialized]
+            void Deserialized(StreamingContext context) { Built = true; }
+        }
+
+        [Fact]
+        public void AFileHoldingAnotherTypeIsNotBuilt()
+        {
+            PMAccessControlManager.CreateInstance(null);
+            var ms = new MemoryStream();
+            new BinaryFormatter().Serialize(ms, new OtherData());
+            string other = Convert.ToBase64String(ms.ToArray());
+            string xml = Regex.Replace(ToXml(), "<PMAccessControlData Len=\"\\d+\">[^<]*<", "<PMAccessControlData Len=\"" + ms.Length + "\">" + other + "<");
+
+            string log = FromXmlLogging(xml);
+            Assert.Contains("Unable to read in access control information", log);
+            Assert.False(OtherData.Built);
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using System.Xml;
@@ -343,6 +344,7 @@ namespace PMAccessControl
                     MemoryStream ms = new MemoryStream(inputData);
                     ms.Seek(0, SeekOrigin.Begin);
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new AccessControlDataBinder();
                     List<PMUser> users = (List<PMUser>) bf.Deserialize(ms);
                     foreach (PMUser usr in users)
                     {
@@ -389,6 +391,26 @@ namespace PMAccessControl
             {
                 string msg = string.Format("Unable to read in access control information from xml document.  Error was:  {0}", TeltaNexLog.dumpException(e));
                 TelnetLog.Assert(false, msg);
+            }
+        }
+
+        // Lets the formatter build only the types the access control data holds.
+        private sealed class AccessControlDataBinder : SerializationBinder
+        {
+            private static readonly Type[] _allowedTypes =
+            {
+                typeof(List<PMUser>), typeof(PMUser), typeof(PMUser[]), typeof(PMUserType), typeof(PMUserAccessPermissions),
+                typeof(List<SelectPermissionsViewModel>), typeof(SelectPermissionsViewModel), typeof(SelectPermissionsViewModel[]), typeof(bool?), typeof(byte[])
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(_allowedTypes, type) < 0)
+                {
+                    throw new SerializationException("Access control data holds an unexpected type: " + typeName);
+                }
+                return type;
             }
         }
 
