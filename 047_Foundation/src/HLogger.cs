@@ -2880,7 +2880,7 @@ input:checked + .toggle-slider:before {
                 if (!string.IsNullOrEmpty(message))
                 {
                     string messageClass = (messageType == "success") ? "message-success" : "message-info";
-                    sb.Append("<div class='message " + messageClass + "'>" + message + "</div>");
+                    sb.Append("<div class='message " + messageClass + "'>" + HtmlEncoder.Encode(message) + "</div>");
                 }
 
                 // Footer

@@ -56,6 +56,13 @@ namespace Tests.Foundation
         }
 
         [Fact]
+        public void TheDashboardShowsTheSelectedFileNameAsText()
+        {
+            string page = HLogger.HTML.HtmlServerCallback("http://127.0.0.1:1", "GET /?cmd=SelectLogFile&file=a%3Cb.log HTTP/1.1");
+            Assert.Contains("Selected file: a&lt;b.log<", page);
+        }
+
+        [Fact]
         public void DebugWebServerAnswersOnLoopbackWithTheCallersPageAndCacheControl()
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
