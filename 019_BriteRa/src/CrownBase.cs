@@ -133,9 +133,9 @@ namespace BriteRa
                 {
                     CodeSiteProxy.SendFmtMsg("Send listen bus from Name={0} Address={1} to {2}", new object[] { this.Name, this.Address, this.GroupPath });
 
-                    // Every node on JustGroupPath, this one included, gets ListenBusEnable.
-                    // Execute then clears SV 501 on matching devices.
-                    SendCommandAll("ListenBusEnable", JustGroupPath);
+                    // Every node gets ListenBusEnable with this group path and this node as the
+                    // sender. Execute then clears SV 501 on the other devices of the group.
+                    SendCommandAll("ListenBusEnable", JustGroupPath, this);
                 }
             }
         }
@@ -148,9 +148,9 @@ namespace BriteRa
             {
                 if ((IsPipUSP3 && !IsCobraNet) || IsPipLite)
                 {
-                    // Only nodes in the same group clear their listen bus. The write and
-                    // notification go through FireChangeNotification.
-                    if (JustGroupPath.Equals((string)args[0]))
+                    // Only the other nodes in the sender's group clear their listen bus. The write
+                    // and notification go through FireChangeNotification.
+                    if (JustGroupPath.Equals((string)args[0]) && args[1] != this)
                     {
                         NodeManager.StateVariables[501].Value = 0;
                         NodeManager.StateVariables[501].FireChangeNotification(null, eSvChangeType.SVCT_Written);

@@ -100,6 +100,7 @@ namespace Tests.Dradetia
             a.NodeManager.StateVariables[501].Value = (byte)1;
             a.NodeManager.StateVariables[501].FireChangeNotification(null, eSvChangeType.SVCT_Written);
             Assert.Equal((byte)0, b.NodeManager.StateVariables[501].Value);
+            Assert.Equal((byte)1, a.NodeManager.StateVariables[501].Value);
         }
 
         [Fact]
