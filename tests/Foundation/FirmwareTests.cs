@@ -151,6 +151,17 @@ namespace Tests.Foundation
                 // A completion reported for the failed device leaves it failed.
                 vm.DeviceUpdateCompleted(2);
                 Assert.Equal(FirmwareUpdateGUI.Enums.tStatusStates.ERROR, row.GetTStatus);
+
+                // A device asked to reboot that never comes back: the reboot watcher's timeout ends
+                // its update, and the window is usable again.
+                silent = false;
+                status = 0;
+                ((FirmwareUpdate.Models.BundleInfo)Assert.Single(row.FirmwareBundles)).requiresReboot = "true";
+                vm.BeginUpdateCommand.Execute(null);
+                Assert.Equal(expected, Enumerable.Range(0, 6).Select(x => got.TryTake(out var s, 5000) ? s : null).ToArray());
+                for (int i = 0; i < 50 && !vm.EnableGrid; i++) Thread.Sleep(100);
+                Assert.Equal(new object[] { true, "Close" }, new object[] { vm.EnableGrid, vm.CloseButtonText });
+                Assert.EndsWith("Timeout reached attempting to send the firmware update.\nFirmware Update Process Completed.", vm.InfoText);
             }
             finally
             {

@@ -803,8 +803,8 @@ namespace FirmwareUpdateGUI.ViewModels
             try
             {
                 // The reboot watcher thread is started per run and stopped in EnableGui by
-                // Interrupt and Join. A failure to start is logged, and the run goes on without
-                // it.
+                // Interrupt and Join, or ends by itself when EnableGui runs on it. A failure to
+                // start is logged, and the run goes on without it.
                 _syncRebootThread = new Thread(new ThreadStart(SyncRebootProc));
                 _syncRebootThread.Name = "Firmware Update";
                 _syncRebootThread.Start();
@@ -830,7 +830,9 @@ namespace FirmwareUpdateGUI.ViewModels
             _currentlyUpdating = false;
             if (_syncRebootThread != null)
             {
-                if (_syncRebootThread.IsAlive == true)
+                // Called on the thread itself (its timeout aborted the last device), it is not
+                // interrupted: it ends after this pass, as it is no longer _syncRebootThread.
+                if (_syncRebootThread.IsAlive == true && _syncRebootThread != Thread.CurrentThread)
                 {
                     // Interrupt wakes the thread from its 100 ms sleep with
                     // ThreadInterruptedException, which it swallows and exits. Join then waits for
@@ -1100,7 +1102,7 @@ namespace FirmwareUpdateGUI.ViewModels
         {
             try
             {
-                while (true)
+                while (_syncRebootThread == Thread.CurrentThread)
                 {
                     bool isAllComplete = true;
 
