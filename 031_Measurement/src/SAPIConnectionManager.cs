@@ -161,7 +161,8 @@ namespace Measurement
 
         /// <summary>
         /// async void: exceptions thrown here are not seen by the caller. Each accepted client is
-        /// parsed and then the method calls itself to wait for the next reply.
+        /// parsed and then the method calls itself to wait for the next reply; a reply that fails
+        /// to read or parse drops its connection only.
         /// </summary>
         private async void AcceptBroadcastListenerClient(TcpListener listener)
         {
@@ -169,7 +170,14 @@ namespace Measurement
 
             if (client.Connected)
             {
-                ParseBroadcastResponse(client);
+                try
+                {
+                    ParseBroadcastResponse(client);
+                }
+                catch (Exception)
+                {
+                    client.Close();
+                }
             }
 
             AcceptBroadcastListenerClient(listener);

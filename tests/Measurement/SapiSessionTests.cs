@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using Caliburn.Micro;
 using Foundation;
 using Foundation.Events;
@@ -79,10 +80,18 @@ namespace Tests.Measurement
         }
 
         [Fact]
-        public void Discovers_the_server_at_the_configured_address()
+        public void Discovers_the_server_at_the_configured_address_after_a_peer_reset_its_reply()
         {
             _server.Start(0, 25000);
             _client.DiscoveryAddress = IPAddress.Loopback;
+            // The listener keeps its port for good, so a peer that sends its reply and resets the
+            // connection is tried here: the listener drops that connection and takes the next.
+            _client.StartBrodcastResposeListener();
+            var peer = new TcpClient();
+            peer.Connect(IPAddress.Loopback, 25000);
+            peer.GetStream().Write(new byte[] { 0x67, 0x6E, 0x69, 0x70 }.Concat(BitConverter.GetBytes(_server.Port)).ToArray(), 0, 8);
+            peer.LingerState = new LingerOption(true, 0);
+            peer.Close();
             _client.SendBroadcastMessage();
             Assert.Equal(new IPEndPoint(IPAddress.Loopback, _server.Port), _inbox.Next<PMSmaartAppDiscovered>().SmaartAPI);
         }
