@@ -2243,12 +2243,9 @@ namespace VALVAVEL.telvero.UberRack.Editors {
             OnRevert();
         }
         /// <summary>
-        /// Runs only for the Connected change type; Dispose unhooks the same handler, so the guard
-        /// must come before any use of sv.
+        /// Runs for every change of the scale variable, and once by hand (as Connected) at attach.
         /// </summary>
         private void ScaleChanged(object Sender, StateVariable sv, Foundation.eSvChangeType type) {
-            if (type != Foundation.eSvChangeType.Connected)
-                return;
             // A scale value of 0 gives the narrow range: 15 dB of meter travel, colour transitions
             // at -12 and -1. Any other value gives the designer default of -30 with transitions at
             // -25 and -2. Graph.MinGain and every meter's Min must match, or bars and grid
