@@ -147,6 +147,15 @@ namespace Tests.UberRack
         }
 
         [Fact]
+        public void PresetKeepsTheSubscriptionsOfItsDevice()
+        {
+            DriveRack4800Node node = NewNode(17);
+            UberRackVirtualDevice utility = (UberRackVirtualDevice)node.VirtualDevices[2];
+            utility.Subscriptions.Add(new Subscription(17, 0x020000, 1, 17, 0x0E0000, 1));
+            Assert.Single(new Preset(utility).CreateVirtualDevice(2, node).Subscriptions);
+        }
+
+        [Fact]
         public void MuteAndSoloOfAnOutputSetTheNodesMuteModule()
         {
             DriveRack4800Node node = NewNode(15);
