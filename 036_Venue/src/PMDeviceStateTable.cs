@@ -180,7 +180,7 @@ namespace Venue
                                         IsMatched = true,
                                         IsSynchronized = true,
                                     
-                                        DeviceState = DeviceStateType.DeviceError,
+                                        DeviceState = DeviceStateType.DeviceDiscovered,
                                         DeviceStateText = string.Empty,
                                         
                                         DeviceStateEnabled = DeviceStateEnabledType.OnlineAndOfflineMode

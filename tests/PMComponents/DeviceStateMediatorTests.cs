@@ -53,6 +53,7 @@ namespace Tests.PMComponents
             node.SetupGet(n => n.CurrentDeviceState).Returns(enDeviceState.NormalOperation);
             nodeEvents.Raise(e => e.DeviceStateChanged += null, (ushort)5, enDeviceState.NormalOperation);
             Assert.Equal(Color.Transparent, mediator.DeviceStateColor);
+            Assert.Equal(DeviceStateType.DeviceDiscovered, mediator.DeviceState); // healthy and synchronized
         }
     }
 }
