@@ -96,9 +96,8 @@ namespace PMShell
 
         public void StopCountingPublishedEvents()
         {
+            // The counts are kept, so EventsPublished still gives this session's tallies after stop.
             _countingPublishedEvents = false;
-            // Counts are also discarded on stop, so EventsPublished is empty once counting ends.
-            ResetPublishedTypeCounter();
         }
 
         private bool _countingPublishedEvents { get; set; }
