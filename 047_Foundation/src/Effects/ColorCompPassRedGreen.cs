@@ -48,11 +48,11 @@ namespace Foundation.Effects
             }
         }
 
-        public System.Drawing.Brush Input
+        public System.Windows.Media.Brush Input
         {
             get
             {
-                return (System.Drawing.Brush)GetValue(InputProperty);
+                return (System.Windows.Media.Brush)GetValue(InputProperty);
             }
             set
             {
