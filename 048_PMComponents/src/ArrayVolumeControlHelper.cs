@@ -248,9 +248,9 @@ namespace PMComponents
 
         private static void AddStateVariable(List<IStateVariableItem> stateVariableList, IVenueElementKey deviceKey, int channel)
         {
-            // Each channel contributes its bandpass mute variable; channels without one are
+            // Each channel contributes its array volume variable; channels without one are
             // skipped.
-            StateVariable sv = PMAmplifierSVTableBasic.GetMonitorParameter(deviceKey, channel, PMMonitorParameterType.BandpassMute);
+            StateVariable sv = PMAmplifierSVTableBasic.GetMonitorParameter(deviceKey, channel, PMMonitorParameterType.ArrayVolumeControl);
 
             if (sv != null)
             {
