@@ -382,9 +382,10 @@ namespace PMComponents
 			//Create SGF template header
 			SGFSpeakerTemplate master = AddMasterTemplate(Model.Name, Model.Color, Model.Id, SGFCreationTemplate.DistributedSubwooferArray);
 
-			// The row offset is used for all arrays. Orientation is set per array by its
-			// DSWOrientation, which must have a value or .Value throws.
-			var offset = _rowDSWOffset;
+			// A column arrangement steps its arrays by the column offset, a row arrangement by the
+			// row offset. Each array's DSWOrientation must have a value or .Value throws.
+			bool isColumn = Model.ArrayType == SpeakerContainers.ColumnDistributedSubwoofer;
+			var offset = isColumn ? _columnDSWOffset : _rowDSWOffset;
 			var hasMixedOrientation = Model.HasMixedOrientation;
 
 			List<DistributedSubwooferDetail> dsDetails = new List<DistributedSubwooferDetail>();
@@ -394,7 +395,7 @@ namespace PMComponents
 					DroppedArrayType.DistributedSubwooferArray,
 					Model.ArrayCount,
 					Model.Symmetry,
-					RepeatingArrayOrientation.Row,
+					isColumn ? RepeatingArrayOrientation.Column : RepeatingArrayOrientation.Row,
 					Model.LinkHardwareConfiguration,
 					a.DSWOrientation.Value,
 					hasMixedOrientation);
