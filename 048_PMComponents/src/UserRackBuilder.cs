@@ -139,10 +139,10 @@ namespace PMComponents
         {
             ICustomRackViewModel rack = null;
 
-            // A VRack name as the only product is rejected; a VRack must come with more products.
+            // A VRack is a whole rack, so it must be the only product; a VRack among more products is rejected.
             if ((productNames[0] == "VRack12000") || (productNames[0] == "VRack4x3500"))
             {
-                if (productNames.Count == 1)
+                if (productNames.Count != 1)
                 {
                     TelnetLog.Assert(false);
                     return rack;
