@@ -109,8 +109,8 @@ namespace PMComponents.ViewModels
             this._savedRackTemplate = this._model.RackTemplate;
             this._subTemplate = this._model.SubTemplate;
             this._subMode = this._model.SubMode;
-            // The low-frequency baseline is taken from the saved rack's labels. This dereferences
-            // the saved template, so a model is expected to arrive with one.
+            // The low-frequency baseline is taken from the saved rack's labels; a model with no
+            // rack template yet counts as a single low-frequency driver.
             this._lowFreqMode = this.LowFreqMode(this._savedRackTemplate);
             this._smallboxMode = this._model.SmallboxMode;
             this._vtxV20Mode = this._model.VTX_V20Mode;
@@ -863,8 +863,8 @@ namespace PMComponents.ViewModels
         LowFrequencyModes LowFreqMode(IRackTemplate rack)
         {
             // An "L1L2" bandpass label marks a rack that splits low-frequency drivers into high
-            // and low. Any other label set counts as a single low-frequency driver.
-            return rack.BandpassLabels.Contains("L1L2") ? LowFrequencyModes.HighLowFreqDrivers : LowFrequencyModes.SingleLowFreqDriver;
+            // and low. Any other label set, or no rack, counts as a single low-frequency driver.
+            return rack != null && rack.BandpassLabels.Contains("L1L2") ? LowFrequencyModes.HighLowFreqDrivers : LowFrequencyModes.SingleLowFreqDriver;
         }
 
         public void DataLoaded()
