@@ -1825,11 +1825,11 @@ namespace PMComponents.ViewModels
                 Foundation.HLogger.Trace(string.Format("[Array: {0}] VerifyDataDeletion: HasAssociatedBandpass - circuitingChanged={1}, ampChanged={2}, lowFreqChanged={3}",
                     this._name, circuitingChanged, ampChanged, lowFreqChanged));
 
-                // With associated bandpasses, a change that touches only the low-frequency mode
-                // passes without a prompt. Any circuiting or amplification change falls through to
-                // the prompt.
-                if (!ampChanged && !circuitingChanged && lowFreqChanged) {
-                    Foundation.HLogger.Trace("[Array: " + this._name + "] VerifyDataDeletion: Exit - Only low freq changed, no verification needed");
+                // With associated bandpasses, only a state with no circuiting, amplification or
+                // low-frequency change passes without a prompt. Any such change, which finalizing
+                // re-circuits, falls through to the prompt.
+                if (!ampChanged && !circuitingChanged && !lowFreqChanged) {
+                    Foundation.HLogger.Trace("[Array: " + this._name + "] VerifyDataDeletion: Exit - Nothing changed, no verification needed");
                     return true;
                 }
             }
