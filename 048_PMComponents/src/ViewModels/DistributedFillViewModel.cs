@@ -558,6 +558,9 @@ namespace PMComponents.ViewModels
             else
             {
                 var devices = new List<IDeviceViewModel>();
+                // Moved devices get column 0 and consecutive rows, starting at the current stack
+                // count, which is one past the last stack.
+                Point position = new Point(0, (int)StackCount);
                 foreach (var item in wrapper.Items)
                 {
                     var deviceView = item.SourceElement as IDeviceView;
@@ -565,10 +568,6 @@ namespace PMComponents.ViewModels
                     {
                         if (!this.ContainedDeviceVMs.Contains(deviceView.DeviceViewModel))
                         {
-                            // Every moved device gets the same hint: column 0 and a row equal to
-                            // the current stack count, which is one past the last stack. The Y
-                            // increment below changes only the local copy.
-                            Point position = new Point(0, (int)StackCount);
                             deviceView.DeviceViewModel.Model.LocationHint = position;
                             devices.Add(deviceView.DeviceViewModel);
                             position.Y += 1;
