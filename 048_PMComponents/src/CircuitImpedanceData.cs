@@ -92,10 +92,10 @@ namespace PMComponents
             return false;
         }
         /// <summary>
-        /// The hash stays reference-based, so equal items can hash differently and hashed lookups
-        /// by value will not find them.
+        /// The hash is made from the same ID, channel and circuit name that Equals compares, so
+        /// equal items hash alike.
         /// </summary>
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return ID ^ (ChannelNum << 16) ^ (CircuitName == null ? 0 : CircuitName.GetHashCode()); }
 
 
         #region Implementing INotifyPropertyChanged to update the UI
