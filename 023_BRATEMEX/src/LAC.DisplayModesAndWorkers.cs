@@ -11,8 +11,8 @@ namespace BRATEMEX
     {
         private void HandleDelayChange(int n, bool increment)
         {
-            // A single box's delay is clamped at 0, but the loops below change top-box delays
-            // without clamping Del, so those can go negative.
+            // A single box's delay is clamped at 0, and so is each top box's outside the trim
+            // modes; only the VTX trim loop below leaves Del unclamped.
             var d = _bdat.Del[n] + (increment ? DelStep : -DelStep);
 
             if (d < 0.0f)
@@ -53,10 +53,11 @@ namespace BRATEMEX
             // If not in Topset Trim Mode
             for (var i = 0; i < _nBoxNum; i++)
             {
-                // In any other case every top box shifts by one step together, and the displayed
-                // value follows Del.
+                // In any other case every top box shifts by one step together, held at 0 like a
+                // single box, and the displayed value follows Del.
                 if (!IsTopBox(_dataTM[i])) continue;
                 _bdat.Del[i] += increment ? DelStep : -DelStep;
+                if (_bdat.Del[i] < 0.0f) _bdat.Del[i] = 0.0f;
                 _bdat.DelDisp[i] = _bdat.Del[i];
                 _tbBoxAttEdArr[i].Text = _bdat.Del[i].ToString(_bdat.Del[i] == 0.0f ? "0" : Form03);
             }

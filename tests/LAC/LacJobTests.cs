@@ -184,6 +184,19 @@ namespace Tests.LAC
             Assert.Equal(2 / 12.0, Gap(10, 9), 3);          // the three pins lie 2 in apart
             Assert.Equal(2 / 12.0, Gap(9, 8), 3);
         });
+
+        [Fact]
+        public void TopBoxDelayStepsDownToZeroAndNoFurther() => Ui.Run(() =>
+        {
+            Array(0, 3, "VT4889");                       // top boxes, no trim mode
+            Call("HandleDelayChange", 1, true);
+            Call("HandleDelayChange", 1, false);
+            Call("HandleDelayChange", 1, false);         // a step below zero
+            object bdat = Get<object>("_bdat");
+            Assert.Equal(new[] { 0f, 0f, 0f }, Field<float[]>(bdat, "Del").Take(3));
+            Assert.Equal(new[] { 0f, 0f, 0f }, Field<float[]>(bdat, "DelDisp").Take(3));
+            Assert.Equal("0", Get<TextBox[]>("_tbBoxAttEdArr")[2].Text);
+        });
     }
 
     /// <summary>Aim (btnStart) with no audience plane.</summary>
