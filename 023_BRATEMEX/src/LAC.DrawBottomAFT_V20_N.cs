@@ -620,8 +620,8 @@ namespace BRATEMEX
 									penUp = false;
 									// Entering above the floor after a point below it: the run
 									// starts at the crossing with the bottom edge, not at the
-									// previous sample. t is the fraction of the way from the
-									// previous point to this one.
+									// previous sample, and goes on to this sample. t is the
+									// fraction of the way from the previous point to this one.
 									if (j > 0)
 									{
 										PointF from = new PointF((float)(CoefX * Math.Log10(_frequency[j - 1] / 20f)), (PmaxFR - _levFR[i, j - 1]) * scaleY);
@@ -629,7 +629,8 @@ namespace BRATEMEX
 										LineSLineS(from, to, floorStart, floorEnd, out double t, out _);
 										points[0].X = (float)(from.X + t * (to.X - from.X));
 										points[0].Y = (float)(from.Y + t * (to.Y - from.Y));
-										count = 1;
+										points[1] = to;
+										count = 2;
 									}
 									else
 									{

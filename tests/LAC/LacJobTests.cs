@@ -197,6 +197,29 @@ namespace Tests.LAC
             Assert.Equal(new[] { 0f, 0f, 0f }, Field<float[]>(bdat, "DelDisp").Take(3));
             Assert.Equal("0", Get<TextBox[]>("_tbBoxAttEdArr")[2].Text);
         });
+
+        [Fact]
+        public void ResponseCurveRisingAboveTheFloorIsDrawnToItsPeak() => Ui.Run(() =>
+        {
+            Panel panFR = Get<Panel>("panFR");
+            Set("Yh", (float)panFR.Height);
+            Set("CoefX", (float)(panFR.Width / Math.Log10(1000)));
+            Set("PmaxFR", 100f);
+            Set("PminFR", 60f);
+            bool[] shown = Get<bool[]>("_bFR");
+            for (int i = 0; i < 6; i++) shown[i] = i == 0;
+            float[,] lev = Get<float[,]>("_levFR");
+            for (int j = 0; j < 27; j++) lev[0, j] = j == 13 ? 90f : 50f;   // one point above the 60 dB floor, at 500 Hz
+            using (var bmp = new Bitmap(panFR.Width, panFR.Height))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                Call("DrawFRmf", g);
+                int x = (int)Math.Round(Get<float>("CoefX") * Math.Log10(500 / 20.0)), y = (int)Math.Round(10 * panFR.Height / 40.0);
+                Color c = bmp.GetPixel(x, y + 1);
+                Assert.True(c.R > 150 && c.G < 150 && c.B < 150, "peak drawn, pixel " + c);
+            }
+        });
     }
 
     /// <summary>Aim (btnStart) with no audience plane.</summary>
