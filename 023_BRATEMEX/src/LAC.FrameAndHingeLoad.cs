@@ -233,8 +233,8 @@ namespace BRATEMEX
                         }
                     }
                 }
-                // Bottom frame moment is added for any rigging, but its weight is added only for
-                // the riggings listed below, so other frames shift the CG without adding weight.
+                // Bottom frame moment is added for any rigging; its weight is added below, from
+                // the listed frame weights or else from BottomFrameWeight.
                 if (RiggingBot != Rigging.No_Frame)
                 {
                     fCgx = fCgx + BottomFrameCGX * BottomFrameWeight;
@@ -258,6 +258,10 @@ namespace BRATEMEX
                 else if (RiggingBot == Rigging.VTX_V25_PB || RiggingBot == Rigging.VTX_V25_PB_AF || RiggingBot == Rigging.VTX_V25_PB_EB)
                 {
                     ArxForce = ArxForce + _data.V25_PB_FrameWeight;
+                }
+                else
+                {
+                    ArxForce = ArxForce + BottomFrameWeight;
                 }
                 // Weighted mean X of the hanging load; ArxForce here is still total weight, reused
                 // below as a force.
