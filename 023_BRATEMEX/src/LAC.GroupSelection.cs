@@ -1299,9 +1299,9 @@ namespace BRATEMEX
             {
                 cbBoxArr[n].DroppedDown = false;
             }
-            // Every box after the first takes the previous box's type and entry text, so a new box
-            // starts as a copy of the one above it.
-            if (n == 0)
+            // A box keeps its own entry; only a box after the first with no entry yet takes the
+            // previous box's type and entry text, so a new box starts as a copy of the one above it.
+            if (n == 0 || selInd >= 0)
             {
                 cb.SelectedIndex = selInd;
             }

@@ -220,6 +220,20 @@ namespace Tests.LAC
                 Assert.True(c.R > 150 && c.G < 150 && c.B < 150, "peak drawn, pixel " + c);
             }
         });
+
+        [Fact]
+        public void ClickOnABoxTypeComboKeepsItsType() => Ui.Run(() =>
+        {
+            Array(0, 3, "VT4889");
+            ComboBox[] cb = Get<ComboBox[]>("cbBoxArr");
+            cb[2].SelectedItem = "VT4888";
+            Application.DoEvents();
+            Assert.Equal(BoxTypes.VT4888, Lac.GetBoxType(2));
+            Call("cbBox_MouseClick", cb[2], new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+            Assert.Equal("VT4888", cb[2].SelectedItem);
+            Assert.Equal(BoxTypes.VT4888, Lac.GetBoxType(2));
+            Assert.True(Get<ListBox>("lbBox").Visible, "type list opened");
+        });
     }
 
     /// <summary>Aim (btnStart) with no audience plane.</summary>
