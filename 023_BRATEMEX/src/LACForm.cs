@@ -325,9 +325,9 @@ namespace BRATEMEX
             // from the combo's own list.
             if (cbBoxArrA[index].DroppedDown)
                 cbBoxArrA[index].DroppedDown = false;
-            // Only the first box keeps its own selection. Every later box is forced to match the
+            // A box keeps its own selection; only a later box with none yet is set to match the
             // box above it, item text included.
-            if (index == 0)
+            if (index == 0 || nn >= 0)
                 cb.SelectedIndex = nn;
             else
             {

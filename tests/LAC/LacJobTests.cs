@@ -233,6 +233,10 @@ namespace Tests.LAC
             Assert.Equal("VT4888", cb[2].SelectedItem);
             Assert.Equal(BoxTypes.VT4888, Lac.GetBoxType(2));
             Assert.True(Get<ListBox>("lbBox").Visible, "type list opened");
+            ComboBox[] cbA = Get<ComboBox[]>("cbBoxArrA");     // the same box on the Mapping tab
+            Call("cbBoxA_MouseClick", cbA[2], new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+            Assert.Equal("VT4888", cbA[2].SelectedItem);
+            Assert.Equal(BoxTypes.VT4888, Lac.GetBoxType(2));
         });
     }
 
