@@ -80,11 +80,15 @@ namespace NetworkSynchronization
 				{
 					TeltaNexLog.Log(node.Address, logType.NodeStatus, logCategory.Error, logPriority.Medium, DateTime.Now, "ReceiveParameters",
 						ex.ToString());
+					// A failure records Exception as its last result, so the session does not bring
+					// this node online.
+					_results.Add(new ThreadedActionResult
+					{ Code = ThreadedActionResult.Codes.Exception, SeverityLevel = ThreadedActionResult.Severity.Warning, Message = ex.ToString() });
+					return false;
 				}
 				finally
 				{
-					// Busy is always cleared, even after an exception. Errors are only logged, so
-					// the result stays Success.
+					// Busy is always cleared, even after an exception.
 					node.Busy = false;
 				}
 			}

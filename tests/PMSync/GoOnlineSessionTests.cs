@@ -26,10 +26,12 @@ namespace Tests.PMSync
         }
 
         // Leaving for another mode applies the session; leaving the synchronization mode itself cancels it.
+        // A device whose parameters could not be read does not come online.
         [Theory]
-        [InlineData(PMOnlineControl.RunShow, false)]
-        [InlineData(PMOnlineControl.NetworkSynchronization, true)]
-        public void ModeEnteredStartsASessionThatSortsNodesReceivesParametersAndCompletes(PMOnlineControl left, bool cancelled)
+        [InlineData(PMOnlineControl.RunShow, false, false)]
+        [InlineData(PMOnlineControl.NetworkSynchronization, true, false)]
+        [InlineData(PMOnlineControl.RunShow, false, true)]
+        public void ModeEnteredStartsASessionThatSortsNodesReceivesParametersAndCompletes(PMOnlineControl left, bool cancelled, bool requestFails)
         {
             var getInstance = IoC.GetInstance;
             IoC.GetInstance = (type, key) => null;
@@ -38,6 +40,7 @@ namespace Tests.PMSync
                 // 1 is in the venue but not matched (needs syncing); 2 is matched, so no check runs for it (missing).
                 var unmatched = Node(1, false);
                 var matched = Node(2, true);
+                if (requestFails) unmatched.Setup(n => n.RequestData()).Throws(new InvalidOperationException("no reply"));
                 var nodes = new[] { unmatched.Object, matched.Object };
                 var root = new Mock<INodeCollection>();
                 root.Setup(r => r.GetEnumerator()).Returns(() => nodes.GetEnumerator());
@@ -95,7 +98,7 @@ namespace Tests.PMSync
                 Assert.Null(done.Error);
                 if (cancelled) return;
                 unmatched.Verify(n => n.RequestData());
-                Assert.True(unmatched.Object.Online);
+                Assert.Equal(!requestFails, unmatched.Object.Online);
                 Assert.False(matched.Object.Online);
             }
             finally
