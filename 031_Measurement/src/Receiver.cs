@@ -84,7 +84,7 @@ namespace Measurement
 
                 if (read > 0)
                 {
-                    if (!_stream.DataAvailable)
+                    if (read == _data.Length || !_stream.DataAvailable)
                     {
                         _isBusyReading = false;
                         ReceivedData(_data);

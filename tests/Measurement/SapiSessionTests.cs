@@ -110,6 +110,38 @@ namespace Tests.Measurement
             Assert.False(_client.OpenSmaartComm(IPAddress.Loopback, port, 20));
         }
 
+        /// <summary>An echo reply frame: the packet header, then header fields 1, 1, 0, command 0, no error, and the text.</summary>
+        static byte[] EchoReply(string text)
+        {
+            var body = new[] { 1, 1, 0, 0, 0, text.Length + 1 }.SelectMany(BitConverter.GetBytes)
+                .Concat(System.Text.Encoding.UTF8.GetBytes(text)).Concat(new byte[1]).ToArray();
+            return BitConverter.GetBytes(0x4164616D).Concat(BitConverter.GetBytes(body.Length)).Concat(body).ToArray();
+        }
+
+        [Fact]
+        public void Takes_each_reply_when_the_next_has_already_arrived()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var accepted = listener.AcceptTcpClientAsync();
+                Assert.True(_client.OpenSmaartComm(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port, 20));
+                using (var peer = accepted.Result)
+                {
+                    // Both replies in one write: the second is there when the first one's body is read.
+                    var replies = EchoReply("first").Concat(EchoReply("second")).ToArray();
+                    peer.GetStream().Write(replies, 0, replies.Length);
+                    Assert.Equal("first", _inbox.Next<SAPICmdEcho>().OutputMsg.TrimEnd('\0'));
+                    Assert.Equal("second", _inbox.Next<SAPICmdEcho>().OutputMsg.TrimEnd('\0'));
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         [Fact]
         public void Reads_api_and_application_versions()
         {
