@@ -1289,11 +1289,11 @@ namespace LoadSimApp
                                 }
                                 k++;
                             }
-                            j++;
                         }
+                        j++;
                     }
 
-                    _messaging.SendMultiSvGetAttributesInfo(attributes, new IQNetAddress(Src), new IQNetAddress(Dest),
+                    _messaging.SendMultiSvGetAttributesInfo(attributes.Where(a => a != null).ToArray(), new IQNetAddress(Src), new IQNetAddress(Dest),
                             (ushort)(FLAGS.IQMSGFLAG_GUARANTEED | FLAGS.IQMSGFLAG_INFORMATION));
                 }
                 else

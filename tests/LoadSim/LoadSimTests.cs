@@ -135,6 +135,13 @@ namespace Tests.LoadSim
                 Assert.Equal("hello error 5", Take(got, "hello"));
                 Assert.True(pm.SendMultiSvGet(new ushort[] { 20 }, new IQNetAddress(5, 0x01010100)));
                 Assert.Equal("sv 5 20=-12", Take(got, "sv"));
+                // Attributes asked of a missing SV first and then of gain SV 20: SV 20 is answered with its own.
+                Assert.True(pm.SendMultiSvGetAttributes(new[]
+                {
+                    new MULTI_ATTRIB_LIST_DATA { ID = 99, AIDs = new[] { (ushort)eNmCommonAttributes.State_DataType } },
+                    new MULTI_ATTRIB_LIST_DATA { ID = 20, AIDs = new[] { (ushort)eNmCommonAttributes.State_Min, (ushort)eNmCommonAttributes.State_Max } },
+                }, new IQNetAddress(5, 0x01010100), pm.MyAddress, 0));
+                Assert.Equal("attributes 5 20:-80,10", Take(got, "attributes"));
 
                 // Signal generation moves the meter a subscriber is sent; off puts it back to its default.
                 Assert.True(pm.SendSvSubscribeAll(new IQNetAddress(0), 2, 50, false, new IQNetAddress(5, 0x01010100), pm.MyAddress, FLAGS.IQMSGFLAG_GUARANTEED));
@@ -241,6 +248,8 @@ namespace Tests.LoadSim
             pm.ReceiveMultiSvSet += (svs, dest, src, flags) => got.Add("sv " + src.node + " " + svs[0].ID + "=" + svs[0].Value);
             pm.ReceiveHelloError += (dest, src, flags, session, mask) => got.Add("hello error " + src.node);
             pm.ReceiveGoodbye += (dest, src, flags) => got.Add("goodbye " + src.node);
+            pm.ReceiveMultiSvGetAttributesInfo += (attributes, dest, src, flags, frame) => got.Add("attributes " + src.node + " "
+                + string.Join(" ", attributes.Select(a => a.ID + ":" + string.Join(",", a.AIDs.Select(d => d.Val)))));
             return pm;
         }
 
