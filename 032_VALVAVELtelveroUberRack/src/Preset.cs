@@ -245,7 +245,7 @@ namespace VALVAVEL.telvero.UberRack
             if (offset > 0)
             {
                 int size = _Data.ReadUshort(offset, true);
-                return _Data.ReadByteArray(offset, size);
+                return _Data.ReadByteArray(offset, size + 2);
             }
             return new byte[0];
         }

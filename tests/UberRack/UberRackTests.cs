@@ -156,6 +156,17 @@ namespace Tests.UberRack
         }
 
         [Fact]
+        public void PresetGivesAWholeFileWithItsLength()
+        {
+            UberRackVirtualDevice program = (UberRackVirtualDevice)NewNode(19).VirtualDevices[1];
+            program.Name = "Stage Left";
+            Preset preset = new Preset(program);
+            int offset = preset.FindFile(Preset.VDFileTypes.VDAttributes);
+            // Length, type, flags, name length, the 10 characters and their terminator.
+            Assert.Equal(preset.Data.Skip(offset).Take(28).ToArray(), preset.GetFileData(Preset.VDFileTypes.VDAttributes));
+        }
+
+        [Fact]
         public void MuteAndSoloOfAnOutputSetTheNodesMuteModule()
         {
             DriveRack4800Node node = NewNode(15);
