@@ -824,7 +824,7 @@ namespace VALVAVEL.telvero.UberRack
 		public void SetSubscriptions( SubscriptionCollection subs )
 		{
 			// Reload the VD from this
-			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 2, null );
 			vd.Subscriptions.Clear();
 			vd.Subscriptions.AddRange( subs );
 
@@ -835,7 +835,7 @@ namespace VALVAVEL.telvero.UberRack
 		public bool ClearSubscriptions()
 		{
 			// Reload the VD from this
-			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 2, null );
 			if ( vd.Subscriptions.Count == 0 )
 				return false;
 
@@ -852,13 +852,13 @@ namespace VALVAVEL.telvero.UberRack
 			bool rVal = false;
 
 			// Reload the VD from this
-			UberRackVirtualDevice vd = CreateVirtualDevice( 1, null );
+			UberRackVirtualDevice vd = CreateVirtualDevice( 2, null );
 			if ( vd.Subscriptions.Count == 0 )
 				return rVal;
 
 			for ( uint i = 0; i < removedZCObjects.Count; ++i )
 			{
-				foreach ( Subscription sub in vd.Subscriptions.FindSubscribee( removedZCObjects[ i ].Address ) )
+				foreach ( Subscription sub in vd.Subscriptions.FindSubscribee( removedZCObjects.Collection[ (int)i ].Address ) )
 				{
 					rVal = true;
 					vd.Subscriptions.Remove( sub );

@@ -156,6 +156,25 @@ namespace Tests.UberRack
         }
 
         [Fact]
+        public void SubscriptionsSetOnAUtilityPresetStayInItAndRemovingKeepsTheOthers()
+        {
+            DriveRack4800Node node = NewNode(18);
+            UberRackVirtualDevice utility = (UberRackVirtualDevice)node.VirtualDevices[2];
+            Preset plain = new Preset(utility);
+            UberRackObject recall = utility.FindObject(2, 1);
+            Preset preset = new Preset(utility);
+            preset.SetSubscriptions(new SubscriptionCollection { new Subscription(0, 0x020000, 1, 0, recall.Address, 1), new Subscription(0, 0x030000, 1, 0, 0x0E0000, 1) });
+            Assert.Equal(2, preset.CreateVirtualDevice(2, node).Subscriptions.Count);
+
+            ObjectCollection removed = new ObjectCollection();
+            removed.Add(recall);
+            Assert.True(preset.RemoveSubscriptions(removed));
+            Assert.Equal((uint)0x0E0000, Assert.Single(preset.CreateVirtualDevice(2, node).Subscriptions).SubscribeeObject);
+            Assert.True(preset.ClearSubscriptions());
+            Assert.Equal(plain.Data, preset.Data);
+        }
+
+        [Fact]
         public void PresetGivesAWholeFileWithItsLength()
         {
             UberRackVirtualDevice program = (UberRackVirtualDevice)NewNode(19).VirtualDevices[1];
