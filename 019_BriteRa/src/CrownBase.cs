@@ -809,12 +809,10 @@ namespace BriteRa
             CrownFaults.Add(new CrownNodeFaultAttribute(7, "Ch 1 Load Below Limit",
                 enDeviceState.DS_HARDWARE_WARNING));
 
-            // The fault IDs do not follow the text order: Ch 2 Load Below Limit is 9 and Ch 1 Load
-            // Above Limit is 8.
-            CrownFaults.Add(new CrownNodeFaultAttribute(9, "Ch 2 Load Below Limit",
+            CrownFaults.Add(new CrownNodeFaultAttribute(8, "Ch 2 Load Below Limit",
                 enDeviceState.DS_HARDWARE_WARNING));
 
-            CrownFaults.Add(new CrownNodeFaultAttribute(8, "Ch 1 Load Above Limit",
+            CrownFaults.Add(new CrownNodeFaultAttribute(9, "Ch 1 Load Above Limit",
                 enDeviceState.DS_HARDWARE_WARNING));
 
             CrownFaults.Add(new CrownNodeFaultAttribute(10, "Ch 2 Load Above Limit",

@@ -167,6 +167,16 @@ namespace Tests.Dradetia
         }
 
         [Fact]
+        public void LoadFaultEventsAlternateChannelsAsTheOtherFaultsDo()
+        {
+            var node = (CrownBase)Create(23, 131);
+            // Odd events are channel 1's, even ones channel 2's: 8 is channel 2's load below its limit.
+            node.ReceivedEventLogData(new[] { new TELTANEX.VALRIBEX.Networking.EventLogData { Category = 16, EventID = 8 } });
+            Assert.True(node.IsFaultActive("Ch 2 Load Below Limit"));
+            Assert.False(node.IsFaultActive("Ch 1 Load Above Limit"));
+        }
+
+        [Fact]
         public void AWindowAddressThatMakesNoWindowGivesAProxyWithoutAForm()
         {
             Node node = Create(23, 130);
