@@ -202,8 +202,9 @@ namespace Controls
             }
             else
             {
-                // Without explicit mode every key release commits the current text.
-                DetermineInternalValue(be);
+                // Without explicit mode every key release commits the current text but does not
+                // reload it from the binding source, so partial input such as "3." stays.
+                DetermineInternalValue(null);
             }
         }
 
@@ -227,7 +228,7 @@ namespace Controls
 
         protected void DetermineInternalValue(BindingExpression be)
         {
-            // Empty text never changes Value; the binding target is still refreshed below.
+            // Empty text never changes Value; a given binding target is still refreshed below.
             if (!string.IsNullOrEmpty(textBox.Text))
             {
                 double rawValue;
@@ -261,8 +262,8 @@ namespace Controls
                     strValue = textBox.Text;
                 }
 
-                // Unparsable text is ignored; the later UpdateTarget restores the displayed text
-                // from the source.
+                // Unparsable text is ignored; the later UpdateTarget of a given binding restores the
+                // displayed text from the source.
                 if (double.TryParse(strValue, NumberStyles.Float, TeltaNexCulture.UserCulture, out rawValue))
                 {
                     CoerceValue(rawValue);
