@@ -2784,8 +2784,7 @@ namespace EQGraphControl
 
 				Size blockSize = new Size(_blockWidth, _blockHeight);
 
-                // pegIndex only moves forward for parametric curves, so any other curve type keeps
-                // this loop building blocks for that same curve again.
+                // pegIndex moves to the next curve for every block, whatever the curve's type.
                 int pegIndex = 0;
 				int j = 0;
 
@@ -2802,8 +2801,8 @@ namespace EQGraphControl
                     if (curve is ParametricEQCurve)
                     {
                         block.BlockType = BlockType.PEQ_CURVE;
-                        pegIndex++;
                     }
+                    pegIndex++;
 
 					// Blocks are created hidden and disabled. The graph paints them itself in
 					// DrawFast and does not host them as child controls.
