@@ -1112,7 +1112,7 @@ namespace Foundation
         #region private constants
         private static class Constants
         {
-            public const int LogLevelOffset = 24; // Offset to severity in message
+            public const int LogLevelOffset = 34; // Offset to severity in message (after the 33-character round-trip timestamp and its comma)
             public const int Number_1024 = 1024;
         }
         #endregion

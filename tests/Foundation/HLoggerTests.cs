@@ -56,6 +56,25 @@ namespace Tests.Foundation
         }
 
         [Fact]
+        public void SeverityStatisticsCountAnEventUnderItsSeverity()
+        {
+            // read from the queue and handed to the logger thread's step (HLogger cannot be started again once stopped)
+            var queue = (System.Collections.Concurrent.BlockingCollection<string>)typeof(HLogger).GetField("_logQueue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var threshold = HLogger.GetLogSeverityThreshold();
+            HLogger.SetLogSeverityThreshold(HLogger.Severity.Debug);
+            string line;
+            while (queue.TryTake(out line)) { }
+            HLogger.Warning("counted", "Tests");
+            HLogger.SetLogSeverityThreshold(threshold);
+            Assert.True(queue.TryTake(out line));
+            HLogger.ResetStatistics();
+            typeof(HLogger).GetMethod("ProcessItemFromQueue", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { line });
+            HLogger.GetSeverityStatistics(out _, out _, out int info, out _, out int warnings, out _, out _, out _, out _);
+            Assert.Equal(1, warnings);
+            Assert.Equal(0, info);
+        }
+
+        [Fact]
         public void TheDashboardShowsTheSelectedFileNameAsText()
         {
             string page = HLogger.HTML.HtmlServerCallback("http://127.0.0.1:1", "GET /?cmd=SelectLogFile&file=a%3Cb.log HTTP/1.1");
