@@ -1451,7 +1451,7 @@ namespace CyriTix
             if (cntrl is TeltaNexSVControl)
             {
                 // A control with no SV counts as developer-only. Graphs drop those curves, and the
-                // whole graph goes only when every channel lost at least one curve; other controls
+                // whole graph goes only when every channel lost all its curves; other controls
                 // are hidden.
                 if ((cntrl as TeltaNexSVControl).SV == null || (cntrl as TeltaNexSVControl).SV.IsDeveloperOnly)
                 {
@@ -1484,7 +1484,10 @@ namespace CyriTix
                                 }
 
                                 eqChannel.Curves = newCurveArray;
-                                removalCount++;
+                                if (newCurveArray.Length == 0)
+                                {
+                                    removalCount++;
+                                }
                             }
                         }
 
