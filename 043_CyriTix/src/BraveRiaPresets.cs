@@ -490,10 +490,11 @@ namespace CyriTix
                         case "DPDA.MasterVT4888DPDA":
                         case "DPDA.MasterVT4889DPDA":
                         case "DPDA.MasterVP7315DPDA":
-                            // Each Image.FromStream call reads the same stream, which is not
-                            // rewound between calls and is never disposed.
+                            // Both Image.FromStream calls read the same stream, rewound
+                            // between them; it is never disposed.
                             image = BraveRia.GetCyriTix().GetManifestResourceStream("CyriTix.images.Buttons.btn_OFF_Yellow_45x20.png");
                             btn.OnStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
+                            image.Position = 0;
                             btn.OffStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
                             btn.InvalidateEx();
                             break;
@@ -501,6 +502,7 @@ namespace CyriTix
                         case "CrownBenelux.CrownProductMasterMAI":
                             image = BraveRia.GetCyriTix().GetManifestResourceStream("CyriTix.images.Buttons.STORE-yellow.png");
                             btn.OnStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
+                            image.Position = 0;
                             btn.OffStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
                             btn.InvalidateEx();
                             break;
@@ -561,6 +563,7 @@ namespace CyriTix
                         case "DPDA.MasterVP7315DPDA":
                             image = BraveRia.GetCyriTix().GetManifestResourceStream("CyriTix.images.Buttons.btn_OFF_GRAY_45x20.png");
                             btn.OnStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
+                            image.Position = 0;
                             btn.OffStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
                             btn.InvalidateEx();
                             break;
@@ -568,6 +571,7 @@ namespace CyriTix
                         case "CrownBenelux.CrownProductMasterMAI":
                             image = BraveRia.GetCyriTix().GetManifestResourceStream("CyriTix.images.Buttons.STORE.png");
                             btn.OnStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
+                            image.Position = 0;
                             btn.OffStateIndicationItem.BackingImageInfo = new ImageInfoItem(-1, null, System.Drawing.Image.FromStream(image), false, ResType.img);
                             btn.InvalidateEx();
                             break;
