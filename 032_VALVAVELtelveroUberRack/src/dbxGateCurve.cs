@@ -588,11 +588,10 @@ namespace VALVAVEL.telvero.UberRack
 			Color maxAttenColor = Color.FromArgb(0xff, 0x00, 0x00);
 
 			w.WriteAttributeString( "Active", _Active.ToString() );
-			// Written with the current culture's number format, and read back with float.Parse in
-			// the same culture.
-			w.WriteAttributeString( "Threshold", _Threshold.ToString() );
-			w.WriteAttributeString( "RatioDenom", _RatioDenom.ToString() );
-			w.WriteAttributeString( "MaxAttenuation", _MaxAttenuation.ToString() );
+			// Written in the invariant number format; FromXml also reads the current culture's.
+			w.WriteAttributeString( "Threshold", _Threshold.ToString(System.Globalization.CultureInfo.InvariantCulture) );
+			w.WriteAttributeString( "RatioDenom", _RatioDenom.ToString(System.Globalization.CultureInfo.InvariantCulture) );
+			w.WriteAttributeString( "MaxAttenuation", _MaxAttenuation.ToString(System.Globalization.CultureInfo.InvariantCulture) );
 
 			w.WriteAttributeString( "ThreshColor", new ColorConverter().ConvertToInvariantString(threshColor) );
 			w.WriteAttributeString( "RatioColor",  new ColorConverter().ConvertToInvariantString(ratioColor) );
@@ -613,15 +612,15 @@ namespace VALVAVEL.telvero.UberRack
 
 			// read in the value
 			if ( ( attribute = r.GetAttribute( "Threshold" ) ) != null )
-				Threshold = float.Parse( attribute );
+				Threshold = telveroPEQCurve.ParseFloat( attribute );
 
 			// read in the value
 			if ( ( attribute = r.GetAttribute( "RatioDenom" ) ) != null )
-				RatioDenom = float.Parse( attribute );
+				RatioDenom = telveroPEQCurve.ParseFloat( attribute );
 
 			// read in the value
 			if ( ( attribute = r.GetAttribute( "MaxAttenuation" ) ) != null )
-				MaxAttenuation = float.Parse( attribute );
+				MaxAttenuation = telveroPEQCurve.ParseFloat( attribute );
 
 			// read in the value
 			if ( ( attribute = r.GetAttribute( "ThreshColor" ) ) != null )

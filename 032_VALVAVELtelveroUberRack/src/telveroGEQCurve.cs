@@ -324,9 +324,9 @@ namespace VALVAVEL.telvero.UberRack
 		{
 			for ( int i = 0; i < _Gains.Length; i++ )
 			{
-				// Attributes Gain0..Gain30 use the default culture's float format. FromXml parses
-				// with the same default culture.
-				w.WriteAttributeString ( "Gain" + i, _Gains [ i ].ToString ( ) );
+				// Attributes Gain0..Gain30 use the invariant float format. FromXml also reads a
+				// value written in the current culture.
+				w.WriteAttributeString ( "Gain" + i, _Gains [ i ].ToString ( System.Globalization.CultureInfo.InvariantCulture ) );
 			}
 
 			w.WriteAttributeString ( "EQActive", _EQActive.ToString ( ) );
@@ -342,7 +342,7 @@ namespace VALVAVEL.telvero.UberRack
 			{
 				if ( ( s = r.GetAttribute ( "Gain" + i ) ) != null )
 				{
-					_Gains [ i ] = float.Parse ( s );
+					_Gains [ i ] = telveroPEQCurve.ParseFloat ( s );
 				}
 			}
 

@@ -778,16 +778,15 @@ namespace VALVAVEL.telvero.UberRack
         }       
 
         /// <summary>
-        /// Numbers are written with the current culture's ToString, while colours use the invariant
-        /// converter. FromXml parses with the current culture as well, so the numbers round-trip
-        /// only under the same culture.
+        /// Numbers are written in the invariant format, and colours with the invariant converter.
+        /// FromXml also reads a number written in the current culture.
         /// </summary>
         public override void                ToXml(XmlTextWriter w)
         {
             w.WriteAttributeString("Active", _Active.ToString());
             w.WriteAttributeString("OverEasy", _OverEasy.ToString());
-            w.WriteAttributeString("Threshold", _Threshold.ToString());
-            w.WriteAttributeString("Overshoot", _Overshoot.ToString());
+            w.WriteAttributeString("Threshold", _Threshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            w.WriteAttributeString("Overshoot", _Overshoot.ToString(System.Globalization.CultureInfo.InvariantCulture));
             w.WriteAttributeString("PeakStop", _PeakStop.ToString());
 
             w.WriteAttributeString("PreColor", new ColorConverter().ConvertToInvariantString(_PreColor));
@@ -807,8 +806,8 @@ namespace VALVAVEL.telvero.UberRack
 
             if ( ( tmp = r.GetAttribute("Active") ) != null ) Active = bool.Parse(tmp);
             if ( ( tmp = r.GetAttribute("OverEasy") ) != null ) OverEasy = int.Parse(tmp);
-            if ( ( tmp = r.GetAttribute("Threshold") ) != null ) Threshold = float.Parse(tmp);
-            if ( ( tmp = r.GetAttribute("Overshoot") ) != null ) Overshoot = float.Parse(tmp);
+            if ( ( tmp = r.GetAttribute("Threshold") ) != null ) Threshold = telveroPEQCurve.ParseFloat(tmp);
+            if ( ( tmp = r.GetAttribute("Overshoot") ) != null ) Overshoot = telveroPEQCurve.ParseFloat(tmp);
             if ( ( tmp = r.GetAttribute("PeakStop") ) != null )  PeakStop = bool.Parse(tmp);
 
             if ( ( tmp = r.GetAttribute("PreColor") ) != null ) PreColor = (Color)new ColorConverter().ConvertFromInvariantString(tmp);

@@ -619,14 +619,14 @@ namespace VALVAVEL.telvero.UberRack
         #endregion
 
         /// <summary>
-        /// Numbers and booleans are written with the current culture's formatting. Colors use the
-        /// invariant converter. FromXml parses with the same rules.
+        /// Numbers are written in the invariant format, and colors with the invariant converter.
+        /// FromXml also reads a number written in the current culture.
         /// </summary>
         public override void ToXml(XmlTextWriter w)
         {
-            w.WriteAttributeString("Gain", _GainDB.ToString());
-            w.WriteAttributeString("Frequency", _CenterFreq.ToString());
-            w.WriteAttributeString("Q", _Q.ToString());
+            w.WriteAttributeString("Gain", _GainDB.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            w.WriteAttributeString("Frequency", _CenterFreq.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            w.WriteAttributeString("Q", _Q.ToString(System.Globalization.CultureInfo.InvariantCulture));
             w.WriteAttributeString("EQActive", _EQActive.ToString());
             w.WriteAttributeString("DrawLabel", _DrawLabel.ToString());
             ColorConverter cc = new ColorConverter();
@@ -645,9 +645,9 @@ namespace VALVAVEL.telvero.UberRack
         public override void FromXml(XmlTextReader r)
         {
             string unitValue;
-            if ((unitValue = r.GetAttribute("Gain")) != null) Gain = float.Parse(unitValue);
-            if ((unitValue = r.GetAttribute("Frequency")) != null) Frequency = float.Parse(unitValue);
-            if ((unitValue = r.GetAttribute("Q")) != null) Q = float.Parse(unitValue);
+            if ((unitValue = r.GetAttribute("Gain")) != null) Gain = telveroPEQCurve.ParseFloat(unitValue);
+            if ((unitValue = r.GetAttribute("Frequency")) != null) Frequency = telveroPEQCurve.ParseFloat(unitValue);
+            if ((unitValue = r.GetAttribute("Q")) != null) Q = telveroPEQCurve.ParseFloat(unitValue);
             if ((unitValue = r.GetAttribute("EQActive")) != null) EQActive = bool.Parse(unitValue);
             if ((unitValue = r.GetAttribute("DrawLabel")) != null) DrawLabel = bool.Parse(unitValue);
             ColorConverter cc = new ColorConverter();

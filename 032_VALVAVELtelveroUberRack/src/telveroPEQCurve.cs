@@ -928,7 +928,7 @@ namespace VALVAVEL.telvero.UberRack {
 		#region dbXml ds overrides
 
 
-		private static float ParseFloat(string value) {
+		internal static float ParseFloat(string value) {
 			float result;
 			if (float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result)) {
 				return result;

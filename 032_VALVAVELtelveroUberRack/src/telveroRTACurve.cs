@@ -240,7 +240,7 @@ namespace VALVAVEL.telvero.UberRack
 			// Gain is written with the current culture's number format, and FromXml parses it the
 			// same way.
 			w.WriteAttributeString( "FreqBand", _FreqBand.ToString() );			
-			w.WriteAttributeString( "Gain", _Gain.ToString() );			
+			w.WriteAttributeString( "Gain", _Gain.ToString(System.Globalization.CultureInfo.InvariantCulture) );			
 			
 			base.ToXml( w );
 		} // ToXml()
@@ -254,7 +254,7 @@ namespace VALVAVEL.telvero.UberRack
 			}			
             if ( ( str = r.GetAttribute( "Gain" ) ) != null )
 			{
-				_Gain = float.Parse( str );			
+				_Gain = telveroPEQCurve.ParseFloat( str );			
 			}
 			
 			if ( Graph != null )

@@ -186,6 +186,37 @@ namespace Tests.UberRack
         }
 
         [Fact]
+        public void GraphCurvesWriteTheirNumbersSoAnyCultureReadsThemBack()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                foreach (var curve in new telveroGraphCurve[] { new telveroGEQCurve(), new telveroLimiterCurve(), new telveroNotchCurve(), new dbxGateCurve(), new telveroRTACurve() })
+                {
+                    // a file written under another culture, then this curve saved under a comma-decimal one
+                    using (var r = new XmlTextReader(new StringReader("<c Gain0='-3.5' Threshold='-3.5' Overshoot='2.5' Gain='-3.5' Frequency='1000' Q='2.5' RatioDenom='2.5' MaxAttenuation='-3.5' />")))
+                    {
+                        r.Read();
+                        curve.FromXml(r);
+                    }
+                    var text = new StringWriter();
+                    using (var w = new XmlTextWriter(text))
+                    {
+                        w.WriteStartElement("c");
+                        curve.ToXml(w);
+                        w.WriteEndElement();
+                    }
+                    Assert.True(text.ToString().Contains("=\"-3.5\"") && !text.ToString().Contains(",5\""), curve.GetType().Name + ": " + text);
+                }
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void MuteAndSoloOfAnOutputSetTheNodesMuteModule()
         {
             DriveRack4800Node node = NewNode(15);
