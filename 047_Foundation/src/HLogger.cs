@@ -252,7 +252,7 @@ namespace Foundation
         /// </summary>
         private static void StartThread()
         {
-            if (_logThread == null)
+            if (_logThread == null || !_logThread.IsAlive)
             {
                 _logThread = new Thread(() => LogProcessingThread());
                 _logThread.IsBackground = true;

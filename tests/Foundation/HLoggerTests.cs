@@ -56,9 +56,33 @@ namespace Tests.Foundation
         }
 
         [Fact]
+        public void StartsAgainAfterItWasStopped()
+        {
+            HLogger.Start("Tests", logToConsole: false);
+            HLogger.Stop();
+            HLogger.Start("Tests", logToConsole: false);
+            try
+            {
+                HLogger.ResetStatistics();
+                HLogger.Warning("after the restart", "Tests");
+                int processed = 0;
+                for (int i = 0; i < 50 && processed == 0; i++)
+                {
+                    Thread.Sleep(100);
+                    HLogger.GetStatistics(out processed, out _, out _);
+                }
+                Assert.NotEqual(0, processed);
+            }
+            finally
+            {
+                HLogger.Stop();
+            }
+        }
+
+        [Fact]
         public void SeverityStatisticsCountAnEventUnderItsSeverity()
         {
-            // read from the queue and handed to the logger thread's step (HLogger cannot be started again once stopped)
+            // read from the queue and handed to the logger thread's step
             var queue = (System.Collections.Concurrent.BlockingCollection<string>)typeof(HLogger).GetField("_logQueue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var threshold = HLogger.GetLogSeverityThreshold();
             HLogger.SetLogSeverityThreshold(HLogger.Severity.Debug);
