@@ -149,7 +149,7 @@ namespace Measurement
         }
 
         /// <summary>
-        /// Cancelling the token does not close the listener or end the accept loop.
+        /// Closes the listener, which ends its accept loop; the next broadcast starts a new one.
         /// </summary>
         public void StopBroadcastResponseListener()
         {
@@ -157,16 +157,26 @@ namespace Measurement
             {
                 _discoverCancelToken.Cancel();
             }
+            _broadcastListener?.Stop();
+            _broadcastListener = null;
         }
 
         /// <summary>
         /// async void: exceptions thrown here are not seen by the caller. Each accepted client is
         /// parsed and then the method calls itself to wait for the next reply; a reply that fails
-        /// to read or parse drops its connection only.
+        /// to read or parse drops its connection only. A stopped listener ends the loop.
         /// </summary>
         private async void AcceptBroadcastListenerClient(TcpListener listener)
         {
-            var client = await listener.AcceptTcpClientAsync();
+            TcpClient client;
+            try
+            {
+                client = await listener.AcceptTcpClientAsync();
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             if (client.Connected)
             {
@@ -372,8 +382,8 @@ namespace Measurement
                 CommandID = commandID,
                 ErrorID = SAPI_ERROR.SAPI_ERROR_NONE,
             };
-            paramSize = parameters.Length;
-            // Example: "test:test" has 9 characters, so ParamsSize is 10, MessageSize is 24+10=34,
+            paramSize = System.Text.Encoding.UTF8.GetByteCount(parameters);
+            // Example: "test:test" has 9 UTF-8 bytes, so ParamsSize is 10, MessageSize is 24+10=34,
             // and the packet is 42 bytes. The final byte stays 0 and acts as the terminator.
             msgHeader.ParamsSize = paramSize > 0 ? paramSize + 1 : 0; // Params + null terminator
             msgHeader.Parameters = parameters;
@@ -396,8 +406,6 @@ namespace Measurement
             Buffer.BlockCopy(BitConverter.GetBytes((int)msgHeader.ErrorID), 0, packetToBeSend, 24, INT_BYTE_SIZE);
             Buffer.BlockCopy(BitConverter.GetBytes(msgHeader.ParamsSize), 0, packetToBeSend, 28, INT_BYTE_SIZE);
 
-            // ParamsSize counts characters, not bytes; non-ASCII text produces more UTF-8 bytes
-            // than were allocated, and BlockCopy then throws.
             var bytes = System.Text.Encoding.UTF8.GetBytes(msgHeader.Parameters);
             Buffer.BlockCopy(bytes, 0, packetToBeSend, 32, bytes.Length);
         }

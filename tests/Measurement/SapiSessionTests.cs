@@ -84,8 +84,8 @@ namespace Tests.Measurement
         {
             _server.Start(0, 25000);
             _client.DiscoveryAddress = IPAddress.Loopback;
-            // The listener keeps its port for good, so a peer that sends its reply and resets the
-            // connection is tried here: the listener drops that connection and takes the next.
+            // A peer that sends its reply and resets the connection is tried here: the listener
+            // drops that connection and takes the next.
             _client.StartBrodcastResposeListener();
             var peer = new TcpClient();
             peer.Connect(IPAddress.Loopback, 25000);
@@ -94,6 +94,14 @@ namespace Tests.Measurement
             peer.Close();
             _client.SendBroadcastMessage();
             Assert.Equal(new IPEndPoint(IPAddress.Loopback, _server.Port), _inbox.Next<PMSmaartAppDiscovered>().SmaartAPI);
+            // stopping frees the port, and the next broadcast listens again
+            _client.StopBroadcastResponseListener();
+            var probe = new TcpListener(IPAddress.Any, 25000);
+            probe.Start();
+            probe.Stop();
+            _client.SendBroadcastMessage();
+            Assert.Equal(new IPEndPoint(IPAddress.Loopback, _server.Port), _inbox.Next<PMSmaartAppDiscovered>().SmaartAPI);
+            _client.StopBroadcastResponseListener();
         }
 
         [Fact]
@@ -160,11 +168,12 @@ namespace Tests.Measurement
             var status = _inbox.Next<SAPICmdGroupGetStatus>();
             Assert.Equal(new[] { "Mic 1", "Mic 2" }, status.Channels);
             Assert.Empty(status.RunningChannels);
-            _server.AddGroup(1, "Xfer 2", 0f, "Mic 3");
-            _manager.SetActiveMeasGroup(Xfer, "Xfer 2");
-            Assert.Equal("Xfer 2", _inbox.Next<SAPICmdGroupSetCurrent>().CurrentGroupNameInOut);
+            // a name with non-ASCII letters takes more bytes than characters
+            _server.AddGroup(1, "Xfer Bühne Süd", 0f, "Mic 3");
+            _manager.SetActiveMeasGroup(Xfer, "Xfer Bühne Süd");
+            Assert.Equal("Xfer Bühne Süd", _inbox.Next<SAPICmdGroupSetCurrent>().CurrentGroupNameInOut);
             _manager.RequestActiveGroup(Xfer);
-            Assert.Equal("Xfer 2", _inbox.Next<SAPICmdGroupGetCurrent>().CurrentGroupNameOutput);
+            Assert.Equal("Xfer Bühne Süd", _inbox.Next<SAPICmdGroupGetCurrent>().CurrentGroupNameOutput);
         }
 
         [Fact]
