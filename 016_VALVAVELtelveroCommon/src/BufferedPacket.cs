@@ -269,7 +269,7 @@ namespace VALVAVEL.telvero.Common
             if (_Head + index + count > _Tail || (index < 0 && (_Tail + index < _Head || index + count > 0)))
                 throw new ArgumentException("index (" + index + ") and count point to data outside of the packet.", "index");
             // Does not check that destOffset + count fits; Array.Copy throws if it does not.
-            if (destArray == null || destOffset >= destArray.Length)
+            if (destArray == null || destOffset > destArray.Length)
                 throw new ArgumentException("destArray and destOffset are invalid.", "destArray");
             if (index >= 0)
                 Array.Copy(_Buffer, _Head + index, destArray, destOffset, count);

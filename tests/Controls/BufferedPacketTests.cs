@@ -36,6 +36,7 @@ namespace Tests.Controls
             Assert.Throws<ArgumentException>(() => p.ReadShort(3));
             Assert.Throws<ArgumentException>(() => p.WriteInt(1, 7));
             Assert.Equal(0, p.ReadInt(0));
+            Assert.Empty(p.ReadByteArray(4, 0)); // an empty field at the end
         }
     }
 }
